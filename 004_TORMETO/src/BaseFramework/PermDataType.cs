@@ -1,0 +1,11 @@
+using System;
+
+namespace TORMETO.BaseFramework
+{
+    /// <summary>権限値データタイプ</summary>
+    public enum PermDataType
+    {
+        /// <summary>ブーリアン値</summary>
+        Boolean = 0,
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+
+using TORMETO.BaseFramework;
+using TORMETO.ApplicationIntegration;
+using System.Xml.Serialization;
+
+namespace TORMETO.Pelrinix.Integration
+{
+    /// <summary>
+    ///     出荷先の入力情報の検索条件のだ。
+    /// </summary>
+    [Serializable()]
+    public class BEInputInfoXmsCondition : BusinessEntityBase, IBusinessEntityBase
+    {
+        #region  メンバ変数
+
+        /// <summary>
+        /// エラーメッセージを格納する
+        /// </summary>
+        private string m_InvalidMessage = string.Empty;
+
+        #endregion
+
+        #region  コンストラクタ
+
+        /// <summary>
+        /// 出荷先の入力情報の検索条件を初期化する。
+        /// </summary>
+        public BEInputInfoXmsCondition()
+            : base()
+        {
+        }
+
+        #endregion
+
+        #region  public メソッド
+
+        /// <summary>
+        /// IBusinessEntityBase情報のエラーメッセージを返却する
+        /// </summary>
+        /// <returns>IBusinessEntityBaseデータのエラーメッセージ</returns>
+        public string GetInvalidMessage()
+        {
+            // Always empty, because Validate never sets a message.
+            return m_InvalidMessage;
+        }
+        /// <summary>
+        /// IBusinessEntityBase情報の妥当性を確認する
+        /// </summary>
+        /// <returns>妥当性（問題ない場合:true、問題がある場合:false）</returns>
+        public bool Validate()
+        {
+            // Has no conditions to check, so it always returns true.
+            return true;
+        }
+
+        #endregion
+    }
+}
