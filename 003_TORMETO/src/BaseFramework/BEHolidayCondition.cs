@@ -72,7 +72,7 @@ namespace TORMETO.BaseFramework
                 this.m_IDCollection = value;
                 // Assigning the list switches the operator to Between. Changing the current list
                 // in place does not.
-                this.m_IDOperator = WhereQueryOperator.Between;
+                this.m_IDOperator = WhereQueryOperator.Range;
             }
         }
 

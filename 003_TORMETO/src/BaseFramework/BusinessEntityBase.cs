@@ -1018,6 +1018,28 @@ namespace TORMETO.BaseFramework
             // was false.
             return returnValue;
         }
+
+        /// <summary>
+        /// 複数の検証を順に行うヘルパメソッド。最初に失敗した検証で止まります。
+        /// </summary>
+        /// <param name="throwOnError">エンティティ例外が発生した場合、即時スローする場合はtrue,そうでない場合はfalse</param>
+        /// <param name="validatePredicates">トライブロックに対応するアクション</param>
+        /// <returns>例外が発生しなかった場合はTrue、そうでなかった場合はFalse</returns>
+        protected internal static bool ValidateItemHelper(bool throwOnError, params Action[] validatePredicates)
+        {
+            if (validatePredicates == null)
+            {
+                throw new TormetoBEException("validatePredicateにnullを指定することはできません。");
+            }
+            foreach (Action validatePredicate in validatePredicates)
+            {
+                if (!ValidateItemHelper(throwOnError, validatePredicate))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
         #endregion
     }
 }

@@ -1,4 +1,3 @@
-using TORMETO.ApplicationIntegrationService.Common;
 using System;
 
 namespace TORMETO.BaseFramework

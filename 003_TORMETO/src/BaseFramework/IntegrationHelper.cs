@@ -11,7 +11,6 @@ using System.Runtime.Remoting.Messaging;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using Newtonsoft.Json;
 
 namespace TORMETO.BaseFramework
 {

@@ -54,7 +54,7 @@ namespace TORMETO.BaseFramework
         /// 指定した文字列のバイトサイズを取得します。
         /// </summary>
         /// <param name="value">文字列長を取得する文字列</param>
-        public static int GetStringLength(string value)
+        public static int GetStringLength(this string value)
         {
             // Null is rejected here, while the other converters in this class pass null through
             // unchanged.
@@ -458,7 +458,7 @@ namespace TORMETO.BaseFramework
         /// バイト配列の内容を16進数表現した文字列に変換します。
         /// </summary>
         /// <param name="arrInput">16進数表現した文字列への変換を行うバイト配列。</param>
-        public static string ByteArrayToString(byte[] arrInput)
+        public static string ByteArrayToString(this byte[] arrInput)
         {
             StringBuilder sb = new StringBuilder(arrInput.Length);
             for (int i = 0; i < arrInput.Length; i++)
@@ -477,7 +477,7 @@ namespace TORMETO.BaseFramework
         /// <exception cref="ArgumentNullException">strにnullが指定されました。</exception>
         /// <exception cref="ArgumentException">strの長さが奇数です。</exception>
         /// <exception cref="System.FormatException">strに無効な要素が含まれています。 </exception>
-        public static byte[] StringToByteArray(string str)
+        public static byte[] StringToByteArray(this string str)
         {
             byte[] buffer;
             int i;
@@ -629,7 +629,7 @@ namespace TORMETO.BaseFramework
         /// </summary>
         /// <param name="str">部分文字列を取得する対象の文字列。</param>
         /// <param name="length">取得するバイト数。</param>
-        public static string GetStartSubString(string str, int length)
+        public static string GetStartSubString(this string str, int length)
         {
             if (str == null) { throw new ArgumentNullException("str", "引数 str に null を指定することはできません。"); }
 

@@ -1,6 +1,4 @@
 using Microsoft.Win32;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using TORMETO.BaseFramework;
 using TORMETO.BaseFramework.Menu;
 using TORMETO.Subscription;

@@ -104,7 +104,7 @@ namespace TORMETO.Subscription
 			// Only the first license decides the type shown. Later licenses affect only the "ほか"
 			// suffix, and only for ConnectCount.
 			var license = licenses.First();
-			if (license.LicenseType == LMLicenseType.ConnectCount)
+			if (license.LicenseType == LMLicenseType.WebAuth)
             {
 				// A single ConnectCount license always counts as the same contract, so no "ほか"
 				// suffix is added.

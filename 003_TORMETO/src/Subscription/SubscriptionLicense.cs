@@ -118,7 +118,7 @@ namespace TORMETO.Subscription
             {
 				// Only ConnectCount licenses have a cache age limit. Other types always report
 				// zero.
-				if (this.LicenseType == LMLicenseType.ConnectCount)
+				if (this.LicenseType == LMLicenseType.WebAuth)
                 {
 					var cacheElapsed = DateTime.Now - this.UpdateTime;
 					// The comparison is strict and uses local time. A cache exactly 14 days old is

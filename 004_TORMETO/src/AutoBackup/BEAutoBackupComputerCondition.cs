@@ -136,7 +136,7 @@ namespace TORMETO.AutoBackup
 				m_IdCollection = value;
 				// Assigning a new list switches the comparison to Contained, but adding items to
 				// the list from the getter leaves the operator unchanged.
-				m_IdOperator = WhereQueryOperator.Contained;
+				m_IdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		/// <summary>
@@ -185,7 +185,7 @@ namespace TORMETO.AutoBackup
 			{
 				m_ComputerTypeCollection = value;
 				// A null list can be assigned here; the setter does not check it.
-				m_ComputerTypeOperator = WhereQueryOperator.Contained;
+				m_ComputerTypeOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		/// <summary>

@@ -20,16 +20,16 @@ namespace TORMETO.AutoBackup
 		/// the query.
 		/// </summary>
 		private string                                    m_AppId;
-		private WhereQueryOperator                        m_AppIdOperator    = WhereQueryOperator.Invalid;
+		private WhereQueryOperator                        m_AppIdOperator    = WhereQueryOperator.None;
 
 		private Guid                                      m_ComputerId;
-		private WhereQueryOperator                        m_ComputerIdOperator = WhereQueryOperator.Invalid;
+		private WhereQueryOperator                        m_ComputerIdOperator = WhereQueryOperator.None;
 
 		private string                                    m_UserId;
-		private WhereQueryOperator                        m_UserIdOperator   = WhereQueryOperator.Invalid;
+		private WhereQueryOperator                        m_UserIdOperator   = WhereQueryOperator.None;
 
 		private ApplicationCertifyType                    m_AppCertify;
-		private WhereQueryOperator                        m_AppCertifyOperator = WhereQueryOperator.Invalid;
+		private WhereQueryOperator                        m_AppCertifyOperator = WhereQueryOperator.None;
 		
 		/// <summary>
 		/// The collections start empty rather than null, so callers can Add to them without
@@ -58,7 +58,7 @@ namespace TORMETO.AutoBackup
 				// Setting a single value switches the operator to Equals, so the last of AppId or
 				// AppIdCollection to be assigned decides which one is used.
 				this.m_AppId = value;
-				this.m_AppIdOperator = WhereQueryOperator.Equals;
+				this.m_AppIdOperator = WhereQueryOperator.Equal;
 			}
 		}
 
@@ -71,7 +71,7 @@ namespace TORMETO.AutoBackup
 				// Assigning a list switches to EqualsAny; adding items to the existing list does
 				// not change the operator.
 				this.m_AppIdCollection = value;
-				this.m_AppIdOperator = WhereQueryOperator.EqualsAny;
+				this.m_AppIdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 
@@ -91,7 +91,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				this.m_ComputerId = value;
-				this.m_ComputerIdOperator = WhereQueryOperator.Equals;
+				this.m_ComputerIdOperator = WhereQueryOperator.Equal;
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				this.m_ComputerIdCollection = value;
-				this.m_ComputerIdOperator = WhereQueryOperator.EqualsAny;
+				this.m_ComputerIdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 
@@ -120,7 +120,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				this.m_UserId = value;
-				this.m_UserIdOperator = WhereQueryOperator.Equals;
+				this.m_UserIdOperator = WhereQueryOperator.Equal;
 			}
 		}
 
@@ -131,7 +131,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				this.m_UserIdCollection = value;
-				this.m_UserIdOperator = WhereQueryOperator.EqualsAny;
+				this.m_UserIdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 
@@ -149,7 +149,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				this.m_AppCertify = value;
-				this.m_AppCertifyOperator = WhereQueryOperator.Equals;
+				this.m_AppCertifyOperator = WhereQueryOperator.Equal;
 			}
 		}
 
@@ -160,7 +160,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				this.m_AppCertifyCollection = value;
-				this.m_AppCertifyOperator = WhereQueryOperator.EqualsAny;
+				this.m_AppCertifyOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 

@@ -82,7 +82,7 @@ namespace TORMETO.AutoBackup
                 // Assigning Id switches the operator to Matches, and assigning IdCollection
                 // switches it to Contains. Whichever was assigned last decides, unless IdOperator
                 // is set afterwards.
-                this.m_IdOperator = WhereQueryOperator.Matches;
+                this.m_IdOperator = WhereQueryOperator.Equal;
             }
         }
 
@@ -100,7 +100,7 @@ namespace TORMETO.AutoBackup
                 this.m_IdCollection = value;
                 // Only assigning a new list changes the operator. The getter returns the live
                 // list, so adding items through IdCollection.Add leaves IdOperator unchanged.
-                this.m_IdOperator = WhereQueryOperator.Contains;
+                this.m_IdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 
@@ -133,7 +133,7 @@ namespace TORMETO.AutoBackup
                 this.m_ComputerId = value;
                 // Same rule as for Id: whichever of ComputerId, ComputerIdCollection or
                 // ComputerIdOperator is set last decides the operator.
-                this.m_ComputerIdOperator = WhereQueryOperator.Matches;
+                this.m_ComputerIdOperator = WhereQueryOperator.Equal;
             }
         }
         private Guid m_ComputerId;
@@ -152,7 +152,7 @@ namespace TORMETO.AutoBackup
                 this.m_ComputerIdCollection = value;
                 // Adding to the list returned by the getter does not switch the operator to
                 // Contains; only assignment does.
-                this.m_ComputerIdOperator = WhereQueryOperator.Contains;
+                this.m_ComputerIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
         private List<Guid> m_ComputerIdCollection = new List<Guid>();

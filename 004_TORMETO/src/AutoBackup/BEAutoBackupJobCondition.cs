@@ -51,7 +51,7 @@ namespace TORMETO.AutoBackup
                 m_IdCollection = value;
                 // Setting the collection switches the operator to In; the value in Id is kept but
                 // is not used by that operator.
-                m_IdOperator = WhereQueryOperator.In;
+                m_IdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 
@@ -104,7 +104,7 @@ namespace TORMETO.AutoBackup
                 m_AppIdCollection = value;
                 // Assigning null here still sets In, and the list may then be null when the
                 // condition is used.
-                m_AppIdOperator = WhereQueryOperator.In;
+                m_AppIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 
@@ -155,7 +155,7 @@ namespace TORMETO.AutoBackup
                 m_ComputerIdCollection = value;
                 // Switches to In; the default operator is the enum's zero value until one of these
                 // setters runs.
-                m_ComputerIdOperator = WhereQueryOperator.In;
+                m_ComputerIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 
@@ -206,7 +206,7 @@ namespace TORMETO.AutoBackup
                 m_EnvironmentIdCollection = value;
                 // Sets In even when the list is empty, so an empty list combined with In may match
                 // no rows.
-                m_EnvironmentIdOperator = WhereQueryOperator.In;
+                m_EnvironmentIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 

@@ -81,7 +81,7 @@ namespace TORMETO.AutoBackup
             {
                 m_JobIdCollection = value;
                 // Assigning a list switches the operator to In, even if the list is empty.
-                m_JobIdOperator = WhereQueryOperator.In;
+                m_JobIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 

@@ -81,7 +81,7 @@ namespace TORMETO.AutoBackup
             {
                 m_EnvironmentIdCollection = value;
                 // Assigning a list switches the operator to In, even if the list is empty.
-                m_EnvironmentIdOperator = WhereQueryOperator.In;
+                m_EnvironmentIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 

@@ -39,7 +39,7 @@ namespace TORMETO.AutoBackup
             set 
             { 
                 m_IdCollection = value;
-                m_IdOperator = WhereQueryOperator.In;
+                m_IdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
         /// <summary>

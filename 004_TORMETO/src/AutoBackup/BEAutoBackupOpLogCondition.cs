@@ -292,7 +292,7 @@ namespace TORMETO.AutoBackup
 				m_IdCollection = value;
 				// Only replacing the list changes the operator; filling the existing list through
 				// the getter keeps the previous operator.
-				m_IdOperator = WhereQueryOperator.Contained;
+				m_IdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		/// <summary>
@@ -341,7 +341,7 @@ namespace TORMETO.AutoBackup
 			{
 				m_AppIdCollection = value;
 				// A null list can be assigned here; the setter does not check it.
-				m_AppIdOperator = WhereQueryOperator.Contained;
+				m_AppIdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		/// <summary>
@@ -387,7 +387,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_ComputerIdCollection = value;
-				m_ComputerIdOperator = WhereQueryOperator.Contained;
+				m_ComputerIdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		/// <summary>
@@ -433,7 +433,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_LogLevelCollection = value;
-				m_LogLevelOperator = WhereQueryOperator.Contained;
+				m_LogLevelOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		/// <summary>
@@ -479,7 +479,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_LogTypeCollection = value;
-				m_LogTypeOperator = WhereQueryOperator.Contained;
+				m_LogTypeOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		/// <summary>
@@ -525,7 +525,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_UserIdCollection = value;
-				m_UserIdOperator = WhereQueryOperator.Contained;
+				m_UserIdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		/// <summary>
@@ -571,7 +571,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_UserComputerNameCollection = value;
-				m_UserComputerNameOperator = WhereQueryOperator.Contained;
+				m_UserComputerNameOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		/// <summary>
@@ -617,7 +617,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_PluginNameCollection = value;
-				m_PluginNameOperator = WhereQueryOperator.Contained;
+				m_PluginNameOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		/// <summary>
@@ -663,7 +663,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_UpdateTimeCollection = value;
-				m_UpdateTimeOperator = WhereQueryOperator.Contained;
+				m_UpdateTimeOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		/// <summary>

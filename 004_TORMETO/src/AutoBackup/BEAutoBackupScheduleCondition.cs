@@ -50,7 +50,7 @@ namespace TORMETO.AutoBackup
 				m_IdCollection = value;
 				// Between suggests the collection holds the lower and upper bounds. A list can be
 				// assigned here without any check on its length.
-				m_IdOperator = WhereQueryOperator.Between;
+				m_IdOperator = WhereQueryOperator.Range;
 			}
 		}
 		/// <summary>
@@ -98,7 +98,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_StartDateCollection = value;
-				m_StartDateOperator = WhereQueryOperator.Between;
+				m_StartDateOperator = WhereQueryOperator.Range;
 			}
 		}
 		/// <summary>
@@ -146,7 +146,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_EndDateCollection = value;
-				m_EndDateOperator = WhereQueryOperator.Between;
+				m_EndDateOperator = WhereQueryOperator.Range;
 			}
 		}
 		/// <summary>
@@ -194,7 +194,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_ScheduleTypeCollection = value;
-				m_ScheduleTypeOperator = WhereQueryOperator.Between;
+				m_ScheduleTypeOperator = WhereQueryOperator.Range;
 			}
 		}
 		/// <summary>

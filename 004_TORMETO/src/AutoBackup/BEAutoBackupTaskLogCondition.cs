@@ -111,7 +111,7 @@ namespace TORMETO.AutoBackup
                 // Assigning a list switches the operator to In. An empty list is accepted here as
                 // it is, and no check is made on it.
                 m_IdCollection = value;
-                m_IdOperator = WhereQueryOperator.In;
+                m_IdOperator = WhereQueryOperator.CollectionEqual;
             }
             get
             {
@@ -161,7 +161,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_AppIdCollection = value;
-				m_AppIdOperator = WhereQueryOperator.In;
+				m_AppIdOperator = WhereQueryOperator.CollectionEqual;
 			}
 			get
 			{
@@ -205,7 +205,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_ComputerIdCollection = value;
-				m_ComputerIdOperator = WhereQueryOperator.In;
+				m_ComputerIdOperator = WhereQueryOperator.CollectionEqual;
 			}
 			get
 			{
@@ -249,7 +249,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_LogTypeCollection = value;
-				m_LogTypeOperator = WhereQueryOperator.In;
+				m_LogTypeOperator = WhereQueryOperator.CollectionEqual;
 			}
 			get
 			{
@@ -293,7 +293,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_LogStatusCollection = value;
-				m_LogStatusOperator = WhereQueryOperator.In;
+				m_LogStatusOperator = WhereQueryOperator.CollectionEqual;
 			}
 			get
 			{
@@ -339,7 +339,7 @@ namespace TORMETO.AutoBackup
 			set
 			{
 				m_CreateTimeCollection = value;
-				m_CreateTimeOperator = WhereQueryOperator.In;
+				m_CreateTimeOperator = WhereQueryOperator.CollectionEqual;
 			}
 			get
 			{

@@ -99,7 +99,7 @@ namespace TORMETO.AutoBackup
             {
                 m_AppIdCollection = value;
                 // Assigning a list switches the operator to In. An empty list still selects In.
-                m_AppIdOperator = WhereQueryOperator.In;
+                m_AppIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 
@@ -137,7 +137,7 @@ namespace TORMETO.AutoBackup
             {
                 m_ComputerIdCollection = value;
                 // Assigning a list switches the operator to In, as for AppIdCollection.
-                m_ComputerIdOperator = WhereQueryOperator.In;
+                m_ComputerIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 
@@ -173,7 +173,7 @@ namespace TORMETO.AutoBackup
             {
                 m_UserIdCollection = value;
                 // Assigning a list switches the operator to In.
-                m_UserIdOperator = WhereQueryOperator.In;
+                m_UserIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 
@@ -209,7 +209,7 @@ namespace TORMETO.AutoBackup
             {
                 m_BackupComputerIdCollection = value;
                 // Assigning a list switches the operator to In.
-                m_BackupComputerIdOperator = WhereQueryOperator.In;
+                m_BackupComputerIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 
@@ -245,7 +245,7 @@ namespace TORMETO.AutoBackup
             {
                 m_AuthCodeCollection = value;
                 // Assigning a list switches the operator to In.
-                m_AuthCodeOperator = WhereQueryOperator.In;
+                m_AuthCodeOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 

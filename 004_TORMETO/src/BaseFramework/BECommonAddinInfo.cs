@@ -330,7 +330,7 @@ namespace TORMETO.BaseFramework {
                 deploySettings.Addins.Add(item);
             }
 
-            item.DeployStatus = AddinDeployStatus.Prepared;
+            item.DeployStatus = AddinDeployStatus.Invalid;
             deploySettings.Save(Id);
         }
 

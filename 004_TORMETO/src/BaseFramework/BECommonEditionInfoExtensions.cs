@@ -92,7 +92,7 @@ namespace TORMETO.BaseFramework
                 // CalCount stays 0 when the edition licence is missing or CanUse is not true;
                 // module counts are still added below.
                 beEditionInfo.CalCount = appSL.CalNumber;
-                visitorFlag = (appSL.LicenseType == LMLicenseType.Visitor);
+                visitorFlag = (appSL.LicenseType == LMLicenseType.VisitorUse);
             }
 
             // サブスク型の場合のモジュールの同時起動数を取得・設定
@@ -115,7 +115,7 @@ namespace TORMETO.BaseFramework
                         // アプリケーションのトータル同時起動数を集計/更新
                         beEditionInfo.CalCount += appModuleSL.CalNumber;
 
-                        if (appModuleSL?.LicenseType == LMLicenseType.Visitor)
+                        if (appModuleSL?.LicenseType == LMLicenseType.VisitorUse)
                         {
                             // One Visitor module is enough to turn the whole edition into Visitor
                             // use.

@@ -65,7 +65,7 @@ namespace TORMETO.BaseFramework
             AppName = string.Empty;
             AppProgramVersion = "0.0.0000";
             AppDataVersion = "0.0";
-            AppCertify = ApplicationCertifyType.None;
+            AppCertify = ApplicationCertifyType.Original;
             LogOnStyle = LogOnUserInputType.ComboBoxSelect;
             AppProgramVersionUpdateAuthority = ProgramVersionUpdateAuthority.SystemInitOnly;
             StorageUsageScope = TORMETO.BaseFramework.StorageUsageScope.All;

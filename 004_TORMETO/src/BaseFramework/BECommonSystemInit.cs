@@ -55,7 +55,7 @@ namespace TORMETO.BaseFramework
             FirstAdminUser = new BECommonSystemUser( appId );
             // Standard is the default. ValidateAppCertify fails unless this equals
             // SystemInfo.AppCertify once an admin UserId is set.
-            FirstAdminUser.AppCertify = ApplicationCertifyType.Standard;
+            FirstAdminUser.AppCertify = ApplicationCertifyType.Original;
             MenuConfigFile = DefaultMenuConfigFile;
             ProgramLockConfigFile = DefaultProgramLockConfigFile;
             ProgramPermConfigFile = DefaultProgramPermConfigFile;

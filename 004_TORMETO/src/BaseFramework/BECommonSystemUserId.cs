@@ -1,5 +1,4 @@
 using System;
-using TORMETO.ApplicationIntegration;
 
 namespace TORMETO.BaseFramework
 {

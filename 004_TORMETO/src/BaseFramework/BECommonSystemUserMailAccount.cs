@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using TORMETO.ApplicationIntegration;
 using TORMETO.BaseFramework.Common;
 using TORMETO.Mail;
 

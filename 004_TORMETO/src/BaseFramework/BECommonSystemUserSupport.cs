@@ -1,4 +1,3 @@
-using TORMETO.ApplicationIntegration;
 
 namespace TORMETO.BaseFramework
 {

@@ -47,7 +47,7 @@ namespace TORMETO.BaseFramework
             {
                 // A successful result is never locked out; the error code is only checked on
                 // failure.
-                if (Status == BusinessStatus.OK)
+                if (Status == BusinessStatus.Success)
                 {
                     return false;
                 }
@@ -67,7 +67,7 @@ namespace TORMETO.BaseFramework
             {
                 // A forced change comes only from a failed result whose code starts with "BCSES"
                 // and ends with "308".
-                if (Status == BusinessStatus.OK)
+                if (Status == BusinessStatus.Success)
                 {
                     return false;
                 }
@@ -85,7 +85,7 @@ namespace TORMETO.BaseFramework
             {
                 // This is the reverse of the checks above: a warning that a change will be needed
                 // applies only when logon did not fail.
-                if (Status == BusinessStatus.NG)
+                if (Status == BusinessStatus.Failure)
                 {
                     return false;
                 }

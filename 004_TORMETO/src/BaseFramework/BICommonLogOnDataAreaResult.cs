@@ -65,7 +65,7 @@ namespace TORMETO.BaseFramework
             {
                 // A successful result never needs conversion, and ErrorCode is only read once the
                 // status is not OK.
-                if (Status == BusinessStatus.OK)
+                if (Status == BusinessStatus.Success)
                 {
                     return false;
                 }

@@ -28,7 +28,7 @@ namespace TORMETO.BaseFramework
             {
                 // LogOnId only makes sense after a successful logon, so a failed result throws
                 // instead of reading LogOnInfo.
-                if (this.Status == BusinessStatus.NG)
+                if (this.Status == BusinessStatus.Failure)
                 {
                     throw new InvalidOperationException("システムへのログオンに失敗しているのでログオンIDにアクセスできません。");
                 }

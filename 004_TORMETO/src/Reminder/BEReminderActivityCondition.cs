@@ -42,7 +42,7 @@ namespace TORMETO.Reminder
 				m_IdCollection = value;
 				// Assigning a list switches the operator to In. The default list is empty, and
 				// adding to it through the getter leaves the operator unchanged.
-				m_IdOperator = WhereQueryOperator.In;
+				m_IdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		private List<int> m_IdCollection = new List<int>();
@@ -95,7 +95,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_TaskIdCollection = value;
-				m_TaskIdOperator = WhereQueryOperator.In;
+				m_TaskIdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		private List<int> m_TaskIdCollection = new List<int>();
@@ -159,7 +159,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_SystemUserIdCollection = value;
-				m_SystemUserIdOperator = WhereQueryOperator.In;
+				m_SystemUserIdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		private List<string> m_SystemUserIdCollection = new List<string>();
@@ -206,7 +206,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_TaskNameCollection = value;
-				m_TaskNameOperator = WhereQueryOperator.In;
+				m_TaskNameOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		private List<string> m_TaskNameCollection = new List<string>();
@@ -238,7 +238,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_NumberCollection = value;
-				m_NumberOperator = WhereQueryOperator.In;
+				m_NumberOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		private List<int> m_NumberCollection = new List<int>();
@@ -285,7 +285,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_CaptionCollection = value;
-				m_CaptionOperator = WhereQueryOperator.In;
+				m_CaptionOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		private List<string> m_CaptionCollection = new List<string>();
@@ -332,7 +332,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_TextCollection = value;
-				m_TextOperator = WhereQueryOperator.In;
+				m_TextOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		private List<string> m_TextCollection = new List<string>();
@@ -366,7 +366,7 @@ namespace TORMETO.Reminder
 				m_ActivityTypeOperator = WhereQueryOperator.Equal;
 			}
 		}
-		private ReminderActivityType m_ActivityType = ReminderActivityType.None;
+		private ReminderActivityType m_ActivityType = ReminderActivityType.Log;
 		/// <summary>
 		/// リマインダー履歴の活動記録タイプ指定条件
 		/// </summary>
@@ -379,7 +379,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_ActivityTypeCollection = value;
-				m_ActivityTypeOperator = WhereQueryOperator.In;
+				m_ActivityTypeOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 		private List<ReminderActivityType> m_ActivityTypeCollection = new List<ReminderActivityType>();

@@ -93,7 +93,7 @@ namespace TORMETO.Reminder
             get { return Status == ReminderCheckListItemStatus.Complete; }
             // Clearing the flag always sets Active, so any other status the item held is lost once
             // Checked is assigned false.
-            set { Status = value ? ReminderCheckListItemStatus.Complete : ReminderCheckListItemStatus.Active; }
+            set { Status = value ? ReminderCheckListItemStatus.Complete : ReminderCheckListItemStatus.Todo; }
         }
 
         /// <summary>

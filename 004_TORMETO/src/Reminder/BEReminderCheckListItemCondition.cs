@@ -39,7 +39,7 @@ namespace TORMETO.Reminder
             set
             {
                 m_TaskIdCollection = value;
-                m_TaskIdOperator = WhereQueryOperator.In;
+                m_TaskIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
         /// <summary>

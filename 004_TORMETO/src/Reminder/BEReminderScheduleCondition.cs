@@ -56,7 +56,7 @@ namespace TORMETO.Reminder
                 this.m_IdCollection = value;
                 // Only assigning a new list switches the operator to In; editing the current list
                 // leaves it unchanged.
-                this.m_IdOperator = WhereQueryOperator.In;
+                this.m_IdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 

@@ -856,7 +856,7 @@ namespace TORMETO.Reminder
                 // is allowed, and new lines pass the safe-string check.
                 EntityValidator.CheckLength(message, MessageLength, MessageCaption, tag);
                 EntityValidator.CheckTextBoxSafeString(message, MessageCaption, tag, 
-                    EntityValidator.TextBoxSafeStringOption.IgnoreNewLine);
+                    EntityValidator.TextBoxSafeStringOption.Multiline);
             });
         }
         #endregion [メッセージ]

@@ -190,7 +190,7 @@ namespace TORMETO.Reminder
                 // Setting the collection switches the operator to In; adding to the list returned
                 // by the getter does not change the operator.
                 m_IdCollection = value;
-                m_IdOperator = WhereQueryOperator.In;
+                m_IdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 
@@ -234,7 +234,7 @@ namespace TORMETO.Reminder
                 // Replacing the list sets the operator to In; changing the existing list in place
                 // leaves the operator as it was.
                 m_ScheduleIdCollection = value;
-                m_ScheduleIdOperator = WhereQueryOperator.In;
+                m_ScheduleIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 
@@ -278,7 +278,7 @@ namespace TORMETO.Reminder
                 // Replacing the list sets the operator to In; changing the existing list in place
                 // leaves the operator as it was.
                 m_StatusCollection = value;
-                m_StatusOperator = WhereQueryOperator.In;
+                m_StatusOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 

@@ -57,7 +57,7 @@ namespace TORMETO.Reminder
                 this.m_TaskIdCollection = value;
                 // Assigning a list switches to In; changing the contents of the existing list does
                 // not change the operator.
-                this.m_TaskIdOperator = WhereQueryOperator.In;
+                this.m_TaskIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 
@@ -115,7 +115,7 @@ namespace TORMETO.Reminder
                 this.m_FileNameCollection = value;
                 // Assigning a whole list selects In; calling Add on the existing list keeps the
                 // previous operator.
-                this.m_FileNameOperator = WhereQueryOperator.In;
+                this.m_FileNameOperator = WhereQueryOperator.CollectionEqual;
             }
         }
 

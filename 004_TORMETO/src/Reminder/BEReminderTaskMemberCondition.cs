@@ -17,11 +17,11 @@ namespace TORMETO.Reminder
 		/// by task.
 		/// </summary>
 		private int m_TaskId = 0;
-		private WhereQueryOperator m_TaskIdOperator = WhereQueryOperator.Invalid;
+		private WhereQueryOperator m_TaskIdOperator = WhereQueryOperator.None;
 		private string m_SystemUserId;
-		private WhereQueryOperator m_SystemUserIdOperator = WhereQueryOperator.Invalid;
+		private WhereQueryOperator m_SystemUserIdOperator = WhereQueryOperator.None;
 		private ReminderTaskMemberStatus m_Status;
-		private WhereQueryOperator m_StatusOperator = WhereQueryOperator.Invalid;
+		private WhereQueryOperator m_StatusOperator = WhereQueryOperator.None;
 
 		private List<int> m_TaskIdCollection = new List<int>();
 		private List<string> m_SystemUserIdCollection = new List<string>();
@@ -40,7 +40,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_TaskId = value;
-				m_TaskIdOperator = WhereQueryOperator.Equals;
+				m_TaskIdOperator = WhereQueryOperator.Equal;
 			}
 		}
 
@@ -53,7 +53,7 @@ namespace TORMETO.Reminder
 				// Assigning a list switches to EqualsAny; adding items to the existing list does
 				// not change the operator.
 				m_TaskIdCollection = value;
-				m_TaskIdOperator = WhereQueryOperator.EqualsAny;
+				m_TaskIdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 
@@ -71,7 +71,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_SystemUserId = value;
-				m_SystemUserIdOperator = WhereQueryOperator.Equals;
+				m_SystemUserIdOperator = WhereQueryOperator.Equal;
 			}
 		}
 
@@ -82,7 +82,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_SystemUserIdCollection = value;
-				m_SystemUserIdOperator = WhereQueryOperator.EqualsAny;
+				m_SystemUserIdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 
@@ -100,7 +100,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_Status = value;
-				m_StatusOperator = WhereQueryOperator.Equals;
+				m_StatusOperator = WhereQueryOperator.Equal;
 			}
 		}
 
@@ -111,7 +111,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_StatusCollection = value;
-				m_StatusOperator = WhereQueryOperator.EqualsAny;
+				m_StatusOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 

@@ -24,7 +24,7 @@ namespace TORMETO.Reminder
 		/// and adds no task condition.
 		/// </summary>
 		private int m_TaskId = 0;
-		private WhereQueryOperator m_TaskIdOperator = WhereQueryOperator.Invalid;
+		private WhereQueryOperator m_TaskIdOperator = WhereQueryOperator.None;
 
 		private List<int> m_TaskIdCollection = new List<int>();
 
@@ -41,7 +41,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_TaskId = value;
-				m_TaskIdOperator = WhereQueryOperator.Equals;
+				m_TaskIdOperator = WhereQueryOperator.Equal;
 			}
 		}
 
@@ -52,7 +52,7 @@ namespace TORMETO.Reminder
 			set
 			{
 				m_TaskIdCollection = value;
-				m_TaskIdOperator = WhereQueryOperator.EqualsAny;
+				m_TaskIdOperator = WhereQueryOperator.CollectionEqual;
 			}
 		}
 
@@ -116,19 +116,18 @@ namespace TORMETO.Reminder
 				// NotEqualsAny and NotEqualsAll cases listed here.
 				switch (taskIdOperator)
 				{
-					case WhereQueryOperator.Equals:
-					case WhereQueryOperator.NotEquals:
+					case WhereQueryOperator.Equal:
+					case WhereQueryOperator.NotEqual:
 						BEReminderTask.ValidateId(taskId, true, tag);
 						break;
-					case WhereQueryOperator.NotEqualsAny:
-					case WhereQueryOperator.NotEqualsAll:
+					case WhereQueryOperator.CollectionNotEqual:
 						EntityValidator.CheckNull(taskIdCollection, TaskIdCollectionCaption, tag);
 						// The list must contain at least one ID, and every ID in it must pass the
 						// task ID rule.
 						EntityValidator.CheckCollectionCount(taskIdCollection, 1, null, TaskIdCollectionCaption, tag);
 						taskIdCollection.ForEach(target => BEReminderTask.ValidateId(target, true, tag));
 						break;
-					case WhereQueryOperator.Invalid:
+					case WhereQueryOperator.None:
 						break;
 					// Any operator not listed, including EqualsAny set by TaskIdCollection, is
 					// rejected with an exception.

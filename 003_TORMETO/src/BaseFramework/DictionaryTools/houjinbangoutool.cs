@@ -1,4 +1,3 @@
-using TORMETO.BaseFramework.InternalTool;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

@@ -130,7 +130,7 @@ namespace TORMETO.BaseFramework.MyNumber
                 // The operator is defaulted only while it is still 0. Whichever of Id,
                 // IdCollection or IdOperator is set first decides it: setting Id and then
                 // IdCollection keeps Eqaul.
-                if (this.m_IdOperator == 0) this.m_IdOperator = WhereQueryOperator.Eqaul;
+                if (this.m_IdOperator == 0) this.m_IdOperator = WhereQueryOperator.Equal;
             }
         }
 
@@ -146,7 +146,7 @@ namespace TORMETO.BaseFramework.MyNumber
                 // up in the condition. A null value is stored as given.
                 this.m_IdCollection = value;
                 // Defaults to In only if no operator has been chosen yet.
-                if (this.m_IdOperator == 0) this.m_IdOperator = WhereQueryOperator.In;
+                if (this.m_IdOperator == 0) this.m_IdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
         /// <summary>
@@ -169,7 +169,7 @@ namespace TORMETO.BaseFramework.MyNumber
                 m_StaffId = value;
                 // First setter wins, as with Id: Eqaul if StaffId is assigned before anything
                 // else.
-                if (this.m_StaffIdOperator == 0) this.m_StaffIdOperator = WhereQueryOperator.Eqaul;
+                if (this.m_StaffIdOperator == 0) this.m_StaffIdOperator = WhereQueryOperator.Equal;
             }
         }
 
@@ -183,7 +183,7 @@ namespace TORMETO.BaseFramework.MyNumber
             {
                 this.m_StaffIdCollection = value;
                 // Defaults to In only if the operator is still 0. The list is kept by reference.
-                if (this.m_StaffIdOperator == 0) this.m_StaffIdOperator = WhereQueryOperator.In;
+                if (this.m_StaffIdOperator == 0) this.m_StaffIdOperator = WhereQueryOperator.CollectionEqual;
             }
         }
         /// <summary>
@@ -205,7 +205,7 @@ namespace TORMETO.BaseFramework.MyNumber
             {
                 m_PersonType = value;
                 // First setter wins, as with Id.
-                if (this.m_PersonTypeOperator == 0) this.m_PersonTypeOperator = WhereQueryOperator.Eqaul;
+                if (this.m_PersonTypeOperator == 0) this.m_PersonTypeOperator = WhereQueryOperator.Equal;
             }
         }
 
@@ -219,7 +219,7 @@ namespace TORMETO.BaseFramework.MyNumber
             {
                 this.m_PersonTypeCollection = value;
                 // Defaults to In only if the operator is still 0. The list is kept by reference.
-                if (this.m_PersonTypeOperator == 0) this.m_PersonTypeOperator = WhereQueryOperator.In;
+                if (this.m_PersonTypeOperator == 0) this.m_PersonTypeOperator = WhereQueryOperator.CollectionEqual;
             }
         }
         /// <summary>

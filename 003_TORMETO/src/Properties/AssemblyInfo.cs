@@ -1,0 +1,5 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("TORMETO.ApplicationIntegration")]
+[assembly: InternalsVisibleTo("TORMETO.BaseFramework.Common")]
+[assembly: InternalsVisibleTo("TORMETO.BaseFramework.Tests")]
