@@ -9,6 +9,8 @@ namespace TORMETO.BaseFramework
         Success = 0,
         /// <summary>失敗</summary>
         Failure,
+        /// <summary>成功 (処理対象なし)</summary>
+        SuccessAndNonProcess,
     }
 
     /// <summary>
