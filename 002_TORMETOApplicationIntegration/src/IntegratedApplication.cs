@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.Remoting;
 
 using TORMETO.BaseFramework;
-using TORMETO.BusinessEntity;
 using TORMETO.ApplicationIntegration.Remoting;
 using TORMETO.ApplicationIntegration.Injection;
 

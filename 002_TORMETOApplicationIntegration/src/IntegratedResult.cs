@@ -21,7 +21,7 @@ namespace TORMETO.ApplicationIntegration
         /// </summary>
         public void FromBusinessResult(TORMETO.BaseFramework.BusinessResult result)
         {
-            Status = result.Status;
+            Status = (IntegratedStatus)result.Status;
             ErrorCode = null;
             ErrorMessage = null;
             if (Status == IntegratedStatus.Failure)

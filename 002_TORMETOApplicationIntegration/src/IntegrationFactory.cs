@@ -451,7 +451,7 @@ namespace TORMETO.ApplicationIntegration {
 
 			regApp.AppId = pe.XPathSelectElement("Entry[@key='AppId']")?.Value;
 			regApp.AppAlias = pe.XPathSelectElement("Entry[@key='AppAlias']")?.Value;
-			var databaseServerType = DatabaseServerType.Sqlserver;
+			var databaseServerType = DatabaseServerType.SQLServer;
 			string multiSetupMode = null;
 			Enum.TryParse(sa.XPathSelectElement("Entry[@key='DatabaseServerType']")?.Value, out databaseServerType);
 
@@ -501,7 +501,7 @@ namespace TORMETO.ApplicationIntegration {
 					multiSetupMode = multiDoc.XPathSelectElement("/configuration/ActivationProduct/SetupMode")?.Value ?? @"0";
 				}
 			}
-			else if (databaseServerType == DatabaseServerType.Sqlazure) {
+			else if (databaseServerType == DatabaseServerType.SaaS) {
 				bool linked;
 
 				if (bool.TryParse(sa.XPathSelectElement("Entry[@key='LinkToAppAlias']")?.Value, out linked) && linked) {
@@ -801,6 +801,11 @@ namespace TORMETO.ApplicationIntegration {
 
 			var mutexName = string.Format("{0}_{1}_{2}", "TORMETO.Integration", this.IntegratedProcessId, this.AppId);
 			var hostRunning = false;
+
+			// 名前付きミューテックスがプロセス間で見えない環境ではホストのロックファイルで確認する
+			if (Remoting.HostPresence.UsesLockFile) {
+				return Remoting.HostPresence.IsHeld(mutexName);
+			}
 
 			using (Mutex mutex = new Mutex(false, mutexName)) {
 				// The host holds a mutex named for the caller's process id and AppId, e.g.

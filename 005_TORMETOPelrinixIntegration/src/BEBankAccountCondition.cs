@@ -72,7 +72,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_KozaId = value;
                 // Only the first assignment chooses the Equal operator; one already chosen is
                 // kept.
-                if (this.KozaIdOperator == WhereQueryOperator.Invalid)
+                if (this.KozaIdOperator == WhereQueryOperator.None)
                 {
                     this.KozaIdOperator = WhereQueryOperator.Equal;
                 }

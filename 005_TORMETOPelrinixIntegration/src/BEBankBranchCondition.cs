@@ -32,7 +32,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 this.m_ShitenId = value;
-                if (this.ShitenIdOperator == WhereQueryOperator.Invalid)
+                if (this.ShitenIdOperator == WhereQueryOperator.None)
                 {
                     this.ShitenIdOperator = WhereQueryOperator.Equal;
                 }
@@ -55,7 +55,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 this.m_KinyuKikanId = value;
-                if (this.KinyuKikanIdOperator == WhereQueryOperator.Invalid)
+                if (this.KinyuKikanIdOperator == WhereQueryOperator.None)
                 {
                     this.KinyuKikanIdOperator = WhereQueryOperator.Equal;
                 }
@@ -90,7 +90,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_MiseBango = (value ?? string.Empty).TrimEnd();
                 // Even setting an empty value sets the operator to Equal when it was still
                 // Invalid.
-                if (this.MiseBangoOperator == WhereQueryOperator.Invalid)
+                if (this.MiseBangoOperator == WhereQueryOperator.None)
                 {
                     this.MiseBangoOperator = WhereQueryOperator.Equal;
                 }

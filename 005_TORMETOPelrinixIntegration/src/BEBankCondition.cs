@@ -73,7 +73,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_KinyuKikanId = value;
                 // The operator switches to Equal on the first assignment, even when the value is
                 // zero, and a later set never changes an operator already chosen.
-                if (this.KinyuKikanIdOperator == WhereQueryOperator.Invalid)
+                if (this.KinyuKikanIdOperator == WhereQueryOperator.None)
                 {
                     this.KinyuKikanIdOperator = WhereQueryOperator.Equal;
                 }

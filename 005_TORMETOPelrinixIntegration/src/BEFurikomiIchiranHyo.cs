@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using TORMETO.ApplicationIntegration;
 using TORMETO.BaseFramework;
 using TORMETO.Pelrinix.BusinessEntity;
-using TORMETO.Pelrinix.BusinessEntity.BES6700;
+using static TORMETO.Pelrinix.BusinessEntity.BES6700;
 
 namespace TORMETO.Pelrinix.Integration
 {
@@ -291,12 +291,12 @@ namespace TORMETO.Pelrinix.Integration
 				// members.
 				switch (value)
 				{
-					case (Int16)OnOffType.OFF:
-						this.IsTohoFutanEnum = OnOffType.OFF;
+					case (Int16)OnOffType.Off:
+						this.IsTohoFutanEnum = OnOffType.Off;
 						break;
 
-					case (Int16)OnOffType.ON:
-						this.IsTohoFutanEnum = OnOffType.ON;
+					case (Int16)OnOffType.On:
+						this.IsTohoFutanEnum = OnOffType.On;
 						break;
 
 					default:
@@ -321,12 +321,12 @@ namespace TORMETO.Pelrinix.Integration
 			{
 				switch (value)
 				{
-					case (Int16)OnOffType.OFF:
-						this.IsTesuryoSagakuEnum = OnOffType.OFF;
+					case (Int16)OnOffType.Off:
+						this.IsTesuryoSagakuEnum = OnOffType.Off;
 						break;
 
-					case (Int16)OnOffType.ON:
-						this.IsTesuryoSagakuEnum = OnOffType.ON;
+					case (Int16)OnOffType.On:
+						this.IsTesuryoSagakuEnum = OnOffType.On;
 						break;
 
 					default:

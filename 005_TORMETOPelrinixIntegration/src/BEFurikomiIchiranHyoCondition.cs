@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using TORMETO.ApplicationIntegration;
 using TORMETO.BaseFramework;
 using TORMETO.Pelrinix.BusinessEntity;
-using TORMETO.Pelrinix.BusinessEntity.BES6700;
+using static TORMETO.Pelrinix.BusinessEntity.BES6700;
 
 namespace TORMETO.Pelrinix.Integration
 {
@@ -97,10 +97,10 @@ namespace TORMETO.Pelrinix.Integration
 				// throws when it is read, for example during serialization.
 				switch (this.IsMasterSansyoEnum)
 				{
-					case OnOffType.OFF:
-						return (Int16)OnOffType.OFF;
-					case OnOffType.ON:
-						return (Int16)OnOffType.ON;
+					case OnOffType.Off:
+						return (Int16)OnOffType.Off;
+					case OnOffType.On:
+						return (Int16)OnOffType.On;
 					default:
 						throw new TormetoIntegratedException(String.Format("'{0}'は{1}として無効です。", this.IsMasterSansyoEnum, "マスターの会社口座も参照する"));
 				}
@@ -109,11 +109,11 @@ namespace TORMETO.Pelrinix.Integration
 			{
 				switch (value)
 				{
-					case (Int16)OnOffType.OFF:
-						this.IsMasterSansyoEnum = OnOffType.OFF;
+					case (Int16)OnOffType.Off:
+						this.IsMasterSansyoEnum = OnOffType.Off;
 						break;
-					case (Int16)OnOffType.ON:
-						this.IsMasterSansyoEnum = OnOffType.ON;
+					case (Int16)OnOffType.On:
+						this.IsMasterSansyoEnum = OnOffType.On;
 						break;
 					default:
 						throw new TormetoIntegratedException(String.Format("'{0}'は{1}として無効です。", value, "マスターの会社口座も参照する"));
@@ -133,9 +133,9 @@ namespace TORMETO.Pelrinix.Integration
 				this.m_OutputSort = value;
 				// The sort order is given Eq the first time it is set, following the same rule as
 				// the search flags.
-				if (this.OutputSortOperator == WhereQueryOperator.Empty)
+				if (this.OutputSortOperator == WhereQueryOperator.None)
 				{
-					this.OutputSortOperator = WhereQueryOperator.Eq;
+					this.OutputSortOperator = WhereQueryOperator.Equal;
 				}
 			}
 		}

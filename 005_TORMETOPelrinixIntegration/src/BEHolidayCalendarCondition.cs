@@ -65,7 +65,7 @@ namespace TORMETO.Pelrinix.Integration
 				// The ID filter is switched on only the first time it is set. After that, later
 				// assignments keep whatever operator is already in place.
 				if (this.KyujitsuCalendarIdOperator == WhereQueryOperator.None) {
-					this.KyujitsuCalendarIdOperator = WhereQueryOperator.Single;
+					this.KyujitsuCalendarIdOperator = WhereQueryOperator.Equal;
 				}
 			}
 		}

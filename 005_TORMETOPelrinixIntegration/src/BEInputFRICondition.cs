@@ -3,7 +3,7 @@ using System.Reflection;
 using System.Xml.Serialization;
 using TORMETO.ApplicationIntegration;
 using TORMETO.BaseFramework;
-using TORMETO.Pelrinix.BusinessEntity.BEInputCondition;
+using static TORMETO.Pelrinix.BusinessEntity.BEInputCondition;
 
 namespace TORMETO.Pelrinix.Integration
 {
@@ -203,11 +203,11 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_SyohinMei = (value ?? string.Empty).TrimEnd();
                 // The operator is switched from NotEqualNone only on the first assignment, so an
                 // operator chosen before the value is set is kept.
-                if (this.SyohinMeiOperator == WhereQueryOperator.NotEqualNone)
+                if (this.SyohinMeiOperator == WhereQueryOperator.None)
                 {
                     // Setting a value, even an empty one, turns on a starts-with match for the
                     // product name.
-                    this.SyohinMeiOperator = WhereQueryOperator.PartialMatchStart;
+                    this.SyohinMeiOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -235,9 +235,9 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_SyohinMei2 = (value ?? string.Empty).TrimEnd();
                 // Only the unset operator is replaced, so a match mode chosen earlier survives
                 // later assignments.
-                if (this.SyohinMei2Operator == WhereQueryOperator.NotEqualNone)
+                if (this.SyohinMei2Operator == WhereQueryOperator.None)
                 {
-                    this.SyohinMei2Operator = WhereQueryOperator.PartialMatchStart;
+                    this.SyohinMei2Operator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -256,9 +256,9 @@ namespace TORMETO.Pelrinix.Integration
                 // Same trimming rule as the product names; the 16-character limit is checked later
                 // in Validate.
                 this.m_KikakuKataban = (value ?? string.Empty).TrimEnd();
-                if (this.KikakuKatabanOperator == WhereQueryOperator.NotEqualNone)
+                if (this.KikakuKatabanOperator == WhereQueryOperator.None)
                 {
-                    this.KikakuKatabanOperator = WhereQueryOperator.PartialMatchStart;
+                    this.KikakuKatabanOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -277,9 +277,9 @@ namespace TORMETO.Pelrinix.Integration
                 // The colour is trimmed here but only length-checked, to 7 characters, in
                 // Validate.
                 this.m_Color = (value ?? string.Empty).TrimEnd();
-                if (this.ColorOperator == WhereQueryOperator.NotEqualNone)
+                if (this.ColorOperator == WhereQueryOperator.None)
                 {
-                    this.ColorOperator = WhereQueryOperator.PartialMatchStart;
+                    this.ColorOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -298,9 +298,9 @@ namespace TORMETO.Pelrinix.Integration
                 // The size is trimmed here; the 5-character limit is applied in Validate, not on
                 // assignment.
                 this.m_Size = (value ?? string.Empty).TrimEnd();
-                if (this.SizeOperator == WhereQueryOperator.NotEqualNone)
+                if (this.SizeOperator == WhereQueryOperator.None)
                 {
-                    this.SizeOperator = WhereQueryOperator.PartialMatchStart;
+                    this.SizeOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -318,9 +318,9 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // The remarks text is trimmed and later limited to 16 characters by Validate.
                 this.m_Biko = (value ?? string.Empty).TrimEnd();
-                if (this.BikoOperator == WhereQueryOperator.NotEqualNone)
+                if (this.BikoOperator == WhereQueryOperator.None)
                 {
-                    this.BikoOperator = WhereQueryOperator.PartialMatchStart;
+                    this.BikoOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -343,9 +343,9 @@ namespace TORMETO.Pelrinix.Integration
                 m_SyoninFlag = value;
                 // Approval is matched by equality, unlike the text fields, and the match is
                 // enabled on the first assignment only.
-                if (SyoninFlagOperator == WhereQueryOperator.NotEqualNone)
+                if (SyoninFlagOperator == WhereQueryOperator.None)
                 {
-                    SyoninFlagOperator = WhereQueryOperator.EqualStart;
+                    SyoninFlagOperator = WhereQueryOperator.Equal;
                 }
             }
         }
@@ -384,9 +384,9 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_KosinUser = value;
                 // Any assigned user ID, including 0, turns on an equality match.
-                if (this.KosinUserOperator == WhereQueryOperator.NotEqualNone)
+                if (this.KosinUserOperator == WhereQueryOperator.None)
                 {
-                    this.KosinUserOperator = WhereQueryOperator.EqualStart;
+                    this.KosinUserOperator = WhereQueryOperator.Equal;
                 }
             }
         }
@@ -432,7 +432,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // An undefined value falls back to NotEqualNone, which the next check rejects, so
                 // both undefined values and NotEqualNone throw.
-                SearchOrderType tmpEnum = SearchOrderType.NotEqualNone;
+                SearchOrderType tmpEnum = SearchOrderType.Undefined;
                 if (Enum.IsDefined(typeof(SearchOrderType), (int)value))
                 {
                     tmpEnum = (SearchOrderType)value;

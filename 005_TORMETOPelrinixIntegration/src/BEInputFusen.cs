@@ -42,7 +42,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Enum.IsDefined is given the short itself, so this depends on OnOffType having a
                 // short underlying type.
-                if (Enum.IsDefined(typeof(OnOffType), value))
+                if (Enum.IsDefined(typeof(OnOffType), (int)value))
                 {
                     this.FusenCommentEnum = (OnOffType)value;
                 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using TORMETO.ApplicationIntegration;
 using TORMETO.BaseFramework;
-using TORMETO.Pelrinix.BusinessEntity.BEInputCondition;
+using static TORMETO.Pelrinix.BusinessEntity.BEInputCondition;
 using System.Xml.Serialization;
 
 namespace TORMETO.Pelrinix.Integration

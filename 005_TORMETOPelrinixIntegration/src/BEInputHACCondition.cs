@@ -179,7 +179,7 @@ namespace TORMETO.Pelrinix.Integration
                 // The operator changes only while it is still Invalid. This turns any assignment,
                 // even an empty string, into an Include criterion. An operator that internal code
                 // has already set is left as it is.
-                if (HachusakiMeiOperator == WhereQueryOperator.Invalid) { HachusakiMeiOperator = WhereQueryOperator.Include; }
+                if (HachusakiMeiOperator == WhereQueryOperator.None) { HachusakiMeiOperator = WhereQueryOperator.Like; }
             }
         }
         /// <summary>
@@ -187,7 +187,7 @@ namespace TORMETO.Pelrinix.Integration
         /// and the setter never turns it back to Invalid.
         /// </summary>
         [XmlIgnore]
-        internal WhereQueryOperator HachusakiMeiOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator HachusakiMeiOperator = WhereQueryOperator.None;
         private string m_HachusakiMei = string.Empty;
         /// <summary>
         /// 発注先法人番号
@@ -198,11 +198,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_HachusakiHojinBango = (value ?? string.Empty).TrimEnd();
-                if (HachusakiHojinBangoOperator == WhereQueryOperator.Invalid) { HachusakiHojinBangoOperator = WhereQueryOperator.Include; }
+                if (HachusakiHojinBangoOperator == WhereQueryOperator.None) { HachusakiHojinBangoOperator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator HachusakiHojinBangoOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator HachusakiHojinBangoOperator = WhereQueryOperator.None;
         private string m_HachusakiHojinBango = string.Empty;
 
         #endregion
@@ -248,11 +248,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_SyohinMei = (value ?? string.Empty).TrimEnd();
-                if (SyohinMeiOperator == WhereQueryOperator.Invalid) { SyohinMeiOperator = WhereQueryOperator.Include; }
+                if (SyohinMeiOperator == WhereQueryOperator.None) { SyohinMeiOperator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator SyohinMeiOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator SyohinMeiOperator = WhereQueryOperator.None;
         private string m_SyohinMei = string.Empty;
         /// <summary>
         /// 商品名２
@@ -263,11 +263,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_SyohinMei2 = (value ?? string.Empty).TrimEnd();
-                if (SyohinMei2Operator == WhereQueryOperator.Invalid) { SyohinMei2Operator = WhereQueryOperator.Include; }
+                if (SyohinMei2Operator == WhereQueryOperator.None) { SyohinMei2Operator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator SyohinMei2Operator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator SyohinMei2Operator = WhereQueryOperator.None;
         private string m_SyohinMei2 = string.Empty;
         /// <summary>
         /// 注文No2
@@ -278,11 +278,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_ChumonNo2 = (value ?? string.Empty).TrimEnd();
-                if (ChumonNo2Operator == WhereQueryOperator.Invalid) { ChumonNo2Operator = WhereQueryOperator.Include; }
+                if (ChumonNo2Operator == WhereQueryOperator.None) { ChumonNo2Operator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator ChumonNo2Operator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator ChumonNo2Operator = WhereQueryOperator.None;
         private string m_ChumonNo2 = string.Empty;
 
         #endregion
@@ -328,11 +328,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_ProMei = (value ?? string.Empty).TrimEnd();
-                if (ProMeiOperator == WhereQueryOperator.Invalid) { ProMeiOperator = WhereQueryOperator.Include; }
+                if (ProMeiOperator == WhereQueryOperator.None) { ProMeiOperator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator ProMeiOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator ProMeiOperator = WhereQueryOperator.None;
         private string m_ProMei = string.Empty;
 
         #endregion
@@ -348,11 +348,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_SenpoTantosyaMei = (value ?? string.Empty).TrimEnd();
-                if (SenpoTantosyaMeiOperator == WhereQueryOperator.Invalid) { SenpoTantosyaMeiOperator = WhereQueryOperator.Include; }
+                if (SenpoTantosyaMeiOperator == WhereQueryOperator.None) { SenpoTantosyaMeiOperator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator SenpoTantosyaMeiOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator SenpoTantosyaMeiOperator = WhereQueryOperator.None;
         private string m_SenpoTantosyaMei = string.Empty;
         [XmlIgnore]
         internal StringCondition TantosyaCodeCondition
@@ -465,11 +465,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_Tekiyo = (value ?? string.Empty).TrimEnd();
-                if (TekiyoOperator == WhereQueryOperator.Invalid) { TekiyoOperator = WhereQueryOperator.Include; }
+                if (TekiyoOperator == WhereQueryOperator.None) { TekiyoOperator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator TekiyoOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator TekiyoOperator = WhereQueryOperator.None;
         private string m_Tekiyo = string.Empty;
 
         /// <summary>
@@ -481,11 +481,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_KikakuKataban = (value ?? string.Empty).TrimEnd();
-                if (KikakuKatabanOperator == WhereQueryOperator.Invalid) { KikakuKatabanOperator = WhereQueryOperator.Include; }
+                if (KikakuKatabanOperator == WhereQueryOperator.None) { KikakuKatabanOperator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator KikakuKatabanOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator KikakuKatabanOperator = WhereQueryOperator.None;
         private string m_KikakuKataban = string.Empty;
         /// <summary>
         /// 色
@@ -496,11 +496,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_Color = (value ?? string.Empty).TrimEnd();
-                if (ColorOperator == WhereQueryOperator.Invalid) { ColorOperator = WhereQueryOperator.Include; }
+                if (ColorOperator == WhereQueryOperator.None) { ColorOperator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator ColorOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator ColorOperator = WhereQueryOperator.None;
         private string m_Color = string.Empty;
         /// <summary>
         /// サイズ
@@ -511,11 +511,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_Size = (value ?? string.Empty).TrimEnd();
-                if (SizeOperator == WhereQueryOperator.Invalid) { SizeOperator = WhereQueryOperator.Include; }
+                if (SizeOperator == WhereQueryOperator.None) { SizeOperator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator SizeOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator SizeOperator = WhereQueryOperator.None;
         private string m_Size = string.Empty;
         /// <summary>
         /// 備考
@@ -526,11 +526,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_Biko = (value ?? string.Empty).TrimEnd();
-                if (BikoOperator == WhereQueryOperator.Invalid) { BikoOperator = WhereQueryOperator.Include; }
+                if (BikoOperator == WhereQueryOperator.None) { BikoOperator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator BikoOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator BikoOperator = WhereQueryOperator.None;
         private string m_Biko = string.Empty;
 
         #endregion
@@ -550,7 +550,7 @@ namespace TORMETO.Pelrinix.Integration
                 // An accepted flag value makes this an EqualTo criterion. Because the operator is
                 // set only from Invalid, re-assigning the flag does not reset an operator chosen
                 // elsewhere.
-                if (FusenCommentFlagOperator == WhereQueryOperator.Invalid) { FusenCommentFlagOperator = WhereQueryOperator.EqualTo; }
+                if (FusenCommentFlagOperator == WhereQueryOperator.None) { FusenCommentFlagOperator = WhereQueryOperator.Equal; }
             }
         }
         /// <summary>
@@ -573,7 +573,7 @@ namespace TORMETO.Pelrinix.Integration
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator FusenCommentFlagOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator FusenCommentFlagOperator = WhereQueryOperator.None;
         private BusinessDatas.OnOffType m_FusenCommentFlag;
 
         /// <summary>
@@ -588,7 +588,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_SyoninFlag = value;
                 // The first accepted value turns the approval filter into an EqualTo criterion.
                 // Until then the operator stays Invalid.
-                if (SyoninFlagOperator == WhereQueryOperator.Invalid) { SyoninFlagOperator = WhereQueryOperator.EqualTo; }
+                if (SyoninFlagOperator == WhereQueryOperator.None) { SyoninFlagOperator = WhereQueryOperator.Equal; }
             }
         }
         /// <summary>
@@ -610,7 +610,7 @@ namespace TORMETO.Pelrinix.Integration
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator SyoninFlagOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator SyoninFlagOperator = WhereQueryOperator.None;
         private BEInputCondition.SearchAppType m_SyoninFlag;
 
         /// <summary>
@@ -624,11 +624,11 @@ namespace TORMETO.Pelrinix.Integration
                 m_KosinUser = value;
                 // Any assignment, including 0, makes the updater ID an EqualTo criterion. The
                 // stored number itself is not range-checked here or in Validate.
-                if (KosinUserOperator == WhereQueryOperator.Invalid) { KosinUserOperator = WhereQueryOperator.EqualTo; }
+                if (KosinUserOperator == WhereQueryOperator.None) { KosinUserOperator = WhereQueryOperator.Equal; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator KosinUserOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator KosinUserOperator = WhereQueryOperator.None;
         private int m_KosinUser;
         [XmlIgnore]
         internal DateTimeCondition KosinbiCondition
@@ -934,11 +934,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_ChokusosakiMei = (value ?? string.Empty).TrimEnd();
-                if (ChokusosakiMeiOperator == WhereQueryOperator.Invalid) { ChokusosakiMeiOperator = WhereQueryOperator.Include; }
+                if (ChokusosakiMeiOperator == WhereQueryOperator.None) { ChokusosakiMeiOperator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator ChokusosakiMeiOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator ChokusosakiMeiOperator = WhereQueryOperator.None;
         private string m_ChokusosakiMei = string.Empty;
         /// <summary>
         /// 直送先法人番号
@@ -949,11 +949,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_ChokusosakiHojinBango = (value ?? string.Empty).TrimEnd();
-                if (ChokusosakiHojinBangoOperator == WhereQueryOperator.Invalid) { ChokusosakiHojinBangoOperator = WhereQueryOperator.Include; }
+                if (ChokusosakiHojinBangoOperator == WhereQueryOperator.None) { ChokusosakiHojinBangoOperator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator ChokusosakiHojinBangoOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator ChokusosakiHojinBangoOperator = WhereQueryOperator.None;
         private string m_ChokusosakiHojinBango = string.Empty;
         /// <summary>
         /// 直送得意先
@@ -997,11 +997,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_ChokusoTokuisakiMei = (value ?? string.Empty).TrimEnd();
-                if (ChokusoTokuisakiMeiOperator == WhereQueryOperator.Invalid) { ChokusoTokuisakiMeiOperator = WhereQueryOperator.Include; }
+                if (ChokusoTokuisakiMeiOperator == WhereQueryOperator.None) { ChokusoTokuisakiMeiOperator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator ChokusoTokuisakiMeiOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator ChokusoTokuisakiMeiOperator = WhereQueryOperator.None;
         private string m_ChokusoTokuisakiMei = string.Empty;
         /// <summary>
         /// 直送得意先法人番号
@@ -1012,11 +1012,11 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_ChokusoTokuisakiHojinBango = (value ?? string.Empty).TrimEnd();
-                if (ChokusoTokuisakiHojinBangoOperator == WhereQueryOperator.Invalid) { ChokusoTokuisakiHojinBangoOperator = WhereQueryOperator.Include; }
+                if (ChokusoTokuisakiHojinBangoOperator == WhereQueryOperator.None) { ChokusoTokuisakiHojinBangoOperator = WhereQueryOperator.Like; }
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator ChokusoTokuisakiHojinBangoOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator ChokusoTokuisakiHojinBangoOperator = WhereQueryOperator.None;
         private string m_ChokusoTokuisakiHojinBango = string.Empty;
         /// <summary>
         /// 倉庫コード
@@ -1424,10 +1424,10 @@ namespace TORMETO.Pelrinix.Integration
             private set
             {
                 this.m_NyukazumiFlag = value;
-                if (this.NyukazumiFlagOperator == WhereQueryOperator.Invalid)
+                if (this.NyukazumiFlagOperator == WhereQueryOperator.None)
                 {
                     // The first accepted value makes the arrived flag an EqualTo criterion.
-                    this.NyukazumiFlagOperator = WhereQueryOperator.EqualTo;
+                    this.NyukazumiFlagOperator = WhereQueryOperator.Equal;
                 }
             }
         }
@@ -1450,7 +1450,7 @@ namespace TORMETO.Pelrinix.Integration
             }
         }
         [XmlIgnore]
-        internal WhereQueryOperator NyukazumiFlagOperator = WhereQueryOperator.Invalid;
+        internal WhereQueryOperator NyukazumiFlagOperator = WhereQueryOperator.None;
         private APISearchArrivedType m_NyukazumiFlag;
 
         /// <summary>
@@ -1986,7 +1986,7 @@ namespace TORMETO.Pelrinix.Integration
 
 
             //直送先とその法人番号、直送得意先とその法人番号は同時に指定できません。
-            if (m_ChokusosakiCodeCondition.Operator != WhereQueryOperator.Invalid ||
+            if (m_ChokusosakiCodeCondition.Operator != WhereQueryOperator.None ||
                 !String.IsNullOrEmpty(m_ChokusosakiMei) ||
                 !String.IsNullOrEmpty(m_ChokusosakiHojinBango))
             {
@@ -1995,7 +1995,7 @@ namespace TORMETO.Pelrinix.Integration
                 // corporate number counts only when its field is non-empty. A name set to an empty
                 // string has already switched its operator to Include, but it does not count here,
                 // because the test reads the field, not the operator.
-                if (m_ChokusoTokuisakiCodeCondition.Operator != WhereQueryOperator.Invalid ||
+                if (m_ChokusoTokuisakiCodeCondition.Operator != WhereQueryOperator.None ||
                     !String.IsNullOrEmpty(m_ChokusoTokuisakiMei) ||
                     !String.IsNullOrEmpty(m_ChokusoTokuisakiHojinBango))
                 {

@@ -106,7 +106,7 @@ namespace TORMETO.Pelrinix.Integration
 			private set {
 				this.m_IsLotShireTanka = value;
 				if (this.IsLotShireTankaOperator == WhereQueryOperator.None) {
-					this.IsLotShireTankaOperator = WhereQueryOperator.Single;
+					this.IsLotShireTankaOperator = WhereQueryOperator.Equal;
 				}
 			}
 		}
@@ -138,7 +138,7 @@ namespace TORMETO.Pelrinix.Integration
 			private set {
 				this.m_ShireTankaType = value;
 				if (this.ShireTankaTypeOperator == WhereQueryOperator.None) {
-					this.ShireTankaTypeOperator = WhereQueryOperator.Single;
+					this.ShireTankaTypeOperator = WhereQueryOperator.Equal;
 				}
 			}
 		}
@@ -171,7 +171,7 @@ namespace TORMETO.Pelrinix.Integration
 			private set {
 				this.m_TaniKubun = value;
 				if (this.TaniKubunOperator == WhereQueryOperator.None) {
-					this.TaniKubunOperator = WhereQueryOperator.Single;
+					this.TaniKubunOperator = WhereQueryOperator.Equal;
 				}
 			}
 		}
@@ -202,7 +202,7 @@ namespace TORMETO.Pelrinix.Integration
 			private set {
 				this.m_TankaKeta = value;
 				if (this.TankaKetaOperator == WhereQueryOperator.None) {
-					this.TankaKetaOperator = WhereQueryOperator.Single;
+					this.TankaKetaOperator = WhereQueryOperator.Equal;
 				}
 			}
 		}
@@ -261,7 +261,7 @@ namespace TORMETO.Pelrinix.Integration
 			private set {
 				this.m_ZeikomiKubun = value;
 				if (this.ZeikomiKubunOperator == WhereQueryOperator.None) {
-					this.ZeikomiKubunOperator = WhereQueryOperator.Single;
+					this.ZeikomiKubunOperator = WhereQueryOperator.Equal;
 				}
 			}
 		}
@@ -294,7 +294,7 @@ namespace TORMETO.Pelrinix.Integration
 			private set {
 				this.m_GenkaSyohizeiHasu = value;
 				if (this.GenkaSyohizeiHasuOperator == WhereQueryOperator.None) {
-					this.GenkaSyohizeiHasuOperator = WhereQueryOperator.Single;
+					this.GenkaSyohizeiHasuOperator = WhereQueryOperator.Equal;
 				}
 			}
 		}

@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using TORMETO.ApplicationIntegration;
 using TORMETO.BaseFramework;
 using TORMETO.Pelrinix.BusinessEntity;
-using TORMETO.Pelrinix.BusinessEntity.BEInputTokuisakiInfo;
+using static TORMETO.Pelrinix.BusinessEntity.BEInputTokuisakiInfo;
 using TORMETO.Pelrinix.Tools;
 
 namespace TORMETO.Pelrinix.Integration

@@ -137,7 +137,7 @@ namespace TORMETO.Pelrinix.Integration
                 // operator assigned before the value is kept. Assigning the value again never
                 // resets the operator.
                 m_TokuisakiMei = value == null ? string.Empty : value.TrimEnd();
-                if (this.TokuisakiMeiOperator == WhereQueryOperator.NotSet)
+                if (this.TokuisakiMeiOperator == WhereQueryOperator.None)
                 {
                     TokuisakiMeiOperator = WhereQueryOperator.Like;
                 }
@@ -161,7 +161,7 @@ namespace TORMETO.Pelrinix.Integration
                 // This follows the same trim and Like-default rule as TokuisakiMei. Validate
                 // limits the value to 13 characters.
                 m_TokuisakiHojinBango = value == null ? string.Empty : value.TrimEnd();
-                if (this.TokuisakiHojinBangoOperator == WhereQueryOperator.NotSet)
+                if (this.TokuisakiHojinBangoOperator == WhereQueryOperator.None)
                 {
                     TokuisakiHojinBangoOperator = WhereQueryOperator.Like;
                 }
@@ -208,7 +208,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Validate limits this value to 16 characters.
                 m_SyohinMei = value == null ? string.Empty : value.TrimEnd();
-                if (this.SyohinMeiOperator == WhereQueryOperator.NotSet)
+                if (this.SyohinMeiOperator == WhereQueryOperator.None)
                 {
                     SyohinMeiOperator = WhereQueryOperator.Like;
                 }
@@ -230,7 +230,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_SyohinMei2 = value == null ? string.Empty : value.TrimEnd();
-                if (this.SyohinMei2Operator == WhereQueryOperator.NotSet)
+                if (this.SyohinMei2Operator == WhereQueryOperator.None)
                 {
                     SyohinMei2Operator = WhereQueryOperator.Like;
                 }
@@ -254,7 +254,7 @@ namespace TORMETO.Pelrinix.Integration
                 // This is a free-text field matched with Like by default, separate from the
                 // numeric JuchuNo condition.
                 m_JuchuNo2 = value == null ? string.Empty : value.TrimEnd();
-                if (this.JuchuNo2Operator == WhereQueryOperator.NotSet)
+                if (this.JuchuNo2Operator == WhereQueryOperator.None)
                 {
                     JuchuNo2Operator = WhereQueryOperator.Like;
                 }
@@ -300,7 +300,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_ProMei = value == null ? string.Empty : value.TrimEnd();
-                if (this.ProMeiOperator == WhereQueryOperator.NotSet)
+                if (this.ProMeiOperator == WhereQueryOperator.None)
                 {
                     ProMeiOperator = WhereQueryOperator.Like;
                 }
@@ -324,7 +324,7 @@ namespace TORMETO.Pelrinix.Integration
                 // Validate checks this value through BEInputCondition.ValidateSenpoTantosyaMei
                 // rather than a fixed length.
                 m_SenpoTantosyaMei = value == null ? string.Empty : value.TrimEnd();
-                if (this.SenpoTantosyaMeiOperator == WhereQueryOperator.NotSet)
+                if (this.SenpoTantosyaMeiOperator == WhereQueryOperator.None)
                 {
                     SenpoTantosyaMeiOperator = WhereQueryOperator.Like;
                 }
@@ -418,7 +418,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_Tekiyo = value == null ? string.Empty : value.TrimEnd();
-                if (this.TekiyoOperator == WhereQueryOperator.NotSet)
+                if (this.TekiyoOperator == WhereQueryOperator.None)
                 {
                     TekiyoOperator = WhereQueryOperator.Like;
                 }
@@ -440,7 +440,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_KikakuKataban = value == null ? string.Empty : value.TrimEnd();
-                if (this.KikakuKatabanOperator == WhereQueryOperator.NotSet)
+                if (this.KikakuKatabanOperator == WhereQueryOperator.None)
                 {
                     KikakuKatabanOperator = WhereQueryOperator.Like;
                 }
@@ -463,7 +463,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Validate limits this value to 7 characters.
                 m_Color = value == null ? string.Empty : value.TrimEnd();
-                if (this.ColorOperator == WhereQueryOperator.NotSet)
+                if (this.ColorOperator == WhereQueryOperator.None)
                 {
                     ColorOperator = WhereQueryOperator.Like;
                 }
@@ -486,7 +486,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Validate limits this value to 5 characters.
                 m_Size = value == null ? string.Empty : value.TrimEnd();
-                if (this.SizeOperator == WhereQueryOperator.NotSet)
+                if (this.SizeOperator == WhereQueryOperator.None)
                 {
                     SizeOperator = WhereQueryOperator.Like;
                 }
@@ -508,7 +508,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_Biko = value == null ? string.Empty : value.TrimEnd();
-                if (this.BikoOperator == WhereQueryOperator.NotSet)
+                if (this.BikoOperator == WhereQueryOperator.None)
                 {
                     BikoOperator = WhereQueryOperator.Like;
                 }
@@ -533,7 +533,7 @@ namespace TORMETO.Pelrinix.Integration
                 // The stored enum and the Equal default are kept together here, so the public
                 // short setter only has to validate.
                 m_FusenCommentFlag = value;
-                if (this.FusenCommentFlagOperator == WhereQueryOperator.NotSet)
+                if (this.FusenCommentFlagOperator == WhereQueryOperator.None)
                 {
                     FusenCommentFlagOperator = WhereQueryOperator.Equal;
                 }
@@ -586,7 +586,7 @@ namespace TORMETO.Pelrinix.Integration
                 // This works the same way as the other flag setters: the operator defaults to
                 // Equal only while it is NotSet.
                 m_SyoninFlag = value;
-                if (this.SyoninFlagOperator == WhereQueryOperator.NotSet)
+                if (this.SyoninFlagOperator == WhereQueryOperator.None)
                 {
                     SyoninFlagOperator = WhereQueryOperator.Equal;
                 }
@@ -635,7 +635,7 @@ namespace TORMETO.Pelrinix.Integration
                 // Any assignment, including 0, switches the operator from NotSet to Equal. After
                 // that, the field counts as a filter even if the value is zero.
                 m_KosinUser = value;
-                if (this.KosinUserOperator == WhereQueryOperator.NotSet)
+                if (this.KosinUserOperator == WhereQueryOperator.None)
                 {
                     KosinUserOperator = WhereQueryOperator.Equal;
                 }
@@ -910,7 +910,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Validate limits this value to 16 characters.
                 m_ChokusosakiMei = value == null ? string.Empty : value.TrimEnd();
-                if (this.ChokusosakiMeiOperator == WhereQueryOperator.NotSet)
+                if (this.ChokusosakiMeiOperator == WhereQueryOperator.None)
                 {
                     ChokusosakiMeiOperator = WhereQueryOperator.Like;
                 }
@@ -933,7 +933,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Validate limits this value to 13 characters.
                 m_ChokusosakiHojinBango = value == null ? string.Empty : value.TrimEnd();
-                if (this.ChokusosakiHojinBangoOperator == WhereQueryOperator.NotSet)
+                if (this.ChokusosakiHojinBangoOperator == WhereQueryOperator.None)
                 {
                     ChokusosakiHojinBangoOperator = WhereQueryOperator.Like;
                 }
@@ -1336,7 +1336,7 @@ namespace TORMETO.Pelrinix.Integration
                 // The value is stored first, then the operator defaults to Equal, but only the
                 // first time while it is still NotSet.
                 m_SyukazumiFlag = value;
-                if (this.SyukazumiFlagOperator == WhereQueryOperator.NotSet)
+                if (this.SyukazumiFlagOperator == WhereQueryOperator.None)
                 {
                     SyukazumiFlagOperator = WhereQueryOperator.Equal;
                 }

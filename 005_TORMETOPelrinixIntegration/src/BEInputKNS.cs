@@ -36,7 +36,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Enum.IsDefined is given the short itself, so this depends on KanseiState having
                 // a short underlying type.
-                if (Enum.IsDefined(typeof(BusinessEntity.BEInputKNS.KanseiState), value))
+                if (Enum.IsDefined(typeof(BusinessEntity.BEInputKNS.KanseiState), (int)value))
                 {
                     this.StateEnum = (BusinessEntity.BEInputKNS.KanseiState)value;
                 }

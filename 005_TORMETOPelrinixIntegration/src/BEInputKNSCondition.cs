@@ -789,7 +789,7 @@ namespace TORMETO.Pelrinix.Integration
                 {
                     case SearchOrderType.DEFAULT:
                     case SearchOrderType.SHIRESAKI:
-                    case SearchOrderType.SYOHINCODE:
+                    case SearchOrderType.SyohinCode:
                     case SearchOrderType.KEISAN:
                         OrderTypeEnum = newVal.Value;
                         break;
@@ -1722,7 +1722,7 @@ namespace TORMETO.Pelrinix.Integration
             m_TehaiNoCondition = new DennoCondition("手配No");
             // This sets the flag's initial value. Unlike the other flags, TaniKubunFlagEnum has no
             // operator field that its setter could change.
-            TaniKubunFlagEnum = OnOffType.OFF;
+            TaniKubunFlagEnum = OnOffType.Off;
             m_LotNoCondition = new StringCondition(20, "ロットNo");
         }
         #endregion

@@ -63,7 +63,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // The short is passed to Enum.IsDefined as is, so this depends on TaxKbn having a
                 // short underlying type; undefined values throw.
-                if (Enum.IsDefined(typeof(TaxKbn), value))
+                if (Enum.IsDefined(typeof(TaxKbn), (int)value))
                 {
                     this.ZeiKubunEnum = (TaxKbn)value;
                 }
@@ -92,7 +92,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 // This relies on TaxType having a short underlying type for Enum.IsDefined.
-                if (Enum.IsDefined(typeof(TaxType), value))
+                if (Enum.IsDefined(typeof(TaxType), (int)value))
                 {
                     this.ZeikomiKubunEnum = (TaxType)value;
                 }
@@ -130,7 +130,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // This relies on Digit having a short underlying type; the same check guards all
                 // four decimal-place properties.
-                if (Enum.IsDefined(typeof(Digit), value))
+                if (Enum.IsDefined(typeof(Digit), (int)value))
                 {
                     this.TankaKetaEnum = (Digit)value;
                 }
@@ -158,7 +158,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             set
             {
-                if (Enum.IsDefined(typeof(Digit), value))
+                if (Enum.IsDefined(typeof(Digit), (int)value))
                 {
                     this.SuryoKetaEnum = (Digit)value;
                 }
@@ -186,7 +186,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             set
             {
-                if (Enum.IsDefined(typeof(Digit), value))
+                if (Enum.IsDefined(typeof(Digit), (int)value))
                 {
                     this.IrisuKetaEnum = (Digit)value;
                 }
@@ -214,7 +214,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             set
             {
-                if (Enum.IsDefined(typeof(Digit), value))
+                if (Enum.IsDefined(typeof(Digit), (int)value))
                 {
                     this.HakosuKetaEnum = (Digit)value;
                 }

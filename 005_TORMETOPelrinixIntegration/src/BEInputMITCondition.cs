@@ -315,7 +315,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_TokuisakiMei = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (TokuisakiMeiOperator == WhereQueryOperator.Non)
+                if (TokuisakiMeiOperator == WhereQueryOperator.None)
                 { TokuisakiMeiOperator = WhereQueryOperator.Like; }
             }
         }
@@ -347,7 +347,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_TokuisakiHojinBango = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (TokuisakiHojinBangoOperator == WhereQueryOperator.Non)
+                if (TokuisakiHojinBangoOperator == WhereQueryOperator.None)
                 { TokuisakiHojinBangoOperator = WhereQueryOperator.Like; }
             }
         }
@@ -442,7 +442,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_SyohinMei = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (SyohinMeiOperator == WhereQueryOperator.Non)
+                if (SyohinMeiOperator == WhereQueryOperator.None)
                 { SyohinMeiOperator = WhereQueryOperator.Like; }
             }
         }
@@ -474,7 +474,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_SyohinMei2 = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (SyohinMei2Operator == WhereQueryOperator.Non)
+                if (SyohinMei2Operator == WhereQueryOperator.None)
                 { SyohinMei2Operator = WhereQueryOperator.Like; }
             }
         }
@@ -506,7 +506,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_MitsumoriNo2 = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (MitsumoriNo2Operator == WhereQueryOperator.Non)
+                if (MitsumoriNo2Operator == WhereQueryOperator.None)
                 { MitsumoriNo2Operator = WhereQueryOperator.Like; }
             }
         }
@@ -601,7 +601,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_ProMei = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (ProMeiOperator == WhereQueryOperator.Non)
+                if (ProMeiOperator == WhereQueryOperator.None)
                 { ProMeiOperator = WhereQueryOperator.Like; }
             }
         }
@@ -633,7 +633,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_SenpoTantosyaMei = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (SenpoTantosyaMeiOperator == WhereQueryOperator.Non)
+                if (SenpoTantosyaMeiOperator == WhereQueryOperator.None)
                 { SenpoTantosyaMeiOperator = WhereQueryOperator.Like; }
             }
         }
@@ -854,7 +854,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_Yoken = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (YokenOperator == WhereQueryOperator.Non)
+                if (YokenOperator == WhereQueryOperator.None)
                 { YokenOperator = WhereQueryOperator.Like; }
             }
         }
@@ -949,7 +949,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_Syokaisya = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (SyokaisyaOperator == WhereQueryOperator.Non)
+                if (SyokaisyaOperator == WhereQueryOperator.None)
                 { SyokaisyaOperator = WhereQueryOperator.Like; }
             }
         }
@@ -1044,7 +1044,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_NonyuKijitsu = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (NonyuKijitsuOperator == WhereQueryOperator.Non)
+                if (NonyuKijitsuOperator == WhereQueryOperator.None)
                 { NonyuKijitsuOperator = WhereQueryOperator.Like; }
             }
         }
@@ -1139,7 +1139,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_NonyuBasyo = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (NonyuBasyoOperator == WhereQueryOperator.Non)
+                if (NonyuBasyoOperator == WhereQueryOperator.None)
                 { NonyuBasyoOperator = WhereQueryOperator.Like; }
             }
         }
@@ -1234,7 +1234,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_ShiharaiHoho = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (ShiharaiHohoOperator == WhereQueryOperator.Non)
+                if (ShiharaiHohoOperator == WhereQueryOperator.None)
                 { ShiharaiHohoOperator = WhereQueryOperator.Like; }
             }
         }
@@ -1329,7 +1329,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_YukoKigen = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (YukoKigenOperator == WhereQueryOperator.Non)
+                if (YukoKigenOperator == WhereQueryOperator.None)
                 { YukoKigenOperator = WhereQueryOperator.Like; }
             }
         }
@@ -1361,7 +1361,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_KikakuKataban = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (KikakuKatabanOperator == WhereQueryOperator.Non)
+                if (KikakuKatabanOperator == WhereQueryOperator.None)
                 { KikakuKatabanOperator = WhereQueryOperator.Like; }
             }
         }
@@ -1393,7 +1393,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_Color = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (ColorOperator == WhereQueryOperator.Non)
+                if (ColorOperator == WhereQueryOperator.None)
                 { ColorOperator = WhereQueryOperator.Like; }
             }
         }
@@ -1425,7 +1425,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_Size = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (SizeOperator == WhereQueryOperator.Non)
+                if (SizeOperator == WhereQueryOperator.None)
                 { SizeOperator = WhereQueryOperator.Like; }
             }
         }
@@ -1457,7 +1457,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_Biko = ((value != null) ? (value) : (string.Empty)).TrimEnd();
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (BikoOperator == WhereQueryOperator.Non)
+                if (BikoOperator == WhereQueryOperator.None)
                 { BikoOperator = WhereQueryOperator.Like; }
             }
         }
@@ -1496,7 +1496,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_FusenCommentFlag = value;
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (FusenCommentFlagOperator == WhereQueryOperator.Non)
+                if (FusenCommentFlagOperator == WhereQueryOperator.None)
                 { FusenCommentFlagOperator = WhereQueryOperator.Equal; }
             }
         }
@@ -1563,7 +1563,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_SyoninFlag = value;
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (SyoninFlagOperator == WhereQueryOperator.Non)
+                if (SyoninFlagOperator == WhereQueryOperator.None)
                 { SyoninFlagOperator = WhereQueryOperator.Equal; }
             }
         }
@@ -1624,7 +1624,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_KosinUser = value;
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (KosinUserOperator == WhereQueryOperator.Non)
+                if (KosinUserOperator == WhereQueryOperator.None)
                 { KosinUserOperator = WhereQueryOperator.Equal; }
             }
         }
@@ -1714,7 +1714,7 @@ namespace TORMETO.Pelrinix.Integration
                 // unsupported member are rejected by the same check below. Only the four listed
                 // members are accepted. Other, and any other defined member, throws in the same
                 // way as an undefined number.
-                BEInputCondition.SearchOrderType type = BEInputCondition.SearchOrderType.Other;
+                BEInputCondition.SearchOrderType type = BEInputCondition.SearchOrderType.Undefined;
 
                 if (Enum.IsDefined(typeof(BEInputCondition.SearchOrderType), (int)value))
                 {
@@ -2103,7 +2103,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_Seiyaku = value;
 
                 // このメンバが使用されたらOperatorも条件なしの場合初期値をセットする。
-                if (SeiyakuOperator == WhereQueryOperator.Non)
+                if (SeiyakuOperator == WhereQueryOperator.None)
                 { SeiyakuOperator = WhereQueryOperator.Equal; }
             }
         }

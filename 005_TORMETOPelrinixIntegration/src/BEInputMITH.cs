@@ -675,7 +675,7 @@ namespace TORMETO.Pelrinix.Integration
             ProMei = string.Empty;
             MitsumoriNo2 = string.Empty;
             // The sticky-note comment starts switched off.
-            FusenCommentEnum = OnOffType.TurnOff;
+            FusenCommentEnum = OnOffType.Off;
             TorokuUser = 0;
             TorokuProgram = string.Empty;
             // The creation and update times are taken from the local clock when the object is

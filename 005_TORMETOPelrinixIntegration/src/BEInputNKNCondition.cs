@@ -365,7 +365,7 @@ namespace TORMETO.Pelrinix.Integration
                 // the operator before or after the value without it being overwritten.
                 if (this.TokuisakiMeiOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
-                    this.TokuisakiMeiOperator = TORMETO.BaseFramework.WhereQueryOperator.LikePlus;
+                    this.TokuisakiMeiOperator = TORMETO.BaseFramework.WhereQueryOperator.Like;
                 }
             }
         }
@@ -383,7 +383,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_TokuisakiHojinBango = value != null ? value.TrimEnd() : String.Empty;
                 if (this.TokuisakiHojinBangoOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
-                    this.TokuisakiHojinBangoOperator = TORMETO.BaseFramework.WhereQueryOperator.LikePlus;
+                    this.TokuisakiHojinBangoOperator = TORMETO.BaseFramework.WhereQueryOperator.Like;
                 }
             }
         }
@@ -439,7 +439,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_ProMei = value != null ? value.TrimEnd() : String.Empty;
                 if (this.ProMeiOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
-                    this.ProMeiOperator = TORMETO.BaseFramework.WhereQueryOperator.LikePlus;
+                    this.ProMeiOperator = TORMETO.BaseFramework.WhereQueryOperator.Like;
                 }
             }
         }
@@ -495,7 +495,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_Tekiyo = value != null ? value.TrimEnd() : String.Empty;
                 if (this.TekiyoOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
-                    this.TekiyoOperator = TORMETO.BaseFramework.WhereQueryOperator.LikePlus;
+                    this.TekiyoOperator = TORMETO.BaseFramework.WhereQueryOperator.Like;
                 }
             }
         }
@@ -1200,7 +1200,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_KirokuNo = value != null ? value.TrimEnd() : String.Empty;
                 if (this.KirokuNoOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
-                    this.KirokuNoOperator = TORMETO.BaseFramework.WhereQueryOperator.LikePlus;
+                    this.KirokuNoOperator = TORMETO.BaseFramework.WhereQueryOperator.Like;
                 }
             }
         }

@@ -772,7 +772,7 @@ namespace TORMETO.Pelrinix.Integration
                 // caller.
                 if (this.ShiresakiMeiOperator == 0)
                 {
-                    this.ShiresakiMeiOperator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.ShiresakiMeiOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -795,7 +795,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_ShiresakiHojinBango = (value??string.Empty).TrimEnd();
                 if (this.ShiresakiHojinBangoOperator == 0)
                 {
-                    this.ShiresakiHojinBangoOperator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.ShiresakiHojinBangoOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -875,7 +875,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_SyohinMei = (value ?? string.Empty).TrimEnd();
                 if (this.SyohinMeiOperator == 0)
                 {
-                    this.SyohinMeiOperator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.SyohinMeiOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -898,7 +898,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_SyohinMei2 = (value ?? string.Empty).TrimEnd();
                 if (this.SyohinMei2Operator == 0)
                 {
-                    this.SyohinMei2Operator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.SyohinMei2Operator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -921,7 +921,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_DenpyoNo2 = (value ?? string.Empty).TrimEnd();
                 if (this.DenpyoNo2Operator == 0)
                 {
-                    this.DenpyoNo2Operator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.DenpyoNo2Operator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -1001,7 +1001,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_ProMei = (value ?? string.Empty).TrimEnd();
                 if (this.ProMeiOperator == 0)
                 {
-                    this.ProMeiOperator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.ProMeiOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -1024,7 +1024,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_SenpoTantosyaMei = (value ?? string.Empty).TrimEnd();
                 if (this.SenpoTantosyaMeiOperator == 0)
                 {
-                    this.SenpoTantosyaMeiOperator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.SenpoTantosyaMeiOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -1218,7 +1218,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_Tekiyo = (value ?? string.Empty).TrimEnd();
                 if (this.TekiyoOperator == 0)
                 {
-                    this.TekiyoOperator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.TekiyoOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -1241,7 +1241,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_KikakuKataban = (value ?? string.Empty).TrimEnd();
                 if (this.KikakuKatabanOperator == 0)
                 {
-                    this.KikakuKatabanOperator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.KikakuKatabanOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -1264,7 +1264,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_Color = (value ?? string.Empty).TrimEnd();
                 if (this.ColorOperator == 0)
                 {
-                    this.ColorOperator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.ColorOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -1287,7 +1287,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_Size = (value ?? string.Empty).TrimEnd();
                 if (this.SizeOperator == 0)
                 {
-                    this.SizeOperator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.SizeOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -1310,7 +1310,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_Biko = (value ?? string.Empty).TrimEnd();
                 if (this.BikoOperator == 0)
                 {
-                    this.BikoOperator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.BikoOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -1946,7 +1946,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_ShiharaisakiMei = (value??string.Empty).TrimEnd();
                 if (this.ShiharaisakiMeiOperator == 0)
                 {
-                    this.ShiharaisakiMeiOperator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.ShiharaisakiMeiOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -1969,7 +1969,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_ShiharaisakiHojinBango = (value??string.Empty).TrimEnd();
                 if (this.ShiharaisakiHojinBangoOperator == 0)
                 {
-                    this.ShiharaisakiHojinBangoOperator = BaseFramework.WhereQueryOperator.BeginsWith;
+                    this.ShiharaisakiHojinBangoOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }

@@ -17,7 +17,7 @@ namespace TORMETO.Pelrinix.Integration
     /// 更新履歴      :  2012/10/05   新規作成
     /// </summary>
     [Serializable]
-    public class BEInputSYKCondition : BusinessEntityBase
+    public class BEInputSYKCondition : BusinessEntityBase, IBusinessEntityBase
     {
         #region フィールドの定義
 
@@ -1437,7 +1437,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Last is the starting value because it is never an accepted order. A value that
                 // fails Enum.IsDefined is then rejected rather than stored.
-                BEInputCondition.SearchOrderType itemValue = BEInputCondition.SearchOrderType.Last;
+                BEInputCondition.SearchOrderType itemValue = BEInputCondition.SearchOrderType.Undefined;
                 if (Enum.IsDefined(typeof(BEInputCondition.SearchOrderType), (int)value))
                 {
                     itemValue = (BEInputCondition.SearchOrderType)value;

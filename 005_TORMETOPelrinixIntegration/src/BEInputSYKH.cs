@@ -476,7 +476,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             set
             {
-                // Undefined ApprovalType values throw. A new record starts at ApprovalType.None
+                // Undefined ApprovalType values throw. A new record starts at ApprovalType.UnApproved
                 // with no approver and an empty approval date.
                 if (!Enum.IsDefined(typeof(ApprovalType), (int)value))
                 {
@@ -534,8 +534,8 @@ namespace TORMETO.Pelrinix.Integration
             TekiyoBaikaNoEnum = RetailNo.Baika1;
             Kakeritsu = 0;
             ZeiKansanEnum = ConversionTax.DefaultSetting;
-            KingakuHasuEnum = FractionRoundType.Round;
-            SyohizeiHasuEnum = TaxRoundType.Round;
+            KingakuHasuEnum = FractionRoundType.RoundOff;
+            SyohizeiHasuEnum = TaxRoundType.RoundOff;
             SyohizeiTsuchiEnum = CalcTaxPelrinix.Uchi;
             // The fully qualified name picks the ConversionSale enum from the BusinessEntity
             // namespace rather than the property of the same name in this class.
@@ -595,7 +595,7 @@ namespace TORMETO.Pelrinix.Integration
             YobiString2 = string.Empty;
             YobiString3 = string.Empty;
             // Approval flag, approver and approval date start together in the not-approved state.
-            SyoninFlagEnum = ApprovalType.None;
+            SyoninFlagEnum = ApprovalType.UnApproved;
             SyoninUser = 0;
             // Only the date backing field is set here; the Uriagebi and Seikyubi dates are not set
             // in this constructor.

@@ -346,7 +346,7 @@ namespace TORMETO.Pelrinix.Integration
                 // Setting a name switches the operator to Like, but only if no operator has been
                 // chosen yet. An operator set earlier is kept, and assigning an empty string still
                 // turns the filter on.
-                if (this.SeihinMeiOperator == WhereQueryOperator.Non)
+                if (this.SeihinMeiOperator == WhereQueryOperator.None)
                 {
                     this.SeihinMeiOperator = WhereQueryOperator.Like;
                 }
@@ -382,7 +382,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 this.m_SeihinMei2 = (value ?? string.Empty).TrimEnd();
-                if (this.SeihinMei2Operator == WhereQueryOperator.Non)
+                if (this.SeihinMei2Operator == WhereQueryOperator.None)
                 {
                     this.SeihinMei2Operator = WhereQueryOperator.Like;
                 }
@@ -598,7 +598,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 this.m_ProMei = (value ?? string.Empty).TrimEnd();
-                if (this.ProMeiOperator == WhereQueryOperator.Non)
+                if (this.ProMeiOperator == WhereQueryOperator.None)
                 {
                     this.ProMeiOperator = WhereQueryOperator.Like;
                 }
@@ -694,7 +694,7 @@ namespace TORMETO.Pelrinix.Integration
                 // A user of 0 also enables an Equal filter, because any assignment turns the
                 // operator on.
                 this.m_KosinUser = value;
-                if (this.KosinUserOperator == WhereQueryOperator.Non)
+                if (this.KosinUserOperator == WhereQueryOperator.None)
                 {
                     this.KosinUserOperator = WhereQueryOperator.Equal;
                 }

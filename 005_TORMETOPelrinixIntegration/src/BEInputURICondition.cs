@@ -265,7 +265,7 @@ namespace TORMETO.Pelrinix.Integration
                 // The prefix match is only a default. An operator that internal code set before
                 // this assignment is kept. Assigning an empty string still switches the operator
                 // away from NotSet.
-                if (this.SyukasakiMeiOperator == WhereQueryOperator.NotSet) this.SyukasakiMeiOperator = WhereQueryOperator.LikeStart;
+                if (this.SyukasakiMeiOperator == WhereQueryOperator.None) this.SyukasakiMeiOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
 
@@ -283,7 +283,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_SyukasakiHojinBango = (value ?? string.Empty).TrimEnd();
                 // This defaults to a prefix match like the name fields, even though the value is a
                 // number string.
-                if (this.SyukasakiHojinBangoOperator == WhereQueryOperator.NotSet) this.SyukasakiHojinBangoOperator = WhereQueryOperator.LikeStart;
+                if (this.SyukasakiHojinBangoOperator == WhereQueryOperator.None) this.SyukasakiHojinBangoOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
 
@@ -336,7 +336,7 @@ namespace TORMETO.Pelrinix.Integration
                 // Trailing blanks are trimmed before the 16-character check in Validate. For
                 // example, a 16-character name followed by spaces passes.
                 this.m_SyohinMei = (value ?? string.Empty).TrimEnd();
-                if (this.SyohinMeiOperator == WhereQueryOperator.NotSet) this.SyohinMeiOperator = WhereQueryOperator.LikeStart;
+                if (this.SyohinMeiOperator == WhereQueryOperator.None) this.SyohinMeiOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
 
@@ -352,7 +352,7 @@ namespace TORMETO.Pelrinix.Integration
                 // Null becomes an empty string and trailing spaces are dropped before storing, the
                 // same as the other name fields.
                 this.m_SyohinMei2 = (value ?? string.Empty).TrimEnd();
-                if (this.SyohinMei2Operator == WhereQueryOperator.NotSet) this.SyohinMei2Operator = WhereQueryOperator.LikeStart;
+                if (this.SyohinMei2Operator == WhereQueryOperator.None) this.SyohinMei2Operator = WhereQueryOperator.LikeMatchForward;
             }
         }
 
@@ -403,7 +403,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 this.m_ProMei = (value ?? string.Empty).TrimEnd();
-                if (this.ProMeiOperator == WhereQueryOperator.NotSet) this.ProMeiOperator = WhereQueryOperator.LikeStart;
+                if (this.ProMeiOperator == WhereQueryOperator.None) this.ProMeiOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
 
@@ -419,7 +419,7 @@ namespace TORMETO.Pelrinix.Integration
                 // Length is not checked against a number in this class. Validate hands the value
                 // to BEInputCondition.ValidateSenpoTantosyaMei.
                 this.m_SenpoTantosyaMei = (value ?? string.Empty).TrimEnd();
-                if (this.SenpoTantosyaMeiOperator == WhereQueryOperator.NotSet) this.SenpoTantosyaMeiOperator = WhereQueryOperator.LikeStart;
+                if (this.SenpoTantosyaMeiOperator == WhereQueryOperator.None) this.SenpoTantosyaMeiOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
 
@@ -510,7 +510,7 @@ namespace TORMETO.Pelrinix.Integration
                 // Null becomes an empty string and trailing spaces are dropped. The operator
                 // defaults to a prefix match only while it is NotSet.
                 this.m_KikakuKataban = (value ?? string.Empty).TrimEnd();
-                if (this.KikakuKatabanOperator == WhereQueryOperator.NotSet) this.KikakuKatabanOperator = WhereQueryOperator.LikeStart;
+                if (this.KikakuKatabanOperator == WhereQueryOperator.None) this.KikakuKatabanOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
 
@@ -525,7 +525,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Trailing spaces are trimmed before the 7-character limit that Validate applies.
                 this.m_Color = (value ?? string.Empty).TrimEnd();
-                if (this.ColorOperator == WhereQueryOperator.NotSet) this.ColorOperator = WhereQueryOperator.LikeStart;
+                if (this.ColorOperator == WhereQueryOperator.None) this.ColorOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
 
@@ -540,7 +540,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Trailing spaces are trimmed before the 5-character limit that Validate applies.
                 this.m_Size = (value ?? string.Empty).TrimEnd();
-                if (this.SizeOperator == WhereQueryOperator.NotSet) this.SizeOperator = WhereQueryOperator.LikeStart;
+                if (this.SizeOperator == WhereQueryOperator.None) this.SizeOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
 
@@ -556,7 +556,7 @@ namespace TORMETO.Pelrinix.Integration
                 // Null becomes an empty string and trailing spaces are dropped, so the
                 // 16-character check sees the trimmed text.
                 this.m_Biko = (value ?? string.Empty).TrimEnd();
-                if (this.BikoOperator == WhereQueryOperator.NotSet) this.BikoOperator = WhereQueryOperator.LikeStart;
+                if (this.BikoOperator == WhereQueryOperator.None) this.BikoOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
 
@@ -573,7 +573,7 @@ namespace TORMETO.Pelrinix.Integration
             private set
             {
                 this.m_SyoninFlag = value;
-                if (this.SyoninFlagOperator == WhereQueryOperator.NotSet) this.SyoninFlagOperator = WhereQueryOperator.EqualTo;
+                if (this.SyoninFlagOperator == WhereQueryOperator.None) this.SyoninFlagOperator = WhereQueryOperator.Equal;
             }
         }
 
@@ -615,7 +615,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_KosinUser = value;
                 // Any assignment, including 0, switches the filter on with EqualTo. A KosinUser
                 // that was never assigned adds no condition.
-                if (this.KosinUserOperator == WhereQueryOperator.NotSet) this.KosinUserOperator = WhereQueryOperator.EqualTo;
+                if (this.KosinUserOperator == WhereQueryOperator.None) this.KosinUserOperator = WhereQueryOperator.Equal;
             }
         }
 
@@ -710,7 +710,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_ZeiKeisanEnum = value;
                 // The operator becomes EqualTo on the first valid assignment. Before that, the tax
                 // calculation type does not filter.
-                if (this.ZeiKeisanOperator == WhereQueryOperator.NotSet) this.ZeiKeisanOperator = WhereQueryOperator.EqualTo;
+                if (this.ZeiKeisanOperator == WhereQueryOperator.None) this.ZeiKeisanOperator = WhereQueryOperator.Equal;
             }
         }
 

@@ -372,7 +372,7 @@ namespace TORMETO.Pelrinix.Integration
             this.Id = (int)0;
             // By default tax is calculated with the Round fraction rule until the caller supplies
             // ZeiKeisan.
-            this.ZeiKeisanEnum = FractionRoundType.Round;//四捨五入
+            this.ZeiKeisanEnum = FractionRoundType.RoundOff;//四捨五入
             this.DenpyoNo = (int)0;
             this.AitesakiId = (int)0;
             // SyukasakiCode is not initialized here and stays null, unlike the other string
@@ -418,7 +418,7 @@ namespace TORMETO.Pelrinix.Integration
             this.YobiString2 = string.Empty;
             this.YobiString3 = string.Empty;
             // Approval starts as Undefined, with no approver and an empty approval date.
-            this.SyoninFlagEnum = ApprovalType.Undefined;//未決
+            this.SyoninFlagEnum = ApprovalType.UnApproved;//未決
             this.SyoninUser = (int)0;
             this.SyoninbiIntDate = IntDate.Empty;
         }

@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using TORMETO.ApplicationIntegration;
 using TORMETO.BaseFramework;
 using TORMETO.Pelrinix.BusinessEntity;
-using TORMETO.Pelrinix.BusinessEntity.BES7400;
+using static TORMETO.Pelrinix.BusinessEntity.BES7400;
 
 namespace TORMETO.Pelrinix.Integration
 {

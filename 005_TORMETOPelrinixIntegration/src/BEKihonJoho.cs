@@ -5,8 +5,6 @@ using System.Reflection;
 using TORMETO.BaseFramework;
 using TORMETO.ApplicationIntegration;
 using TORMETO.Pelrinix.BusinessEntity;
-using TORMETO.BusinessEntity;
-using TORMETO.ClientProxy;
 using TORMETO.Pelrinix.Tools;
 
 

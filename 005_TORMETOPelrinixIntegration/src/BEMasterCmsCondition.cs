@@ -51,7 +51,7 @@ namespace TORMETO.Pelrinix.Integration
                 // change together.
                 m_AitesakiId = value;
                 //オペレータが未設定の場合、一致条件とする
-                if (AitesakiIdOperator == WhereQueryOperator.Invalid)
+                if (AitesakiIdOperator == WhereQueryOperator.None)
                 {
                     // The first assignment turns on an Equal match. An operator that was already
                     // chosen, including one set before the value, is left alone. Assigning 0 still
@@ -81,7 +81,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 m_Aitesakiflg = value;
                 //オペレータが未設定の場合、一致条件とする
-                if (AitesakiFlgOperator == WhereQueryOperator.Invalid)
+                if (AitesakiFlgOperator == WhereQueryOperator.None)
                 {
                     // As with AitesakiId, only an Invalid operator becomes Equal. An explicit
                     // operator stays as it was.

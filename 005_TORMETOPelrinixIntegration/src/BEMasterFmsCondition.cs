@@ -36,7 +36,7 @@ namespace TORMETO.Pelrinix.Integration
                 // operator chosen earlier is kept, so set the operator before the value if you
                 // want something other than Equal.
                 this.m_SenpoTantosyaId = value;
-                if (this.SenpoTantosyaIdOperator == WhereQueryOperator.NotUse)
+                if (this.SenpoTantosyaIdOperator == WhereQueryOperator.None)
                 {
                     // Assigning zero still switches the filter on, so searching by ID 0 is
                     // different from leaving the ID unset.
@@ -67,7 +67,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_AitesakiId = value;
                 // Same rule as SenpoTantosyaId: the first assignment turns on an Equal filter
                 // unless another operator was already chosen.
-                if (this.AitesakiIdOperator == WhereQueryOperator.NotUse)
+                if (this.AitesakiIdOperator == WhereQueryOperator.None)
                 {
                     this.AitesakiIdOperator = WhereQueryOperator.Equal;
                 }

@@ -466,11 +466,11 @@ namespace TORMETO.Pelrinix.Integration
             this.SyohinMei = string.Empty;
             // The defaults go straight into the enum fields, so the setters' range checks are
             // never run during construction.
-            this.TankaKetaEnum = Digit.ZeroDigit;
+            this.TankaKetaEnum = Digit.Zero;
             this.ShiyoKubunEnum = BusinessEntity.PermissionType.Permission;
             // MasterKubunEnum is not assigned here, so it starts as the enum's zero value, whether
             // or not MasterType defines one.
-            this.SystemKubunEnum = BusinessEntity.SystemType.BaseSystem;
+            this.SystemKubunEnum = BusinessEntity.SystemType.Common;
             this.Tanka = 0m;
             this.Genka = 0m;
             this.Baika1 = 0m;
@@ -655,11 +655,11 @@ namespace TORMETO.Pelrinix.Integration
                 // Trailing spaces are trimmed, and null is stored as empty, so a padded name from
                 // fixed-width input still matches.
                 this.m_KikanTankaMei = (value ?? string.Empty).TrimEnd();
-                if (this.KikanTankaMeiOperator == WhereQueryOperator.NotUse)
+                if (this.KikanTankaMeiOperator == WhereQueryOperator.None)
                 {
                     // The first assignment switches on a partial-match (contains) filter. Even an
                     // empty string switches it on, and an operator chosen earlier is kept.
-                    this.KikanTankaMeiOperator = WhereQueryOperator.PartiallyContains;
+                    this.KikanTankaMeiOperator = WhereQueryOperator.Like;
                 }
             }
         }
@@ -853,9 +853,9 @@ namespace TORMETO.Pelrinix.Integration
                 // Handled like KikanTankaMei: null becomes empty, the end is trimmed, and the
                 // first assignment turns on a contains filter.
                 this.m_SyohinMei = (value ?? string.Empty).TrimEnd();
-                if (this.SyohinMeiOperator == WhereQueryOperator.NotUse)
+                if (this.SyohinMeiOperator == WhereQueryOperator.None)
                 {
-                    this.SyohinMeiOperator = WhereQueryOperator.PartiallyContains;
+                    this.SyohinMeiOperator = WhereQueryOperator.Like;
                 }
             }
         }

@@ -107,10 +107,10 @@ namespace TORMETO.Pelrinix.Integration
 
                 // The prefix-match default applies only while no operator has been chosen, so an
                 // explicit operator is kept.
-                if (SyohinMeiOperator == WhereQueryOperator.NONE)
+                if (SyohinMeiOperator == WhereQueryOperator.None)
                 {
                     //後方一致は未対応。
-                    SyohinMeiOperator = WhereQueryOperator.Starts;
+                    SyohinMeiOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -169,7 +169,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_ShiyoKubun = value;
                 // Assigning a usage category switches its operator to Equal unless one was already
                 // chosen. Assigning the same value again does not change the operator.
-                if (ShiyoKubunOperator == WhereQueryOperator.NONE)
+                if (ShiyoKubunOperator == WhereQueryOperator.None)
                 {
                     ShiyoKubunOperator = WhereQueryOperator.Equal;
                 }

@@ -220,7 +220,7 @@ namespace TORMETO.Pelrinix.Integration
 
         #region Constructor
         /// <summary>
-        /// Defaults: empty strings rather than null, zeros for numbers, PermissionType.AV for
+        /// Defaults: empty strings rather than null, zeros for numbers, PermissionType.Permission for
         /// usage, Trunc for rounding, and empty validity dates. Setting the enum backing properties
         /// directly skips the public setters' checks.
         /// </summary>
@@ -232,7 +232,7 @@ namespace TORMETO.Pelrinix.Integration
             BuhinCode = string.Empty;
             BuhinMei = string.Empty;
             Irisu = 0;
-            ShiyoKubunEnum = PermissionType.AV;
+            ShiyoKubunEnum = PermissionType.Permission;
             Hakosu = 0;
             SuryoKetaEnum = Digit.Zero;
             KoseiSuryo = 0;
@@ -246,7 +246,7 @@ namespace TORMETO.Pelrinix.Integration
 
             HakosuKetaEnum = Digit.Zero;
             IrisuKetaEnum = Digit.Zero;
-            SuryoHasuEnum = FractionRoundType.Trunc;
+            SuryoHasuEnum = FractionRoundType.RoundDown;
             YukoKikanKaishiIntDate = IntDate.Empty;
             YukoKikanSyuryoIntDate = IntDate.Empty;
         }

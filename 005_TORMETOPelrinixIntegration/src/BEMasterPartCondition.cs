@@ -106,9 +106,9 @@ namespace TORMETO.Pelrinix.Integration
                 // Null 置き換え + 右トリム
                 m_SeihinMei = (value ?? string.Empty).TrimEnd();
                 // 演算子の指定が無い場合は「前方一致」
-                if (this.SeihinMeiOperator == WhereQueryOperator.Ope_None)
+                if (this.SeihinMeiOperator == WhereQueryOperator.None)
                 {
-                    this.SeihinMeiOperator = WhereQueryOperator.Ope_Match_Start;
+                    this.SeihinMeiOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -174,9 +174,9 @@ namespace TORMETO.Pelrinix.Integration
                 // Null 置き換え + 右トリム
                 m_KikakuKataban = (value ?? string.Empty).TrimEnd();
                 // 演算子の指定が無い場合は「前方一致」
-                if (this.KikakuKatabanOperator == WhereQueryOperator.Ope_None)
+                if (this.KikakuKatabanOperator == WhereQueryOperator.None)
                 {
-                    this.KikakuKatabanOperator = WhereQueryOperator.Ope_Match_Start;
+                    this.KikakuKatabanOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -192,9 +192,9 @@ namespace TORMETO.Pelrinix.Integration
                 // Null 置き換え + 右トリム
                 m_Color = (value ?? string.Empty).TrimEnd();
                 // 演算子の指定が無い場合は「前方一致」
-                if (this.ColorOperator == WhereQueryOperator.Ope_None)
+                if (this.ColorOperator == WhereQueryOperator.None)
                 {
-                    this.ColorOperator = WhereQueryOperator.Ope_Match_Start;
+                    this.ColorOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -210,9 +210,9 @@ namespace TORMETO.Pelrinix.Integration
                 // Null 置き換え + 右トリム
                 m_Size = (value ?? string.Empty).TrimEnd();
                 // 演算子の指定が無い場合は「前方一致」
-                if (this.SizeOperator == WhereQueryOperator.Ope_None)
+                if (this.SizeOperator == WhereQueryOperator.None)
                 {
-                    this.SizeOperator = WhereQueryOperator.Ope_Match_Start;
+                    this.SizeOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }

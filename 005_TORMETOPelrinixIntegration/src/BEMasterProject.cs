@@ -87,7 +87,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             ProCode = string.Empty;
             ProMei = string.Empty;
-            ShiyoKubunEnum = PermissionType.AV;
+            ShiyoKubunEnum = PermissionType.Permission;
             TorokuUser = 0;
             TorokuProgram = string.Empty;
             Torokubi = DateTime.Now;

@@ -69,9 +69,9 @@ namespace TORMETO.Pelrinix.Integration
                 // Null 置き換え + 右トリム
                 m_ProMei = (value ?? string.Empty).TrimEnd();
                 // 演算子の指定が無い場合は「前方一致」
-                if (this.ProMeiOperator == WhereQueryOperator.Ope_None)
+                if (this.ProMeiOperator == WhereQueryOperator.None)
                 {
-                    this.ProMeiOperator = WhereQueryOperator.Ope_Match_Start;
+                    this.ProMeiOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -85,9 +85,9 @@ namespace TORMETO.Pelrinix.Integration
             {
                 m_ShiyoKubun = value;
                 // ２つ以上の値を取る物には処理を入れない
-                if (this.ShiyoKubunOperator == WhereQueryOperator.Ope_None)
+                if (this.ShiyoKubunOperator == WhereQueryOperator.None)
                 {
-                    this.ShiyoKubunOperator = WhereQueryOperator.Ope_Equal;
+                    this.ShiyoKubunOperator = WhereQueryOperator.Equal;
                 }
             }
 

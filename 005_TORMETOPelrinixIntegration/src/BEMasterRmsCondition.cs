@@ -127,7 +127,7 @@ namespace TORMETO.Pelrinix.Integration
                 // The kana index defaults to a forward match, unlike the name, which defaults to
                 // Like.
                 if (this.KanaSakuinOperator == 0)
-                    this.KanaSakuinOperator = WhereQueryOperator.ForwardMatch;
+                    this.KanaSakuinOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
         #endregion
@@ -190,7 +190,7 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_YubinBango = (value ?? String.Empty).TrimEnd();
                 // The postal code defaults to a forward match.
                 if (this.YubinBangoOperator == 0)
-                    this.YubinBangoOperator = WhereQueryOperator.ForwardMatch;
+                    this.YubinBangoOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
         #endregion
@@ -759,7 +759,7 @@ namespace TORMETO.Pelrinix.Integration
         /// The field starts at the sentinel value that the setter refuses, so until a caller sets
         /// it the getter returns that sentinel and the operator stays unset.
         /// </summary>
-        private FractionRoundType m_KingakuHasu = FractionRoundType.LegendError;
+        private FractionRoundType m_KingakuHasu = FractionRoundType.NoneSpecified;
         [System.Xml.Serialization.XmlIgnore]
         internal WhereQueryOperator KingakuHasuOperator;
         [System.Xml.Serialization.XmlIgnore]
@@ -786,12 +786,12 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Undefined numbers fall back to the sentinel, which is then rejected together
                 // with an explicit sentinel value, so one message covers both cases.
-                FractionRoundType newtarget = FractionRoundType.LegendError;
+                FractionRoundType newtarget = FractionRoundType.NoneSpecified;
                 if (Enum.IsDefined(typeof(FractionRoundType), (Int32)value))
                 {
                     newtarget = (FractionRoundType)value;
                 }
-                if (newtarget == FractionRoundType.LegendError)
+                if (newtarget == FractionRoundType.NoneSpecified)
                 {
                     throw new TormetoIntegratedException(String.Format("'{0}'は{1}として無効です。", value, "金額端数"));
                 }
@@ -805,7 +805,7 @@ namespace TORMETO.Pelrinix.Integration
         /// Starts at the "none" value that the public setter rejects, so that value can only mean
         /// "not given".
         /// </summary>
-        private TaxRoundType m_SyohizeiHasu = TaxRoundType.LegendValueNone;
+        private TaxRoundType m_SyohizeiHasu = TaxRoundType.NoneSpecified;
         [System.Xml.Serialization.XmlIgnore]
         internal WhereQueryOperator SyohizeiHasuOperator;
         [System.Xml.Serialization.XmlIgnore]
@@ -831,12 +831,12 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 // An undefined number and an explicit "none" end up in the same rejection below.
-                TaxRoundType newTarget = TaxRoundType.LegendValueNone;
+                TaxRoundType newTarget = TaxRoundType.NoneSpecified;
                 if (Enum.IsDefined(typeof(TaxRoundType), (Int32)value))
                 {
                     newTarget = (TaxRoundType)value;
                 }
-                if (newTarget == TaxRoundType.LegendValueNone)
+                if (newTarget == TaxRoundType.NoneSpecified)
                 {
                     throw new TormetoIntegratedException(String.Format("'{0}'は{1}として無効です。", value, "消費税端数"));
                 }
@@ -913,12 +913,12 @@ namespace TORMETO.Pelrinix.Integration
                 // Undefined numbers become NONE. Both NONE and OTHER are refused here even though
                 // OTHER is a defined value, so neither can be used as a search value through this
                 // property.
-                PaymentType newtarget = PaymentType.NONE;
+                PaymentType newtarget = PaymentType.None;
                 if (Enum.IsDefined(typeof(PaymentType), (Int32)value))
                 {
                     newtarget = (PaymentType)value;
                 }
-                if (newtarget == PaymentType.OTHER || newtarget == PaymentType.NONE)
+                if (newtarget == PaymentType.OTHER || newtarget == PaymentType.None)
                 {
                     throw new TormetoIntegratedException(String.Format("'{0}'は{1}として無効です。", value, "支払種別１"));
                 }
@@ -1256,7 +1256,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // Default sort is by supplier code and parent-only retrieval is Off, so a caller that
             // sets neither still gets a valid order and flag.
-            this.OrderTypeEnum = TORMETO.Pelrinix.BusinessEntity.BEMasterRmsCondition.LedgeOrderByType.LedgeIsOrderByShiresakiCode;
+            this.OrderTypeEnum = TORMETO.Pelrinix.BusinessEntity.BEMasterRmsCondition.LedgeOrderByType.TorihikisakiCode;
             this.ParentFlgEnum = OnOffType.Off;
         }
 

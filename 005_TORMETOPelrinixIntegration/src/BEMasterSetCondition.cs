@@ -2,7 +2,6 @@ using TORMETO.ApplicationIntegration;
 using TORMETO.BaseFramework;
 using TORMETO.Pelrinix.BusinessEntity;
 using TORMETO.Pelrinix.Tools;
-using TORMETO.Pelrinix.Tools.Common;
 using System;
 using System.Text;
 

@@ -22,7 +22,7 @@ namespace TORMETO.Pelrinix.Integration
         /// システム区分演算子を取得または設定します。
         /// </summary>
         [System.Xml.Serialization.XmlIgnore]
-        internal WhereQueryOperator SystemKubunOperator = WhereQueryOperator.NONE;
+        internal WhereQueryOperator SystemKubunOperator = WhereQueryOperator.None;
 
         /// <summary>
         /// システム区分の列挙型を取得または設定します。
@@ -41,7 +41,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_SystemKubun = value;
                 // Assigning a system code switches the operator to Equal only when none was chosen
                 // yet, so an operator set beforehand is kept.
-                if (SystemKubunOperator == WhereQueryOperator.NONE)
+                if (SystemKubunOperator == WhereQueryOperator.None)
                 {
                     SystemKubunOperator = WhereQueryOperator.Equal;
                 }

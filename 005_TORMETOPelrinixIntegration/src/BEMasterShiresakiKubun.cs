@@ -79,7 +79,7 @@ namespace TORMETO.Pelrinix.Integration
 			: base()
 		{
 			// 区分ID
-			this.m_KubunIdEnum = EmsId.MstShiresakiKubun;
+			this.m_KubunIdEnum = EmsId.ShiresakiKubun;
 
 			// 仕入先区分コード
 			this.ShiresakiKubunCode = String.Empty;

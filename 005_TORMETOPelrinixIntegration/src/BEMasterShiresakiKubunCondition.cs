@@ -11,7 +11,7 @@ namespace TORMETO.Pelrinix.Integration
     /// Integration向け仕入先区分の検索条件クラス
     /// </summary>
     [Serializable]
-    public class BEMasterShiresakiKubunCondition : BusinessEntityBase
+    public class BEMasterShiresakiKubunCondition : BusinessEntityBase, IBusinessEntityBase
     {
         /// <summary>
         /// Starts as None; the KubunIdEnum setter switches it to Equals on the first assignment, so
@@ -23,7 +23,7 @@ namespace TORMETO.Pelrinix.Integration
         /// <summary>
         /// 区分ID（必須）
         /// </summary>
-        private EmsId m_KubunId = EmsId.MasterShiresakiKubun;
+        private EmsId m_KubunId = EmsId.ShiresakiKubun;
 
         /// <summary>
         /// 区分ID（必須）
@@ -39,7 +39,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_KubunId = value;
                 if (KubunIdOperator == WhereQueryOperator.None)
                 {
-                    KubunIdOperator = WhereQueryOperator.Equals;
+                    KubunIdOperator = WhereQueryOperator.Equal;
                 }
             }
         }
@@ -52,9 +52,9 @@ namespace TORMETO.Pelrinix.Integration
             get { return (Int16)KubunIdEnum; }
             set
             {
-                // Values with no EmsId member fall back to EmsId.Empty. They are not cast straight
+                // Values with no EmsId member fall back to EmsId.None. They are not cast straight
                 // through, so ValidateKubunId sees a known value.
-                EmsId yamlId = EmsId.Empty;
+                EmsId yamlId = EmsId.None;
                 if (Enum.IsDefined(typeof(EmsId), (int)value)) yamlId = (EmsId)value;
 
                 // With the second argument false this check returns a result. Validate passes true

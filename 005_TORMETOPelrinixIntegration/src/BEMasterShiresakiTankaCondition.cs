@@ -1,6 +1,5 @@
 using Microsoft.VisualBasic;
 using TORMETO.ApplicationIntegration;
-using TORMETO.BusinessEntity;
 using System;
 using System.Text;
 using static TORMETO.Pelrinix.BusinessEntity.BEMasterPmsCondition;
@@ -97,7 +96,7 @@ namespace TORMETO.Pelrinix.Integration
                 // StartWith.
                 if (this.ShiresakiMeiOperator == BaseFramework.WhereQueryOperator.None)
                 {
-                    this.ShiresakiMeiOperator = BaseFramework.WhereQueryOperator.StartWith;
+                    this.ShiresakiMeiOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -449,7 +448,7 @@ namespace TORMETO.Pelrinix.Integration
                 // before this keeps its value.
                 if (this.SyohinMeiOperator == BaseFramework.WhereQueryOperator.None)
                 {
-                    this.SyohinMeiOperator = BaseFramework.WhereQueryOperator.StartWith;
+                    this.SyohinMeiOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }

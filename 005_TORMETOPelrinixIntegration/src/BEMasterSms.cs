@@ -844,15 +844,15 @@ namespace TORMETO.Pelrinix.Integration
             ZaikoKanriEnum = RevOnOffType.On;
             JissekiKanriEnum = RevOnOffType.On;
             ZeiKubunEnum = TaxKbn.Buppin;
-            ZeikomiKubunEnum = TaxType.Hazushi;
-            TankaKetaEnum = Digit.Ichi;
-            SuryoKetaEnum = Digit.Ichi;
+            ZeikomiKubunEnum = TaxType.TaxOut;
+            TankaKetaEnum = Digit.Zero;
+            SuryoKetaEnum = Digit.Zero;
             SyohinKomoku1 = Decimal.Zero;
             SyohinKomoku2 = Decimal.Zero;
             SyohinKomoku3 = Decimal.Zero;
             UriageKeisan = 0;
             ShireKeisan = 0;
-            ShiyoKubunEnum = PermissionType.Yes;
+            ShiyoKubunEnum = PermissionType.Permission;
             TorokuUser = 0;
             TorokuProgram = String.Empty;
             // All four audit dates start at the moment of construction, so a record that never has
@@ -882,9 +882,9 @@ namespace TORMETO.Pelrinix.Integration
             TankaYobiShort1 = 0;
             TankaYobiInt1 = 0;
             TankaYobiDecimal1 = Decimal.Zero;
-            IrisuKetaEnum = Digit.Ichi;
-            HakosuKetaEnum = Digit.Ichi;
-            SuryoHasuEnum = FractionRoundType.FractionDown;
+            IrisuKetaEnum = Digit.Zero;
+            HakosuKetaEnum = Digit.Zero;
+            SuryoHasuEnum = FractionRoundType.RoundDown;
             // Both validity dates start as IntDate.Empty, the same value an invalid date is turned
             // into by the setters.
             YukoKikanKaishiIntDate = IntDate.Empty;

@@ -17,7 +17,7 @@ namespace TORMETO.Pelrinix.Integration
     /// so the operator tells which fields take part in the search.
     /// </summary>
     [Serializable]
-    public class BEMasterSmsCondition : BusinessEntityBase
+    public class BEMasterSmsCondition : BusinessEntityBase, IBusinessEntityBase
     {
         #region ----- Members -----
         /// <summary>
@@ -130,8 +130,8 @@ namespace TORMETO.Pelrinix.Integration
                 // still Empty, so an operator set before the value is kept. This also runs when
                 // the value is empty, which marks the field as used.
                 this.m_SyohinMei = (value ?? string.Empty).TrimEnd();
-                if (this.SyohinMeiOperator == WhereQueryOperator.Empty)
-                    this.SyohinMeiOperator = WhereQueryOperator.BeginsWith;
+                if (this.SyohinMeiOperator == WhereQueryOperator.None)
+                    this.SyohinMeiOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
         #endregion
@@ -152,8 +152,8 @@ namespace TORMETO.Pelrinix.Integration
                 // Same rule as SyohinMei: null becomes empty, the end is trimmed, and BeginsWith
                 // is set only when the operator is still Empty.
                 this.m_SyohinMei2 = (value ?? string.Empty).TrimEnd();
-                if (this.SyohinMei2Operator == WhereQueryOperator.Empty)
-                    this.SyohinMei2Operator = WhereQueryOperator.BeginsWith;
+                if (this.SyohinMei2Operator == WhereQueryOperator.None)
+                    this.SyohinMei2Operator = WhereQueryOperator.LikeMatchForward;
             }
         }
         #endregion
@@ -422,7 +422,7 @@ namespace TORMETO.Pelrinix.Integration
             // Equal. Any assignment, including one made while the object is being built or
             // deserialized, therefore marks this field as an active search condition. This is why
             // the remark warns against setting it during initialization.
-            private set { this.m_SystemKubun = value; if (this.SystemKubunOperator == WhereQueryOperator.Empty) this.SystemKubunOperator = WhereQueryOperator.Equal; }
+            private set { this.m_SystemKubun = value; if (this.SystemKubunOperator == WhereQueryOperator.None) this.SystemKubunOperator = WhereQueryOperator.Equal; }
         }
         /// <summary>[RW] システム区分</summary>
         public short SystemKubun
@@ -458,7 +458,7 @@ namespace TORMETO.Pelrinix.Integration
             private set
             {
                 this.m_MasterKubun = value;
-                if (this.MasterKubunOperator == WhereQueryOperator.Empty)
+                if (this.MasterKubunOperator == WhereQueryOperator.None)
                     this.MasterKubunOperator = WhereQueryOperator.Equal;
             }
         }
@@ -494,7 +494,7 @@ namespace TORMETO.Pelrinix.Integration
         internal RevOnOffType ZaikoKanriEnum
         {
             get { return this.m_ZaikoKanri; }
-            private set { this.m_ZaikoKanri = value; if (this.ZaikoKanriOperator == WhereQueryOperator.Empty) this.ZaikoKanriOperator = WhereQueryOperator.Equal; }
+            private set { this.m_ZaikoKanri = value; if (this.ZaikoKanriOperator == WhereQueryOperator.None) this.ZaikoKanriOperator = WhereQueryOperator.Equal; }
         }
         /// <summary>[RW] 在庫管理</summary>
         public short ZaikoKanri
@@ -522,7 +522,7 @@ namespace TORMETO.Pelrinix.Integration
         internal RevOnOffType JissekiKanriEnum
         {
             get { return this.m_JissekiKanri; }
-            private set { this.m_JissekiKanri = value; if (this.JissekiKanriOperator == WhereQueryOperator.Empty) this.JissekiKanriOperator = WhereQueryOperator.Equal; }
+            private set { this.m_JissekiKanri = value; if (this.JissekiKanriOperator == WhereQueryOperator.None) this.JissekiKanriOperator = WhereQueryOperator.Equal; }
         }
         /// <summary>[RW] 実績管理</summary>
         public short JissekiKanri
@@ -550,7 +550,7 @@ namespace TORMETO.Pelrinix.Integration
         internal TaxKbn ZeiKubunEnum
         {
             get { return this.m_ZeiKubun; }
-            private set { this.m_ZeiKubun = value; if (this.ZeiKubunOperator == WhereQueryOperator.Empty) this.ZeiKubunOperator = WhereQueryOperator.Equal; }
+            private set { this.m_ZeiKubun = value; if (this.ZeiKubunOperator == WhereQueryOperator.None) this.ZeiKubunOperator = WhereQueryOperator.Equal; }
         }
         /// <summary>[RW] 税区分</summary>
         public short ZeiKubun
@@ -578,7 +578,7 @@ namespace TORMETO.Pelrinix.Integration
         internal TaxType ZeikomiKubunEnum
         {
             get { return this.m_ZeikomiKubun; }
-            private set { this.m_ZeikomiKubun = value; if (this.ZeikomiKubunOperator == WhereQueryOperator.Empty) this.ZeikomiKubunOperator = WhereQueryOperator.Equal; }
+            private set { this.m_ZeikomiKubun = value; if (this.ZeikomiKubunOperator == WhereQueryOperator.None) this.ZeikomiKubunOperator = WhereQueryOperator.Equal; }
         }
         /// <summary>[RW] 税込区分</summary>
         public short ZeikomiKubun
@@ -606,7 +606,7 @@ namespace TORMETO.Pelrinix.Integration
         internal Digit TankaKetaEnum
         {
             get { return this.m_TankaKeta; }
-            private set { this.m_TankaKeta = value; if (this.TankaKetaOperator == WhereQueryOperator.Empty) this.TankaKetaOperator = WhereQueryOperator.Equal; }
+            private set { this.m_TankaKeta = value; if (this.TankaKetaOperator == WhereQueryOperator.None) this.TankaKetaOperator = WhereQueryOperator.Equal; }
         }
         /// <summary>[RW] 単価小数桁</summary>
         public short TankaKeta
@@ -640,7 +640,7 @@ namespace TORMETO.Pelrinix.Integration
         internal Digit SuryoKetaEnum
         {
             get { return this.m_SuryoKeta; }
-            private set { this.m_SuryoKeta = value; if (this.SuryoKetaOperator == WhereQueryOperator.Empty) this.SuryoKetaOperator = WhereQueryOperator.Equal; }
+            private set { this.m_SuryoKeta = value; if (this.SuryoKetaOperator == WhereQueryOperator.None) this.SuryoKetaOperator = WhereQueryOperator.Equal; }
         }
         /// <summary>[RW] 数量小数桁</summary>
         public short SuryoKeta
@@ -673,8 +673,8 @@ namespace TORMETO.Pelrinix.Integration
                 // Same rule as SyohinMei: null becomes empty, the end is trimmed, and BeginsWith
                 // is set only when the operator is still Empty.
                 this.m_KikakuKataban = (value ?? string.Empty).TrimEnd();
-                if (this.KikakuKatabanOperator == WhereQueryOperator.Empty)
-                    this.KikakuKatabanOperator = WhereQueryOperator.BeginsWith;
+                if (this.KikakuKatabanOperator == WhereQueryOperator.None)
+                    this.KikakuKatabanOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
         #endregion
@@ -692,8 +692,8 @@ namespace TORMETO.Pelrinix.Integration
                 // Same rule as SyohinMei: null becomes empty, the end is trimmed, and BeginsWith
                 // is set only when the operator is still Empty.
                 this.m_Color = (value ?? string.Empty).TrimEnd();
-                if (this.ColorOperator == WhereQueryOperator.Empty)
-                    this.ColorOperator = WhereQueryOperator.BeginsWith;
+                if (this.ColorOperator == WhereQueryOperator.None)
+                    this.ColorOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
         #endregion
@@ -711,8 +711,8 @@ namespace TORMETO.Pelrinix.Integration
                 // Same rule as SyohinMei: null becomes empty, the end is trimmed, and BeginsWith
                 // is set only when the operator is still Empty.
                 this.m_Size = (value ?? string.Empty).TrimEnd();
-                if (this.SizeOperator == WhereQueryOperator.Empty)
-                    this.SizeOperator = WhereQueryOperator.BeginsWith;
+                if (this.SizeOperator == WhereQueryOperator.None)
+                    this.SizeOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
         #endregion
@@ -729,7 +729,7 @@ namespace TORMETO.Pelrinix.Integration
         internal PermissionType ShiyoKubunEnum
         {
             get { return this.m_ShiyoKubun; }
-            private set { this.m_ShiyoKubun = value; if (this.ShiyoKubunOperator == WhereQueryOperator.Empty) this.ShiyoKubunOperator = WhereQueryOperator.Equal; }
+            private set { this.m_ShiyoKubun = value; if (this.ShiyoKubunOperator == WhereQueryOperator.None) this.ShiyoKubunOperator = WhereQueryOperator.Equal; }
         }
         /// <summary>[RW] 使用区分</summary>
         public short ShiyoKubun
@@ -785,7 +785,7 @@ namespace TORMETO.Pelrinix.Integration
         internal Digit IrisuKetaEnum
         {
             get { return this.m_IrisuKeta; }
-            private set { this.m_IrisuKeta = value; if (this.IrisuKetaOperator == WhereQueryOperator.Empty) this.IrisuKetaOperator = WhereQueryOperator.Equal; }
+            private set { this.m_IrisuKeta = value; if (this.IrisuKetaOperator == WhereQueryOperator.None) this.IrisuKetaOperator = WhereQueryOperator.Equal; }
         }
         /// <summary>[RW] 入数小数桁</summary>
         public short IrisuKeta
@@ -817,7 +817,7 @@ namespace TORMETO.Pelrinix.Integration
         internal Digit HakosuKetaEnum
         {
             get { return this.m_HakosuKeta; }
-            private set { this.m_HakosuKeta = value; if (this.HakosuKetaOperator == WhereQueryOperator.Empty) this.HakosuKetaOperator = WhereQueryOperator.Equal; }
+            private set { this.m_HakosuKeta = value; if (this.HakosuKetaOperator == WhereQueryOperator.None) this.HakosuKetaOperator = WhereQueryOperator.Equal; }
         }
         /// <summary>[RW] 箱数小数桁</summary>
         public short HakosuKeta
@@ -852,7 +852,7 @@ namespace TORMETO.Pelrinix.Integration
             private set
             {
                 this.m_SuryoHasu = value;
-                if (this.SuryoHasuOperator == WhereQueryOperator.Empty)
+                if (this.SuryoHasuOperator == WhereQueryOperator.None)
                     this.SuryoHasuOperator = WhereQueryOperator.Equal;
             }
         }
@@ -952,7 +952,7 @@ namespace TORMETO.Pelrinix.Integration
             private set
             {
                 this.m_LotKanri = value;
-                if (this.LotKanriOperator == WhereQueryOperator.Empty)
+                if (this.LotKanriOperator == WhereQueryOperator.None)
                     this.LotKanriOperator = WhereQueryOperator.Equal;
             }
         }
@@ -983,8 +983,8 @@ namespace TORMETO.Pelrinix.Integration
                 // Same rule as SyohinMei: null becomes empty, the end is trimmed, and BeginsWith
                 // is set only when the operator is still Empty.
                 this.m_Comment = (value ?? string.Empty).TrimEnd();
-                if (this.CommentOperator == WhereQueryOperator.Empty)
-                    this.CommentOperator = WhereQueryOperator.BeginsWith;
+                if (this.CommentOperator == WhereQueryOperator.None)
+                    this.CommentOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
         #endregion

@@ -148,7 +148,7 @@ namespace TORMETO.Pelrinix.Integration
                 // before the name is kept and a later assignment of the name does not overwrite
                 // it.
                 if (KikanTankaMeiOperator == WhereQueryOperator.None)
-                    KikanTankaMeiOperator = WhereQueryOperator.LikeRight;
+                    KikanTankaMeiOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
         #endregion
@@ -284,7 +284,7 @@ namespace TORMETO.Pelrinix.Integration
                 // The default operator is filled in only when none has been chosen, so an earlier
                 // explicit choice survives.
                 if (SyohinMeiOperator == WhereQueryOperator.None)
-                    SyohinMeiOperator = WhereQueryOperator.LikeRight;
+                    SyohinMeiOperator = WhereQueryOperator.LikeMatchForward;
             }
         }
         #endregion

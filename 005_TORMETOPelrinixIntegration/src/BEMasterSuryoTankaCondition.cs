@@ -1,6 +1,5 @@
 using Microsoft.VisualBasic;
 using TORMETO.ApplicationIntegration;
-using TORMETO.BusinessEntity;
 using System;
 using System.Text;
 
@@ -91,7 +90,7 @@ namespace TORMETO.Pelrinix.Integration
                 // still switches it.
                 if (this.SyohinMeiOperator == BaseFramework.WhereQueryOperator.None)
                 {
-                    this.SyohinMeiOperator = BaseFramework.WhereQueryOperator.StartWith;
+                    this.SyohinMeiOperator = BaseFramework.WhereQueryOperator.LikeMatchForward;
                 }
             }
         }

@@ -362,11 +362,11 @@ namespace TORMETO.Pelrinix.Integration
             this.Kosinbi = System.DateTime.Now;
             this.SyohinMei = string.Empty;
             this.Tani = string.Empty;
-            this.SystemKubunEnum = SystemType.Shared;
-            this.MasterKubunEnum = MasterType.User;
-            this.TankaKetaEnum = Digit.No;
-            this.SuryoKetaEnum = Digit.No;
-            this.ShiyoKubunEnum = PermissionType.Use;
+            this.SystemKubunEnum = SystemType.Common;
+            this.MasterKubunEnum = MasterType.SmsMaster;
+            this.TankaKetaEnum = Digit.Zero;
+            this.SuryoKetaEnum = Digit.Zero;
+            this.ShiyoKubunEnum = PermissionType.Permission;
             // Both validity dates start as IntDate.Empty, the same value an invalid date is turned
             // into by the setters.
             this.YukoKikanKaishiIntDate = IntDate.Empty;

@@ -20,7 +20,7 @@ namespace TORMETO.Pelrinix.Integration
         private EmsId m_KubunId = EmsId.SyohinKubun;
         /// <summary>検索条件 区分ID</summary>
         [System.Xml.Serialization.XmlIgnore]
-        internal WhereQueryOperator KubunIdOperator = WhereQueryOperator.Undefined;
+        internal WhereQueryOperator KubunIdOperator = WhereQueryOperator.None;
         /// <summary>検索条件 区分ID</summary>
         [System.Xml.Serialization.XmlIgnore]
         internal EmsId KubunIdEnum
@@ -31,7 +31,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_KubunId = value;
                 // Equal is applied only while the operator is still Undefined. An operator chosen
                 // earlier survives later ID assignments.
-                if (KubunIdOperator == WhereQueryOperator.Undefined)
+                if (KubunIdOperator == WhereQueryOperator.None)
                     KubunIdOperator = WhereQueryOperator.Equal;
             }
         }
@@ -43,9 +43,9 @@ namespace TORMETO.Pelrinix.Integration
             get { return (short)KubunIdEnum; }
             set
             {
-                // An undefined short falls back to EmsId.Undefined instead of throwing here.
+                // An undefined short falls back to EmsId.None instead of throwing here.
                 // ValidateKubunId then decides whether that value is rejected.
-                EmsId kubunId = EmsId.Undefined;
+                EmsId kubunId = EmsId.None;
                 if (Enum.IsDefined(typeof(EmsId), (int)value))
                     kubunId = (EmsId)value;
                 // Uses the check defined on the business-layer entity, so both layers share one

@@ -121,9 +121,9 @@ namespace TORMETO.Pelrinix.Integration
 					// The first assignment of any value, including an empty one, switches the
 					// operator from NotUse to PartialMatch. An operator already chosen is left as
 					// it is.
-					if( this.KikanTankaMeiOperator == WhereQueryOperator.NotUse )
+					if( this.KikanTankaMeiOperator == WhereQueryOperator.None )
 					{
-                        this.KikanTankaMeiOperator = WhereQueryOperator.PartialMatch;
+                        this.KikanTankaMeiOperator = WhereQueryOperator.Like;
 					}
 			}
 		}
@@ -259,9 +259,9 @@ namespace TORMETO.Pelrinix.Integration
 					// Null becomes empty and trailing blanks are trimmed. The first assignment
 					// switches SyohinMeiOperator from NotUse to PartialMatch.
 					this.m_SyohinMei = (value +"").TrimEnd(); 
-					if( this.SyohinMeiOperator == WhereQueryOperator.NotUse )
+					if( this.SyohinMeiOperator == WhereQueryOperator.None )
 					{
-                        this.SyohinMeiOperator = WhereQueryOperator.PartialMatch;
+                        this.SyohinMeiOperator = WhereQueryOperator.Like;
 					}
 			}
 		}

@@ -161,10 +161,10 @@ namespace TORMETO.Pelrinix.Integration
         {
             this.KikanTankaCode = string.Empty;
             this.SyohinCode = string.Empty;
-            // Starts at PkbnType.Null and OnOffType.NoUse. Both are set directly, so the public
+            // Starts at PkbnType.Sonomama and OnOffType.Off. Both are set directly, so the public
             // setters' checks are not applied to these defaults.
-            this.TaniKubunEnum = PkbnType.Null;
-            this.KakeritsuKeisanEnum = OnOffType.NoUse;
+            this.TaniKubunEnum = PkbnType.Sonomama;
+            this.KakeritsuKeisanEnum = OnOffType.Off;
             // Prices are not checked for sign or scale here. Any decimal, including negatives, can
             // be stored.
             this.HyojunKakaku = 0.0M;

@@ -133,9 +133,9 @@ namespace TORMETO.Pelrinix.Integration
             this.SyohinMei = string.Empty;
             // Enum fields are set directly to their defaults, which skips the IsDefined checks in
             // the public setters. A new header is not permitted for use until ShiyoKubun is set.
-            this.SystemKubunEnum = SystemType.Universal;
+            this.SystemKubunEnum = SystemType.Common;
             this.TankaKetaEnum = Digit.Zero;
-            this.ShiyoKubunEnum = PermissionType.NotPermission;
+            this.ShiyoKubunEnum = PermissionType.Permission;
             this.YukoKikanKaishiIntDate = IntDate.Empty;
             this.YukoKikanSyuryoIntDate = IntDate.Empty;
         }

@@ -81,8 +81,8 @@ namespace TORMETO.Pelrinix.Integration
 
                 // The operator is set only while it is still NONE, so an operator chosen before
                 // the name is assigned is kept.
-                if (KikanTankaMeiOperator == WhereQueryOperator.NONE)
-                    KikanTankaMeiOperator = WhereQueryOperator.Starts;//後方一致は未対応。
+                if (KikanTankaMeiOperator == WhereQueryOperator.None)
+                    KikanTankaMeiOperator = WhereQueryOperator.LikeMatchForward;//後方一致は未対応。
             }
         }
         /// <summary>単価有効期間開始の範囲</summary>
@@ -161,8 +161,8 @@ namespace TORMETO.Pelrinix.Integration
 
                 // Defaults to a prefix match only when no operator has been chosen yet. An
                 // explicit operator set earlier is never overwritten.
-                if (SyohinMeiOperator == WhereQueryOperator.NONE)
-                    SyohinMeiOperator = WhereQueryOperator.Starts;//後方一致は未対応。
+                if (SyohinMeiOperator == WhereQueryOperator.None)
+                    SyohinMeiOperator = WhereQueryOperator.LikeMatchForward;//後方一致は未対応。
             }
         }
         /// <summary>商品区分１の範囲</summary>

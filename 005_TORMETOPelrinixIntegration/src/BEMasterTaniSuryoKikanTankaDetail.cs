@@ -76,7 +76,7 @@ namespace TORMETO.Pelrinix.Integration
 			HeaderId = 0;
 			Edaban = 0;
 			// The default category is 商品.
-			TaniKubunEnum = PkbnType.商品;
+			TaniKubunEnum = PkbnType.Sonomama;
 			// Quantity and all prices start at zero, so an empty tier reads as zero.
 			Suryo = decimal.Zero;
 			HyojunKakaku = decimal.Zero;

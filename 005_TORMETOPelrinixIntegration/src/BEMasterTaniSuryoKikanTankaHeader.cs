@@ -190,10 +190,10 @@ namespace TORMETO.Pelrinix.Integration
 			Tani = string.Empty;
 			// These defaults bypass setter validation by writing the enum backing properties
 			// directly.
-			SystemKubunEnum = SystemType.Sales;
+			SystemKubunEnum = SystemType.Common;
 			TankaKetaEnum = Digit.Zero;
 			SuryoKetaEnum = Digit.Zero;
-			ShiyoKubunEnum = PermissionType.Allow;
+			ShiyoKubunEnum = PermissionType.Permission;
 			YukoKikanKaishiIntDate = IntDate.Empty;
 			YukoKikanSyuryoIntDate = IntDate.Empty;
 		}

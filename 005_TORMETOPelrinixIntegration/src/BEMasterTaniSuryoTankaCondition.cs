@@ -159,7 +159,7 @@ namespace TORMETO.Pelrinix.Integration
 				// before the name is kept, while one set afterwards overrides Contains.
 				if (SyohinMeiOperator == WhereQueryOperator.None)
 				{
-					SyohinMeiOperator = WhereQueryOperator.Contains;
+					SyohinMeiOperator = WhereQueryOperator.Like;
 				}
 			}
 		}

@@ -76,7 +76,7 @@ namespace TORMETO.Pelrinix.Integration
 			HeaderId = 0;
 			Edaban = 0;
 			// The default unit category is 商品.
-			TaniKubunEnum = PkbnType.商品;
+			TaniKubunEnum = PkbnType.Sonomama;
 			// Quantity and every price start at zero, so an unfilled tier shows zero rather than a
 			// missing value.
 			Suryo = decimal.Zero;

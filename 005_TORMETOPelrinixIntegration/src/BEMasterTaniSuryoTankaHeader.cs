@@ -140,7 +140,7 @@ namespace TORMETO.Pelrinix.Integration
 			set
 			{
 				// An undefined usage code throws here. The constructor default is
-				// PermissionType.Allow.
+				// PermissionType.Permission.
 				if (Enum.IsDefined(typeof(PermissionType), (int)value))
 				{
 					ShiyoKubunEnum = (PermissionType)value;
@@ -196,10 +196,10 @@ namespace TORMETO.Pelrinix.Integration
 			Tani = string.Empty;
 			// Defaults are set through the enum backing properties directly, which skips the
 			// setter validation.
-			SystemKubunEnum = SystemType.Sales;
+			SystemKubunEnum = SystemType.Common;
 			TankaKetaEnum = Digit.Zero;
 			SuryoKetaEnum = Digit.Zero;
-			ShiyoKubunEnum = PermissionType.Allow;
+			ShiyoKubunEnum = PermissionType.Permission;
 			// Both validity dates start as IntDate.Empty, meaning no period has been set.
 			YukoKikanKaishiIntDate = IntDate.Empty;
 			YukoKikanSyuryoIntDate = IntDate.Empty;

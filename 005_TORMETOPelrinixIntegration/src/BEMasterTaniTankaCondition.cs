@@ -108,9 +108,9 @@ namespace TORMETO.Pelrinix.Integration
 					// Any assignment switches the operator to PartialMatch the first time, even an
 					// empty or null value. An operator already set to something other than NotUse
 					// is kept, so a match mode chosen earlier is not overwritten.
-					if( this.SyohinMeiOperator == WhereQueryOperator.NotUse )
+					if( this.SyohinMeiOperator == WhereQueryOperator.None )
 					{
-                        this.SyohinMeiOperator = WhereQueryOperator.PartialMatch;
+                        this.SyohinMeiOperator = WhereQueryOperator.Like;
 					}
 			}
 		}

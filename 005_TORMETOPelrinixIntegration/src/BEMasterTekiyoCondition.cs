@@ -20,7 +20,7 @@ namespace TORMETO.Pelrinix.Integration
         private EmsId m_KubunId = EmsId.Tekiyou;
         /// <summary>検索条件 区分ID</summary>
         [System.Xml.Serialization.XmlIgnore]
-        internal WhereQueryOperator KubunIdOperator = WhereQueryOperator.Undefined;
+        internal WhereQueryOperator KubunIdOperator = WhereQueryOperator.None;
         /// <summary>検索条件 区分ID</summary>
         [System.Xml.Serialization.XmlIgnore]
         internal EmsId KubunIdEnum
@@ -31,7 +31,7 @@ namespace TORMETO.Pelrinix.Integration
                 m_KubunId = value;
                 // Equal is set only while the operator is Undefined, so an operator chosen earlier
                 // is kept.
-                if (KubunIdOperator == WhereQueryOperator.Undefined)
+                if (KubunIdOperator == WhereQueryOperator.None)
                     KubunIdOperator = WhereQueryOperator.Equal;
             }
         }
@@ -43,9 +43,9 @@ namespace TORMETO.Pelrinix.Integration
             get { return (short)KubunIdEnum; }
             set
             {
-                // An undefined short becomes EmsId.Undefined rather than throwing immediately.
+                // An undefined short becomes EmsId.None rather than throwing immediately.
                 // ValidateKubunId decides whether it is rejected.
-                EmsId kubunId = EmsId.Undefined;
+                EmsId kubunId = EmsId.None;
                 if (Enum.IsDefined(typeof(EmsId), (int)value))
                     kubunId = (EmsId)value;
                 // Shares the validity rule defined on the business-layer entity.

@@ -1103,15 +1103,15 @@ namespace TORMETO.Pelrinix.Integration
             this.SyuBumon = "0";
             // The enum backing properties are assigned directly, which bypasses the setter checks.
             // That is only valid because each default is a named member of its enum.
-            this.TekiyoBaikaNoEnum = RetailNo.TheRetailPrice;
+            this.TekiyoBaikaNoEnum = RetailNo.Baika1;
             // Kakeritsu gets a fixed non-zero default. A record that omits it still carries this
             // value, not zero.
             this.Kakeritsu = 1000;
             // Both RevOnOffType fields default to On.
             this.JissekiKanriEnum = RevOnOffType.On;
             this.UriagebiInjiEnum = RevOnOffType.On;
-            this.ZeiKansanEnum = ConversionTax.NotConvert;
-            this.UritankaKansanEnum = ConversionSale.NotConvert;
+            this.ZeiKansanEnum = ConversionTax.DefaultSetting;
+            this.UritankaKansanEnum = ConversionSale.DefaultSetting;
             // The slip and invoice form numbers default to 1, while most other numeric fields
             // default to 0.
             this.NohinsyoYoshi = 1;
@@ -1126,8 +1126,8 @@ namespace TORMETO.Pelrinix.Integration
             this.UrikakekinZandaka = 0;
             // These two rounding defaults come from separate enums, so changing one does not
             // change the other.
-            this.KingakuHasuEnum = FractionRoundType.FractionRoundDown;
-            this.SyohizeiHasuEnum = TaxRoundType.TaxRoundDown;
+            this.KingakuHasuEnum = FractionRoundType.RoundDown;
+            this.SyohizeiHasuEnum = TaxRoundType.RoundDown;
             this.SyohizeiTsuchiEnum = CalcTaxPelrinix.NotNotice;
             this.SeikyusyoYoshi = 1;
             this.SeikyusyoSyameiEnum = CompNameType.NotInclude;
@@ -1141,7 +1141,7 @@ namespace TORMETO.Pelrinix.Integration
             this.KozaId = 0;
             this.Comment = string.Empty;
             // New records default to permitted use.
-            this.ShiyoKubunEnum = PermissionType.Permit;
+            this.ShiyoKubunEnum = PermissionType.Permission;
             this.TorokuUser = 0;
             this.TorokuProgram = string.Empty;
             // Every DateTime.Now call below is made separately, in local time, so the registration

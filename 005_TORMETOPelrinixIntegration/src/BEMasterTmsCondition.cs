@@ -13,7 +13,7 @@ namespace TORMETO.Pelrinix.Integration
 
     /// </summary>
     [Serializable]
-    public class BEMasterTmsCondition : BusinessEntityBase
+    public class BEMasterTmsCondition : BusinessEntityBase, IBusinessEntityBase
     {
 
         #region メンバ変数
@@ -27,8 +27,8 @@ namespace TORMETO.Pelrinix.Integration
         private string m_AitesakiFaxNo = String.Empty;
         private string m_HojinBango = String.Empty;
 
-        private FractionRoundType m_KingakuHasu = FractionRoundType.変更しない;
-        private TaxRoundType m_SyohizeiHasu = TaxRoundType.変更しない;
+        private FractionRoundType m_KingakuHasu = FractionRoundType.NoneSpecified;
+        private TaxRoundType m_SyohizeiHasu = TaxRoundType.NoneSpecified;
         private string m_Comment = String.Empty;
         private String m_InvalidMessage = String.Empty;
 
@@ -100,7 +100,7 @@ namespace TORMETO.Pelrinix.Integration
                 // matched as "ABC". Assigning even an empty string switches the operator from
                 // NotSet to Like.
                 m_TokuisakiMei = (value ?? String.Empty).TrimEnd();
-                if (this.TokuisakiMeiOperator == WhereQueryOperator.NotSet)
+                if (this.TokuisakiMeiOperator == WhereQueryOperator.None)
                 {
                     this.TokuisakiMeiOperator = WhereQueryOperator.Like;
                 }
@@ -130,9 +130,9 @@ namespace TORMETO.Pelrinix.Integration
                 // Kana index, 郵便番号 and similar fields default to LikeBegin, a prefix match, while
                 // names, addresses and numbers default to Like.
                 m_KanaSakuin = (value ?? String.Empty).TrimEnd();
-                if (this.KanaSakuinOperator == WhereQueryOperator.NotSet)
+                if (this.KanaSakuinOperator == WhereQueryOperator.None)
                 {
-                    this.KanaSakuinOperator = WhereQueryOperator.LikeBegin;
+                    this.KanaSakuinOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
             get
@@ -167,7 +167,7 @@ namespace TORMETO.Pelrinix.Integration
                 // turns the field into an Equal filter, and an operator set earlier through the
                 // internal field is not overwritten by later value assignments. A field that is
                 // never assigned stays NotSet and does not filter.
-                if (this.ShiyoKubunOperator == WhereQueryOperator.NotSet)
+                if (this.ShiyoKubunOperator == WhereQueryOperator.None)
                 {
                     this.ShiyoKubunOperator = WhereQueryOperator.Equal;
                 }
@@ -205,9 +205,9 @@ namespace TORMETO.Pelrinix.Integration
                 // 郵便番号 is matched from the start by default, so "123" matches every code that
                 // begins with 123.
                 m_YubinBango = (value ?? String.Empty).TrimEnd();
-                if (this.YubinBangoOperator == WhereQueryOperator.NotSet)
+                if (this.YubinBangoOperator == WhereQueryOperator.None)
                 {
-                    this.YubinBangoOperator = WhereQueryOperator.LikeBegin;
+                    this.YubinBangoOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
             get
@@ -233,7 +233,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_Jyusyo = (value ?? String.Empty).TrimEnd();
-                if (this.JyusyoOperator == WhereQueryOperator.NotSet)
+                if (this.JyusyoOperator == WhereQueryOperator.None)
                 {
                     this.JyusyoOperator = WhereQueryOperator.Like;
                 }
@@ -263,7 +263,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_AitesakiTelNo = (value ?? String.Empty).TrimEnd();
-                if (this.AitesakiTelNoOperator == WhereQueryOperator.NotSet)
+                if (this.AitesakiTelNoOperator == WhereQueryOperator.None)
                 {
                     this.AitesakiTelNoOperator = WhereQueryOperator.Like;
                 }
@@ -292,7 +292,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_AitesakiFaxNo = (value ?? String.Empty).TrimEnd();
-                if (this.AitesakiFaxNoOperator == WhereQueryOperator.NotSet)
+                if (this.AitesakiFaxNoOperator == WhereQueryOperator.None)
                 {
                     this.AitesakiFaxNoOperator = WhereQueryOperator.Like;
                 }
@@ -324,7 +324,7 @@ namespace TORMETO.Pelrinix.Integration
                 // 法人番号 uses Like rather than an exact match, so a partial number also finds
                 // customers.
                 m_HojinBango = (value ?? String.Empty).TrimEnd();
-                if (this.HojinBangoOperator == WhereQueryOperator.NotSet)
+                if (this.HojinBangoOperator == WhereQueryOperator.None)
                 {
                     this.HojinBangoOperator = WhereQueryOperator.Like;
                 }
@@ -595,7 +595,7 @@ namespace TORMETO.Pelrinix.Integration
             private set
             {
                 m_TekiyoBaikaNo = value;
-                if (this.TekiyoBaikaNoOperator == WhereQueryOperator.NotSet)
+                if (this.TekiyoBaikaNoOperator == WhereQueryOperator.None)
                 {
                     this.TekiyoBaikaNoOperator = WhereQueryOperator.Equal;
                 }
@@ -628,7 +628,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Any short is accepted here; the range is checked only in Validate.
                 m_Kakeritsu = value;
-                if (this.KakeritsuOperator == WhereQueryOperator.NotSet)
+                if (this.KakeritsuOperator == WhereQueryOperator.None)
                 {
                     this.KakeritsuOperator = WhereQueryOperator.Equal;
                 }
@@ -649,7 +649,7 @@ namespace TORMETO.Pelrinix.Integration
             private set
             {
                 m_ZeiKansan = value;
-                if (this.ZeiKansanOperator == WhereQueryOperator.NotSet)
+                if (this.ZeiKansanOperator == WhereQueryOperator.None)
                 {
                     this.ZeiKansanOperator = WhereQueryOperator.Equal;
                 }
@@ -681,7 +681,7 @@ namespace TORMETO.Pelrinix.Integration
             private set
             {
                 m_JissekiKanri = value;
-                if (this.JissekiKanriOperator == WhereQueryOperator.NotSet)
+                if (this.JissekiKanriOperator == WhereQueryOperator.None)
                 {
                     this.JissekiKanriOperator = WhereQueryOperator.Equal;
                 }
@@ -713,7 +713,7 @@ namespace TORMETO.Pelrinix.Integration
             private set
             {
                 m_UriagebiInji = value;
-                if (this.UriagebiInjiOperator == WhereQueryOperator.NotSet)
+                if (this.UriagebiInjiOperator == WhereQueryOperator.None)
                 {
                     this.UriagebiInjiOperator = WhereQueryOperator.Equal;
                 }
@@ -745,7 +745,7 @@ namespace TORMETO.Pelrinix.Integration
             private set
             {
                 m_UritankaKansan = value;
-                if (this.UritankaKansanOperator == WhereQueryOperator.NotSet)
+                if (this.UritankaKansanOperator == WhereQueryOperator.None)
                 {
                     this.UritankaKansanOperator = WhereQueryOperator.Equal;
                 }
@@ -845,7 +845,7 @@ namespace TORMETO.Pelrinix.Integration
             private set
             {
                 m_KingakuHasu = value;
-                if (this.KingakuHasuOperator == WhereQueryOperator.NotSet)
+                if (this.KingakuHasuOperator == WhereQueryOperator.None)
                 {
                     this.KingakuHasuOperator = WhereQueryOperator.Equal;
                 }
@@ -859,12 +859,12 @@ namespace TORMETO.Pelrinix.Integration
                 // means one check throws both for out-of-range values and for an explicit 変更しない.
                 // 変更しない stays possible only as the initial state, where KingakuHasuOperator is
                 // still NotSet.
-                FractionRoundType v = FractionRoundType.変更しない;
+                FractionRoundType v = FractionRoundType.NoneSpecified;
                 if (Enum.IsDefined(typeof(FractionRoundType), (int)value))
                     v = (FractionRoundType)value;
                 // The throw happens before the assignment, so a rejected value leaves both the
                 // previous value and the operator unchanged.
-                if(v == FractionRoundType.変更しない)
+                if(v == FractionRoundType.NoneSpecified)
                     throw new TormetoIntegratedException(
                         String.Format("'{0}'は{1}として無効です。", value, "金額端数"));
                 this.KingakuHasuEnum = v;
@@ -887,7 +887,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_SyohizeiHasu = value;
-                if (this.SyohizeiHasuOperator == WhereQueryOperator.NotSet)
+                if (this.SyohizeiHasuOperator == WhereQueryOperator.None)
                 {
                     this.SyohizeiHasuOperator = WhereQueryOperator.Equal;
                 }
@@ -902,12 +902,12 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Same rule as 金額端数: an undefined number and an explicit 変更しない both throw. The
                 // field starts as 変更しない with SyohizeiHasuOperator still NotSet.
-                TaxRoundType v = TaxRoundType.変更しない;
+                TaxRoundType v = TaxRoundType.NoneSpecified;
                 if (Enum.IsDefined(typeof(TaxRoundType), (int)value))
                     v = (TaxRoundType)value;
                 // The throw happens before the assignment, so a failed set keeps the previous
                 // value and operator.
-                if (v == TaxRoundType.変更しない)
+                if (v == TaxRoundType.NoneSpecified)
                     throw new TormetoIntegratedException(
                         String.Format("'{0}'は{1}として無効です。", value, "消費税端数"));
                 this.SyohizeiHasuEnum = v;
@@ -929,7 +929,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_SyohizeiTsuchi = value;
-                if (this.SyohizeiTsuchiOperator == WhereQueryOperator.NotSet)
+                if (this.SyohizeiTsuchiOperator == WhereQueryOperator.None)
                 {
                     this.SyohizeiTsuchiOperator = WhereQueryOperator.Equal;
                 }
@@ -966,7 +966,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_KaisyuSyubetsu1 = value;
-                if (this.KaisyuSyubetsu1Operator == WhereQueryOperator.NotSet)
+                if (this.KaisyuSyubetsu1Operator == WhereQueryOperator.None)
                 {
                     this.KaisyuSyubetsu1Operator = WhereQueryOperator.Equal;
                 }
@@ -976,12 +976,12 @@ namespace TORMETO.Pelrinix.Integration
         {
             set
             {
-                PaymentType v = PaymentType.変更しない;
+                PaymentType v = PaymentType.None;
                 if (Enum.IsDefined(typeof(PaymentType), (int)value))
                     v = (PaymentType)value;
                 // Only 現金 and 振込 are rejected here; other values defined in PaymentType are stored
                 // and switch the operator to Equal.
-                if (v == PaymentType.現金 || v == PaymentType.振込)
+                if (v == PaymentType.Cash || v == PaymentType.振込)
                     throw new TormetoIntegratedException(
                         String.Format("'{0}'は{1}として無効です。", value, "回収種別１"));
                 this.KaisyuSyubetsu1Enum = v;
@@ -1001,7 +1001,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Any short is accepted here; the range is checked only in Validate.
                 m_Kaisyubi = value;
-                if (this.KaisyubiOperator == WhereQueryOperator.NotSet)
+                if (this.KaisyubiOperator == WhereQueryOperator.None)
                 {
                     this.KaisyubiOperator = WhereQueryOperator.Equal;
                 }
@@ -1024,7 +1024,7 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 m_KaisyuHoho = value;
-                if (this.KaisyuHohoOperator == WhereQueryOperator.NotSet)
+                if (this.KaisyuHohoOperator == WhereQueryOperator.None)
                 {
                     this.KaisyuHohoOperator = WhereQueryOperator.Equal;
                 }
@@ -1128,7 +1128,7 @@ namespace TORMETO.Pelrinix.Integration
                 // A null value becomes empty and trailing whitespace is trimmed; the first
                 // assignment selects a partial-match Like.
                 m_Comment = (value ?? String.Empty).TrimEnd();
-                if (this.CommentOperator == WhereQueryOperator.NotSet)
+                if (this.CommentOperator == WhereQueryOperator.None)
                 {
                     this.CommentOperator = WhereQueryOperator.Like;
                 }
@@ -1179,8 +1179,8 @@ namespace TORMETO.Pelrinix.Integration
             this.m_KosinbiCondition = new DateTimeCondition(BEMasterTmsCondition.KosinbiCaption);
 
             // デフォルト値設定
-            this.OrderTypeEnum = TORMETO.Pelrinix.BusinessEntity.BEMasterTmsCondition.LedgeOrderByType.得意先コード順;
-            this.ParentFlgEnum = OnOffType.変更しない;
+            this.OrderTypeEnum = TORMETO.Pelrinix.BusinessEntity.BEMasterTmsCondition.LedgeOrderByType.OrderByCode;
+            this.ParentFlgEnum = OnOffType.Off;
         }
 
         /// <summary>

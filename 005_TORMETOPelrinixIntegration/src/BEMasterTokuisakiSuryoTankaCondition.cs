@@ -162,7 +162,7 @@ namespace TORMETO.Pelrinix.Integration
                 // assignment matters.
                 if( this.TokuisakiMeiOperator == WhereQueryOperator.None )
                 {
-                    this.TokuisakiMeiOperator = WhereQueryOperator.LikeFront;
+                    this.TokuisakiMeiOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -430,7 +430,7 @@ namespace TORMETO.Pelrinix.Integration
                 // so an operator chosen earlier is never overwritten here.
                 if( this.SyohinMeiOperator == WhereQueryOperator.None )
                 {
-                    this.SyohinMeiOperator = WhereQueryOperator.LikeFront;
+                    this.SyohinMeiOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }

@@ -384,19 +384,19 @@ namespace TORMETO.Pelrinix.Integration
             this.Tani = String.Empty;  // 初期値設定
 
             // システム区分
-            this.SystemKubunEnum = SystemType.NONE;  // 初期値設定
+            this.SystemKubunEnum = SystemType.Common;  // 初期値設定
 
             // マスター区分
             this.MasterKubunEnum = default(MasterType);  // 初期値設定
 
             // 単価小数桁
-            this.TankaKetaEnum = Digit.HAJIME;  // 初期値設定
+            this.TankaKetaEnum = Digit.Zero;  // 初期値設定
 
             // 数量小数桁
-            this.SuryoKetaEnum = Digit.HAJIME;  // 初期値設定
+            this.SuryoKetaEnum = Digit.Zero;  // 初期値設定
 
             // 使用区分
-            this.ShiyoKubunEnum = PermissionType.NONE;  // 初期値設定
+            this.ShiyoKubunEnum = PermissionType.Permission;  // 初期値設定
 
             // 有効期間開始
             this.YukoKikanKaishiIntDate = IntDate.Empty;  // 初期値設定

@@ -135,10 +135,10 @@ namespace TORMETO.Pelrinix.Integration
                 // The operator is defaulted only while it is NONE. An operator already set in code
                 // is not overwritten by a later assignment of the name. The default applies even
                 // when the name being set is empty.
-                if (TokuisakiMeiOperator == WhereQueryOperator.NONE)
+                if (TokuisakiMeiOperator == WhereQueryOperator.None)
                 {
                     // 得意先名検索区分を前方一致にする
-                    TokuisakiMeiOperator = WhereQueryOperator.FORE_LIKE;
+                    TokuisakiMeiOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }
@@ -555,10 +555,10 @@ namespace TORMETO.Pelrinix.Integration
 
                 // Defaults the product-name match to FORE_LIKE on the first assignment only, and
                 // leaves any operator already chosen in code unchanged.
-                if (SyohinMeiOperator == WhereQueryOperator.NONE)
+                if (SyohinMeiOperator == WhereQueryOperator.None)
                 {
                     // 商品名検索区分を前方一致にする
-                    SyohinMeiOperator = WhereQueryOperator.FORE_LIKE;
+                    SyohinMeiOperator = WhereQueryOperator.LikeMatchForward;
                 }
             }
         }

@@ -374,11 +374,11 @@ namespace TORMETO.Pelrinix.Integration
 			this.SyukasakiYobiString3 = string.Empty;
 			// Of the five role flags only the shipping-destination flag starts ON, so a new record
 			// is a shipping destination by default and nothing else.
-			this.IsTmsflgEnum = OnOffType.OFF;
-			this.IsRmsflgEnum = OnOffType.OFF;
-			this.IsXmsflgEnum = OnOffType.ON;
-			this.IsYmsflgEnum = OnOffType.OFF;
-			this.IsZeroflgEnum = OnOffType.OFF;
+			this.IsTmsflgEnum = OnOffType.Off;
+			this.IsRmsflgEnum = OnOffType.Off;
+			this.IsXmsflgEnum = OnOffType.On;
+			this.IsYmsflgEnum = OnOffType.Off;
+			this.IsZeroflgEnum = OnOffType.Off;
 			this.AitesakiTorokuUser = 0;
 			this.AitesakiTorokuProgram = string.Empty;
 			this.AitesakiTorokubi = DateTime.Now;

@@ -102,7 +102,7 @@ namespace TORMETO.Pelrinix.Integration
 				// string still switches the operator to PartialMatch1.
 				if (this.SyukasakiMeiOperator == default(WhereQueryOperator))
 				{
-					this.SyukasakiMeiOperator = WhereQueryOperator.PartialMatch1;
+					this.SyukasakiMeiOperator = WhereQueryOperator.Like;
 				}
 			}
 		}
@@ -122,7 +122,7 @@ namespace TORMETO.Pelrinix.Integration
 				{
 					// Kana index and postal code use ForwardMatch, while the name, address, phone,
 					// fax, corporate number and comment fields use PartialMatch1.
-					this.KanaSakuinOperator = WhereQueryOperator.ForwardMatch;
+					this.KanaSakuinOperator = WhereQueryOperator.LikeMatchForward;
 				}
 			}
 		}
@@ -146,7 +146,7 @@ namespace TORMETO.Pelrinix.Integration
 
 				if (this.ShiyoKubunOperator == default(WhereQueryOperator))
 				{
-					this.ShiyoKubunOperator = WhereQueryOperator.EqualTo;
+					this.ShiyoKubunOperator = WhereQueryOperator.Equal;
 				}
 			}
 		}
@@ -188,7 +188,7 @@ namespace TORMETO.Pelrinix.Integration
 
 				if (this.YubinBangoOperator == default(WhereQueryOperator))
 				{
-					this.YubinBangoOperator = WhereQueryOperator.ForwardMatch;
+					this.YubinBangoOperator = WhereQueryOperator.LikeMatchForward;
 				}
 			}
 		}
@@ -206,7 +206,7 @@ namespace TORMETO.Pelrinix.Integration
 
 				if (this.JyusyoOperator == default(WhereQueryOperator))
 				{
-					this.JyusyoOperator = WhereQueryOperator.PartialMatch1;
+					this.JyusyoOperator = WhereQueryOperator.Like;
 				}
 			}
 		}
@@ -224,7 +224,7 @@ namespace TORMETO.Pelrinix.Integration
 
 				if (this.AitesakiTelNoOperator == default(WhereQueryOperator))
 				{
-					this.AitesakiTelNoOperator = WhereQueryOperator.PartialMatch1;
+					this.AitesakiTelNoOperator = WhereQueryOperator.Like;
 				}
 			}
 		}
@@ -242,7 +242,7 @@ namespace TORMETO.Pelrinix.Integration
 
 				if (this.AitesakiFaxNoOperator == default(WhereQueryOperator))
 				{
-					this.AitesakiFaxNoOperator = WhereQueryOperator.PartialMatch1;
+					this.AitesakiFaxNoOperator = WhereQueryOperator.Like;
 				}
 			}
 		}
@@ -260,7 +260,7 @@ namespace TORMETO.Pelrinix.Integration
 
 				if (this.HojinBangoOperator == default(WhereQueryOperator))
 				{
-					this.HojinBangoOperator = WhereQueryOperator.PartialMatch1;
+					this.HojinBangoOperator = WhereQueryOperator.Like;
 				}
 			}
 		}
@@ -453,7 +453,7 @@ namespace TORMETO.Pelrinix.Integration
 
 				if (this.CommentOperator == default(WhereQueryOperator))
 				{
-					this.CommentOperator = WhereQueryOperator.PartialMatch1;
+					this.CommentOperator = WhereQueryOperator.Like;
 				}
 			}
 		}

@@ -103,7 +103,7 @@ namespace TORMETO.Pelrinix.Integration
 		        m_ChokusosakiMei = (value ?? string.Empty).TrimEnd();
 		        // The first assignment picks Like as the default operator; an operator already
 		        // chosen is kept, so setting the value again never resets it.
-		        if (ChokusosakiMeiOperator == WhereQueryOperator.Empty) {
+		        if (ChokusosakiMeiOperator == WhereQueryOperator.None) {
 		            ChokusosakiMeiOperator = WhereQueryOperator.Like;
 		        }
 		    }
@@ -130,9 +130,9 @@ namespace TORMETO.Pelrinix.Integration
 		    set
 		    {
 		        m_KanaSakuin = (value ?? string.Empty).TrimEnd();
-		        if (KanaSakuinOperator == WhereQueryOperator.Empty) {
+		        if (KanaSakuinOperator == WhereQueryOperator.None) {
 		            // Kana index defaults to Front matching rather than Like.
-		            KanaSakuinOperator = WhereQueryOperator.Front;
+		            KanaSakuinOperator = WhereQueryOperator.LikeMatchForward;
 		        }
 		    }
 		}
@@ -151,7 +151,7 @@ namespace TORMETO.Pelrinix.Integration
 		    private set
 		    {
 		        m_ShiyoKubun = value;
-		        if (ShiyoKubunOperator == WhereQueryOperator.Empty) {
+		        if (ShiyoKubunOperator == WhereQueryOperator.None) {
 		            ShiyoKubunOperator = WhereQueryOperator.Equal;
 		        }
 		    }
@@ -195,9 +195,9 @@ namespace TORMETO.Pelrinix.Integration
 		    set
 		    {
 		        m_YubinBango = (value ?? string.Empty).TrimEnd();
-		        if (YubinBangoOperator == WhereQueryOperator.Empty) {
+		        if (YubinBangoOperator == WhereQueryOperator.None) {
 		            // Postal code also defaults to Front matching.
-		            YubinBangoOperator = WhereQueryOperator.Front;
+		            YubinBangoOperator = WhereQueryOperator.LikeMatchForward;
 		        }
 		    }
 		}
@@ -223,7 +223,7 @@ namespace TORMETO.Pelrinix.Integration
 		    set
 		    {
 		        m_Jyusyo = (value ?? string.Empty).TrimEnd();
-		        if (JyusyoOperator == WhereQueryOperator.Empty) {
+		        if (JyusyoOperator == WhereQueryOperator.None) {
 		            JyusyoOperator = WhereQueryOperator.Like;
 		        }
 		    }
@@ -250,7 +250,7 @@ namespace TORMETO.Pelrinix.Integration
 		    set
 		    {
 		        m_AitesakiTelNo = (value ?? string.Empty).TrimEnd();
-		        if (AitesakiTelNoOperator == WhereQueryOperator.Empty) {
+		        if (AitesakiTelNoOperator == WhereQueryOperator.None) {
 		            AitesakiTelNoOperator = WhereQueryOperator.Like;
 		        }
 		    }
@@ -277,7 +277,7 @@ namespace TORMETO.Pelrinix.Integration
 		    set
 		    {
 		        m_AitesakiFaxNo = (value ?? string.Empty).TrimEnd();
-		        if (AitesakiFaxNoOperator == WhereQueryOperator.Empty) {
+		        if (AitesakiFaxNoOperator == WhereQueryOperator.None) {
 		            AitesakiFaxNoOperator = WhereQueryOperator.Like;
 		        }
 		    }
@@ -304,7 +304,7 @@ namespace TORMETO.Pelrinix.Integration
 		    set
 		    {
 		        m_HojinBango = (value ?? string.Empty).TrimEnd();
-		        if (HojinBangoOperator == WhereQueryOperator.Empty) {
+		        if (HojinBangoOperator == WhereQueryOperator.None) {
 		            HojinBangoOperator = WhereQueryOperator.Like;
 		        }
 		    }
@@ -428,7 +428,7 @@ namespace TORMETO.Pelrinix.Integration
 		    set
 		    {
 		        m_Comment = (value ?? string.Empty).TrimEnd();
-		        if (CommentOperator == WhereQueryOperator.Empty) {
+		        if (CommentOperator == WhereQueryOperator.None) {
 		            CommentOperator = WhereQueryOperator.Like;
 		        }
 		    }

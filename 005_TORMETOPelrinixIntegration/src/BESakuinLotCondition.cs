@@ -87,9 +87,9 @@ namespace TORMETO.Pelrinix.Integration
 				// Assigning a flag value also switches its operator from Empty to Eq, so a flag
 				// that was set takes part in the query. An operator already set to something else
 				// is kept as it is.
-				if (this.WithoutProhibitionOperator == WhereQueryOperator.Empty)
+				if (this.WithoutProhibitionOperator == WhereQueryOperator.None)
 				{
-					this.WithoutProhibitionOperator = WhereQueryOperator.Eq;
+					this.WithoutProhibitionOperator = WhereQueryOperator.Equal;
 				}
 			}
 		}
@@ -133,9 +133,9 @@ namespace TORMETO.Pelrinix.Integration
 			private set
 			{
 				this.m_WithoutYukoZaikoNashi = value;
-				if (this.WithoutYukoZaikoNashiOperator == WhereQueryOperator.Empty)
+				if (this.WithoutYukoZaikoNashiOperator == WhereQueryOperator.None)
 				{
-					this.WithoutYukoZaikoNashiOperator = WhereQueryOperator.Eq;
+					this.WithoutYukoZaikoNashiOperator = WhereQueryOperator.Equal;
 				}
 			}
 		}
@@ -172,9 +172,9 @@ namespace TORMETO.Pelrinix.Integration
 			private set
 			{
 				this.m_WithoutYukoKigenGire = value;
-				if (this.WithoutYukoKigenGireOperator == WhereQueryOperator.Empty)
+				if (this.WithoutYukoKigenGireOperator == WhereQueryOperator.None)
 				{
-					this.WithoutYukoKigenGireOperator = WhereQueryOperator.Eq;
+					this.WithoutYukoKigenGireOperator = WhereQueryOperator.Equal;
 				}
 			}
 		}
@@ -233,9 +233,9 @@ namespace TORMETO.Pelrinix.Integration
 			private set
 			{
 				this.m_SakuinKankei = value;
-				if (this.SakuinKankeiOperator == WhereQueryOperator.Empty)
+				if (this.SakuinKankeiOperator == WhereQueryOperator.None)
 				{
-					this.SakuinKankeiOperator = WhereQueryOperator.Eq;
+					this.SakuinKankeiOperator = WhereQueryOperator.Equal;
 				}
 			}
 		}
@@ -429,7 +429,7 @@ namespace TORMETO.Pelrinix.Integration
 		{
 			// Kijunbi is required only when expired lots are excluded. With the flag OFF, an empty
 			// Kijunbi passes this check.
-			if (withoutYukoKigenGire == OnOffType.ON)
+			if (withoutYukoKigenGire == OnOffType.On)
 			{
 				if (kijunbi == IntDate.Empty)
 				{

@@ -33,12 +33,12 @@ namespace TORMETO.Pelrinix.Integration
         /// <summary>
         /// 請求残高がない得意先を出力
         /// </summary>
-        private OnOffType m_IsZandakaNashiTokuisaki = OnOffType.ON;
+        private OnOffType m_IsZandakaNashiTokuisaki = OnOffType.On;
 
         /// <summary>
         /// 期間売上が無くて、請求残高が有る得意先を出力
         /// </summary>
-        private OnOffType m_IsZandakaAriTokuisaki = OnOffType.ON;
+        private OnOffType m_IsZandakaAriTokuisaki = OnOffType.On;
 
         /// <summary>
         /// 毎
@@ -208,8 +208,8 @@ namespace TORMETO.Pelrinix.Integration
                 // value does not depend on the numeric values of OnOffType.
                 switch (this.IsZandakaNashiTokuisakiEnum)
                 {
-                    case OnOffType.OFF: return 0;
-                    case OnOffType.ON: return 1;
+                    case OnOffType.Off: return 0;
+                    case OnOffType.On: return 1;
                     default: throw new TormetoIntegratedException(String.Format("'{0}'は{1}として無効です。", this.IsZandakaNashiTokuisakiEnum, "請求残高が無い得意先の出力"));
                 }
             }
@@ -219,8 +219,8 @@ namespace TORMETO.Pelrinix.Integration
                 // (ON by default) unchanged.
                 switch (value)
                 {
-                    case 0: this.IsZandakaNashiTokuisakiEnum = OnOffType.OFF; break;
-                    case 1: this.IsZandakaNashiTokuisakiEnum = OnOffType.ON; break;
+                    case 0: this.IsZandakaNashiTokuisakiEnum = OnOffType.Off; break;
+                    case 1: this.IsZandakaNashiTokuisakiEnum = OnOffType.On; break;
                     default: throw new TormetoIntegratedException(String.Format("'{0}'は{1}として無効です。", value, "請求残高が無い得意先の出力"));
                 }
             }
@@ -244,8 +244,8 @@ namespace TORMETO.Pelrinix.Integration
             {
                 switch (this.IsZandakaAriTokuisakiEnum)
                 {
-                    case OnOffType.OFF: return 0;
-                    case OnOffType.ON: return 1;
+                    case OnOffType.Off: return 0;
+                    case OnOffType.On: return 1;
                     default: throw new TormetoIntegratedException(String.Format("'{0}'は{1}として無効です。", this.IsZandakaAriTokuisakiEnum, "期間売上が無くて、請求残高が有る得意先の出力"));
                 }
             }
@@ -255,8 +255,8 @@ namespace TORMETO.Pelrinix.Integration
                 // when never set.
                 switch (value)
                 {
-                    case 0: this.IsZandakaAriTokuisakiEnum = OnOffType.OFF; break;
-                    case 1: this.IsZandakaAriTokuisakiEnum = OnOffType.ON; break;
+                    case 0: this.IsZandakaAriTokuisakiEnum = OnOffType.Off; break;
+                    case 1: this.IsZandakaAriTokuisakiEnum = OnOffType.On; break;
                     default: throw new TormetoIntegratedException(String.Format("'{0}'は{1}として無効です。", value, "期間売上が無くて、請求残高が有る得意先の出力"));
                 }
             }
@@ -282,7 +282,7 @@ namespace TORMETO.Pelrinix.Integration
                 // output-range codes, where Kaishu is 1 and everything after it shifts up by one.
                 switch (this.Key1Enum)
                 {
-                    case KomokuID.Nashi: return 0;
+                    case KomokuID.None: return 0;
                     case KomokuID.Seikyu: return 1;
                     case KomokuID.Tokuisaki: return 2;
                     case KomokuID.ShohinCode: return 3;
@@ -301,7 +301,7 @@ namespace TORMETO.Pelrinix.Integration
                 // rejected here.
                 switch (value)
                 {
-                    case 0: this.Key1Enum = KomokuID.Nashi; break;
+                    case 0: this.Key1Enum = KomokuID.None; break;
                     case 1: this.Key1Enum = KomokuID.Seikyu; break;
                     case 2: this.Key1Enum = KomokuID.Tokuisaki; break;
                     case 3: this.Key1Enum = KomokuID.ShohinCode; break;
@@ -333,7 +333,7 @@ namespace TORMETO.Pelrinix.Integration
                 // Uses the same 0 to 7 table as Key1; both must be changed together.
                 switch (this.Key2Enum)
                 {
-                    case KomokuID.Nashi: return 0;
+                    case KomokuID.None: return 0;
                     case KomokuID.Seikyu: return 1;
                     case KomokuID.Tokuisaki: return 2;
                     case KomokuID.ShohinCode: return 3;
@@ -348,7 +348,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 switch (value)
                 {
-                    case 0: this.Key2Enum = KomokuID.Nashi; break;
+                    case 0: this.Key2Enum = KomokuID.None; break;
                     case 1: this.Key2Enum = KomokuID.Seikyu; break;
                     case 2: this.Key2Enum = KomokuID.Tokuisaki; break;
                     case 3: this.Key2Enum = KomokuID.ShohinCode; break;
@@ -509,7 +509,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             switch (komokuId)
             {
-                case KomokuID.Nashi: return 0;
+                case KomokuID.None: return 0;
                 case KomokuID.Kaishu: return 1;
                 case KomokuID.Seikyu: return 2;
                 case KomokuID.Tokuisaki: return 3;
@@ -530,7 +530,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             switch (value)
             {
-                case 0: return KomokuID.Nashi;
+                case 0: return KomokuID.None;
                 case 1: return KomokuID.Kaishu;
                 case 2: return KomokuID.Seikyu;
                 case 3: return KomokuID.Tokuisaki;

@@ -43,9 +43,9 @@ namespace TORMETO.Pelrinix.Integration
                 // The first assignment turns the operator from なし to AND, so the condition takes
                 // part in the search. An operator set to something other than なし beforehand is
                 // left alone.
-                if( this.InquiryDenpyoOperator == WhereQueryOperator.なし )
+                if( this.InquiryDenpyoOperator == WhereQueryOperator.None )
                 {
-                    this.InquiryDenpyoOperator = WhereQueryOperator.AND;
+                    this.InquiryDenpyoOperator = WhereQueryOperator.Equal;
                 }
             }
         }
@@ -133,9 +133,9 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_FusenCommentFlag = value;
                 // The first value set switches the operator from なし to AND. An operator chosen
                 // earlier is kept.
-                if( this.FusenCommentFlagOperator == WhereQueryOperator.なし )
+                if( this.FusenCommentFlagOperator == WhereQueryOperator.None )
                 {
-                    this.FusenCommentFlagOperator = WhereQueryOperator.AND;
+                    this.FusenCommentFlagOperator = WhereQueryOperator.Equal;
                 }
             }
         }
@@ -186,9 +186,9 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_SyoninFlag = value;
                 // The first value set switches the operator from なし to AND. An operator chosen
                 // earlier is kept.
-                if( this.SyoninFlagOperator == WhereQueryOperator.なし )
+                if( this.SyoninFlagOperator == WhereQueryOperator.None )
                 {
-                    this.SyoninFlagOperator = WhereQueryOperator.AND;
+                    this.SyoninFlagOperator = WhereQueryOperator.Equal;
                 }
             }
         }
@@ -445,9 +445,9 @@ namespace TORMETO.Pelrinix.Integration
                 // Any assignment, including 0, switches the operator from なし to AND and so puts
                 // the user into the search.
                 this.m_NyuryokuUser = value;
-                if( this.NyuryokuUserOperator == WhereQueryOperator.なし )
+                if( this.NyuryokuUserOperator == WhereQueryOperator.None )
                 {
-                    this.NyuryokuUserOperator = WhereQueryOperator.AND;
+                    this.NyuryokuUserOperator = WhereQueryOperator.Equal;
                 }
             }
         }

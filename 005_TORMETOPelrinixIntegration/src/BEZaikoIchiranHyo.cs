@@ -1,7 +1,7 @@
 using System;
 using TORMETO.BaseFramework;
 using TORMETO.Pelrinix.BusinessEntity;
-using TORMETO.Pelrinix.BusinessEntity.BESA400;
+using static TORMETO.Pelrinix.BusinessEntity.BESA400;
 using TORMETO.Pelrinix.Tools;
 using TORMETO.ApplicationIntegration;
 using System.Xml.Serialization;
@@ -332,9 +332,9 @@ namespace TORMETO.Pelrinix.Integration
 			// These defaults apply before deserialization sets any value, so a row missing these
 			// elements keeps the standard kind and 0 decimal places.
 			this.DataKubunEnum = DataKubunType.通常売上仕入;
-			this.MaxSuryoKetaEnum = Digit.小数点以下0桁;
-			this.SuryoKetaEnum = Digit.小数点以下0桁;
-			this.TankaKetaEnum = Digit.小数点以下0桁;
+			this.MaxSuryoKetaEnum = Digit.Zero;
+			this.SuryoKetaEnum = Digit.Zero;
+			this.TankaKetaEnum = Digit.Zero;
 		}
 	}
 }

@@ -4,7 +4,7 @@ using TORMETO.ApplicationIntegration;
 using TORMETO.BaseFramework;
 using TORMETO.Pelrinix.BusinessEntity;
 using TORMETO.Pelrinix.Tools;
-using TORMETO.Pelrinix.BusinessEntity.BESA200;
+using static TORMETO.Pelrinix.BusinessEntity.BESA200;
 
 
 namespace TORMETO.Pelrinix.Integration
@@ -23,12 +23,12 @@ namespace TORMETO.Pelrinix.Integration
 
             // 安全の為、デフォルト値をセット
             this.DataKubunEnum = DataKubunType.Nyuka;
-            // Digit.None is set explicitly on every digit field, and the data kind starts as
+            // Digit.Zero is set explicitly on every digit field, and the data kind starts as
             // Nyuka, so a row read back before all values are filled still gives codes the setters
             // accept.
-            this.MaxSuryoKetaEnum = Digit.None;
-            this.SuryoKetaEnum = Digit.None;
-            this.TankaKetaEnum = Digit.None;
+            this.MaxSuryoKetaEnum = Digit.Zero;
+            this.SuryoKetaEnum = Digit.Zero;
+            this.TankaKetaEnum = Digit.Zero;
         }
 
         #region バージョン

@@ -97,7 +97,7 @@ namespace TORMETO.Pelrinix.Integration
 				{
 					// Only Key2 accepts NULL, as code 0. Key1 and Key3 use 0 for Busyo, and here
 					// Busyo is code 7.
-					case KomokuID.NULL: return 0;
+					case KomokuID.None: return 0;
 					case KomokuID.Syohin: return 1;
 					case KomokuID.SyohinBunrui1: return 2;
 					case KomokuID.SyohinBunrui2: return 3;
@@ -114,7 +114,7 @@ namespace TORMETO.Pelrinix.Integration
 			{
 				switch (value)
 				{
-					case 0: this.Key2Enum = KomokuID.NULL; break;
+					case 0: this.Key2Enum = KomokuID.None; break;
 					case 1: this.Key2Enum = KomokuID.Syohin; break;
 					case 2: this.Key2Enum = KomokuID.SyohinBunrui1; break;
 					case 3: this.Key2Enum = KomokuID.SyohinBunrui2; break;
@@ -476,7 +476,7 @@ namespace TORMETO.Pelrinix.Integration
 		{
 			switch (komokuID)
 			{
-				case KomokuID.NULL: return (short)0;
+				case KomokuID.None: return (short)0;
 				case KomokuID.Busyo: return (short)1;
                 // キー商品部門
                 case KomokuID.BusyoVirtual1: return (short)2;
@@ -500,7 +500,7 @@ namespace TORMETO.Pelrinix.Integration
 		{
 			switch (value)
 			{
-                case 0: return KomokuID.NULL;
+                case 0: return KomokuID.None;
 				case 1: return KomokuID.Busyo;
                 // キー商品部門
                 case 2: return KomokuID.BusyoVirtual1;

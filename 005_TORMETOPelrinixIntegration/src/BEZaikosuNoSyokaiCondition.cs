@@ -69,9 +69,9 @@ namespace TORMETO.Pelrinix.Integration
                 // An explicit operator is kept; only when none has been chosen does setting the
                 // category make the query an equality bind. Since the field starts at its default,
                 // the first set through this path switches it to BindEqualTo.
-                if (SelectedSyohinKubunOperator == WhereQueryOperator.Default)
+                if (SelectedSyohinKubunOperator == WhereQueryOperator.None)
                 {
-                    SelectedSyohinKubunOperator = WhereQueryOperator.BindEqualTo;   // = ?
+                    SelectedSyohinKubunOperator = WhereQueryOperator.Equal;   // = ?
                 }
             }
         }

@@ -233,7 +233,7 @@ namespace TORMETO.Pelrinix.Integration
             this.ZeiRitsu = decimal.Zero;   // 初期値設定
 
             // 税込区分
-            this.ZeikomiKubunEnum = TaxType.NONE;   // 初期値設定
+            this.ZeikomiKubunEnum = TaxType.TaxOut;   // 初期値設定
 
             // 標準価格
             this.HyojunKakaku = decimal.Zero;   // 初期値設定
@@ -263,13 +263,13 @@ namespace TORMETO.Pelrinix.Integration
             this.Biko = String.Empty;   // 初期値設定
 
             // 取得した数量小数桁
-            this.SuryoKetaEnum = Digit.HAJIME;   // 初期値設定
+            this.SuryoKetaEnum = Digit.Zero;   // 初期値設定
 
             // 取得した単価小数桁
-            this.TankaKetaEnum = Digit.HAJIME;   // 初期値設定
+            this.TankaKetaEnum = Digit.Zero;   // 初期値設定
 
             // マスター区分
-            this.MasterKubunEnum = MasterType.NONE;   // 初期値設定
+            this.MasterKubunEnum = MasterType.SmsMaster;   // 初期値設定
         }
         #endregion
     }

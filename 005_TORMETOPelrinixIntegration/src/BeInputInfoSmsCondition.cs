@@ -128,7 +128,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_SystemKubun = value;
 
-                if (SystemKubunOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (SystemKubunOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     SystemKubunOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }
@@ -263,7 +263,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_SyohinMeiType = value;
 
-                if (SyohinMeiTypeOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (SyohinMeiTypeOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     SyohinMeiTypeOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }
@@ -304,7 +304,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_TankaType = value;
 
-                if (TankaTypeOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (TankaTypeOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     TankaTypeOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }
@@ -345,7 +345,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_ZeiKansan = value;
 
-                if (ZeiKansanOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (ZeiKansanOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     ZeiKansanOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }
@@ -386,7 +386,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_SyohizeiHasu = value;
 
-                if (SyohizeiHasuOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (SyohizeiHasuOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     SyohizeiHasuOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }
@@ -427,7 +427,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_GenkaType = value;
 
-                if (GenkaTypeOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (GenkaTypeOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     GenkaTypeOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }
@@ -468,7 +468,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_ShireTankaType = value;
 
-                if (ShireTankaTypeOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (ShireTankaTypeOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     ShireTankaTypeOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }
@@ -509,7 +509,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_GenkaHasuType = value;
 
-                if (GenkaHasuTypeOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (GenkaHasuTypeOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     GenkaHasuTypeOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }
@@ -550,7 +550,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_KingakuHasu = value;
 
-                if (KingakuHasuOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (KingakuHasuOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     KingakuHasuOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }
@@ -620,7 +620,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_BaiTankaType = value;
 
-                if (BaiTankaTypeOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (BaiTankaTypeOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     BaiTankaTypeOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }
@@ -661,7 +661,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_TekiyoBaikaNo = value;
 
-                if (TekiyoBaikaNoOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (TekiyoBaikaNoOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     TekiyoBaikaNoOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }
@@ -704,7 +704,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_Kakeritsu = value;
 
-                if (KakeritsuOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (KakeritsuOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     KakeritsuOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }
@@ -725,7 +725,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_BaiTankaKansan = value;
 
-                if (BaiTankaKansanOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (BaiTankaKansanOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     BaiTankaKansanOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }
@@ -766,7 +766,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 this.m_TaniKubun = value;
 
-                if (TaniKubunOperator == TORMETO.BaseFramework.WhereQueryOperator.Undefined)
+                if (TaniKubunOperator == TORMETO.BaseFramework.WhereQueryOperator.None)
                 {
                     TaniKubunOperator = TORMETO.BaseFramework.WhereQueryOperator.Equal;
                 }

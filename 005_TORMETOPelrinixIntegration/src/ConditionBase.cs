@@ -260,7 +260,7 @@ namespace TORMETO.Pelrinix.Integration
                 else if (SetSingle) // 単体指定指定の場合
                 {
                     m_Collection = null;
-                    Operator = WhereQueryOperator.Equals;
+                    Operator = WhereQueryOperator.Equal;
                 }
                 else if (SetList) // 配列指定の場合
                 {
@@ -268,7 +268,7 @@ namespace TORMETO.Pelrinix.Integration
                     // values.
                     m_Collection = new List<T>();
                     m_Collection.AddRange(m_List);
-                    Operator = WhereQueryOperator.IsIn;
+                    Operator = WhereQueryOperator.CollectionEqual;
                 }
                 else if (SetFrom && SetTo) // 開始と終了が指定された場合
                 {
@@ -279,7 +279,7 @@ namespace TORMETO.Pelrinix.Integration
                     {
                         m_Single = m_From;
                         m_Collection = null;
-                        Operator = WhereQueryOperator.Equals;
+                        Operator = WhereQueryOperator.Equal;
                     }
                     else
                     {
@@ -289,7 +289,7 @@ namespace TORMETO.Pelrinix.Integration
                         m_Collection = new List<T>();
                         m_Collection.Add(m_From);
                         m_Collection.Add(m_To);
-                        Operator = WhereQueryOperator.Between;
+                        Operator = WhereQueryOperator.Range;
                     }
                 }
                 else if (SetFrom && !SetTo) // 開始が指定された場合
@@ -297,14 +297,14 @@ namespace TORMETO.Pelrinix.Integration
                     // With only a start value, Single carries it for a >= search.
                     m_Single = m_From;
                     m_Collection = null;
-                    Operator = WhereQueryOperator.GreaterThanEqual;
+                    Operator = WhereQueryOperator.GreaterOrEqual;
                 }
                 else if (!SetFrom && SetTo) // 終了が指定された場合
                 {
                     // With only an end value, Single carries it for a <= search.
                     m_Single = this.m_To;
                     m_Collection = null;
-                    Operator = WhereQueryOperator.LessThanEqual;
+                    Operator = WhereQueryOperator.LessOrEqual;
                 }
                 else // 値が１つもセットされていない場合
                 {

@@ -9,7 +9,7 @@ namespace TORMETO.Pelrinix.Integration
 	/// <summary>
 	/// 金融機関アクセサクラスです。
 	/// </summary>
-	internal sealed class IntegrateBank : PelrinixAccessor<BEBank, Accessor.BEBank, BEBankCondition, Accessor.BEBankCondition>
+	internal sealed class IntegrateBank : PelrinixAccessor<BusinessEntity.BEBank, BEBank, BusinessEntity.BEBankCondition, BEBankCondition>
 	{
 		/// <summary>
 		/// エンティティへのCreate処理をサポートするか
@@ -42,18 +42,18 @@ namespace TORMETO.Pelrinix.Integration
 		/// </summary>
 		/// <param name="beCondition">金融機関の検索条件</param>
 		/// <returns>金融機関の検索結果</returns>
-		protected override BusinessEntityResult<System.Collections.Generic.List<BEBank>> FindCore(BEBankCondition beCondition)
+		protected override BusinessEntityResult<System.Collections.Generic.List<BusinessEntity.BEBank>> FindCore(BusinessEntity.BEBankCondition beCondition)
 		{
 			// 検索条件の金融機関コードを４桁にゼロ埋めする
 			if (beCondition != null)
 			{
 				// Ordering is forced to ascending code on every search, overriding whatever order
 				// the caller set, so results always come back in a stable code order.
-				beCondition.OrderBy = BEBankCondition.OrderByType.KinyuKikanCode;
+				beCondition.OrderBy = BusinessEntity.BEBankCondition.OrderByType.KinyuKikanCode;
 				beCondition.OrderByDirection = true;
 				// Padding is skipped when the code filter is unused, since the operator then marks
 				// Code and CodeCollection as not part of the query.
-				if (beCondition.CodeOperator!=WhereQueryOperator.Null)
+				if (beCondition.CodeOperator!=WhereQueryOperator.None)
 				{
 					if (!string.IsNullOrEmpty(beCondition.Code))
 					{
@@ -85,9 +85,9 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="be">内部金融機関エンティティ</param>
 		/// <param name="ap">金融機関エンティティ</param>
 		/// <returns>コピー後の金融機関エンティティ</returns>
-		protected override Accessor.BEBank CopyToAPEntity(BEBank be, Accessor.BEBank ap)
+		protected override BEBank CopyToAPEntity(BusinessEntity.BEBank be, BEBank ap)
 		{
-			Accessor.BEBank retBEBank = base.CopyToAPEntity(be, ap);
+			BEBank retBEBank = base.CopyToAPEntity(be, ap);
 			retBEBank.KinyuKikanId = be.Id;
 			retBEBank.KinyuKikanCode = be.Code;
 			retBEBank.KinyuKikanMei = be.Name;
@@ -101,9 +101,9 @@ namespace TORMETO.Pelrinix.Integration
 		/// </summary>
 		/// <param name="query">インテグレーション条件</param>
 		/// <returns>内部金融機関条件エンティティ</returns>
-		protected override BEBankCondition CreateCondition(NameValueCollection query)
+		protected override BusinessEntity.BEBankCondition CreateCondition(NameValueCollection query)
 		{
-			BEBankCondition retCondition = base.CreateCondition(query);
+			BusinessEntity.BEBankCondition retCondition = base.CreateCondition(query);
 
 			// A key that is absent or holds an empty value leaves the condition's code untouched;
 			// the code is padded later in FindCore, not here.
@@ -134,19 +134,19 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="be">内部金融機関条件エンティティ</param>
 		/// <param name="ap">金融機関条件エンティティ</param>
 		/// <returns>変換後の内部金融機関条件エンティティ</returns>
-		protected override BEBankCondition CopyToPelrinixCondition(BEBankCondition be, Accessor.BEBankCondition ap)
+		protected override BusinessEntity.BEBankCondition CopyToPelrinixCondition(BusinessEntity.BEBankCondition be, BEBankCondition ap)
 		{
-			BEBankCondition retBEBankCondition = base.CopyToPelrinixCondition(be, ap);
+			BusinessEntity.BEBankCondition retBEBankCondition = base.CopyToPelrinixCondition(be, ap);
 			// Code fields are copied only when the operator is set, so an unused code filter does
 			// not overwrite values the base copy may have produced.
-			if (ap.KinyuKikanCodeCondition.Operator != WhereQueryOperator.Null)
+			if (ap.KinyuKikanCodeCondition.Operator != WhereQueryOperator.None)
 			{
 				retBEBankCondition.Code = ap.KinyuKikanCodeCondition.Single;
 				retBEBankCondition.CodeCollection = ap.KinyuKikanCodeCondition.Collection;
 				retBEBankCondition.CodeOperator = ap.KinyuKikanCodeCondition.Operator;
 			}
 			// Same rule as the code filter: the id and its operator move together or not at all.
-			if (ap.KinyuKikanIdOperator != WhereQueryOperator.Null)
+			if (ap.KinyuKikanIdOperator != WhereQueryOperator.None)
 			{
 				retBEBankCondition.Id = ap.KinyuKikanId;
 				retBEBankCondition.IdOperator = ap.KinyuKikanIdOperator;

@@ -9,7 +9,7 @@ namespace TORMETO.Pelrinix.Integration
 	/// <summary>
 	/// 口座アクセサクラスです。
 	/// </summary>
-	internal sealed class IntegrateBankAccount : PelrinixAccessor<BEBankAccount, Accessor.BEBankAccount, BEBankAccountCondition, Accessor.BEBankAccountCondition>
+	internal sealed class IntegrateBankAccount : PelrinixAccessor<BusinessEntity.BEBankAccount, BEBankAccount, BusinessEntity.BEBankAccountCondition, BEBankAccountCondition>
 	{
 		/// <summary>
 		/// エンティティへのCreate処理をサポートするか
@@ -42,18 +42,18 @@ namespace TORMETO.Pelrinix.Integration
 		/// </summary>
 		/// <param name="beCondition">口座の検索条件</param>
 		/// <returns>口座の検索結果</returns>
-		protected override BusinessEntityResult<System.Collections.Generic.List<BEBankAccount>> FindCore(BEBankAccountCondition beCondition)
+		protected override BusinessEntityResult<System.Collections.Generic.List<BusinessEntity.BEBankAccount>> FindCore(BusinessEntity.BEBankAccountCondition beCondition)
 		{
 			// 検索条件の口座コードを３桁にゼロ埋めする
 			if (beCondition != null)
 			{
 				// Ordering is forced to ascending account code on every search, replacing any
 				// order the caller chose.
-				beCondition.OrderBy = BEBankAccountCondition.OrderByType.KozaCode;
+				beCondition.OrderBy = BusinessEntity.BEBankAccountCondition.OrderByType.KozaCode;
 				beCondition.OrderByDirection = true;
 				// With no code operator the code values are not part of the query, so they are
 				// left unpadded.
-				if (beCondition.CodeOperator != WhereQueryOperator.Null)
+				if (beCondition.CodeOperator != WhereQueryOperator.None)
 				{
 					if (!string.IsNullOrEmpty(beCondition.Code))
 					{
@@ -82,9 +82,9 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="be">内部口座エンティティ</param>
 		/// <param name="ap">口座エンティティ</param>
 		/// <returns>コピー後の口座エンティティ</returns>
-		protected override Accessor.BEBankAccount CopyToAPEntity(BEBankAccount be, Accessor.BEBankAccount ap)
+		protected override BEBankAccount CopyToAPEntity(BusinessEntity.BEBankAccount be, BEBankAccount ap)
 		{
-			Accessor.BEBankAccount retBEBankAccount = base.CopyToAPEntity(be, ap);
+			BEBankAccount retBEBankAccount = base.CopyToAPEntity(be, ap);
 			// The published account entity is stamped with a fixed version number on every copy.
 			retBEBankAccount.BEVersion = 200;
 			retBEBankAccount.KozaId = be.Id;
@@ -101,9 +101,9 @@ namespace TORMETO.Pelrinix.Integration
 		/// </summary>
 		/// <param name="query">インテグレーション条件</param>
 		/// <returns>内部口座条件エンティティ</returns>
-		protected override BEBankAccountCondition CreateCondition(NameValueCollection query)
+		protected override BusinessEntity.BEBankAccountCondition CreateCondition(NameValueCollection query)
 		{
-			BEBankAccountCondition retCondition = base.CreateCondition(query);
+			BusinessEntity.BEBankAccountCondition retCondition = base.CreateCondition(query);
 
 			if (query["KozaCode"] != null)
 			{
@@ -132,18 +132,18 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="be">内部口座条件エンティティ</param>
 		/// <param name="ap">口座条件エンティティ</param>
 		/// <returns>変換後の内部口座条件エンティティ</returns>
-		protected override BEBankAccountCondition CopyToPelrinixCondition(BEBankAccountCondition be, Accessor.BEBankAccountCondition ap)
+		protected override BusinessEntity.BEBankAccountCondition CopyToPelrinixCondition(BusinessEntity.BEBankAccountCondition be, BEBankAccountCondition ap)
 		{
-			BEBankAccountCondition retBEAccountCondition = base.CopyToPelrinixCondition(be, ap);
+			BusinessEntity.BEBankAccountCondition retBEAccountCondition = base.CopyToPelrinixCondition(be, ap);
 			// The id and its operator are copied as a pair only when the operator is set.
-			if (ap.KozaIdOperator != WhereQueryOperator.Null)
+			if (ap.KozaIdOperator != WhereQueryOperator.None)
 			{
 				retBEAccountCondition.Id = ap.KozaId;
 				retBEAccountCondition.IdOperator = ap.KozaIdOperator;
 			}
 			// Single code, collection and operator are copied together so the internal condition
 			// never holds a code without its operator.
-			if (ap.KozaCodeCondition.Operator != WhereQueryOperator.Null)
+			if (ap.KozaCodeCondition.Operator != WhereQueryOperator.None)
 			{
 				retBEAccountCondition.Code = ap.KozaCodeCondition.Single;
 				retBEAccountCondition.CodeCollection = ap.KozaCodeCondition.Collection;

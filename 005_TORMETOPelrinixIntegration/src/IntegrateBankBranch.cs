@@ -9,7 +9,7 @@ namespace TORMETO.Pelrinix.Integration
 	/// <summary>
 	/// 支店アクセサクラスです。
 	/// </summary>
-	internal sealed class IntegrateBankBranch : PelrinixAccessor<BEBankBranch, Accessor.BEBankBranch, BEBankBranchCondition, Accessor.BEBankBranchCondition>
+	internal sealed class IntegrateBankBranch : PelrinixAccessor<BusinessEntity.BEBankBranch, BEBankBranch, BusinessEntity.BEBankBranchCondition, BEBankBranchCondition>
 	{
 		/// <summary>
 		/// エンティティへのCreate処理をサポートするか
@@ -42,17 +42,17 @@ namespace TORMETO.Pelrinix.Integration
 		/// </summary>
 		/// <param name="beCondition">支店の検索条件</param>
 		/// <returns>支店の検索結果</returns>
-		protected override BusinessEntityResult<System.Collections.Generic.List<BEBankBranch>> FindCore(BEBankBranchCondition beCondition)
+		protected override BusinessEntityResult<System.Collections.Generic.List<BusinessEntity.BEBankBranch>> FindCore(BusinessEntity.BEBankBranchCondition beCondition)
 		{
 			// 検索条件の店番号を３桁にゼロ埋めする
 			if (beCondition != null)
 			{
 				// Ordering is forced to ascending branch number on every search.
-				beCondition.OrderBy = BEBankBranchCondition.OrderByType.MiseBango;
+				beCondition.OrderBy = BusinessEntity.BEBankBranchCondition.OrderByType.MiseBango;
 				beCondition.OrderByDirection = true;
 				// Only the single branch number is padded; a code collection, if set, is passed
 				// through unpadded.
-				if (beCondition.CodeOperator!=WhereQueryOperator.Null
+				if (beCondition.CodeOperator!=WhereQueryOperator.None
 					&& !string.IsNullOrEmpty(beCondition.Code))
 				{
 					// Branch numbers are three characters wide, so "12" becomes "012" before the
@@ -70,9 +70,9 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="be">内部支店エンティティ</param>
 		/// <param name="ap">支店エンティティ</param>
 		/// <returns>コピー後の支店エンティティ</returns>
-		protected override Accessor.BEBankBranch CopyToAPEntity(BEBankBranch be, Accessor.BEBankBranch ap)
+		protected override BEBankBranch CopyToAPEntity(BusinessEntity.BEBankBranch be, BEBankBranch ap)
 		{
-			Accessor.BEBankBranch retBEBankBranch = base.CopyToAPEntity(be, ap);
+			BEBankBranch retBEBankBranch = base.CopyToAPEntity(be, ap);
 			retBEBankBranch.ShitenId = be.Id;
 			retBEBankBranch.KinyuKikanId = be.BankId;
 			retBEBankBranch.MiseBango = be.Code;
@@ -86,9 +86,9 @@ namespace TORMETO.Pelrinix.Integration
 		/// </summary>
 		/// <param name="query">インテグレーション条件</param>
 		/// <returns>内部支店条件エンティティ</returns>
-		protected override BEBankBranchCondition CreateCondition(NameValueCollection query)
+		protected override BusinessEntity.BEBankBranchCondition CreateCondition(NameValueCollection query)
 		{
-			BEBankBranchCondition retCondition = base.CreateCondition(query);
+			BusinessEntity.BEBankBranchCondition retCondition = base.CreateCondition(query);
 
 			if (query["MiseBango"] != null)
 			{
@@ -116,17 +116,17 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="be">内部支店条件エンティティ</param>
 		/// <param name="ap">支店条件エンティティ</param>
 		/// <returns>変換後の内部支店条件エンティティ</returns>
-		protected override BEBankBranchCondition CopyToPelrinixCondition(BEBankBranchCondition be, Accessor.BEBankBranchCondition ap)
+		protected override BusinessEntity.BEBankBranchCondition CopyToPelrinixCondition(BusinessEntity.BEBankBranchCondition be, BEBankBranchCondition ap)
 		{
-			BEBankBranchCondition retBEBankBranchCondition = base.CopyToPelrinixCondition(be, ap);
-			if (ap.ShitenIdOperator != WhereQueryOperator.Null)
+			BusinessEntity.BEBankBranchCondition retBEBankBranchCondition = base.CopyToPelrinixCondition(be, ap);
+			if (ap.ShitenIdOperator != WhereQueryOperator.None)
 			{
 				retBEBankBranchCondition.Id = ap.ShitenId;
 				retBEBankBranchCondition.IdOperator = ap.ShitenIdOperator;
 			}
 			// A bank id filter lets callers limit branches to one bank; it is applied only when
 			// its operator is set.
-			if (ap.KinyuKikanIdOperator != WhereQueryOperator.Null)
+			if (ap.KinyuKikanIdOperator != WhereQueryOperator.None)
 			{
 				retBEBankBranchCondition.BankId = ap.KinyuKikanId;
 				retBEBankBranchCondition.BankIdOperator = ap.KinyuKikanIdOperator;

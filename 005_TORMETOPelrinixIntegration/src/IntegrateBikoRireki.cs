@@ -10,7 +10,7 @@ namespace TORMETO.Pelrinix.Integration
 	/// <summary>
 	/// 備考履歴アクセサクラスです。
 	/// </summary>
-	internal sealed class IntegrateBikoRireki : PelrinixAccessor<BESakuinBiko, Accessor.BEBikoRireki, BESakuinCondition, Accessor.BEBikoRirekiCondition>
+	internal sealed class IntegrateBikoRireki : PelrinixAccessor<BESakuinBiko, BEBikoRireki, BESakuinCondition, BEBikoRirekiCondition>
 	{
 		#region InnerEnum
 		/// <summary>
@@ -104,9 +104,9 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="be">内部備考履歴エンティティ</param>
 		/// <param name="ap">備考履歴エンティティ</param>
 		/// <returns>コピー後の備考履歴エンティティ</returns>
-		protected override Accessor.BEBikoRireki CopyToAPEntity(BESakuinBiko be, Accessor.BEBikoRireki ap)
+		protected override BEBikoRireki CopyToAPEntity(BESakuinBiko be, BEBikoRireki ap)
 		{
-			Accessor.BEBikoRireki retBEBikoRireki = base.CopyToAPEntity(be, ap);
+			BEBikoRireki retBEBikoRireki = base.CopyToAPEntity(be, ap);
 			// The published remark entity is stamped with a fixed version number on every copy.
 			retBEBikoRireki.BEVersion = 1;
 			retBEBikoRireki.Biko = be.Biko;
@@ -152,7 +152,7 @@ namespace TORMETO.Pelrinix.Integration
 							retCondition.DenpyoType = SakuinDenpyoType.Juchu;
 							break;
 						case InquiryDenpyoType.Syk:
-							retCondition.DenpyoType = SakuinDenpyoType.Shukka;
+							retCondition.DenpyoType = SakuinDenpyoType.Syukka;
 							break;
 						case InquiryDenpyoType.Hac:
 							retCondition.DenpyoType = SakuinDenpyoType.Hacchu;

@@ -9,7 +9,7 @@ namespace TORMETO.Pelrinix.Integration
 	/// <summary>
 	/// CMSアクセサクラスです。
 	/// </summary>
-	internal sealed class IntegrateCms : PelrinixAccessor<BEAitesaki, Accessor.BEMasterCms, BEAitesakiCondition, Accessor.BEMasterCmsCondition>
+	internal sealed class IntegrateCms : PelrinixAccessor<BEAitesaki, BEMasterCms, BEAitesakiCondition, BEMasterCmsCondition>
 	{
 		/// <summary>
 		/// プログラムIDを取得する
@@ -87,9 +87,9 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="be">内部相手先エンティティ</param>
 		/// <param name="ap">相手先エンティティ</param>
 		/// <returns>コピー後の相手先エンティティ</returns>
-		protected override Accessor.BEMasterCms CopyToAPEntity(BEAitesaki be, Accessor.BEMasterCms ap)
+		protected override BEMasterCms CopyToAPEntity(BEAitesaki be, BEMasterCms ap)
 		{
-			Accessor.BEMasterCms retCmsMaster = base.CopyToAPEntity(be, ap);
+			BEMasterCms retCmsMaster = base.CopyToAPEntity(be, ap);
 			// The published entity is stamped with a fixed version number on every copy.
 			retCmsMaster.BEVersion = 2;
 			retCmsMaster.AitesakiId = be.AitesakiId;
@@ -135,7 +135,7 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="ap">相手先エンティティ</param>
 		/// <param name="be">内部相手先エンティティ</param>
 		/// <returns>コピー後の内部相手先エンティティ</returns>
-		protected override BEAitesaki CopyToPelrinixEntity(Accessor.BEMasterCms ap, BEAitesaki be)
+		protected override BEAitesaki CopyToPelrinixEntity(BEMasterCms ap, BEAitesaki be)
 		{
 			BEAitesaki retmsAitesaki = base.CopyToPelrinixEntity(ap, be);
 

@@ -131,12 +131,12 @@ namespace TORMETO.Pelrinix.Integration
                     // message into the reply; for any other status the reply carries just
                     // BusinessValue, so callers must read the error fields to tell a logic failure
                     // from a number.
-                    if (businessResult.Status == BusinessStatus.Logic)
+                    if (businessResult.Status == BusinessStatus.Failure)
                     {
                         returnInfo.ErrorLevel = businessResult.ErrorLevel;
                         returnInfo.InnerResult = businessResult.InnerResult;
                         returnInfo.SetErrorInfo(businessResult.ErrorCode, businessResult.ErrorMessage);
-                        returnInfo.InnerStatus = BusinessStatus.Logic;
+                        returnInfo.InnerStatus = BusinessStatus.Failure;
                     }
                     // The reply is returned as XML in BusinessValue rather than as an object, so
                     // the calling application receives the number and any error in one serialized

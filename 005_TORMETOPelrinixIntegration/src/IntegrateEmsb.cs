@@ -11,7 +11,7 @@ namespace TORMETO.Pelrinix.Integration
 	/// <summary>
 	/// 部門アクセサクラスです。
 	/// </summary>
-	internal sealed class IntegrateEmsb : PelrinixAccessor<BEMasterBumon, Accessor.BEMasterBumon, BEMasterBumonCondition, Accessor.BEMasterBumonCondition>
+	internal sealed class IntegrateEmsb : PelrinixAccessor<BusinessEntity.BEMasterBumon, BEMasterBumon, BusinessEntity.BEMasterBumonCondition, BEMasterBumonCondition>
 	{
 		/// <summary>
 		/// プログラムIDを取得する
@@ -67,7 +67,7 @@ namespace TORMETO.Pelrinix.Integration
 		/// </summary>
 		/// <param name="beCondition">部門マスタの検索条件</param>
 		/// <returns>部門マスタの検索結果</returns>
-		protected override BusinessEntityResult<System.Collections.Generic.List<BEMasterBumon>> FindCore(BEMasterBumonCondition beCondition)
+		protected override BusinessEntityResult<System.Collections.Generic.List<BusinessEntity.BEMasterBumon>> FindCore(BusinessEntity.BEMasterBumonCondition beCondition)
 		{
 			if(beCondition != null)
 			{
@@ -85,12 +85,12 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="targetList">内部部門マスタエンティティリスト</param>
 		/// <param name="query">インテグレーション条件</param>
 		/// <returns>インテグレーション結果</returns>
-		protected override BEIntegrationResultList<BEMasterBumon> CreateCore(string entity, List<BEMasterBumon> targetList, NameValueCollection query)
+		protected override BEIntegrationResultList<BusinessEntity.BEMasterBumon> CreateCore(string entity, List<BusinessEntity.BEMasterBumon> targetList, NameValueCollection query)
 		{
 			// The transaction scope comes from the query and defaults to per-API; only an explicit
 			// per-transaction scope runs the whole batch as one transaction.
-			UriTransactionScope transScopeMode = ApiTool.ParseTransactionScope(query, UriTransactionScope.PerApi);
-			if (transScopeMode == UriTransactionScope.PerTransaction)
+			UriTransactionScope transScopeMode = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
+			if (transScopeMode == UriTransactionScope.Whole)
 			{
 				return CPC1600Factory.Create().BatchCreateIntegrationWholeTransaction(this.CallerId, targetList);
 			}
@@ -107,11 +107,11 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="targetList">内部部門マスタエンティティリスト</param>
 		/// <param name="query">インテグレーション条件</param>
 		/// <returns>インテグレーション結果</returns>
-		protected override BEIntegrationResultList<BEMasterBumon> ModifyCore(string entity, List<BEMasterBumon> targetList, NameValueCollection query)
+		protected override BEIntegrationResultList<BusinessEntity.BEMasterBumon> ModifyCore(string entity, List<BusinessEntity.BEMasterBumon> targetList, NameValueCollection query)
 		{
 			// Same scope rule as create: per-API unless per-transaction is requested.
-			UriTransactionScope transScopeMode = ApiTool.ParseTransactionScope(query, UriTransactionScope.PerApi);
-			if (transScopeMode == UriTransactionScope.PerTransaction)
+			UriTransactionScope transScopeMode = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
+			if (transScopeMode == UriTransactionScope.Whole)
 			{
 				return CPC1600Factory.Create().BatchModifyIntegrationWholeTransaction(this.CallerId, targetList);
 			}
@@ -128,11 +128,11 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="targetList">内部部門マスタエンティティリスト</param>
 		/// <param name="query">インテグレーション条件</param>
 		/// <returns>インテグレーション削除結果</returns>
-		protected override BEResultListForIntegrationErasure EraseCore(string entity, List<BEMasterBumon> targetList, NameValueCollection query)
+		protected override BEResultListForIntegrationErasure EraseCore(string entity, List<BusinessEntity.BEMasterBumon> targetList, NameValueCollection query)
 		{
 			// Same scope rule as create and modify.
-			UriTransactionScope transScopeMode = ApiTool.ParseTransactionScope(query, UriTransactionScope.PerApi);
-			if (transScopeMode == UriTransactionScope.PerTransaction)
+			UriTransactionScope transScopeMode = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
+			if (transScopeMode == UriTransactionScope.Whole)
 			{
 				return CPC1600Factory.Create().BatchEraseIntegrationWholeTransaction(this.CallerId, targetList);
 			}
@@ -150,9 +150,9 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="be">内部部門マスタエンティティ</param>
 		/// <param name="ap">部門エンティティ</param>
 		/// <returns>コピー後の部門エンティティ</returns>
-		protected override Accessor.BEMasterBumon CopyToAPEntity(BEMasterBumon be, Accessor.BEMasterBumon ap)
+		protected override BEMasterBumon CopyToAPEntity(BusinessEntity.BEMasterBumon be, BEMasterBumon ap)
 		{
-			Accessor.BEMasterBumon retBeMasterBumon = base.CopyToAPEntity(be, ap);
+			BEMasterBumon retBeMasterBumon = base.CopyToAPEntity(be, ap);
 			retBeMasterBumon.BumonCode = be.BumonCode;
 			retBeMasterBumon.BumonMei = be.BumonMei;
 			retBeMasterBumon.SokoCode = be.SokoCode;
@@ -167,9 +167,9 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="ap">部門エンティティ</param>
 		/// <param name="be">内部部門マスタエンティティ</param>
 		/// <returns>コピー後の内部部門マスタエンティティ</returns>
-		protected override BEMasterBumon CopyToPelrinixEntity(Accessor.BEMasterBumon ap, BEMasterBumon be)
+		protected override BusinessEntity.BEMasterBumon CopyToPelrinixEntity(BEMasterBumon ap, BusinessEntity.BEMasterBumon be)
 		{
-			BEMasterBumon retBeMasterBumon = base.CopyToPelrinixEntity(ap, be);
+			BusinessEntity.BEMasterBumon retBeMasterBumon = base.CopyToPelrinixEntity(ap, be);
 			retBeMasterBumon.BumonCode = ap.BumonCode;
 			retBeMasterBumon.BumonMei = ap.BumonMei;
 			retBeMasterBumon.SokoCode = ap.SokoCode;
@@ -185,9 +185,9 @@ namespace TORMETO.Pelrinix.Integration
 		/// </summary>
 		/// <param name="query">インテグレーション条件</param>
 		/// <returns>内部部門条件エンティティ</returns>
-		protected override BEMasterBumonCondition CreateCondition(NameValueCollection query)
+		protected override BusinessEntity.BEMasterBumonCondition CreateCondition(NameValueCollection query)
 		{
-			BEMasterBumonCondition retCondition = base.CreateCondition(query);
+			BusinessEntity.BEMasterBumonCondition retCondition = base.CreateCondition(query);
 
 			if (query["Code"] != null)
 			{
@@ -207,11 +207,11 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="be">内部部門条件エンティティ</param>
 		/// <param name="ap">部門条件エンティティ</param>
 		/// <returns>変換後の内部部門条件エンティティ</returns>
-		protected override BEMasterBumonCondition CopyToPelrinixCondition(BEMasterBumonCondition be, Accessor.BEMasterBumonCondition ap)
+		protected override BusinessEntity.BEMasterBumonCondition CopyToPelrinixCondition(BusinessEntity.BEMasterBumonCondition be, BEMasterBumonCondition ap)
 		{
-			BEMasterBumonCondition retBEMasterBumonCondition = base.CopyToPelrinixCondition(be, ap);
+			BusinessEntity.BEMasterBumonCondition retBEMasterBumonCondition = base.CopyToPelrinixCondition(be, ap);
 			// Code, collection and operator are copied together only when the operator is set.
-			if (ap.BumonCodeCondition.Operator != WhereQueryOperator.Null)
+			if (ap.BumonCodeCondition.Operator != WhereQueryOperator.None)
 			{
 				retBEMasterBumonCondition.BumonCode = ap.BumonCodeCondition.Single;
 				retBEMasterBumonCondition.BumonCodeCollection = ap.BumonCodeCondition.Collection;
@@ -229,16 +229,16 @@ namespace TORMETO.Pelrinix.Integration
 		/// <param name="targetList">ロック対象部門エンティティリスト</param>
 		/// <param name="query">インテグレーション条件</param>
 		/// <returns>結果エンティティ</returns>
-		protected override IntegratedResult LockCore(List<BEMasterBumon> targetList, NameValueCollection query)
+		protected override IntegratedResult LockCore(List<BusinessEntity.BEMasterBumon> targetList, NameValueCollection query)
 		{
 			// ロック時の存在チェックを行うかどうか
 			bool existCheck = base.GetExistCheck(query);
 
 			// ロックをかける
-			BILockResult<BEMasterBumon> obj = CPC1600Factory.Create().BatchLockIntegration(this.CallerId,targetList,existCheck);
+			BILockResult<BusinessEntity.BEMasterBumon> obj = CPC1600Factory.Create().BatchLockIntegration(this.CallerId,targetList,existCheck);
 			// The lock result lists stay empty unless the lock call succeeded.
 			BILockMasterBumonResult result = new BILockMasterBumonResult();
-			if(obj.Status == BusinessStatus.Normal)
+			if(obj.Status == BusinessStatus.Success)
 			{
 				result.ArrayOfBELock.AddRange(obj.BELockList);
 				result.ArrayOfBEMasterBumon.AddRange(CopyToAPEntity(obj.EntityList));
@@ -247,7 +247,7 @@ namespace TORMETO.Pelrinix.Integration
 			IntegratedResult retResult = new IntegratedResult();
 			// On success the caller gets the locks and locked entities as XML; on failure only the
 			// business status and messages are passed back.
-			if (obj.Status == BusinessStatus.Normal)
+			if (obj.Status == BusinessStatus.Success)
 			{
 				retResult.BusinessValue = IntegrationHelper.SerializeToXml(result);
 			}

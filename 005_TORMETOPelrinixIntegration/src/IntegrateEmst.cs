@@ -80,7 +80,7 @@ namespace TORMETO.Pelrinix.Integration
             // Each is the default when the query names no transaction scope. Only an explicit
             // Whole scope runs the batch as one transaction. Otherwise each record is handled on
             // its own, so some records can succeed while others fail.
-            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Each);
+            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
             if (scope == UriTransactionScope.Whole)
             {
                 return CPC1C00Factory.Create().BatchCreateIntegrationWholeTransaction(this.CallerId, targetList);
@@ -93,7 +93,7 @@ namespace TORMETO.Pelrinix.Integration
 
         protected override BEIntegrationResultList<TORMETO.Pelrinix.BusinessEntity.BEMasterTantosya> ModifyCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterTantosya> targetList, NameValueCollection query)
         {
-            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Each);
+            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
             if (scope == UriTransactionScope.Whole)
             {
                 return CPC1C00Factory.Create().BatchModifyIntegrationWholeTransaction(this.CallerId, targetList);
@@ -106,7 +106,7 @@ namespace TORMETO.Pelrinix.Integration
 
         protected override BEResultListForIntegrationErasure EraseCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterTantosya> targetList, NameValueCollection query)
         {
-            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Each);
+            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
             if (scope == UriTransactionScope.Whole)
             {
                 return CPC1C00Factory.Create().BatchEraseIntegrationWholeTransaction(this.CallerId, targetList);
@@ -174,7 +174,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // The code filter is copied only when its operator is set. An Ignore condition leaves
             // the base copy's value untouched.
-            if (ap.TantosyaCodeCondition.Operator != WhereQueryOperator.Ignore)
+            if (ap.TantosyaCodeCondition.Operator != WhereQueryOperator.None)
             {
                 copied.TantosyaCode = ap.TantosyaCodeCondition.Single;
                 copied.TantosyaCodeCollection = ap.TantosyaCodeCondition.Collection;
@@ -194,14 +194,14 @@ namespace TORMETO.Pelrinix.Integration
 
             BILockMasterTantosyaResult arrayOfBILockBankMasterResult = new BILockMasterTantosyaResult();
 
-            if (lockResult.Status == BusinessStatus.NoError)
+            if (lockResult.Status == BusinessStatus.Success)
             {
                 arrayOfBILockBankMasterResult.ArrayOfBELock.AddRange(lockResult.BELockList);
                 arrayOfBILockBankMasterResult.ArrayOfBEMasterTantosya.AddRange(CopyToAPEntity(lockResult.EntityList));
             }
 
             var result = new IntegratedResult();
-            if (lockResult.Status == BusinessStatus.NoError)
+            if (lockResult.Status == BusinessStatus.Success)
             {
                 result.BusinessValue = IntegrationHelper.SerializeToXml(arrayOfBILockBankMasterResult);
             }

@@ -4,7 +4,6 @@ using System.Collections.Specialized;
 using System.Xml.Serialization;
 using TORMETO;
 using TORMETO.BaseFramework;
-using TORMETO.ClientProxy;
 using TORMETO.ApplicationIntegration;
 using TORMETO.ApplicationIntegration.Remoting;
 using TORMETO.Pelrinix.BusinessEntity;
@@ -79,10 +78,10 @@ namespace TORMETO.Pelrinix.Integration
 			//                       いくつかのデータが失敗してもその他のデータは正常に保存できます。
 			//          WholeData:   指定した全てのデータに対して一つのトランザクションを開始します。
 			//                       一つでもデータが失敗した場合はすべてのデータが保存されません。</parameter>
-			UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.OneRecord);
+			UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
 			switch ( transactionScope )
 			{
-				case UriTransactionScope.WholeData:
+				case UriTransactionScope.Whole:
 				    // One transaction for the whole list: a single failing record means nothing is
 				    // saved.
 				    return CPSF100Factory.Create().BatchCreateIntegrationWholeTransaction(CallerId, targetList);
@@ -108,10 +107,10 @@ namespace TORMETO.Pelrinix.Integration
 			//                       いくつかのデータが失敗してもその他のデータは正常に保存できます。
 			//          WholeData:   指定した全てのデータに対して一つのトランザクションを開始します。
 			//                       一つでもデータが失敗した場合はすべてのデータが保存されません。</parameter>
-			UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.OneRecord);
+			UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
 			switch ( transactionScope )
 			{
-				case UriTransactionScope.WholeData:
+				case UriTransactionScope.Whole:
 				    return CPSF100Factory.Create().BatchModifyIntegrationWholeTransaction(CallerId, targetList);
 				
 				default:
@@ -133,10 +132,10 @@ namespace TORMETO.Pelrinix.Integration
 			//                       いくつかのデータが失敗してもその他のデータは正常に保存できます。
 			//          WholeData:   指定した全てのデータに対して一つのトランザクションを開始します。
 			//                       一つでもデータが失敗した場合はすべてのデータが保存されません。</parameter>
-			UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.OneRecord);
+			UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
 			switch ( transactionScope )
 			{
-				case UriTransactionScope.WholeData:
+				case UriTransactionScope.Whole:
 				    return CPSF100Factory.Create().BatchEraseIntegrationWholeTransaction(CallerId, targetList);
 				
 				default:
@@ -562,7 +561,7 @@ namespace TORMETO.Pelrinix.Integration
 		    BILockInputFRIResult apLockInputFRIResult = new BILockInputFRIResult();
 		    // Entities and lock records are copied only on success, so a failed lock never returns
 		    // partial entities.
-		    if (pelrinixLockInputFRIResult.Status == BusinessStatus.Succeed)
+		    if (pelrinixLockInputFRIResult.Status == BusinessStatus.Success)
 		    {
     		    // BELock をコピー
     		    apLockInputFRIResult.ArrayOfBELock.AddRange(pelrinixLockInputFRIResult.BELockList);
@@ -573,7 +572,7 @@ namespace TORMETO.Pelrinix.Integration
 		    }
 		    
 		    IntegratedResult result = new IntegratedResult();
-		    if(pelrinixLockInputFRIResult.Status == BusinessStatus.Succeed)
+		    if(pelrinixLockInputFRIResult.Status == BusinessStatus.Success)
 		    {
 		    	// On success the lock records and slips are returned as serialized XML; on failure
 		    	// only the business status and messages are carried over.

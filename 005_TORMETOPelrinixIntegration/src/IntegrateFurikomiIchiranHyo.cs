@@ -142,7 +142,7 @@ namespace TORMETO.Pelrinix.Integration
             BES6700Condition answer = base.CopyToPelrinixCondition(be, ap);
 
             // 口座コード
-            if (ap.KozaCodeCondition.Operator != WhereQueryOperator.NONE)
+            if (ap.KozaCodeCondition.Operator != WhereQueryOperator.None)
             {
                 answer.KaisyaKozaCodeFrom = ap.KozaCodeFrom;
                 answer.KaisyaKozaCodeTo = ap.KozaCodeTo;
@@ -155,7 +155,7 @@ namespace TORMETO.Pelrinix.Integration
             // マスタ参照
             answer.IsMasterSansyo = (ap.IsMasterSansyoEnum == OnOffType.On) ? true : false;
             // 印字順
-            if (ap.OutputSortOperator != WhereQueryOperator.NONE)
+            if (ap.OutputSortOperator != WhereQueryOperator.None)
             {
                 // The print order is copied only when an operator is given, so an unset sort keeps
                 // the server default.

@@ -79,8 +79,8 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // History is always off and SuryoHasu is always on for searches from this
                 // accessor, whatever the caller put in the condition.
-                beCondition.IsWithHistory = OnOffType.OFF;
-                beCondition.IsWithSuryoHasu = OnOffType.ON;
+                beCondition.IsWithHistory = OnOffType.Off;
+                beCondition.IsWithSuryoHasu = OnOffType.On;
             }
             return CPS3100Factory.Create().FindIntegration(this.CallerId, beCondition);
         }
@@ -139,10 +139,10 @@ namespace TORMETO.Pelrinix.Integration
             }
 
             // The query must not be null, since it is indexed and parsed without a null check.
-            UriTransactionScope uriTScope = query.ParseTransactionScope();
+            UriTransactionScope uriTScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
             // PerTransaction sends the whole list to the WholeTransaction variant. Any other
             // scope, including when none is given, uses the plain batch call.
-            if (uriTScope == UriTransactionScope.PerTransaction)
+            if (uriTScope == UriTransactionScope.Whole)
             {
                 return CPS3100Factory.Create().BatchCreateIntegrationWholeTransaction(this.CallerId, targetList, calcTotal, calcTax);
 
@@ -203,8 +203,8 @@ namespace TORMETO.Pelrinix.Integration
 
             // The scope choice mirrors CreateCore. Only PerTransaction selects the
             // WholeTransaction variant.
-            UriTransactionScope uriTScope = query.ParseTransactionScope();
-            if (uriTScope == UriTransactionScope.PerTransaction)
+            UriTransactionScope uriTScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
+            if (uriTScope == UriTransactionScope.Whole)
             {
                 return CPS3100Factory.Create().BatchModifyIntegrationWholeTransaction(this.CallerId, targetList, calcTotal, calcTax);
             }
@@ -225,8 +225,8 @@ namespace TORMETO.Pelrinix.Integration
         {
             // Erasure takes no calculation flags. Only the transaction scope chooses between the
             // two batch calls.
-            UriTransactionScope uriTScope = query.ParseTransactionScope();
-            if (uriTScope == UriTransactionScope.PerTransaction)
+            UriTransactionScope uriTScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
+            if (uriTScope == UriTransactionScope.Whole)
             {
                 return CPS3100Factory.Create().BatchEraseIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -693,7 +693,7 @@ namespace TORMETO.Pelrinix.Integration
             else
             {
                 // Without the key, units of type 2 to 5 are excluded by default.
-                condition.IsIncludeTaniKubun2to5 = OnOffType.OFF;
+                condition.IsIncludeTaniKubun2to5 = OnOffType.Off;
             }
 
             // Searches built from a query string always use FindOrder with Direction true. The
@@ -1073,8 +1073,8 @@ namespace TORMETO.Pelrinix.Integration
         /// </summary>
         protected override BEIntegrationResultList<BEFusen> FusenUpdateCore(List<BEFusen> beList, NameValueCollection query)
         {
-            UriTransactionScope uriTScope = query.ParseTransactionScope();
-            if (uriTScope == UriTransactionScope.PerTransaction)
+            UriTransactionScope uriTScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
+            if (uriTScope == UriTransactionScope.Whole)
             {
                 return CPS3100Factory.Create().BatchModifyFusenIntegrationWholeTransaction(CallerId, beList);
             }

@@ -112,7 +112,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Lot purchase price is used only when its operator is set and the flag is ON; any
                 // other input falls back to cost price, so both fields are always set together.
-                if (ap.IsLotShireTankaOperator != WhereQueryOperator.None && ap.IsLotShireTankaEnum == OnOffType.ON)
+                if (ap.IsLotShireTankaOperator != WhereQueryOperator.None && ap.IsLotShireTankaEnum == OnOffType.On)
                 {
                     result.InputDefaultGenka = InputDefaultGenka.SHIIRE_TANKA_KINGAKU;
                     result.IsLotShireTanka = true;
@@ -159,7 +159,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             else
             {
-                shohinInfo.TankaKeta = Digit.INTEGER;
+                shohinInfo.TankaKeta = Digit.Zero;
             }
             if (ap.IrisuCondition.Operator != WhereQueryOperator.None)
             {
@@ -175,7 +175,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             else
             {
-                shohinInfo.ZeikomiKubun = TaxType.NUKI;
+                shohinInfo.ZeikomiKubun = TaxType.TaxOut;
             }
             if (ap.GenkaSyohizeiHasuOperator != WhereQueryOperator.None)
             {
@@ -183,7 +183,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             else
             {
-                shohinInfo.GenkaSyohizeiHasu = TaxRoundType.NONE;
+                shohinInfo.GenkaSyohizeiHasu = TaxRoundType.NoneSpecified;
             }
 
             // A new list is always made, so the condition carries exactly this one product entry.

@@ -130,7 +130,7 @@ namespace TORMETO.Pelrinix.Integration
                     // Text that does not parse, or parses to a number that is not an OnOffType
                     // value, falls back to OFF rather than failing, so only blank-like input
                     // reaches OFF silently.
-                    var syutantosya = OnOffType.OFF;
+                    var syutantosya = OnOffType.Off;
                     int value = 0;
                     //数値：ブランクを含む
                     if (int.TryParse(isSyutantosyaValue, out value)
@@ -141,11 +141,11 @@ namespace TORMETO.Pelrinix.Integration
 
                     switch (syutantosya)
                     {
-                        case OnOffType.OFF:
-                            result.SyuTantosya = OnOffType.OFF;
+                        case OnOffType.Off:
+                            result.SyuTantosya = OnOffType.Off;
                             break;
-                        case OnOffType.ON:
-                            result.SyuTantosya = OnOffType.ON;
+                        case OnOffType.On:
+                            result.SyuTantosya = OnOffType.On;
                             break;
                         // Reached only by a defined OnOffType member other than OFF or ON; that
                         // value is rejected with the raw input in the message.
@@ -169,7 +169,7 @@ namespace TORMETO.Pelrinix.Integration
 
                 if (!string.IsNullOrEmpty(isSyuBumonValue))
                 {
-                    var syuBumon = OnOffType.OFF;
+                    var syuBumon = OnOffType.Off;
                     int value = 0;
                     //数値：ブランクを含む
                     if (int.TryParse(isSyuBumonValue, out value)
@@ -180,11 +180,11 @@ namespace TORMETO.Pelrinix.Integration
 
                     switch (syuBumon)
                     {
-                        case OnOffType.OFF:
-                            result.SyuBumon = OnOffType.OFF;
+                        case OnOffType.Off:
+                            result.SyuBumon = OnOffType.Off;
                             break;
-                        case OnOffType.ON:
-                            result.SyuBumon = OnOffType.ON;
+                        case OnOffType.On:
+                            result.SyuBumon = OnOffType.On;
                             break;
                         default:
                             // TormetoIntegratedExceptionが発生した場合は、

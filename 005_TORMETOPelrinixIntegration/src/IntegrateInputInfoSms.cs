@@ -132,7 +132,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             else
             {
-                result.ApplicationType = PelrinixKanApplicationType.SHIIRE_SHOKI_NYURYOKU;
+                result.ApplicationType = PelrinixKanApplicationType.仕入管理;
             }
 
             if (ap.TorihikisakiCodeCondition.Operator != WhereQueryOperator.None)
@@ -177,7 +177,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             else
             {
-                result.ZeiKansan = ConversionTax.NONE;
+                result.ZeiKansan = ConversionTax.DefaultSetting;
             }
 
             if (ap.SyohizeiHasuOperator != WhereQueryOperator.None)
@@ -186,7 +186,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             else
             {
-                result.SyohizeiHasu = TaxRoundType.NONE;
+                result.SyohizeiHasu = TaxRoundType.NoneSpecified;
             }
 
             if (ap.GenkaTypeOperator != WhereQueryOperator.None)
@@ -221,7 +221,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             else
             {
-                result.KingakuHasu = FractionRoundType.NONE;
+                result.KingakuHasu = FractionRoundType.NoneSpecified;
             }
 
             if (ap.BumonSokoCondition.Operator != WhereQueryOperator.None)
@@ -243,7 +243,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             else
             {
-                result.TekiyoBaikaNo = RetailNo.RETAIL_NO;
+                result.TekiyoBaikaNo = RetailNo.Baika1;
             }
 
             // Rate defaults to 1000 when none is given; the unit of this value is set by the back
@@ -263,7 +263,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             else
             {
-                result.BaiTankaKansan = ConversionSale.MASTER_KUBUN;
+                result.BaiTankaKansan = ConversionSale.DefaultSetting;
             }
             if (ap.TaniKubunOperator != WhereQueryOperator.None)
             {

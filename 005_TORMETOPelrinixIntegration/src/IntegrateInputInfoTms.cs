@@ -2,7 +2,6 @@ namespace TORMETO.Pelrinix.Integration {
     using System.Collections.Specialized;
     using TORMETO.ApplicationIntegration;
     using TORMETO.BaseFramework;
-    using TORMETO.ClientProxy;
     using TORMETO.Pelrinix.BusinessEntity;
     using TORMETO.Pelrinix.ClientProxy;
     
@@ -74,7 +73,7 @@ namespace TORMETO.Pelrinix.Integration {
             if (beCondition != null) {
                 // The code is always matched with LikeFrom, whatever operator the caller put on
                 // the condition, so every request uses the same matching rule.
-                beCondition.TokuisakiCodeOperator = WhereQueryOperator.LikeFrom;
+                beCondition.TokuisakiCodeOperator = WhereQueryOperator.LikeMatchForward;
             }
 
             // A missing or empty customer code is rejected with a message naming the field, before

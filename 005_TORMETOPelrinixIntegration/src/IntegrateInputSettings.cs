@@ -30,7 +30,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // Only a Normal status is serialized into BusinessValue. Any other status is passed
             // through FromBusinessResult, and no XML is produced.
-            if (resultAMC.Status == BusinessStatus.Normal)
+            if (resultAMC.Status == BusinessStatus.Success)
             {
                 BEInputSettings entity = new BEInputSettings();
                 // The entity is filled from the screen rows and then serialized to XML for the

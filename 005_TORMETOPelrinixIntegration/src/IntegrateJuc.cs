@@ -5,7 +5,6 @@ using System.Collections.Specialized;
 using TORMETO.BaseFramework;
 using TORMETO.ApplicationIntegration;
 using TORMETO.ApplicationIntegration.Remoting;
-using TORMETO.BusinessEntity;
 using TORMETO.Pelrinix.BusinessEntity;
 using TORMETO.Pelrinix.ClientProxy;
 using TORMETO.Pelrinix.Tools;
@@ -91,7 +90,7 @@ namespace TORMETO.Pelrinix.Integration
                 Boolean.TryParse(query["CalcTax"], out calcTax);
             }
 
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.EachRecord) == UriTransactionScope.WholeRecords)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH3100Factory.Create().BatchCreateIntegrationWholeTransaction(this.CallerId, targetList, calcTotal, calcTax);
             }
@@ -143,7 +142,7 @@ namespace TORMETO.Pelrinix.Integration
                 Boolean.TryParse(query["CalcTax"], out calcTax);
             }
 
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.EachRecord) == UriTransactionScope.WholeRecords)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH3100Factory.Create().BatchModifyIntegrationWholeTransaction(this.CallerId, targetList, calcTotal, calcTax);
             }
@@ -161,7 +160,7 @@ namespace TORMETO.Pelrinix.Integration
         /// <param name="query">クエリ</param>
         protected override BEResultListForIntegrationErasure EraseCore(string entity, List<BusinessEntity.BEInputJUC> targetList, NameValueCollection query)
         {
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.EachRecord) == UriTransactionScope.WholeRecords)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH3100Factory.Create().BatchEraseIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -607,25 +606,25 @@ namespace TORMETO.Pelrinix.Integration
         {
             var copied = base.CopyToPelrinixCondition(be, ap);
 
-            if (ap.IdCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.IdCondition.Operator != WhereQueryOperator.None)
             {
                 copied.Id = ap.IdCondition.Single;
                 copied.IdCollection = ap.IdCondition.Collection;
                 copied.IdOperator = ap.IdCondition.Operator;
             }
-            if (ap.JuchubiCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.JuchubiCondition.Operator != WhereQueryOperator.None)
             {
                 copied.DenpyoHizuke = ap.JuchubiCondition.Single;
                 copied.DenpyoHizukeCollection = ap.JuchubiCondition.Collection;
                 copied.DenpyoHizukeOperator = ap.JuchubiCondition.Operator;
             }
-            if (ap.JuchuNoCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.JuchuNoCondition.Operator != WhereQueryOperator.None)
             {
                 copied.DenpyoNo = ap.JuchuNoCondition.Single;
                 copied.DenpyoNoCollection = ap.JuchuNoCondition.Collection;
                 copied.DenpyoNoOperator = ap.JuchuNoCondition.Operator;
             }
-            if (ap.TokuisakiCodeCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.TokuisakiCodeCondition.Operator != WhereQueryOperator.None)
             {
                 copied.TorihikisakiCode = ap.TokuisakiCodeCondition.Single;
                 copied.TorihikisakiCodeCollection = ap.TokuisakiCodeCondition.Collection;
@@ -639,7 +638,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 copied.TorihikisakiHojinBango = ap.TokuisakiHojinBango;
             }
-            if (ap.SyohinCodeCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.SyohinCodeCondition.Operator != WhereQueryOperator.None)
             {
                 copied.SyohinCode = ap.SyohinCodeCondition.Single;
                 copied.SyohinCodeCollection = ap.SyohinCodeCondition.Collection;
@@ -657,7 +656,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 copied.DenpyoNo2 = ap.JuchuNo2;
             }
-            if (ap.ProCodeCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.ProCodeCondition.Operator != WhereQueryOperator.None)
             {
                 copied.ProCode = ap.ProCodeCondition.Single;
                 copied.ProCodeCollection = ap.ProCodeCondition.Collection;
@@ -671,19 +670,19 @@ namespace TORMETO.Pelrinix.Integration
             {
                 copied.SenpoTantosyaMei = ap.SenpoTantosyaMei;
             }
-            if (ap.TantosyaCodeCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.TantosyaCodeCondition.Operator != WhereQueryOperator.None)
             {
                 copied.TantosyaCode = ap.TantosyaCodeCondition.Single;
                 copied.TantosyaCodeCollection = ap.TantosyaCodeCondition.Collection;
                 copied.TantosyaCodeOperator = ap.TantosyaCodeCondition.Operator;
             }
-            if (ap.BumonCodeCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.BumonCodeCondition.Operator != WhereQueryOperator.None)
             {
                 copied.BumonCode = ap.BumonCodeCondition.Single;
                 copied.BumonCodeCollection = ap.BumonCodeCondition.Collection;
                 copied.BumonCodeOperator = ap.BumonCodeCondition.Operator;
             }
-            if (ap.TekiyoCodeCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.TekiyoCodeCondition.Operator != WhereQueryOperator.None)
             {
                 copied.TekiyoCode = ap.TekiyoCodeCondition.Single;
                 copied.TekiyoCodeCollection = ap.TekiyoCodeCondition.Collection;
@@ -709,20 +708,20 @@ namespace TORMETO.Pelrinix.Integration
             {
                 copied.Biko = ap.Biko;
             }
-            if (ap.FusenCommentFlagOperator != WhereQueryOperator.NoneQuery)
+            if (ap.FusenCommentFlagOperator != WhereQueryOperator.None)
             {
                 copied.FusenCommentFlag = ap.FusenCommentFlagEnum;
             }
-            if (ap.SyoninFlagOperator != WhereQueryOperator.NoneQuery)
+            if (ap.SyoninFlagOperator != WhereQueryOperator.None)
             {
                 copied.SyoninFlag = ap.SyoninFlagEnum;
             }
-            if (ap.KosinUserOperator != WhereQueryOperator.NoneQuery)
+            if (ap.KosinUserOperator != WhereQueryOperator.None)
             {
                 copied.NyuryokuUser = ap.KosinUser;
                 copied.NyuryokuUserOperator = ap.KosinUserOperator;
             }
-            if (ap.KosinbiCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.KosinbiCondition.Operator != WhereQueryOperator.None)
             {
                 copied.NyuryokuHizuke = ap.KosinbiCondition.Single;
                 copied.NyuryokuHizukeCollection = ap.KosinbiCondition.Collection;
@@ -733,49 +732,49 @@ namespace TORMETO.Pelrinix.Integration
             {
                 copied.Direction = ap.Direction;
             }
-            if (ap.NokiCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.NokiCondition.Operator != WhereQueryOperator.None)
             {
                 copied.DenpyoHizuke2 = ap.NokiCondition.Single;
                 copied.DenpyoHizuke2Collection = ap.NokiCondition.Collection;
                 copied.DenpyoHizuke2Operator = ap.NokiCondition.Operator;
             }
-            if (ap.TokuisakiKubun1Condition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.TokuisakiKubun1Condition.Operator != WhereQueryOperator.None)
             {
                 copied.Kubun1Code = ap.TokuisakiKubun1Condition.Single;
                 copied.Kubun1CodeCollection = ap.TokuisakiKubun1Condition.Collection;
                 copied.Kubun1CodeOperator = ap.TokuisakiKubun1Condition.Operator;
             }
-            if (ap.TokuisakiKubun2Condition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.TokuisakiKubun2Condition.Operator != WhereQueryOperator.None)
             {
                 copied.Kubun2Code = ap.TokuisakiKubun2Condition.Single;
                 copied.Kubun2CodeCollection = ap.TokuisakiKubun2Condition.Collection;
                 copied.Kubun2CodeOperator = ap.TokuisakiKubun2Condition.Operator;
             }
-            if (ap.TokuisakiKubun3Condition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.TokuisakiKubun3Condition.Operator != WhereQueryOperator.None)
             {
                 copied.Kubun3Code = ap.TokuisakiKubun3Condition.Single;
                 copied.Kubun3CodeCollection = ap.TokuisakiKubun3Condition.Collection;
                 copied.Kubun3CodeOperator = ap.TokuisakiKubun3Condition.Operator;
             }
-            if (ap.TokuisakiKubun4Condition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.TokuisakiKubun4Condition.Operator != WhereQueryOperator.None)
             {
                 copied.Kubun4Code = ap.TokuisakiKubun4Condition.Single;
                 copied.Kubun4CodeCollection = ap.TokuisakiKubun4Condition.Collection;
                 copied.Kubun4CodeOperator = ap.TokuisakiKubun4Condition.Operator;
             }
-            if (ap.TokuisakiKubun5Condition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.TokuisakiKubun5Condition.Operator != WhereQueryOperator.None)
             {
                 copied.Kubun5Code = ap.TokuisakiKubun5Condition.Single;
                 copied.Kubun5CodeCollection = ap.TokuisakiKubun5Condition.Collection;
                 copied.Kubun5CodeOperator = ap.TokuisakiKubun5Condition.Operator;
             }
-            if (ap.MitsumoriNoCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.MitsumoriNoCondition.Operator != WhereQueryOperator.None)
             {
                 copied.LinkMitsumoriNo = ap.MitsumoriNoCondition.Single;
                 copied.LinkMitsumoriNoCollection = ap.MitsumoriNoCondition.Collection;
                 copied.LinkMitsumoriNoOperator = ap.MitsumoriNoCondition.Operator;
             }
-            if (ap.ChokusosakiCodeCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.ChokusosakiCodeCondition.Operator != WhereQueryOperator.None)
             {
                 copied.ChokusosakiCode = ap.ChokusosakiCodeCondition.Single;
                 copied.ChokusosakiCodeCollection = ap.ChokusosakiCodeCondition.Collection;
@@ -789,122 +788,122 @@ namespace TORMETO.Pelrinix.Integration
             {
                 copied.ChokusoHojinBango = ap.ChokusosakiHojinBango;
             }
-            if (ap.SokoCodeCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.SokoCodeCondition.Operator != WhereQueryOperator.None)
             {
                 copied.SokoCode = ap.SokoCodeCondition.Single;
                 copied.SokoCodeCollection = ap.SokoCodeCondition.Collection;
                 copied.SokoCodeOperator = ap.SokoCodeCondition.Operator;
             }
-            if (ap.IrisuCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.IrisuCondition.Operator != WhereQueryOperator.None)
             {
                 copied.Irisu = ap.IrisuCondition.Single;
                 copied.IrisuCollection = ap.IrisuCondition.Collection;
                 copied.IrisuOperator = ap.IrisuCondition.Operator;
             }
-            if (ap.HakosuCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.HakosuCondition.Operator != WhereQueryOperator.None)
             {
                 copied.Hakosu = ap.HakosuCondition.Single;
                 copied.HakosuCollection = ap.HakosuCondition.Collection;
                 copied.HakosuOperator = ap.HakosuCondition.Operator;
             }
-            if (ap.SuryoCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.SuryoCondition.Operator != WhereQueryOperator.None)
             {
                 copied.Suryo = ap.SuryoCondition.Single;
                 copied.SuryoCollection = ap.SuryoCondition.Collection;
                 copied.SuryoOperator = ap.SuryoCondition.Operator;
             }
-            if (ap.TankaCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.TankaCondition.Operator != WhereQueryOperator.None)
             {
                 copied.Tanka = ap.TankaCondition.Single;
                 copied.TankaCollection = ap.TankaCondition.Collection;
                 copied.TankaOperator = ap.TankaCondition.Operator;
             }
-            if (ap.GenTankaCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.GenTankaCondition.Operator != WhereQueryOperator.None)
             {
                 copied.GenTanka = ap.GenTankaCondition.Single;
                 copied.GenTankaCollection = ap.GenTankaCondition.Collection;
                 copied.GenTankaOperator = ap.GenTankaCondition.Operator;
             }
-            if (ap.BaiTankaCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.BaiTankaCondition.Operator != WhereQueryOperator.None)
             {
                 copied.BaiTanka = ap.BaiTankaCondition.Single;
                 copied.BaiTankaCollection = ap.BaiTankaCondition.Collection;
                 copied.BaiTankaOperator = ap.BaiTankaCondition.Operator;
             }
-            if (ap.KingakuCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.KingakuCondition.Operator != WhereQueryOperator.None)
             {
                 copied.Kingaku = ap.KingakuCondition.Single;
                 copied.KingakuCollection = ap.KingakuCondition.Collection;
                 copied.KingakuOperator = ap.KingakuCondition.Operator;
             }
-            if (ap.GenkaCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.GenkaCondition.Operator != WhereQueryOperator.None)
             {
                 copied.Genka = ap.GenkaCondition.Single;
                 copied.GenkaCollection = ap.GenkaCondition.Collection;
                 copied.GenkaOperator = ap.GenkaCondition.Operator;
             }
-            if (ap.BaikaKingakuCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.BaikaKingakuCondition.Operator != WhereQueryOperator.None)
             {
                 copied.BaikaKingaku = ap.BaikaKingakuCondition.Single;
                 copied.BaikaKingakuCollection = ap.BaikaKingakuCondition.Collection;
                 copied.BaikaKingakuOperator = ap.BaikaKingakuCondition.Operator;
             }
-            if (ap.SyohinKomoku1Condition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.SyohinKomoku1Condition.Operator != WhereQueryOperator.None)
             {
                 copied.SyohinKomoku1 = ap.SyohinKomoku1Condition.Single;
                 copied.SyohinKomoku1Collection = ap.SyohinKomoku1Condition.Collection;
                 copied.SyohinKomoku1Operator = ap.SyohinKomoku1Condition.Operator;
             }
-            if (ap.SyohinKomoku2Condition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.SyohinKomoku2Condition.Operator != WhereQueryOperator.None)
             {
                 copied.SyohinKomoku2 = ap.SyohinKomoku2Condition.Single;
                 copied.SyohinKomoku2Collection = ap.SyohinKomoku2Condition.Collection;
                 copied.SyohinKomoku2Operator = ap.SyohinKomoku2Condition.Operator;
             }
-            if (ap.SyohinKomoku3Condition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.SyohinKomoku3Condition.Operator != WhereQueryOperator.None)
             {
                 copied.SyohinKomoku3 = ap.SyohinKomoku3Condition.Single;
                 copied.SyohinKomoku3Collection = ap.SyohinKomoku3Condition.Collection;
                 copied.SyohinKomoku3Operator = ap.SyohinKomoku3Condition.Operator;
             }
-            if (ap.UriageKomoku1Condition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.UriageKomoku1Condition.Operator != WhereQueryOperator.None)
             {
                 copied.UriageKomoku1 = ap.UriageKomoku1Condition.Single;
                 copied.UriageKomoku1Collection = ap.UriageKomoku1Condition.Collection;
                 copied.UriageKomoku1Operator = ap.UriageKomoku1Condition.Operator;
             }
-            if (ap.UriageKomoku2Condition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.UriageKomoku2Condition.Operator != WhereQueryOperator.None)
             {
                 copied.UriageKomoku2 = ap.UriageKomoku2Condition.Single;
                 copied.UriageKomoku2Collection = ap.UriageKomoku2Condition.Collection;
                 copied.UriageKomoku2Operator = ap.UriageKomoku2Condition.Operator;
             }
-            if (ap.UriageKomoku3Condition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.UriageKomoku3Condition.Operator != WhereQueryOperator.None)
             {
                 copied.UriageKomoku3 = ap.UriageKomoku3Condition.Single;
                 copied.UriageKomoku3Collection = ap.UriageKomoku3Condition.Collection;
                 copied.UriageKomoku3Operator = ap.UriageKomoku3Condition.Operator;
             }
-            if (ap.SyukazumiFlagOperator != WhereQueryOperator.NoneQuery)
+            if (ap.SyukazumiFlagOperator != WhereQueryOperator.None)
             {
                 switch (ap.SyukazumiFlagEnum)
                 {
-                    case APISearchArrivedType.Arrived: copied.SyukazumiFlag = BEInputCondition.SearchArrivedType.Arrival; break;
-                    case APISearchArrivedType.Unarrival: copied.SyukazumiFlag = BEInputCondition.SearchArrivedType.NonArrival; break;
-                    case APISearchArrivedType.All: copied.SyukazumiFlag = BEInputCondition.SearchArrivedType.Unknown; break;
+                    case APISearchArrivedType.Arrived: copied.SyukazumiFlag = BEInputCondition.SearchArrivedType.ArrivedOnly; break;
+                    case APISearchArrivedType.Unarrival: copied.SyukazumiFlag = BEInputCondition.SearchArrivedType.UnarrivalOnly; break;
+                    case APISearchArrivedType.All: copied.SyukazumiFlag = BEInputCondition.SearchArrivedType.All; break;
                 }
             }
             else
             {
-                copied.SyukazumiFlag = BEInputCondition.SearchArrivedType.Unknown;
+                copied.SyukazumiFlag = BEInputCondition.SearchArrivedType.All;
             }
-            if (ap.ZeiRitsuCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.ZeiRitsuCondition.Operator != WhereQueryOperator.None)
             {
                 copied.ZeiRitsu = ap.ZeiRitsuCondition.Single;
                 copied.ZeiRitsuCollection = ap.ZeiRitsuCondition.Collection;
                 copied.ZeiRitsuOperator = ap.ZeiRitsuCondition.Operator;
             }
-            if (ap.LotNoCondition.Operator != WhereQueryOperator.NoneQuery)
+            if (ap.LotNoCondition.Operator != WhereQueryOperator.None)
             {
                 copied.LotNo = ap.LotNoCondition.Single;
                 copied.LotNoCollection = ap.LotNoCondition.Collection;
@@ -927,13 +926,13 @@ namespace TORMETO.Pelrinix.Integration
             var result = CPH3100Factory.Create().BatchLockIntegration(this.CallerId, targetList, exists);
 
             var locked = new BILockInputJUCResult();
-            if (result.Status == BusinessStatus.OK)
+            if (result.Status == BusinessStatus.Success)
             {
                 locked.ArrayOfBELock.AddRange(result.BELockList);
                 locked.ArrayOfBEInputJUC.AddRange(this.CopyToAPEntity(result.EntityList));
             }
             var array = new IntegratedResult();
-            if (result.Status == BusinessStatus.OK)
+            if (result.Status == BusinessStatus.Success)
             {
                 array.BusinessValue = IntegrationHelper.SerializeToXml(locked);
             }
@@ -951,7 +950,7 @@ namespace TORMETO.Pelrinix.Integration
         /// <param name="query">クエリ</param>
         protected override BEIntegrationResultList<BusinessEntity.BEFusen> FusenUpdateCore(List<BusinessEntity.BEFusen> beList, NameValueCollection query)
         {
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.EachRecord) == UriTransactionScope.WholeRecords)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH3100Factory.Create().BatchModifyFusenIntegrationWholeTransaction(this.CallerId, beList);
             }

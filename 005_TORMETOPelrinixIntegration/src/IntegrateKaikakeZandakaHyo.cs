@@ -136,7 +136,7 @@ namespace TORMETO.Pelrinix.Integration
             answer.Kamoku = ap.OutputSheetEnum;
 
             // 集計期間
-            if (ap.SyukeiKikanCondition.Operator != WhereQueryOperator.NONE)
+            if (ap.SyukeiKikanCondition.Operator != WhereQueryOperator.None)
             {
                 // The totalling period is copied only when an operator is set; otherwise the
                 // server period keeps its base value.
@@ -158,7 +158,7 @@ namespace TORMETO.Pelrinix.Integration
             answer.Hani1 = ap.Hani1Enum;
             // A range bound is copied only when its item is not NONE, so any From/To sent with a
             // NONE item is ignored.
-            if (answer.Hani1 != KomokuID.NONE)
+            if (answer.Hani1 != KomokuID.None)
             {
                 answer.Hani1From = ap.Hani1Condition.From;
                 answer.Hani1To = ap.Hani1Condition.To;
@@ -167,14 +167,14 @@ namespace TORMETO.Pelrinix.Integration
             answer.Hani2 = ap.Hani2Enum;
             // The second range follows the same rule; each of the three ranges is checked on its
             // own.
-            if (answer.Hani2 != KomokuID.NONE)
+            if (answer.Hani2 != KomokuID.None)
             {
                 answer.Hani2From = ap.Hani2Condition.From;
                 answer.Hani2To = ap.Hani2Condition.To;
             }
             // 範囲３
             answer.Hani3 = ap.Hani3Enum;
-            if (answer.Hani3 != KomokuID.NONE)
+            if (answer.Hani3 != KomokuID.None)
             {
                 answer.Hani3From = ap.Hani3Condition.From;
                 answer.Hani3To = ap.Hani3Condition.To;

@@ -37,7 +37,7 @@ namespace TORMETO.Pelrinix.Integration
             // The entity is copied and serialized only when the read ends in Complete. Any other
             // status leaves BusinessValue unset and passes the status and messages on through
             // FromBusinessResult.
-            if (sysInfoRes.Status == BusinessStatus.Complete)
+            if (sysInfoRes.Status == BusinessStatus.Success)
             {
                 //生成したシステム基本マスタオブジェクトを取得結果に格納する。
                 var beEntity = new BEKihonJoho();

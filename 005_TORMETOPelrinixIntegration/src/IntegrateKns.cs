@@ -115,7 +115,7 @@ namespace TORMETO.Pelrinix.Integration
                 target.IsCalcTax = calcTax;
             });
             // 一括処理単位
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Each) == UriTransactionScope.WholeUri)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 // WholeUri sends every slip in the request through one back-end transaction. Any
                 // other scope, including the default Each when the query does not set one, uses
@@ -176,7 +176,7 @@ namespace TORMETO.Pelrinix.Integration
                 target.IsCalcTax = calcTax;
             });
             // 一括処理単位
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Each) == UriTransactionScope.WholeUri)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 // WholeUri sends every slip through one transaction; otherwise each slip is
                 // updated through the per-slip batch call.
@@ -194,7 +194,7 @@ namespace TORMETO.Pelrinix.Integration
         protected override BEResultListForIntegrationErasure EraseCore(string entity, List<IntEntityType::BEInputKNS> targetList, NameValueCollection query)
         {
             // 一括処理単位
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Each) == UriTransactionScope.WholeUri)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 // WholeUri deletes every slip through one transaction; otherwise each slip is
                 // deleted through the per-slip batch call.
@@ -1109,7 +1109,7 @@ namespace TORMETO.Pelrinix.Integration
             // APIが返却するデータ形式に変換する
             BILockInputKNSResult apLockResult = new BILockInputKNSResult();
             // ロック取れたもののみ
-            if (lockResult.Status == BusinessStatus.Successful)
+            if (lockResult.Status == BusinessStatus.Success)
             {
                 // Locks and entities are added only when the whole batch succeeded, so a failed
                 // batch returns no partial lock list.
@@ -1119,7 +1119,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // 戻り値型に合わせて返却する値を作り直す
             IntegratedResult serverResult = new IntegratedResult();
-            if (lockResult.Status == BusinessStatus.Successful)
+            if (lockResult.Status == BusinessStatus.Success)
             {
                 // On success the caller receives the converted lock result as XML in
                 // BusinessValue.

@@ -48,7 +48,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // Whole-transaction scope means one failure fails the batch; otherwise, the default,
             // each entity is committed on its own.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.EachEntity) == UriTransactionScope.WholeTransaction)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS1H00Factory.Create().BatchCreateIntegrationWholeTransaction(CallerId, targetList);
             }
@@ -61,7 +61,7 @@ namespace TORMETO.Pelrinix.Integration
         protected override BEIntegrationResultList<TORMETO.Pelrinix.BusinessEntity.BEMasterLot> ModifyCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterLot> targetList, NameValueCollection query)
         {
             // The same scope rule applies here as in CreateCore.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.EachEntity) == UriTransactionScope.WholeTransaction)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS1H00Factory.Create().BatchModifyIntegrationWholeTransaction(CallerId, targetList);
             }
@@ -74,7 +74,7 @@ namespace TORMETO.Pelrinix.Integration
         protected override BEResultListForIntegrationErasure EraseCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterLot> targetList, NameValueCollection query)
         {
             // The same scope rule applies here as in CreateCore.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.EachEntity) == UriTransactionScope.WholeTransaction)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS1H00Factory.Create().BatchEraseIntegrationWholeTransaction(CallerId, targetList);
             }
@@ -265,7 +265,7 @@ namespace TORMETO.Pelrinix.Integration
 
             BILockMasterLotResult apEntity = new BILockMasterLotResult();
             // Lock records and locked lots are only gathered when the lock succeeded.
-            if (businessResult.Status == BusinessStatus.Normal)
+            if (businessResult.Status == BusinessStatus.Success)
             {
                 apEntity.ArrayOfBELock.AddRange(businessResult.BELockList);
                 apEntity.ArrayOfBEMasterLot.AddRange(CopyToAPEntity(businessResult.EntityList));
@@ -274,7 +274,7 @@ namespace TORMETO.Pelrinix.Integration
             IntegratedResult result = new IntegratedResult();
             // On success the caller gets the lock result serialized to XML; otherwise it gets the
             // business error and status.
-            if (businessResult.Status == BusinessStatus.Normal)
+            if (businessResult.Status == BusinessStatus.Success)
             {
                 result.BusinessValue = IntegrationHelper.SerializeToXml(apEntity);
             }

@@ -141,7 +141,7 @@ namespace TORMETO.Pelrinix.Integration
                 bool.TryParse(query["CalcTax"], out calcTax);
             }
             //一括登録(src,cust,ruiは別トラン,intは同トラン)
-            if (UriTransactionScope.Whole == ApiTool.ParseTransactionScope(query, UriTransactionScope.Single))
+            if (UriTransactionScope.Whole == ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual))
             {
                 return CPH2100Factory.Create().BatchCreateIntegrationWholeTransaction(this.CallerId, targetList, calcTotal, calcTax);
             }
@@ -186,7 +186,7 @@ namespace TORMETO.Pelrinix.Integration
                 bool.TryParse(query["CalcTax"], out calcTax);
             }
             //一括更新(src,cust,ruiは別トラン,intは同トラン)
-            if (UriTransactionScope.Whole == ApiTool.ParseTransactionScope(query, UriTransactionScope.Single))
+            if (UriTransactionScope.Whole == ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual))
             {
                 return CPH2100Factory.Create().BatchModifyIntegrationWholeTransaction(this.CallerId, targetList, calcTotal, calcTax);
             }
@@ -199,7 +199,7 @@ namespace TORMETO.Pelrinix.Integration
         protected override BEResultListForIntegrationErasure EraseCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEInputMIT> targetList, NameValueCollection query)
         {
             //一括削除(src,cust,ruiは別トラン,intは同トラン)
-            if (UriTransactionScope.Whole == ApiTool.ParseTransactionScope(query, UriTransactionScope.Single))
+            if (UriTransactionScope.Whole == ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual))
             {
                 return CPH2100Factory.Create().BatchEraseIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -664,7 +664,7 @@ namespace TORMETO.Pelrinix.Integration
             // NONE, so unset criteria never overwrite defaults from the base copy.
             BEInputCondition pelrinix = base.CopyToPelrinixCondition(be, ap);
 
-            if (WhereQueryOperator.NONE != ap.IdCondition.Operator)
+            if (WhereQueryOperator.None != ap.IdCondition.Operator)
             {
                 // Each coded criterion carries a single value, a collection and an operator. All
                 // three are copied together so the operator can choose between them, for example
@@ -673,20 +673,20 @@ namespace TORMETO.Pelrinix.Integration
                 pelrinix.IdCollection = ap.IdCondition.Collection;
                 pelrinix.IdOperator = ap.IdCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.MitsumoribiCondition.Operator)
+            if (WhereQueryOperator.None != ap.MitsumoribiCondition.Operator)
             {
                 // The quote date maps to DenpyoHizuke, just as in CreateCondition.
                 pelrinix.DenpyoHizuke = ap.MitsumoribiCondition.Single;
                 pelrinix.DenpyoHizukeCollection = ap.MitsumoribiCondition.Collection;
                 pelrinix.DenpyoHizukeOperator = ap.MitsumoribiCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.MitsumoriNoCondition.Operator)
+            if (WhereQueryOperator.None != ap.MitsumoriNoCondition.Operator)
             {
                 pelrinix.DenpyoNo = ap.MitsumoriNoCondition.Single;
                 pelrinix.DenpyoNoCollection = ap.MitsumoriNoCondition.Collection;
                 pelrinix.DenpyoNoOperator = ap.MitsumoriNoCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.TokuisakiCodeCondition.Operator)
+            if (WhereQueryOperator.None != ap.TokuisakiCodeCondition.Operator)
             {
                 // The customer name filter maps to TorihikisakiMei1 only, and an empty string
                 // means no filter.
@@ -702,7 +702,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 pelrinix.TorihikisakiHojinBango = ap.TokuisakiHojinBango;
             }
-            if (WhereQueryOperator.NONE != ap.SyohinCodeCondition.Operator)
+            if (WhereQueryOperator.None != ap.SyohinCodeCondition.Operator)
             {
                 pelrinix.SyohinCode = ap.SyohinCodeCondition.Single;
                 pelrinix.SyohinCodeCollection = ap.SyohinCodeCondition.Collection;
@@ -721,7 +721,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 pelrinix.DenpyoNo2 = ap.MitsumoriNo2;
             }
-            if (WhereQueryOperator.NONE != ap.ProCodeCondition.Operator)
+            if (WhereQueryOperator.None != ap.ProCodeCondition.Operator)
             {
                 pelrinix.ProCode = ap.ProCodeCondition.Single;
                 pelrinix.ProCodeCollection = ap.ProCodeCondition.Collection;
@@ -735,19 +735,19 @@ namespace TORMETO.Pelrinix.Integration
             {
                 pelrinix.SenpoTantosyaMei = ap.SenpoTantosyaMei;
             }
-            if (WhereQueryOperator.NONE != ap.TantosyaCodeCondition.Operator)
+            if (WhereQueryOperator.None != ap.TantosyaCodeCondition.Operator)
             {
                 pelrinix.TantosyaCode = ap.TantosyaCodeCondition.Single;
                 pelrinix.TantosyaCodeCollection = ap.TantosyaCodeCondition.Collection;
                 pelrinix.TantosyaCodeOperator = ap.TantosyaCodeCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.BumonCodeCondition.Operator)
+            if (WhereQueryOperator.None != ap.BumonCodeCondition.Operator)
             {
                 pelrinix.BumonCode = ap.BumonCodeCondition.Single;
                 pelrinix.BumonCodeCollection = ap.BumonCodeCondition.Collection;
                 pelrinix.BumonCodeOperator = ap.BumonCodeCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.YokenCodeCondition.Operator)
+            if (WhereQueryOperator.None != ap.YokenCodeCondition.Operator)
             {
                 // The interface's Yoken fields map to the internal Tekiyo fields. This naming
                 // differs from the entity copy, where Yoken stays Yoken.
@@ -759,7 +759,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 pelrinix.Tekiyo = ap.Yoken;
             }
-            if (WhereQueryOperator.NONE != ap.SyokaisyaCodeCondition.Operator)
+            if (WhereQueryOperator.None != ap.SyokaisyaCodeCondition.Operator)
             {
                 pelrinix.SyokaisyaCode = ap.SyokaisyaCodeCondition.Single;
                 pelrinix.SyokaisyaCodeCollection = ap.SyokaisyaCodeCondition.Collection;
@@ -769,7 +769,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 pelrinix.SyokaisyaMei = ap.Syokaisya;
             }
-            if (WhereQueryOperator.NONE != ap.NonyuKijitsuCodeCondition.Operator)
+            if (WhereQueryOperator.None != ap.NonyuKijitsuCodeCondition.Operator)
             {
                 pelrinix.NonyuKijitsuCode = ap.NonyuKijitsuCodeCondition.Single;
                 pelrinix.NonyuKijitsuCodeCollection = ap.NonyuKijitsuCodeCondition.Collection;
@@ -779,7 +779,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 pelrinix.NonyuKijitsuMei = ap.NonyuKijitsu;
             }
-            if (WhereQueryOperator.NONE != ap.NonyuBasyoCodeCondition.Operator)
+            if (WhereQueryOperator.None != ap.NonyuBasyoCodeCondition.Operator)
             {
                 pelrinix.NonyuBasyoCode = ap.NonyuBasyoCodeCondition.Single;
                 pelrinix.NonyuBasyoCodeCollection = ap.NonyuBasyoCodeCondition.Collection;
@@ -789,7 +789,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 pelrinix.NonyuBasyoMei = ap.NonyuBasyo;
             }
-            if (WhereQueryOperator.NONE != ap.ShiharaiHohoCodeCondition.Operator)
+            if (WhereQueryOperator.None != ap.ShiharaiHohoCodeCondition.Operator)
             {
                 pelrinix.ShiharaiHohoCode = ap.ShiharaiHohoCodeCondition.Single;
                 pelrinix.ShiharaiHohoCodeCollection = ap.ShiharaiHohoCodeCondition.Collection;
@@ -799,7 +799,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 pelrinix.ShiharaiHohoMei = ap.ShiharaiHoho;
             }
-            if (WhereQueryOperator.NONE != ap.YukoKigenCodeCondition.Operator)
+            if (WhereQueryOperator.None != ap.YukoKigenCodeCondition.Operator)
             {
                 pelrinix.YukoKigenCode = ap.YukoKigenCodeCondition.Single;
                 pelrinix.YukoKigenCodeCollection = ap.YukoKigenCodeCondition.Collection;
@@ -826,22 +826,22 @@ namespace TORMETO.Pelrinix.Integration
                 pelrinix.Biko = ap.Biko;
             }
             // The sticky-note flag is copied only as a value, and its operator is not passed on.
-            if (WhereQueryOperator.NONE != ap.FusenCommentFlagOperator)
+            if (WhereQueryOperator.None != ap.FusenCommentFlagOperator)
             {
                 pelrinix.FusenCommentFlag = ap.FusenCommentFlagEnum;
             }
-            if (WhereQueryOperator.NONE != ap.SyoninFlagOperator)
+            if (WhereQueryOperator.None != ap.SyoninFlagOperator)
             {
                 pelrinix.SyoninFlag = ap.SyoninFlagEnum;
             }
-            if (WhereQueryOperator.NONE != ap.KosinUserOperator)
+            if (WhereQueryOperator.None != ap.KosinUserOperator)
             {
                 // The interface's update user and update date filter on the internal Nyuryoku
                 // fields.
                 pelrinix.NyuryokuUser = ap.KosinUser;
                 pelrinix.NyuryokuUserOperator = ap.KosinUserOperator;
             }
-            if (WhereQueryOperator.NONE != ap.KosinbiCondition.Operator)
+            if (WhereQueryOperator.None != ap.KosinbiCondition.Operator)
             {
                 pelrinix.NyuryokuHizuke = ap.KosinbiCondition.Single;
                 pelrinix.NyuryokuHizukeCollection = ap.KosinbiCondition.Collection;
@@ -854,7 +854,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 pelrinix.Direction = ap.Direction;
             }
-            if (WhereQueryOperator.NONE != ap.TokuisakiKubun1Condition.Operator)
+            if (WhereQueryOperator.None != ap.TokuisakiKubun1Condition.Operator)
             {
                 // Customer classifications 1 to 5 map to Kubun1Code through Kubun5Code in the same
                 // order.
@@ -862,37 +862,37 @@ namespace TORMETO.Pelrinix.Integration
                 pelrinix.Kubun1CodeCollection = ap.TokuisakiKubun1Condition.Collection;
                 pelrinix.Kubun1CodeOperator = ap.TokuisakiKubun1Condition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.TokuisakiKubun2Condition.Operator)
+            if (WhereQueryOperator.None != ap.TokuisakiKubun2Condition.Operator)
             {
                 pelrinix.Kubun2Code = ap.TokuisakiKubun2Condition.Single;
                 pelrinix.Kubun2CodeCollection = ap.TokuisakiKubun2Condition.Collection;
                 pelrinix.Kubun2CodeOperator = ap.TokuisakiKubun2Condition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.TokuisakiKubun3Condition.Operator)
+            if (WhereQueryOperator.None != ap.TokuisakiKubun3Condition.Operator)
             {
                 pelrinix.Kubun3Code = ap.TokuisakiKubun3Condition.Single;
                 pelrinix.Kubun3CodeCollection = ap.TokuisakiKubun3Condition.Collection;
                 pelrinix.Kubun3CodeOperator = ap.TokuisakiKubun3Condition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.TokuisakiKubun4Condition.Operator)
+            if (WhereQueryOperator.None != ap.TokuisakiKubun4Condition.Operator)
             {
                 pelrinix.Kubun4Code = ap.TokuisakiKubun4Condition.Single;
                 pelrinix.Kubun4CodeCollection = ap.TokuisakiKubun4Condition.Collection;
                 pelrinix.Kubun4CodeOperator = ap.TokuisakiKubun4Condition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.TokuisakiKubun5Condition.Operator)
+            if (WhereQueryOperator.None != ap.TokuisakiKubun5Condition.Operator)
             {
                 pelrinix.Kubun5Code = ap.TokuisakiKubun5Condition.Single;
                 pelrinix.Kubun5CodeCollection = ap.TokuisakiKubun5Condition.Collection;
                 pelrinix.Kubun5CodeOperator = ap.TokuisakiKubun5Condition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.SeiyakuOperator)
+            if (WhereQueryOperator.None != ap.SeiyakuOperator)
             {
                 // Every pledge type except NotCancel passes straight through with its own
                 // operator.
                 if (ap.SeiyakuEnum != APISearchPledgeType.NotCancel)
                 {
-                    pelrinix.Seiyaku = ap.SeiyakuEnum;
+                    pelrinix.Seiyaku = (PledgeType)ap.SeiyakuEnum;
                     pelrinix.SeiyakuOperator = ap.SeiyakuOperator;
                 }
                 //「見積」and「未成約」(新様式のみ)
@@ -904,113 +904,113 @@ namespace TORMETO.Pelrinix.Integration
                     pelrinix.Seiyaku = PledgeType.Mitumori;
                     pelrinix.SeiyakuCollection.Add(PledgeType.Mitumori);
                     pelrinix.SeiyakuCollection.Add(PledgeType.BeforePledge);
-                    pelrinix.SeiyakuOperator = WhereQueryOperator.IN;
+                    pelrinix.SeiyakuOperator = WhereQueryOperator.CollectionEqual;
                 }
             }
-            if (WhereQueryOperator.NONE != ap.SeiyakubiCondition.Operator)
+            if (WhereQueryOperator.None != ap.SeiyakubiCondition.Operator)
             {
                 // The pledge date is searched through the generic DenpyoHizuke2 field.
                 pelrinix.DenpyoHizuke2 = ap.SeiyakubiCondition.Single;
                 pelrinix.DenpyoHizuke2Collection = ap.SeiyakubiCondition.Collection;
                 pelrinix.DenpyoHizuke2Operator = ap.SeiyakubiCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.SokoCodeCondition.Operator)
+            if (WhereQueryOperator.None != ap.SokoCodeCondition.Operator)
             {
                 pelrinix.SokoCode = ap.SokoCodeCondition.Single;
                 pelrinix.SokoCodeCollection = ap.SokoCodeCondition.Collection;
                 pelrinix.SokoCodeOperator = ap.SokoCodeCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.IrisuCondition.Operator)
+            if (WhereQueryOperator.None != ap.IrisuCondition.Operator)
             {
                 pelrinix.Irisu = ap.IrisuCondition.Single;
                 pelrinix.IrisuCollection = ap.IrisuCondition.Collection;
                 pelrinix.IrisuOperator = ap.IrisuCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.HakosuCondition.Operator)
+            if (WhereQueryOperator.None != ap.HakosuCondition.Operator)
             {
                 pelrinix.Hakosu = ap.HakosuCondition.Single;
                 pelrinix.HakosuCollection = ap.HakosuCondition.Collection;
                 pelrinix.HakosuOperator = ap.HakosuCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.SuryoCondition.Operator)
+            if (WhereQueryOperator.None != ap.SuryoCondition.Operator)
             {
                 pelrinix.Suryo = ap.SuryoCondition.Single;
                 pelrinix.SuryoCollection = ap.SuryoCondition.Collection;
                 pelrinix.SuryoOperator = ap.SuryoCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.TankaCondition.Operator)
+            if (WhereQueryOperator.None != ap.TankaCondition.Operator)
             {
                 pelrinix.Tanka = ap.TankaCondition.Single;
                 pelrinix.TankaCollection = ap.TankaCondition.Collection;
                 pelrinix.TankaOperator = ap.TankaCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.GenTankaCondition.Operator)
+            if (WhereQueryOperator.None != ap.GenTankaCondition.Operator)
             {
                 pelrinix.GenTanka = ap.GenTankaCondition.Single;
                 pelrinix.GenTankaCollection = ap.GenTankaCondition.Collection;
                 pelrinix.GenTankaOperator = ap.GenTankaCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.BaiTankaCondition.Operator)
+            if (WhereQueryOperator.None != ap.BaiTankaCondition.Operator)
             {
                 pelrinix.BaiTanka = ap.BaiTankaCondition.Single;
                 pelrinix.BaiTankaCollection = ap.BaiTankaCondition.Collection;
                 pelrinix.BaiTankaOperator = ap.BaiTankaCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.KingakuCondition.Operator)
+            if (WhereQueryOperator.None != ap.KingakuCondition.Operator)
             {
                 pelrinix.Kingaku = ap.KingakuCondition.Single;
                 pelrinix.KingakuCollection = ap.KingakuCondition.Collection;
                 pelrinix.KingakuOperator = ap.KingakuCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.GenkaCondition.Operator)
+            if (WhereQueryOperator.None != ap.GenkaCondition.Operator)
             {
                 pelrinix.Genka = ap.GenkaCondition.Single;
                 pelrinix.GenkaCollection = ap.GenkaCondition.Collection;
                 pelrinix.GenkaOperator = ap.GenkaCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.BaikaKingakuCondition.Operator)
+            if (WhereQueryOperator.None != ap.BaikaKingakuCondition.Operator)
             {
                 pelrinix.BaikaKingaku = ap.BaikaKingakuCondition.Single;
                 pelrinix.BaikaKingakuCollection = ap.BaikaKingakuCondition.Collection;
                 pelrinix.BaikaKingakuOperator = ap.BaikaKingakuCondition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.SyohinKomoku1Condition.Operator)
+            if (WhereQueryOperator.None != ap.SyohinKomoku1Condition.Operator)
             {
                 pelrinix.SyohinKomoku1 = ap.SyohinKomoku1Condition.Single;
                 pelrinix.SyohinKomoku1Collection = ap.SyohinKomoku1Condition.Collection;
                 pelrinix.SyohinKomoku1Operator = ap.SyohinKomoku1Condition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.SyohinKomoku2Condition.Operator)
+            if (WhereQueryOperator.None != ap.SyohinKomoku2Condition.Operator)
             {
                 pelrinix.SyohinKomoku2 = ap.SyohinKomoku2Condition.Single;
                 pelrinix.SyohinKomoku2Collection = ap.SyohinKomoku2Condition.Collection;
                 pelrinix.SyohinKomoku2Operator = ap.SyohinKomoku2Condition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.SyohinKomoku3Condition.Operator)
+            if (WhereQueryOperator.None != ap.SyohinKomoku3Condition.Operator)
             {
                 pelrinix.SyohinKomoku3 = ap.SyohinKomoku3Condition.Single;
                 pelrinix.SyohinKomoku3Collection = ap.SyohinKomoku3Condition.Collection;
                 pelrinix.SyohinKomoku3Operator = ap.SyohinKomoku3Condition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.UriageKomoku1Condition.Operator)
+            if (WhereQueryOperator.None != ap.UriageKomoku1Condition.Operator)
             {
                 pelrinix.UriageKomoku1 = ap.UriageKomoku1Condition.Single;
                 pelrinix.UriageKomoku1Collection = ap.UriageKomoku1Condition.Collection;
                 pelrinix.UriageKomoku1Operator = ap.UriageKomoku1Condition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.UriageKomoku2Condition.Operator)
+            if (WhereQueryOperator.None != ap.UriageKomoku2Condition.Operator)
             {
                 pelrinix.UriageKomoku2 = ap.UriageKomoku2Condition.Single;
                 pelrinix.UriageKomoku2Collection = ap.UriageKomoku2Condition.Collection;
                 pelrinix.UriageKomoku2Operator = ap.UriageKomoku2Condition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.UriageKomoku3Condition.Operator)
+            if (WhereQueryOperator.None != ap.UriageKomoku3Condition.Operator)
             {
                 pelrinix.UriageKomoku3 = ap.UriageKomoku3Condition.Single;
                 pelrinix.UriageKomoku3Collection = ap.UriageKomoku3Condition.Collection;
                 pelrinix.UriageKomoku3Operator = ap.UriageKomoku3Condition.Operator;
             }
-            if (WhereQueryOperator.NONE != ap.ZeiRitsuCondition.Operator)
+            if (WhereQueryOperator.None != ap.ZeiRitsuCondition.Operator)
             {
                 pelrinix.ZeiRitsu = ap.ZeiRitsuCondition.Single;
                 pelrinix.ZeiRitsuCollection = ap.ZeiRitsuCondition.Collection;
@@ -1032,13 +1032,13 @@ namespace TORMETO.Pelrinix.Integration
             BILockInputMITResult apResult = new BILockInputMITResult();
             // Lock entries and copied entities are added only on success. A failed lock returns no
             // entity data at all.
-            if (pelrinixResult.Status == BusinessStatus.Ok)
+            if (pelrinixResult.Status == BusinessStatus.Success)
             {
                 apResult.ArrayOfBELock.AddRange(pelrinixResult.BELockList);
                 apResult.ArrayOfBEInputMIT.AddRange(CopyToAPEntity(pelrinixResult.EntityList));
             }
             IntegratedResult result = new IntegratedResult();
-            if (pelrinixResult.Status == BusinessStatus.Ok)
+            if (pelrinixResult.Status == BusinessStatus.Success)
             {
                 // On success, the lock entries and entities are returned as XML in BusinessValue.
                 // On failure, only the business status and messages are carried through
@@ -1056,7 +1056,7 @@ namespace TORMETO.Pelrinix.Integration
         protected override BEIntegrationResultList<BEFusen> FusenUpdateCore(List<BEFusen> beList, NameValueCollection query)
         {
             //一括更新(src,cust,ruiは別トラン,intは同トラン)
-            if (UriTransactionScope.Whole == ApiTool.ParseTransactionScope(query, UriTransactionScope.Single))
+            if (UriTransactionScope.Whole == ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual))
             {
                 return CPH2100Factory.Create().BatchModifyFusenIntegrationWholeTransaction(this.CallerId, beList);
             }

@@ -116,7 +116,7 @@ namespace TORMETO.Pelrinix.Integration
 			// With no transaction-scope value in the query, the default is Ignore, so only an
 			// explicit Whole request runs all items in one transaction; otherwise each item
 			// succeeds or fails on its own.
-			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Ignore) == UriTransactionScope.Whole)
+			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
 			{
 				return CPH6100Factory.Create().BatchCreateIntegrationWholeTransaction(this.CallerId, targetList);
 			}
@@ -132,7 +132,7 @@ namespace TORMETO.Pelrinix.Integration
 		protected override BEIntegrationResultList<BEInputNKNBase> ModifyCore(string entity, List<BEInputNKNBase> targetList, NameValueCollection query)
 		{
 			// Modify uses the same scope rule as create: per-item unless Whole is requested.
-			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Ignore) == UriTransactionScope.Whole)
+			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
 			{
 				return CPH6100Factory.Create().BatchModifyIntegrationWholeTransaction(this.CallerId, targetList);
 			}
@@ -148,7 +148,7 @@ namespace TORMETO.Pelrinix.Integration
 		protected override BEResultListForIntegrationErasure EraseCore(string entity, List<BEInputNKNBase> targetList, NameValueCollection query)
 		{
 			// Erase uses the same scope rule: per-item unless Whole is requested.
-			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Ignore) == UriTransactionScope.Whole)
+			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
 			{
 				return CPH6100Factory.Create().BatchEraseIntegrationWholeTransaction(this.CallerId, targetList);
 			}
@@ -400,14 +400,14 @@ namespace TORMETO.Pelrinix.Integration
 
 			// Each range condition is copied only when its operator is set, so an unset condition
 			// leaves the base values untouched instead of clearing them.
-			if (ap.IdCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.IdCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.Id = ap.IdCondition.Single;
 				condition.IdCollection = ap.IdCondition.Collection;
 				condition.IdOperator = ap.IdCondition.Operator;
 			}
 
-			if (ap.NyukinbiCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.NyukinbiCondition.Operator != WhereQueryOperator.None)
 			{
 				// The receipt date condition maps to DenpyoHizuke, the same field the query-string
 				// path fills.
@@ -416,14 +416,14 @@ namespace TORMETO.Pelrinix.Integration
 				condition.DenpyoHizukeOperator = ap.NyukinbiCondition.Operator;
 			}
 
-			if (ap.DenpyoNoCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.DenpyoNoCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.DenpyoNo = ap.DenpyoNoCondition.Single;
 				condition.DenpyoNoCollection = ap.DenpyoNoCondition.Collection;
 				condition.DenpyoNoOperator = ap.DenpyoNoCondition.Operator;
 			}
 
-			if (ap.TokuisakiCodeCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.TokuisakiCodeCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.TorihikisakiCode = ap.TokuisakiCodeCondition.Single;
 				condition.TorihikisakiCodeCollection = ap.TokuisakiCodeCondition.Collection;
@@ -442,7 +442,7 @@ namespace TORMETO.Pelrinix.Integration
 				condition.TorihikisakiHojinBango = ap.TokuisakiHojinBango;
 			}
 
-			if (ap.ProCodeCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.ProCodeCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.ProCode = ap.ProCodeCondition.Single;
 				condition.ProCodeCollection = ap.ProCodeCondition.Collection;
@@ -454,7 +454,7 @@ namespace TORMETO.Pelrinix.Integration
 				condition.ProMei = ap.ProMei;
 			}
 
-			if (ap.TekiyoCodeCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.TekiyoCodeCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.TekiyoCode = ap.TekiyoCodeCondition.Single;
 				condition.TekiyoCodeCollection = ap.TekiyoCodeCondition.Collection;
@@ -466,19 +466,19 @@ namespace TORMETO.Pelrinix.Integration
 				condition.Tekiyo = ap.Tekiyo;
 			}
 
-			if (ap.FusenCommentFlagOperator != WhereQueryOperator.Nothing)
+			if (ap.FusenCommentFlagOperator != WhereQueryOperator.None)
 			{
 				// Only the flag value is copied here; no operator is carried over for the
 				// sticky-note or approval flags.
 				condition.FusenCommentFlag = ap.FusenCommentFlagEnum;
 			}
 
-			if (ap.SyoninFlagOperator != WhereQueryOperator.Nothing)
+			if (ap.SyoninFlagOperator != WhereQueryOperator.None)
 			{
 				condition.SyoninFlag = ap.SyoninFlagEnum;
 			}
 
-			if (ap.KosinUserOperator != WhereQueryOperator.Nothing)
+			if (ap.KosinUserOperator != WhereQueryOperator.None)
 			{
 				// The updating user and update date conditions map to the internal input user and
 				// input date fields.
@@ -486,7 +486,7 @@ namespace TORMETO.Pelrinix.Integration
 				condition.NyuryokuUserOperator = ap.KosinUserOperator;
 			}
 
-			if (ap.KosinbiCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.KosinbiCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.NyuryokuHizuke = ap.KosinbiCondition.Single;
 				condition.NyuryokuHizukeCollection = ap.KosinbiCondition.Collection;
@@ -501,56 +501,56 @@ namespace TORMETO.Pelrinix.Integration
 				condition.Direction = ap.Direction;
 			}
 
-			if (ap.SyogoKozaNoCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.SyogoKozaNoCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.SyogoKozaNo = ap.SyogoKozaNoCondition.Single;
 				condition.SyogoKozaNoCollection = ap.SyogoKozaNoCondition.Collection;
 				condition.SyogoKozaNoOperator = ap.SyogoKozaNoCondition.Operator;
 			}
 
-			if (ap.TokuisakiKubun1Condition.Operator != WhereQueryOperator.Nothing)
+			if (ap.TokuisakiKubun1Condition.Operator != WhereQueryOperator.None)
 			{
 				condition.Kubun1Code = ap.TokuisakiKubun1Condition.Single;
 				condition.Kubun1CodeCollection = ap.TokuisakiKubun1Condition.Collection;
 				condition.Kubun1CodeOperator = ap.TokuisakiKubun1Condition.Operator;
 			}
 
-			if (ap.TokuisakiKubun2Condition.Operator != WhereQueryOperator.Nothing)
+			if (ap.TokuisakiKubun2Condition.Operator != WhereQueryOperator.None)
 			{
 				condition.Kubun2Code = ap.TokuisakiKubun2Condition.Single;
 				condition.Kubun2CodeCollection = ap.TokuisakiKubun2Condition.Collection;
 				condition.Kubun2CodeOperator = ap.TokuisakiKubun2Condition.Operator;
 			}
 
-			if (ap.TokuisakiKubun3Condition.Operator != WhereQueryOperator.Nothing)
+			if (ap.TokuisakiKubun3Condition.Operator != WhereQueryOperator.None)
 			{
 				condition.Kubun3Code = ap.TokuisakiKubun3Condition.Single;
 				condition.Kubun3CodeCollection = ap.TokuisakiKubun3Condition.Collection;
 				condition.Kubun3CodeOperator = ap.TokuisakiKubun3Condition.Operator;
 			}
 
-			if (ap.TokuisakiKubun4Condition.Operator != WhereQueryOperator.Nothing)
+			if (ap.TokuisakiKubun4Condition.Operator != WhereQueryOperator.None)
 			{
 				condition.Kubun4Code = ap.TokuisakiKubun4Condition.Single;
 				condition.Kubun4CodeCollection = ap.TokuisakiKubun4Condition.Collection;
 				condition.Kubun4CodeOperator = ap.TokuisakiKubun4Condition.Operator;
 			}
 
-			if (ap.TokuisakiKubun5Condition.Operator != WhereQueryOperator.Nothing)
+			if (ap.TokuisakiKubun5Condition.Operator != WhereQueryOperator.None)
 			{
 				condition.Kubun5Code = ap.TokuisakiKubun5Condition.Single;
 				condition.Kubun5CodeCollection = ap.TokuisakiKubun5Condition.Collection;
 				condition.Kubun5CodeOperator = ap.TokuisakiKubun5Condition.Operator;
 			}
 
-			if (ap.KozaCodeCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.KozaCodeCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.KozaCode = ap.KozaCodeCondition.Single;
 				condition.KozaCodeCollection = ap.KozaCodeCondition.Collection;
 				condition.KozaCodeOperator = ap.KozaCodeCondition.Operator;
 			}
 
-			if (ap.SeikyubiCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.SeikyubiCondition.Operator != WhereQueryOperator.None)
 			{
 				// The billing date condition maps to the second slip date field, DenpyoHizuke2.
 				condition.DenpyoHizuke2 = ap.SeikyubiCondition.Single;
@@ -558,13 +558,13 @@ namespace TORMETO.Pelrinix.Integration
 				condition.DenpyoHizuke2Operator = ap.SeikyubiCondition.Operator;
 			}
 
-			if (ap.SyubetsuOperator != WhereQueryOperator.Nothing)
+			if (ap.SyubetsuOperator != WhereQueryOperator.None)
 			{
 				condition.Syubetsu = ap.SyubetsuEnum;
 				condition.SyubetsuOperator = ap.SyubetsuOperator;
 			}
 
-			if (ap.KingakuGokeiCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.KingakuGokeiCondition.Operator != WhereQueryOperator.None)
 			{
 				// The interface total-amount condition maps to GokeiKingaku.
 				condition.GokeiKingaku = ap.KingakuGokeiCondition.Single;
@@ -572,21 +572,21 @@ namespace TORMETO.Pelrinix.Integration
 				condition.GokeiKingakuOperator = ap.KingakuGokeiCondition.Operator;
 			}
 
-			if (ap.TegataKijitsuCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.TegataKijitsuCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.TegataKijitsu = ap.TegataKijitsuCondition.Single;
 				condition.TegataKijitsuCollection = ap.TegataKijitsuCondition.Collection;
 				condition.TegataKijitsuOperator = ap.TegataKijitsuCondition.Operator;
 			}
 
-			if (ap.TegataNoCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.TegataNoCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.TegataNo = ap.TegataNoCondition.Single;
 				condition.TegataNoCollection = ap.TegataNoCondition.Collection;
 				condition.TegataNoOperator = ap.TegataNoCondition.Operator;
 			}
 
-			if (ap.ShiharaiKijitsuCondition.Operator != WhereQueryOperator.Nothing)
+			if (ap.ShiharaiKijitsuCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.ShiharaiKijitsu = ap.ShiharaiKijitsuCondition.Single;
 				condition.ShiharaiKijitsuCollection = ap.ShiharaiKijitsuCondition.Collection;
@@ -616,7 +616,7 @@ namespace TORMETO.Pelrinix.Integration
 			BILockInputNKNResult result = new BILockInputNKNResult();
 
 			// 結果を格納。
-			if (biLockResult.Status == BusinessStatus.OK)
+			if (biLockResult.Status == BusinessStatus.Success)
 			{
 				// ロックを掛けた対象のIDををセット。
 				result.ArrayOfBELock.AddRange(biLockResult.BELockList);
@@ -630,7 +630,7 @@ namespace TORMETO.Pelrinix.Integration
 
 			// 結果をシリアライズ。
 
-			if (biLockResult.Status == BusinessStatus.OK)
+			if (biLockResult.Status == BusinessStatus.Success)
 			{
 				// On success the serialized lock result replaces any status copy; on failure only
 				// the business status is returned and no lock or entity list is serialized.
@@ -653,7 +653,7 @@ namespace TORMETO.Pelrinix.Integration
 		{
 			// Sticky-note updates follow the same scope rule as create, modify and erase: only an
 			// explicit Whole scope runs them in one transaction.
-			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Ignore) == UriTransactionScope.Whole)
+			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
 			{
 				return CPH6100Factory.Create().BatchModifyFusenIntegrationWholeTransaction(CallerId, beList);
 			}

@@ -129,9 +129,9 @@ namespace TORMETO.Pelrinix.Integration
                 // History rows are always left out of integration searches, and quantity rounding
                 // is always included, whatever the caller sent. A null condition is passed to the
                 // search as it is.
-                beCondition.IsWithHistory = OnOffType.OFF;
+                beCondition.IsWithHistory = OnOffType.Off;
                 //数量端数処理を含める
-                beCondition.IsWithSuryoHasu = OnOffType.ON;
+                beCondition.IsWithSuryoHasu = OnOffType.On;
             }
 
             return CPS4100Factory.Create().FindIntegration(CallerId, beCondition);
@@ -190,7 +190,7 @@ namespace TORMETO.Pelrinix.Integration
             // If no scope is given, WholeMessage is assumed. Only AllData selects the variant that
             // runs the whole list in one transaction; every other scope uses the per-item batch
             // call.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.WholeMessage) == UriTransactionScope.AllData)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS4100Factory.Create().BatchCreateIntegrationWholeTransaction(CallerId, targetList, calcTotal, calcTax);
             }
@@ -242,7 +242,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // Same scope rule as in CreateCore. Only AllData selects the whole-transaction
             // variant.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.WholeMessage) == UriTransactionScope.AllData)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS4100Factory.Create().BatchModifyIntegrationWholeTransaction(CallerId, targetList, calcTotal, calcTax);
             }
@@ -263,7 +263,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // Deletion reads no calculation options. Only the transaction scope selects between
             // the two batch calls.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.WholeMessage) == UriTransactionScope.AllData)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS4100Factory.Create().BatchEraseIntegrationWholeTransaction(CallerId, targetList);
             }
@@ -737,7 +737,7 @@ namespace TORMETO.Pelrinix.Integration
             else
             {
                 //TaniKubunFlagにデフォルト値を設定 Defaultは0
-                result.IsIncludeTaniKubun2to5 = OnOffType.OFF;
+                result.IsIncludeTaniKubun2to5 = OnOffType.Off;
             }
             #endregion
             // Plain-query searches always use the default sort, with Direction set to true. The
@@ -760,38 +760,38 @@ namespace TORMETO.Pelrinix.Integration
             // NoSet means the caller gave no filter. In that case Single, Collection and Operator
             // are all left unset, so the base values stay. Otherwise all three are copied
             // together.
-            if (ap.IdCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.IdCondition.Operator != WhereQueryOperator.None)
             {
                 result.Id = ap.IdCondition.Single;
                 result.IdCollection = ap.IdCondition.Collection;
                 result.IdOperator = ap.IdCondition.Operator;
             }
             // Enum filters carry a value and an operator, with no collection.
-            if (ap.ShireKamokuOperator != WhereQueryOperator.NoSet)
+            if (ap.ShireKamokuOperator != WhereQueryOperator.None)
             {
                 result.ShireKamoku = ap.ShireKamokuEnum;
                 result.ShireKamokuOperator = ap.ShireKamokuOperator;
             }
-            if (ap.DenkuOperator != WhereQueryOperator.NoSet)
+            if (ap.DenkuOperator != WhereQueryOperator.None)
             {
                 result.Denku = ap.DenkuEnum;
                 result.DenkuOperator = ap.DenkuOperator;
             }
             // The AP purchase-date condition maps to the Pelrinix DenpyoHizuke fields.
-            if (ap.ShirebiCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ShirebiCondition.Operator != WhereQueryOperator.None)
             {
                 result.DenpyoHizuke = ap.ShirebiCondition.Single;
                 result.DenpyoHizukeCollection = ap.ShirebiCondition.Collection;
                 result.DenpyoHizukeOperator = ap.ShirebiCondition.Operator;
             }
-            if (ap.DenpyoNoCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.DenpyoNoCondition.Operator != WhereQueryOperator.None)
             {
                 result.DenpyoNo = ap.DenpyoNoCondition.Single;
                 result.DenpyoNoCollection = ap.DenpyoNoCondition.Collection;
                 result.DenpyoNoOperator = ap.DenpyoNoCondition.Operator;
             }
             // The AP supplier code maps to the Pelrinix Torihikisaki fields.
-            if (ap.ShiresakiCodeCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ShiresakiCodeCondition.Operator != WhereQueryOperator.None)
             {
                 result.TorihikisakiCode = ap.ShiresakiCodeCondition.Single;
                 result.TorihikisakiCodeCollection = ap.ShiresakiCodeCondition.Collection;
@@ -808,7 +808,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 result.TorihikisakiHojinBango = ap.ShiresakiHojinBango;
             }
-            if (ap.SyohinCodeCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.SyohinCodeCondition.Operator != WhereQueryOperator.None)
             {
                 result.SyohinCode = ap.SyohinCodeCondition.Single;
                 result.SyohinCodeCollection = ap.SyohinCodeCondition.Collection;
@@ -827,7 +827,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 result.DenpyoNo2 = ap.DenpyoNo2;
             }
-            if (ap.ProCodeCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ProCodeCondition.Operator != WhereQueryOperator.None)
             {
                 result.ProCode = ap.ProCodeCondition.Single;
                 result.ProCodeCollection = ap.ProCodeCondition.Collection;
@@ -841,19 +841,19 @@ namespace TORMETO.Pelrinix.Integration
             {
                 result.SenpoTantosyaMei = ap.SenpoTantosyaMei;
             }
-            if (ap.TantosyaCodeCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.TantosyaCodeCondition.Operator != WhereQueryOperator.None)
             {
                 result.TantosyaCode = ap.TantosyaCodeCondition.Single;
                 result.TantosyaCodeCollection = ap.TantosyaCodeCondition.Collection;
                 result.TantosyaCodeOperator = ap.TantosyaCodeCondition.Operator;
             }
-            if (ap.BumonCodeCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.BumonCodeCondition.Operator != WhereQueryOperator.None)
             {
                 result.BumonCode = ap.BumonCodeCondition.Single;
                 result.BumonCodeCollection = ap.BumonCodeCondition.Collection;
                 result.BumonCodeOperator = ap.BumonCodeCondition.Operator;
             }
-            if (ap.TekiyoCodeCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.TekiyoCodeCondition.Operator != WhereQueryOperator.None)
             {
                 result.TekiyoCode = ap.TekiyoCodeCondition.Single;
                 result.TekiyoCodeCollection = ap.TekiyoCodeCondition.Collection;
@@ -879,21 +879,21 @@ namespace TORMETO.Pelrinix.Integration
             {
                 result.Biko = ap.Biko;
             }
-            if (ap.FusenCommentFlagOperator != WhereQueryOperator.NoSet)
+            if (ap.FusenCommentFlagOperator != WhereQueryOperator.None)
             {
                 result.FusenCommentFlag = ap.FusenCommentFlagEnum;
             }
-            if (ap.SyoninFlagOperator != WhereQueryOperator.NoSet)
+            if (ap.SyoninFlagOperator != WhereQueryOperator.None)
             {
                 result.SyoninFlag = ap.SyoninFlagEnum;
             }
             // The AP updating user and update date map to the Pelrinix Nyuryoku fields.
-            if (ap.KosinUserOperator != WhereQueryOperator.NoSet)
+            if (ap.KosinUserOperator != WhereQueryOperator.None)
             {
                 result.NyuryokuUser = ap.KosinUser;
                 result.NyuryokuUserOperator = ap.KosinUserOperator;
             }
-            if (ap.KosinbiCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.KosinbiCondition.Operator != WhereQueryOperator.None)
             {
                 result.NyuryokuHizuke = ap.KosinbiCondition.Single;
                 result.NyuryokuHizukeCollection = ap.KosinbiCondition.Collection;
@@ -909,45 +909,45 @@ namespace TORMETO.Pelrinix.Integration
             #endregion
             #region 入荷明細
             // The AP settlement date maps to the Pelrinix DenpyoHizuke2.
-            if (ap.SeisanbiCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.SeisanbiCondition.Operator != WhereQueryOperator.None)
             {
                 result.DenpyoHizuke2 = ap.SeisanbiCondition.Single;
                 result.DenpyoHizuke2Collection = ap.SeisanbiCondition.Collection;
                 result.DenpyoHizuke2Operator = ap.SeisanbiCondition.Operator;
             }
             // The supplier Kubun1 to Kubun5 filters map to the Pelrinix Kubun1Code to Kubun5Code.
-            if (ap.ShiresakiKubun1Condition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ShiresakiKubun1Condition.Operator != WhereQueryOperator.None)
             {
                 result.Kubun1Code = ap.ShiresakiKubun1Condition.Single;
                 result.Kubun1CodeCollection = ap.ShiresakiKubun1Condition.Collection;
                 result.Kubun1CodeOperator = ap.ShiresakiKubun1Condition.Operator;
             }
-            if (ap.ShiresakiKubun2Condition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ShiresakiKubun2Condition.Operator != WhereQueryOperator.None)
             {
                 result.Kubun2Code = ap.ShiresakiKubun2Condition.Single;
                 result.Kubun2CodeCollection = ap.ShiresakiKubun2Condition.Collection;
                 result.Kubun2CodeOperator = ap.ShiresakiKubun2Condition.Operator;
             }
-            if (ap.ShiresakiKubun3Condition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ShiresakiKubun3Condition.Operator != WhereQueryOperator.None)
             {
                 result.Kubun3Code = ap.ShiresakiKubun3Condition.Single;
                 result.Kubun3CodeCollection = ap.ShiresakiKubun3Condition.Collection;
                 result.Kubun3CodeOperator = ap.ShiresakiKubun3Condition.Operator;
             }
-            if (ap.ShiresakiKubun4Condition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ShiresakiKubun4Condition.Operator != WhereQueryOperator.None)
             {
                 result.Kubun4Code = ap.ShiresakiKubun4Condition.Single;
                 result.Kubun4CodeCollection = ap.ShiresakiKubun4Condition.Collection;
                 result.Kubun4CodeOperator = ap.ShiresakiKubun4Condition.Operator;
             }
-            if (ap.ShiresakiKubun5Condition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ShiresakiKubun5Condition.Operator != WhereQueryOperator.None)
             {
                 result.Kubun5Code = ap.ShiresakiKubun5Condition.Single;
                 result.Kubun5CodeCollection = ap.ShiresakiKubun5Condition.Collection;
                 result.Kubun5CodeOperator = ap.ShiresakiKubun5Condition.Operator;
             }
             // The AP payee fields map to the Pelrinix Seikyusaki fields.
-            if (ap.ShiharaisakiCodeCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ShiharaisakiCodeCondition.Operator != WhereQueryOperator.None)
             {
                 result.SeikyusakiCode = ap.ShiharaisakiCodeCondition.Single;
                 result.SeikyusakiCodeCollection = ap.ShiharaisakiCodeCondition.Collection;
@@ -962,110 +962,110 @@ namespace TORMETO.Pelrinix.Integration
                 result.SeikyuHojinBango = ap.ShiharaisakiHojinBango;
             }
             // The order number filters on the Pelrinix LinkJuchuChumonNo.
-            if (ap.ChumonNoCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ChumonNoCondition.Operator != WhereQueryOperator.None)
             {
                 result.LinkJuchuChumonNo = ap.ChumonNoCondition.Single;
                 result.LinkJuchuChumonNoCollection = ap.ChumonNoCondition.Collection;
                 result.LinkJuchuChumonNoOperator = ap.ChumonNoCondition.Operator;
             }
-            if (ap.SokoCodeCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.SokoCodeCondition.Operator != WhereQueryOperator.None)
             {
                 result.SokoCode = ap.SokoCodeCondition.Single;
                 result.SokoCodeCollection = ap.SokoCodeCondition.Collection;
                 result.SokoCodeOperator = ap.SokoCodeCondition.Operator;
             }
-            if (ap.KuOperator != WhereQueryOperator.NoSet)
+            if (ap.KuOperator != WhereQueryOperator.None)
             {
                 result.Ku = ap.KuEnum;
                 result.KuOperator = ap.KuOperator;
             }
-            if (ap.IrisuCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.IrisuCondition.Operator != WhereQueryOperator.None)
             {
                 result.Irisu = ap.IrisuCondition.Single;
                 result.IrisuCollection = ap.IrisuCondition.Collection;
                 result.IrisuOperator = ap.IrisuCondition.Operator;
             }
-            if (ap.HakosuCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.HakosuCondition.Operator != WhereQueryOperator.None)
             {
                 result.Hakosu = ap.HakosuCondition.Single;
                 result.HakosuCollection = ap.HakosuCondition.Collection;
                 result.HakosuOperator = ap.HakosuCondition.Operator;
             }
-            if (ap.SuryoCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.SuryoCondition.Operator != WhereQueryOperator.None)
             {
                 result.Suryo = ap.SuryoCondition.Single;
                 result.SuryoCollection = ap.SuryoCondition.Collection;
                 result.SuryoOperator = ap.SuryoCondition.Operator;
             }
-            if (ap.TankaCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.TankaCondition.Operator != WhereQueryOperator.None)
             {
                 result.Tanka = ap.TankaCondition.Single;
                 result.TankaCollection = ap.TankaCondition.Collection;
                 result.TankaOperator = ap.TankaCondition.Operator;
             }
-            if (ap.KingakuCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.KingakuCondition.Operator != WhereQueryOperator.None)
             {
                 result.Kingaku = ap.KingakuCondition.Single;
                 result.KingakuCollection = ap.KingakuCondition.Collection;
                 result.KingakuOperator = ap.KingakuCondition.Operator;
             }
-            if (ap.SyohinKomoku1Condition.Operator != WhereQueryOperator.NoSet)
+            if (ap.SyohinKomoku1Condition.Operator != WhereQueryOperator.None)
             {
                 result.SyohinKomoku1 = ap.SyohinKomoku1Condition.Single;
                 result.SyohinKomoku1Collection = ap.SyohinKomoku1Condition.Collection;
                 result.SyohinKomoku1Operator = ap.SyohinKomoku1Condition.Operator;
             }
-            if (ap.SyohinKomoku2Condition.Operator != WhereQueryOperator.NoSet)
+            if (ap.SyohinKomoku2Condition.Operator != WhereQueryOperator.None)
             {
                 result.SyohinKomoku2 = ap.SyohinKomoku2Condition.Single;
                 result.SyohinKomoku2Collection = ap.SyohinKomoku2Condition.Collection;
                 result.SyohinKomoku2Operator = ap.SyohinKomoku2Condition.Operator;
             }
-            if (ap.SyohinKomoku3Condition.Operator != WhereQueryOperator.NoSet)
+            if (ap.SyohinKomoku3Condition.Operator != WhereQueryOperator.None)
             {
                 result.SyohinKomoku3 = ap.SyohinKomoku3Condition.Single;
                 result.SyohinKomoku3Collection = ap.SyohinKomoku3Condition.Collection;
                 result.SyohinKomoku3Operator = ap.SyohinKomoku3Condition.Operator;
             }
             // The AP Shire items 1 to 3 map to the Pelrinix Uriage items 1 to 3.
-            if (ap.ShireKomoku1Condition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ShireKomoku1Condition.Operator != WhereQueryOperator.None)
             {
                 result.UriageKomoku1 = ap.ShireKomoku1Condition.Single;
                 result.UriageKomoku1Collection = ap.ShireKomoku1Condition.Collection;
                 result.UriageKomoku1Operator = ap.ShireKomoku1Condition.Operator;
             }
-            if (ap.ShireKomoku2Condition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ShireKomoku2Condition.Operator != WhereQueryOperator.None)
             {
                 result.UriageKomoku2 = ap.ShireKomoku2Condition.Single;
                 result.UriageKomoku2Collection = ap.ShireKomoku2Condition.Collection;
                 result.UriageKomoku2Operator = ap.ShireKomoku2Condition.Operator;
             }
-            if (ap.ShireKomoku3Condition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ShireKomoku3Condition.Operator != WhereQueryOperator.None)
             {
                 result.UriageKomoku3 = ap.ShireKomoku3Condition.Single;
                 result.UriageKomoku3Collection = ap.ShireKomoku3Condition.Collection;
                 result.UriageKomoku3Operator = ap.ShireKomoku3Condition.Operator;
             }
             // The AP paid flag maps to the Pelrinix NyukinSumiFlag.
-            if (ap.ShiharaizumiFlagOperator != WhereQueryOperator.NoSet)
+            if (ap.ShiharaizumiFlagOperator != WhereQueryOperator.None)
             {
                 result.NyukinSumiFlag = ap.ShiharaizumiFlagEnum;
                 result.NyukinSumiFlagOperator = ap.ShiharaizumiFlagOperator;
             }
             // The AP scheduled payment date maps to the Pelrinix KaisyuYoteibi.
-            if (ap.ShiharaiYoteibiCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ShiharaiYoteibiCondition.Operator != WhereQueryOperator.None)
             {
                 result.KaisyuYoteibi = ap.ShiharaiYoteibiCondition.Single;
                 result.KaisyuYoteibiCollection = ap.ShiharaiYoteibiCondition.Collection;
                 result.KaisyuYoteibiOperator = ap.ShiharaiYoteibiCondition.Operator;
             }
-            if (ap.ZeiRitsuCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.ZeiRitsuCondition.Operator != WhereQueryOperator.None)
             {
                 result.ZeiRitsu = ap.ZeiRitsuCondition.Single;
                 result.ZeiRitsuCollection = ap.ZeiRitsuCondition.Collection;
                 result.ZeiRitsuOperator = ap.ZeiRitsuCondition.Operator;
             }
-            if (ap.LotNoCondition.Operator != WhereQueryOperator.NoSet)
+            if (ap.LotNoCondition.Operator != WhereQueryOperator.None)
             {
                 result.LotNo = ap.LotNoCondition.Single;
                 result.LotNoCollection = ap.LotNoCondition.Collection;
@@ -1096,7 +1096,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // On success, the lock keys and the locked slips, converted to AP form, are returned
             // together.
-            if (pelrinixResult.Status == BusinessStatus.NoError)
+            if (pelrinixResult.Status == BusinessStatus.Success)
             {
                 //BELockListの追加
                 apResult.ArrayOfBELock.AddRange(pelrinixResult.BELockList);
@@ -1108,7 +1108,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // On success, only the XML body is set. On failure, only the status and errors come
             // from the business result.
-            if (pelrinixResult.Status == BusinessStatus.NoError)
+            if (pelrinixResult.Status == BusinessStatus.Success)
             {
                 result.BusinessValue = IntegrationHelper.SerializeToXml(apResult);
             }
@@ -1130,7 +1130,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // Same scope rule as the slip operations. Only AllData updates all sticky notes in one
             // transaction.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.WholeMessage) == UriTransactionScope.AllData)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS4100Factory.Create().BatchModifyFusenIntegrationWholeTransaction(CallerId, beList);
             }

@@ -86,7 +86,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // The scope is read inside the lock. Only Whole runs the batch as one transaction;
                 // any other scope goes to the item-by-item method.
-                UriTransactionScope scope = ApiTool.ParseTransactionScope(query);
+                UriTransactionScope scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
 
                 if (scope == UriTransactionScope.Whole)
                 {
@@ -175,7 +175,7 @@ namespace TORMETO.Pelrinix.Integration
 
                 // Only failed items carry error level, code, message and inner status. Successful
                 // items return just the slip ID and sequence list.
-                if (keshikomiResult.InnerStatus == BusinessStatus.Failed)
+                if (keshikomiResult.InnerStatus == BusinessStatus.Failure)
                 {
                     tmp.ErrorLevel = keshikomiResult.ErrorLevel;
                     tmp.InnerResult = keshikomiResult.InnerResult;
@@ -189,7 +189,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // The overall status is copied only on failure, after BusinessValue is set, so a
             // failed batch still returns the per-slip results.
-            if (result.Status == BusinessStatus.Failed)
+            if (result.Status == BusinessStatus.Failure)
             {
                 integratedResult.FromBusinessResult(result);
             }

@@ -385,13 +385,13 @@ namespace TORMETO.Pelrinix.Integration {
 			// The locks and the converted parts are gathered only on success, and they go out
 			// serialized as XML. On failure there is no body; FromBusinessResult carries the
 			// backend status and messages instead.
-			if(result.Status == BusinessStatus.Succeeded) {
+			if(result.Status == BusinessStatus.Success) {
 				rst.ArrayOfBELock.AddRange(result.BELockList);
 				rst.ArrayOfBEMasterPart.AddRange(CopyToAPEntity(result.EntityList));
 			}
 
 			IntegratedResult integratedResult = new IntegratedResult();
-			if (result.Status == BusinessStatus.Succeeded) {
+			if (result.Status == BusinessStatus.Success) {
 				integratedResult.BusinessValue = IntegrationHelper.SerializeToXml(rst);
 			}
 			else {

@@ -106,7 +106,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // A Whole scope sends the list as one transaction, so one failing record affects the
             // whole batch. Any other scope uses the per-record batch call.
-            if (ApiTool.ParseTransactionScope(query) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
                 return CPC1G00Factory.Create().BatchCreateIntegrationWholeTransaction(CallerId, targetList);
             else
                 return CPC1G00Factory.Create().BatchCreateIntegration(CallerId, targetList);
@@ -123,7 +123,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // Same scope rule as CreateCore: Whole uses one transaction for the list, otherwise
             // records are modified one by one.
-            if (ApiTool.ParseTransactionScope(query) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
                 return CPC1G00Factory.Create().BatchModifyIntegrationWholeTransaction(CallerId, targetList);
             else
                 return CPC1G00Factory.Create().BatchModifyIntegration(CallerId, targetList);
@@ -140,7 +140,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // Same scope rule as CreateCore: Whole erases the list in one transaction, otherwise
             // record by record.
-            if (ApiTool.ParseTransactionScope(query) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
                 return CPC1G00Factory.Create().BatchEraseIntegrationWholeTransaction(CallerId, targetList);
             else
                 return CPC1G00Factory.Create().BatchEraseIntegration(CallerId, targetList);
@@ -254,7 +254,7 @@ namespace TORMETO.Pelrinix.Integration
             PelrinixCondition ret = base.CopyToPelrinixCondition(be, ap);
             // Under the 配列 operator the project code fields are not copied, so whatever the base
             // copy left in ProCode stays in effect.
-            if (ap.ProCodeCondition.Operator != WhereQueryOperator.配列)
+            if (ap.ProCodeCondition.Operator != WhereQueryOperator.None)
             {
                 ret.ProCode = ap.ProCodeCondition.Single;
                 ret.ProCodeCollection = ap.ProCodeCondition.Collection;
@@ -269,7 +269,7 @@ namespace TORMETO.Pelrinix.Integration
             }
             // Under the 配列 operator the usage category (ShiyoKubun) and its operator are skipped,
             // as with the project code.
-            if (ap.ShiyoKubunOperator != WhereQueryOperator.配列)
+            if (ap.ShiyoKubunOperator != WhereQueryOperator.None)
             {
                 ret.ShiyoKubun = ap.ShiyoKubunEnum;
                 ret.ShiyoKubunOperator = ap.ShiyoKubunOperator;
@@ -295,7 +295,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // Locks and locked records go into the result only on NoError. Any other status leaves
             // them empty.
-            if (spResult.Status == BusinessStatus.NoError)
+            if (spResult.Status == BusinessStatus.Success)
             {
                 result.ArrayOfBELock.AddRange(spResult.BELockList);
                 result.ArrayOfBEMasterProject.AddRange(this.CopyToAPEntity(spResult.EntityList));
@@ -305,7 +305,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // Success returns the serialized XML. Failure returns only the business status and
             // messages from FindBusinessResult, with no partial lock list.
-            if (spResult.Status == BusinessStatus.NoError)
+            if (spResult.Status == BusinessStatus.Success)
             {
                 ret.BusinessValue = IntegrationHelper.SerializeToXml(result);
             }

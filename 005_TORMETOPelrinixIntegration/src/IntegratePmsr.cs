@@ -206,7 +206,7 @@ namespace TORMETO.Pelrinix.Integration
             // Each filter pair below follows one rule: under the 配列 operator the field is skipped
             // and the base copy's value stands. Otherwise the single value, collection and
             // operator are copied together, so they never disagree.
-            if (ap.ShiresakiCodeCondition.Operator != WhereQueryOperator.配列)
+            if (ap.ShiresakiCodeCondition.Operator != WhereQueryOperator.None)
             {
                 ret.TorihikisakiCode = ap.ShiresakiCodeCondition.Single;
                 ret.TorihikisakiCodeCollection = ap.ShiresakiCodeCondition.Collection;
@@ -219,37 +219,37 @@ namespace TORMETO.Pelrinix.Integration
                 ret.TorihikisakiMeiOperator = ap.ShiresakiMeiOperator;
             }
             // Supplier categories 1 to 5 map one for one onto the partner category fields.
-            if (ap.ShiresakiKubun1Condition.Operator != WhereQueryOperator.配列)
+            if (ap.ShiresakiKubun1Condition.Operator != WhereQueryOperator.None)
             {
                 ret.TorihikisakiKubun1 = ap.ShiresakiKubun1Condition.Single;
                 ret.TorihikisakiKubun1Collection = ap.ShiresakiKubun1Condition.Collection;
                 ret.TorihikisakiKubun1Operator = ap.ShiresakiKubun1Condition.Operator;
             }
-            if (ap.ShiresakiKubun2Condition.Operator != WhereQueryOperator.配列)
+            if (ap.ShiresakiKubun2Condition.Operator != WhereQueryOperator.None)
             {
                 ret.TorihikisakiKubun2 = ap.ShiresakiKubun2Condition.Single;
                 ret.TorihikisakiKubun2Collection = ap.ShiresakiKubun2Condition.Collection;
                 ret.TorihikisakiKubun2Operator = ap.ShiresakiKubun2Condition.Operator;
             }
-            if (ap.ShiresakiKubun3Condition.Operator != WhereQueryOperator.配列)
+            if (ap.ShiresakiKubun3Condition.Operator != WhereQueryOperator.None)
             {
                 ret.TorihikisakiKubun3 = ap.ShiresakiKubun3Condition.Single;
                 ret.TorihikisakiKubun3Collection = ap.ShiresakiKubun3Condition.Collection;
                 ret.TorihikisakiKubun3Operator = ap.ShiresakiKubun3Condition.Operator;
             }
-            if (ap.ShiresakiKubun4Condition.Operator != WhereQueryOperator.配列)
+            if (ap.ShiresakiKubun4Condition.Operator != WhereQueryOperator.None)
             {
                 ret.TorihikisakiKubun4 = ap.ShiresakiKubun4Condition.Single;
                 ret.TorihikisakiKubun4Collection = ap.ShiresakiKubun4Condition.Collection;
                 ret.TorihikisakiKubun4Operator = ap.ShiresakiKubun4Condition.Operator;
             }
-            if (ap.ShiresakiKubun5Condition.Operator != WhereQueryOperator.配列)
+            if (ap.ShiresakiKubun5Condition.Operator != WhereQueryOperator.None)
             {
                 ret.TorihikisakiKubun5 = ap.ShiresakiKubun5Condition.Single;
                 ret.TorihikisakiKubun5Collection = ap.ShiresakiKubun5Condition.Collection;
                 ret.TorihikisakiKubun5Operator = ap.ShiresakiKubun5Condition.Operator;
             }
-            if (ap.SyohinCodeCondition.Operator != WhereQueryOperator.配列)
+            if (ap.SyohinCodeCondition.Operator != WhereQueryOperator.None)
             {
                 ret.JisyaSyohinCode = ap.SyohinCodeCondition.Single;
                 ret.JisyaSyohinCodeCollection = ap.SyohinCodeCondition.Collection;
@@ -262,31 +262,31 @@ namespace TORMETO.Pelrinix.Integration
                 ret.SyohinMeiOperator = ap.SyohinMeiOperator;
             }
             // Product categories 1 to 5 are copied the same way as the supplier categories.
-            if (ap.SyohinKubun1Condition.Operator != WhereQueryOperator.配列)
+            if (ap.SyohinKubun1Condition.Operator != WhereQueryOperator.None)
             {
                 ret.SyohinKubun1 = ap.SyohinKubun1Condition.Single;
                 ret.SyohinKubun1Collection = ap.SyohinKubun1Condition.Collection;
                 ret.SyohinKubun1Operator = ap.SyohinKubun1Condition.Operator;
             }
-            if (ap.SyohinKubun2Condition.Operator != WhereQueryOperator.配列)
+            if (ap.SyohinKubun2Condition.Operator != WhereQueryOperator.None)
             {
                 ret.SyohinKubun2 = ap.SyohinKubun2Condition.Single;
                 ret.SyohinKubun2Collection = ap.SyohinKubun2Condition.Collection;
                 ret.SyohinKubun2Operator = ap.SyohinKubun2Condition.Operator;
             }
-            if (ap.SyohinKubun3Condition.Operator != WhereQueryOperator.配列)
+            if (ap.SyohinKubun3Condition.Operator != WhereQueryOperator.None)
             {
                 ret.SyohinKubun3 = ap.SyohinKubun3Condition.Single;
                 ret.SyohinKubun3Collection = ap.SyohinKubun3Condition.Collection;
                 ret.SyohinKubun3Operator = ap.SyohinKubun3Condition.Operator;
             }
-            if (ap.SyohinKubun4Condition.Operator != WhereQueryOperator.配列)
+            if (ap.SyohinKubun4Condition.Operator != WhereQueryOperator.None)
             {
                 ret.SyohinKubun4 = ap.SyohinKubun4Condition.Single;
                 ret.SyohinKubun4Collection = ap.SyohinKubun4Condition.Collection;
                 ret.SyohinKubun4Operator = ap.SyohinKubun4Condition.Operator;
             }
-            if (ap.SyohinKubun5Condition.Operator != WhereQueryOperator.配列)
+            if (ap.SyohinKubun5Condition.Operator != WhereQueryOperator.None)
             {
                 ret.SyohinKubun5 = ap.SyohinKubun5Condition.Single;
                 ret.SyohinKubun5Collection = ap.SyohinKubun5Condition.Collection;

@@ -76,7 +76,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Limits the shared PMS search to sales records. Changing this to 仕入管理 would
                 // return supplier prices through the customer API.
-                beCondition.SystemKubun = TORMETO.Pelrinix.BusinessEntity.PelrinixKanApplicationType.販売管理;
+                beCondition.SystemKubun = TORMETO.Pelrinix.BusinessEntity.PelrinixKanApplicationType.SalesManagement;
                 // Drops unregistered, print and history rows, as in the supplier adapter. A null
                 // condition skips all of these settings.
                 beCondition.DisplayMitoroku = false;
@@ -202,7 +202,7 @@ namespace TORMETO.Pelrinix.Integration
             // Each filter pair below follows one rule: under the 配列 operator the field is skipped
             // and the base copy's value stands. Otherwise the single value, collection and
             // operator are copied together.
-            if (ap.TokuisakiCodeCondition.Operator != WhereQueryOperator.配列)
+            if (ap.TokuisakiCodeCondition.Operator != WhereQueryOperator.None)
             {
                 ret.TorihikisakiCode = ap.TokuisakiCodeCondition.Single;
                 ret.TorihikisakiCodeCollection = ap.TokuisakiCodeCondition.Collection;
@@ -215,37 +215,37 @@ namespace TORMETO.Pelrinix.Integration
                 ret.TorihikisakiMeiOperator = ap.TokuisakiMeiOperator;
             }
             // Customer categories 1 to 5 map one for one onto the partner category fields.
-            if (ap.TokuisakiKubun1Condition.Operator != WhereQueryOperator.配列)
+            if (ap.TokuisakiKubun1Condition.Operator != WhereQueryOperator.None)
             {
                 ret.TorihikisakiKubun1 = ap.TokuisakiKubun1Condition.Single;
                 ret.TorihikisakiKubun1Collection = ap.TokuisakiKubun1Condition.Collection;
                 ret.TorihikisakiKubun1Operator = ap.TokuisakiKubun1Condition.Operator;
             }
-            if (ap.TokuisakiKubun2Condition.Operator != WhereQueryOperator.配列)
+            if (ap.TokuisakiKubun2Condition.Operator != WhereQueryOperator.None)
             {
                 ret.TorihikisakiKubun2 = ap.TokuisakiKubun2Condition.Single;
                 ret.TorihikisakiKubun2Collection = ap.TokuisakiKubun2Condition.Collection;
                 ret.TorihikisakiKubun2Operator = ap.TokuisakiKubun2Condition.Operator;
             }
-            if (ap.TokuisakiKubun3Condition.Operator != WhereQueryOperator.配列)
+            if (ap.TokuisakiKubun3Condition.Operator != WhereQueryOperator.None)
             {
                 ret.TorihikisakiKubun3 = ap.TokuisakiKubun3Condition.Single;
                 ret.TorihikisakiKubun3Collection = ap.TokuisakiKubun3Condition.Collection;
                 ret.TorihikisakiKubun3Operator = ap.TokuisakiKubun3Condition.Operator;
             }
-            if (ap.TokuisakiKubun4Condition.Operator != WhereQueryOperator.配列)
+            if (ap.TokuisakiKubun4Condition.Operator != WhereQueryOperator.None)
             {
                 ret.TorihikisakiKubun4 = ap.TokuisakiKubun4Condition.Single;
                 ret.TorihikisakiKubun4Collection = ap.TokuisakiKubun4Condition.Collection;
                 ret.TorihikisakiKubun4Operator = ap.TokuisakiKubun4Condition.Operator;
             }
-            if (ap.TokuisakiKubun5Condition.Operator != WhereQueryOperator.配列)
+            if (ap.TokuisakiKubun5Condition.Operator != WhereQueryOperator.None)
             {
                 ret.TorihikisakiKubun5 = ap.TokuisakiKubun5Condition.Single;
                 ret.TorihikisakiKubun5Collection = ap.TokuisakiKubun5Condition.Collection;
                 ret.TorihikisakiKubun5Operator = ap.TokuisakiKubun5Condition.Operator;
             }
-            if (ap.SyohinCodeCondition.Operator != WhereQueryOperator.配列)
+            if (ap.SyohinCodeCondition.Operator != WhereQueryOperator.None)
             {
                 ret.JisyaSyohinCode = ap.SyohinCodeCondition.Single;
                 ret.JisyaSyohinCodeCollection = ap.SyohinCodeCondition.Collection;
@@ -258,31 +258,31 @@ namespace TORMETO.Pelrinix.Integration
                 ret.SyohinMeiOperator = ap.SyohinMeiOperator;
             }
             // Product categories 1 to 5 are copied the same way as the customer categories.
-            if (ap.SyohinKubun1Condition.Operator != WhereQueryOperator.配列)
+            if (ap.SyohinKubun1Condition.Operator != WhereQueryOperator.None)
             {
                 ret.SyohinKubun1 = ap.SyohinKubun1Condition.Single;
                 ret.SyohinKubun1Collection = ap.SyohinKubun1Condition.Collection;
                 ret.SyohinKubun1Operator = ap.SyohinKubun1Condition.Operator;
             }
-            if (ap.SyohinKubun2Condition.Operator != WhereQueryOperator.配列)
+            if (ap.SyohinKubun2Condition.Operator != WhereQueryOperator.None)
             {
                 ret.SyohinKubun2 = ap.SyohinKubun2Condition.Single;
                 ret.SyohinKubun2Collection = ap.SyohinKubun2Condition.Collection;
                 ret.SyohinKubun2Operator = ap.SyohinKubun2Condition.Operator;
             }
-            if (ap.SyohinKubun3Condition.Operator != WhereQueryOperator.配列)
+            if (ap.SyohinKubun3Condition.Operator != WhereQueryOperator.None)
             {
                 ret.SyohinKubun3 = ap.SyohinKubun3Condition.Single;
                 ret.SyohinKubun3Collection = ap.SyohinKubun3Condition.Collection;
                 ret.SyohinKubun3Operator = ap.SyohinKubun3Condition.Operator;
             }
-            if (ap.SyohinKubun4Condition.Operator != WhereQueryOperator.配列)
+            if (ap.SyohinKubun4Condition.Operator != WhereQueryOperator.None)
             {
                 ret.SyohinKubun4 = ap.SyohinKubun4Condition.Single;
                 ret.SyohinKubun4Collection = ap.SyohinKubun4Condition.Collection;
                 ret.SyohinKubun4Operator = ap.SyohinKubun4Condition.Operator;
             }
-            if (ap.SyohinKubun5Condition.Operator != WhereQueryOperator.配列)
+            if (ap.SyohinKubun5Condition.Operator != WhereQueryOperator.None)
             {
                 ret.SyohinKubun5 = ap.SyohinKubun5Condition.Single;
                 ret.SyohinKubun5Collection = ap.SyohinKubun5Condition.Collection;

@@ -6,7 +6,6 @@ using System.Reflection;
 using TORMETO.Pelrinix.BusinessEntity;
 using TORMETO.BaseFramework;
 using TORMETO.ApplicationIntegration;
-using TORMETO.ApplicationIntegration.PelrinixAccessorInternal;
 using TORMETO.ApplicationIntegration.Remoting;
 using TORMETO.Pelrinix.ClientProxy;
 
@@ -16,7 +15,7 @@ namespace TORMETO.Pelrinix.Integration
     /// Adapter for the supplier category master; the API and internal types are the same class, so
     /// the copies move fields between two instances of it.
     /// </summary>
-    internal sealed class IntegrateRkbn : PelrinixAccessor<BEMasterShiresakiKubun, BEMasterShiresakiKubun, BEMasterShiresakiKubunCondition, BEMasterShiresakiKubunCondition>
+    internal sealed class IntegrateRkbn : PelrinixAccessor<BusinessEntity.BEMasterShiresakiKubun, BEMasterShiresakiKubun, BusinessEntity.BEMasterShiresakiKubunCondition, BEMasterShiresakiKubunCondition>
     {
         #region define
 
@@ -70,42 +69,42 @@ namespace TORMETO.Pelrinix.Integration
         /// Order is forced to category then code, replacing any order from the query or filter
         /// conditions; a null condition is passed on as is.
         /// </summary>
-        protected override BusinessEntityResult<List<BEMasterShiresakiKubun>> FindCore(BEMasterShiresakiKubunCondition beCondition)
+        protected override BusinessEntityResult<List<BusinessEntity.BEMasterShiresakiKubun>> FindCore(BusinessEntity.BEMasterShiresakiKubunCondition beCondition)
         {
             if (beCondition != null)
             {
-                beCondition.OrderBy = BEMasterShiresakiKubunCondition.OrderByType.KubunIdShiresakiKubunCode;
+                beCondition.OrderBy = BusinessEntity.BEMasterShiresakiKubunCondition.OrderByType.KubunIdShiresakiKubunCode;
             }
             return CPS1E00Factory.Create().FindIntegration(this.CallerId, beCondition);
         }
 
-        protected override BEIntegrationResultList<BEMasterShiresakiKubun> CreateCore(string entity, List<BEMasterShiresakiKubun> targetList, NameValueCollection query)
+        protected override BEIntegrationResultList<BusinessEntity.BEMasterShiresakiKubun> CreateCore(string entity, List<BusinessEntity.BEMasterShiresakiKubun> targetList, NameValueCollection query)
         {
             // Scope defaults to Local; only Container runs the batch in one transaction.
-            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Local);
-            if (scope == UriTransactionScope.Container)
+            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
+            if (scope == UriTransactionScope.Whole)
             {
                 return CPS1E00Factory.Create().BatchCreateIntegrationWholeTransaction(this.CallerId, targetList);
             }
             return CPS1E00Factory.Create().BatchCreateIntegration(this.CallerId, targetList);
         }
 
-        protected override BEIntegrationResultList<BEMasterShiresakiKubun> ModifyCore(string entity, List<BEMasterShiresakiKubun> targetList, NameValueCollection query)
+        protected override BEIntegrationResultList<BusinessEntity.BEMasterShiresakiKubun> ModifyCore(string entity, List<BusinessEntity.BEMasterShiresakiKubun> targetList, NameValueCollection query)
         {
             // Same scope rule as CreateCore.
-            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Local);
-            if (scope == UriTransactionScope.Container)
+            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
+            if (scope == UriTransactionScope.Whole)
             {
                 return CPS1E00Factory.Create().BatchModifyIntegrationWholeTransaction(this.CallerId, targetList);
             }
             return CPS1E00Factory.Create().BatchModifyIntegration(this.CallerId, targetList);
         }
 
-        protected override BEResultListForIntegrationErasure EraseCore(string entity, List<BEMasterShiresakiKubun> targetList, NameValueCollection query)
+        protected override BEResultListForIntegrationErasure EraseCore(string entity, List<BusinessEntity.BEMasterShiresakiKubun> targetList, NameValueCollection query)
         {
             // Same scope rule as CreateCore.
-            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Local);
-            if (scope == UriTransactionScope.Container)
+            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
+            if (scope == UriTransactionScope.Whole)
             {
                 return CPS1E00Factory.Create().BatchEraseIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -116,7 +115,7 @@ namespace TORMETO.Pelrinix.Integration
         /// Only these four fields are copied beyond the base copy; the category is moved between
         /// the plain property and its Enum-suffixed form.
         /// </summary>
-        protected override BEMasterShiresakiKubun CopyToAPEntity(BEMasterShiresakiKubun be, BEMasterShiresakiKubun ap)
+        protected override BEMasterShiresakiKubun CopyToAPEntity(BusinessEntity.BEMasterShiresakiKubun be, BEMasterShiresakiKubun ap)
         {
             BEMasterShiresakiKubun entity = base.CopyToAPEntity(be, ap);
 
@@ -128,9 +127,9 @@ namespace TORMETO.Pelrinix.Integration
             return entity;
         }
 
-        protected override BEMasterShiresakiKubun CopyToPelrinixEntity(BEMasterShiresakiKubun ap, BEMasterShiresakiKubun be)
+        protected override BusinessEntity.BEMasterShiresakiKubun CopyToPelrinixEntity(BEMasterShiresakiKubun ap, BusinessEntity.BEMasterShiresakiKubun be)
         {
-            BEMasterShiresakiKubun entity = base.CopyToPelrinixEntity(ap, be);
+            BusinessEntity.BEMasterShiresakiKubun entity = base.CopyToPelrinixEntity(ap, be);
 
             entity.KubunId = ap.KubunIdEnum;
             entity.ShiresakiKubunCode = ap.ShiresakiKubunCode;
@@ -140,9 +139,9 @@ namespace TORMETO.Pelrinix.Integration
             return entity;
         }
 
-        protected override BEMasterShiresakiKubunCondition CreateCondition(NameValueCollection query)
+        protected override BusinessEntity.BEMasterShiresakiKubunCondition CreateCondition(NameValueCollection query)
         {
-            BEMasterShiresakiKubunCondition beCondition = base.CreateCondition(query);
+            BusinessEntity.BEMasterShiresakiKubunCondition beCondition = base.CreateCondition(query);
 
             if (query["Code"] != null)
             {
@@ -169,7 +168,7 @@ namespace TORMETO.Pelrinix.Integration
                     }
                     // An id that fails validation is rejected with an exception naming the value,
                     // instead of being searched for.
-                    if (!BEMasterShiresakiKubun.ValidateKubunId(id, false, id))
+                    if (!BusinessEntity.BEMasterShiresakiKubun.ValidateKubunId(id, false, id))
                     {
                         throw new TormetoIntegratedException(String.Format("'{0}'は{1}として無効です。", value, "区分ID"));
                     }
@@ -180,17 +179,17 @@ namespace TORMETO.Pelrinix.Integration
             return beCondition;
         }
 
-        protected override BEMasterShiresakiKubunCondition CopyToPelrinixCondition(BEMasterShiresakiKubunCondition be, BEMasterShiresakiKubunCondition ap)
+        protected override BusinessEntity.BEMasterShiresakiKubunCondition CopyToPelrinixCondition(BusinessEntity.BEMasterShiresakiKubunCondition be, BEMasterShiresakiKubunCondition ap)
         {
-            BEMasterShiresakiKubunCondition beCondition = base.CopyToPelrinixCondition(be, ap);
+            BusinessEntity.BEMasterShiresakiKubunCondition beCondition = base.CopyToPelrinixCondition(be, ap);
 
             // Category and code filters are copied only when the caller gave an operator.
-            if (ap.KubunIdOperator != WhereQueryOperator.NONE)
+            if (ap.KubunIdOperator != WhereQueryOperator.None)
             {
                 beCondition.KubunId = ap.KubunIdEnum;
                 beCondition.KubunIdOperator = ap.KubunIdOperator;
             }
-            if (ap.ShiresakiKubunCodeCondition.Operator != WhereQueryOperator.NONE)
+            if (ap.ShiresakiKubunCodeCondition.Operator != WhereQueryOperator.None)
             {
                 beCondition.ShiresakiKubunCode = ap.ShiresakiKubunCodeCondition.Single;
                 beCondition.ShiresakiKubunCodeCollection = ap.ShiresakiKubunCodeCondition.Collection;
@@ -206,17 +205,17 @@ namespace TORMETO.Pelrinix.Integration
         /// Same lock flow as the direct-delivery adapter: the entries and records are serialized
         /// only when the lock succeeds.
         /// </summary>
-        protected override IntegratedResult LockCore(List<BEMasterShiresakiKubun> targetList, NameValueCollection query)
+        protected override IntegratedResult LockCore(List<BusinessEntity.BEMasterShiresakiKubun> targetList, NameValueCollection query)
         {
             //存在チェック
             bool isExistCheckMode = GetExistCheck(query);
 
-            BILockResult<BEMasterShiresakiKubun> be = CPS1E00Factory.Create().BatchLockIntegration(this.CallerId, targetList, isExistCheckMode);
+            BILockResult<BusinessEntity.BEMasterShiresakiKubun> be = CPS1E00Factory.Create().BatchLockIntegration(this.CallerId, targetList, isExistCheckMode);
 
             //サブクラスのインスタンスを作成
             BILockMasterShiresakiKubunResult apDerived = new BILockMasterShiresakiKubunResult();
 
-            if (be.Status == BusinessStatus.Successful)
+            if (be.Status == BusinessStatus.Success)
             {
                 apDerived.ArrayOfBELock.AddRange(be.BELockList);
                 apDerived.ArrayOfBEMasterShiresakiKubun.AddRange(CopyToAPEntity(be.EntityList));
@@ -224,7 +223,7 @@ namespace TORMETO.Pelrinix.Integration
 
             IntegratedResult ap = new IntegratedResult();
 
-            if (be.Status == BusinessStatus.Successful)
+            if (be.Status == BusinessStatus.Success)
             {
                 ap.BusinessValue = IntegrationHelper.SerializeToXml(apDerived);
             }

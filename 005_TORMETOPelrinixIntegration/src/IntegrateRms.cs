@@ -105,7 +105,7 @@ namespace TORMETO.Pelrinix.Integration
             // When the transaction scope is missing or cannot be read, the default is per-row. In
             // that mode each row commits or fails on its own. WholeFile commits all rows together
             // or none.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.PerRow) == UriTransactionScope.WholeFile)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS1500Factory.Create().BatchCreateIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -128,7 +128,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // The scope rule is the same as for create. Only an explicit WholeFile turns a change
             // batch into a single transaction.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.PerRow) == UriTransactionScope.WholeFile)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS1500Factory.Create().BatchModifyIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -151,7 +151,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // The scope rule is the same as for create. Per-row deletion can leave some rows
             // removed even when other rows fail.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.PerRow) == UriTransactionScope.WholeFile)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS1500Factory.Create().BatchEraseIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -792,7 +792,7 @@ namespace TORMETO.Pelrinix.Integration
 
                     // For "other bears" the filter matches any value in the collection, so a
                     // search for OtherBearCustomer also returns rows stored as AllBearCustomer.
-                    result.TesuryoFutanOperator = WhereQueryOperator.Any;
+                    result.TesuryoFutanOperator = WhereQueryOperator.CollectionEqual;
                 }
                 else
                 {
@@ -845,7 +845,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // The locks and entities are only returned on a normal status. On any other status the
             // inner result is left empty and is not sent.
-            if (result.Status == BusinessStatus.Normal)
+            if (result.Status == BusinessStatus.Success)
             {
                 // 編集クラスの設定
                 innerResult.ArrayOfBELock.AddRange(result.BELockList);
@@ -856,7 +856,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // 返却値の設定
             IntegratedResult response = new IntegratedResult();
-            if (result.Status == BusinessStatus.Normal)
+            if (result.Status == BusinessStatus.Success)
             {
                 // On success the status is not copied into the response. The caller only gets the
                 // serialized lock result.

@@ -15,7 +15,7 @@ namespace TORMETO.Pelrinix.Integration
     /// 売上情報で連動のAPIフレームワーク
     /// </summary>
     internal sealed class IntegrateSyk :
-        PelrinixAccessor<BEInputSYK, APBus.BEInputSYK, BEInputCondition, APBus.BEInputSYKCondition>
+        PelrinixAccessor<BusinessEntity.BEInputSYK, BEInputSYK, BEInputCondition, BEInputSYKCondition>
     {
         /// <summary>
         /// プログラムIDを返します
@@ -91,7 +91,7 @@ namespace TORMETO.Pelrinix.Integration
         /// </summary>
         /// <param name="beCondition">検索条件BE</param>
         /// <returns>検索結果</returns>
-        protected override BusinessEntityResult<List<BEInputSYK>> FindCore(BEInputCondition beCondition)
+        protected override BusinessEntityResult<List<BusinessEntity.BEInputSYK>> FindCore(BEInputCondition beCondition)
         {
             if (beCondition != null)
             {
@@ -113,9 +113,9 @@ namespace TORMETO.Pelrinix.Integration
         /// <param name="targetList">処理対象リスト</param>
         /// <param name="query">追加情報格納用</param>
         /// <returns>処理結果</returns>
-        protected override BEIntegrationResultList<BEInputSYK> CreateCore(
+        protected override BEIntegrationResultList<BusinessEntity.BEInputSYK> CreateCore(
             string entity,
-            List<BEInputSYK> targetList,
+            List<BusinessEntity.BEInputSYK> targetList,
             NameValueCollection query)
         {
             // 合計再計算方法区分
@@ -143,7 +143,7 @@ namespace TORMETO.Pelrinix.Integration
             // Both flags are written onto every slip before the batch call, so all slips in one
             // request share the same recalculation settings. RecaluculateSubtotalByTotal is true
             // only when the method is TEntity, which is also the default.
-            targetList.ForEach(delegate(BEInputSYK target)
+            targetList.ForEach(delegate(BusinessEntity.BEInputSYK target)
             {
                 // 合計再計算対象区分がTEntityのとき true
                 target.RecaluculateSubtotalByTotal = baseTotalEntity == BaseTotalEntity.TEntity;
@@ -171,7 +171,7 @@ namespace TORMETO.Pelrinix.Integration
             // WholeInRequest runs the whole batch as one transaction, so one failing slip affects
             // every slip in the request. Any other scope uses the per-slip batch call, whose
             // result list reports each slip on its own.
-            if (ApiTool.ParseTransactionScope(query) == UriTransactionScope.WholeInRequest)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH4100Factory.Create().BatchCreateIntegrationWholeTransaction(
                     this.CallerId, targetList, calcTotal, calcTax);
@@ -187,9 +187,9 @@ namespace TORMETO.Pelrinix.Integration
         /// <param name="targetList">処理対象リスト</param>
         /// <param name="query">追加情報格納用</param>
         /// <returns>処理結果</returns>
-        protected override BEIntegrationResultList<BEInputSYK> ModifyCore(
+        protected override BEIntegrationResultList<BusinessEntity.BEInputSYK> ModifyCore(
             string entity,
-            List<BEInputSYK> targetList,
+            List<BusinessEntity.BEInputSYK> targetList,
             NameValueCollection query)
         {
             // 合計再計算方法区分
@@ -212,7 +212,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // The flags are applied to every slip before the modify call, in the same way as
             // during registration.
-            targetList.ForEach(delegate(BEInputSYK target)
+            targetList.ForEach(delegate(BusinessEntity.BEInputSYK target)
             {
                 // 合計再計算対象区分がTEntityのとき true
                 target.RecaluculateSubtotalByTotal = baseTotalEntity == BaseTotalEntity.TEntity;
@@ -236,7 +236,7 @@ namespace TORMETO.Pelrinix.Integration
             }
 
             // The choice of transaction scope here matches CreateCore and EraseCore.
-            if (ApiTool.ParseTransactionScope(query) == UriTransactionScope.WholeInRequest)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH4100Factory.Create().BatchModifyIntegrationWholeTransaction(
                     this.CallerId, targetList, calcTotal, calcTax);
@@ -254,12 +254,12 @@ namespace TORMETO.Pelrinix.Integration
         /// <returns>処理結果</returns>
         protected override BEResultListForIntegrationErasure EraseCore(
             string entity,
-            List<BEInputSYK> targetList,
+            List<BusinessEntity.BEInputSYK> targetList,
             NameValueCollection query)
         {
             // Deletion reads no recalculation flags from the query; only the transaction scope
             // affects it.
-            if (ApiTool.ParseTransactionScope(query) == UriTransactionScope.WholeInRequest)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH4100Factory.Create().BatchEraseIntegrationWholeTransaction(
                     this.CallerId,
@@ -276,11 +276,11 @@ namespace TORMETO.Pelrinix.Integration
         /// <param name="be">入力BE</param>
         /// <param name="ap">入力エンティティ</param>
         /// <returns>出力API</returns>
-        protected override APBus.BEInputSYK CopyToAPEntity(BEInputSYK be, APBus.BEInputSYK ap)
+        protected override BEInputSYK CopyToAPEntity(BusinessEntity.BEInputSYK be, BEInputSYK ap)
         {
             // 取得元のデータを、変換先の値にそのまま代入する
             // 注意：enum型は代入できません
-            APBus.BEInputSYK apBE = base.CopyToAPEntity(be, ap);
+            BEInputSYK apBE = base.CopyToAPEntity(be, ap);
 
             // On the interface side, enum values travel through the "...Enum" properties and dates
             // through the "...IntDate" properties, so each of them is mapped by hand.
@@ -370,9 +370,9 @@ namespace TORMETO.Pelrinix.Integration
 
             // A new detail object is built for each source row and added in source order, so line
             // order is kept. An empty detail list produces no detail rows.
-            be.InputSYKDList.ForEach(delegate(BEInputSYKD sykd)
+            be.InputSYKDList.ForEach(delegate(BusinessEntity.BEInputSYKD sykd)
             {
-                APBus.BEInputSYKD apSykd = new APBus.BEInputSYKD();
+                BEInputSYKD apSykd = new BEInputSYKD();
 
                 apSykd.HeaderId = sykd.HeaderId;
                 apSykd.Sequence = sykd.Sequence;
@@ -459,9 +459,9 @@ namespace TORMETO.Pelrinix.Integration
 
             // Per-tax-rate totals are copied row by row, in source order, in the same way as the
             // detail rows.
-            be.InputSYKZList.ForEach(delegate(BEInputSYKZ sykz)
+            be.InputSYKZList.ForEach(delegate(BusinessEntity.BEInputSYKZ sykz)
             {
-                APBus.BEInputSYKZ apSykz = new APBus.BEInputSYKZ();
+                BEInputSYKZ apSykz = new BEInputSYKZ();
 
                 apSykz.HeaderId = sykz.HeaderId;
                 apSykz.ZeiRitsu = sykz.ZeiRitsu;
@@ -493,11 +493,11 @@ namespace TORMETO.Pelrinix.Integration
         /// <param name="ap">出力API</param>
         /// <param name="be">入力BE</param>
         /// <returns>処理結果</returns>
-        protected override BEInputSYK CopyToPelrinixEntity(APBus.BEInputSYK ap, BEInputSYK be)
+        protected override BusinessEntity.BEInputSYK CopyToPelrinixEntity(BEInputSYK ap, BusinessEntity.BEInputSYK be)
         {
             // 取得元のデータを、変換先の値にそのまま代入する
             // 注意：enum型は代入できません
-            BEInputSYK kexBE = base.CopyToPelrinixEntity(ap, be);
+            BusinessEntity.BEInputSYK kexBE = base.CopyToPelrinixEntity(ap, be);
 
             // This is the reverse of CopyToAPEntity. Every field added to one method must be added
             // to the other, or data is lost on a round trip.
@@ -584,9 +584,9 @@ namespace TORMETO.Pelrinix.Integration
                 kexBE.InputSYKH.Syoninbi = ap.InputSYKH.SyoninbiIntDate;
             }
             // Interface detail rows become new internal rows, added in the order they arrive.
-            ap.InputSYKDList.ForEach(delegate(APBus.BEInputSYKD sykd)
+            ap.InputSYKDList.ForEach(delegate(BEInputSYKD sykd)
             {
-                BEInputSYKD kexSykd = new BEInputSYKD();
+                BusinessEntity.BEInputSYKD kexSykd = new BusinessEntity.BEInputSYKD();
 
                 kexSykd.HeaderId = sykd.HeaderId;
                 kexSykd.Sequence = sykd.Sequence;
@@ -669,9 +669,9 @@ namespace TORMETO.Pelrinix.Integration
                 kexBE.InputSYKT.Hosei = ap.InputSYKT.Hosei;
                 kexBE.InputSYKT.HoseiHizuke = ap.InputSYKT.HoseiHizukeIntDate;
             }
-            ap.InputSYKZList.ForEach(delegate(APBus.BEInputSYKZ sykz)
+            ap.InputSYKZList.ForEach(delegate(BEInputSYKZ sykz)
             {
-                BEInputSYKZ kexSykz = new BEInputSYKZ();
+                BusinessEntity.BEInputSYKZ kexSykz = new BusinessEntity.BEInputSYKZ();
 
                 kexSykz.HeaderId = sykz.HeaderId;
                 kexSykz.ZeiRitsu = sykz.ZeiRitsu;
@@ -804,7 +804,7 @@ namespace TORMETO.Pelrinix.Integration
         /// <param name="be">検索条件BE</param>
         /// <param name="ap">入力検索条件</param>
         /// <returns>出力検索BE</returns>
-        protected override BEInputCondition CopyToPelrinixCondition(BEInputCondition be, APBus.BEInputSYKCondition ap)
+        protected override BEInputCondition CopyToPelrinixCondition(BEInputCondition be, BEInputSYKCondition ap)
         {
             // For each field below, an Unknown operator means the caller gave no condition, and
             // the base condition's value is left unchanged. Single, Collection and Operator are
@@ -812,34 +812,34 @@ namespace TORMETO.Pelrinix.Integration
             BEInputCondition kexBe = base.CopyToPelrinixCondition(be, ap);
 
             // 値が未入力（演算子がUnkowon）の場合は処理しない
-            if (ap.IdCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.IdCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.Id = ap.IdCondition.Single;
                 kexBe.IdCollection = ap.IdCondition.Collection;
                 kexBe.IdOperator = ap.IdCondition.Operator;
             }
 
-            if (ap.DenkuOperator != WhereQueryOperator.Unknown)
+            if (ap.DenkuOperator != WhereQueryOperator.None)
             {
                 kexBe.Denku = ap.DenkuEnum;
                 kexBe.DenkuOperator = ap.DenkuOperator;
             }
 
-            if (ap.UriagebiCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.UriagebiCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.DenpyoHizuke = ap.UriagebiCondition.Single;
                 kexBe.DenpyoHizukeCollection = ap.UriagebiCondition.Collection;
                 kexBe.DenpyoHizukeOperator = ap.UriagebiCondition.Operator;
             }
 
-            if (ap.DenpyoNoCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.DenpyoNoCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.DenpyoNo = ap.DenpyoNoCondition.Single;
                 kexBe.DenpyoNoCollection = ap.DenpyoNoCondition.Collection;
                 kexBe.DenpyoNoOperator = ap.DenpyoNoCondition.Operator;
             }
 
-            if (ap.TokuisakiCodeCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.TokuisakiCodeCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.TorihikisakiCode = ap.TokuisakiCodeCondition.Single;
                 kexBe.TorihikisakiCodeCollection = ap.TokuisakiCodeCondition.Collection;
@@ -858,7 +858,7 @@ namespace TORMETO.Pelrinix.Integration
                 kexBe.TorihikisakiHojinBango = ap.TokuisakiHojinBango;
             }
 
-            if (ap.SyohinCodeCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.SyohinCodeCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.SyohinCode = ap.SyohinCodeCondition.Single;
                 kexBe.SyohinCodeCollection = ap.SyohinCodeCondition.Collection;
@@ -880,7 +880,7 @@ namespace TORMETO.Pelrinix.Integration
                 kexBe.DenpyoNo2 = ap.DenpyoNo2;
             }
 
-            if (ap.ProCodeCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.ProCodeCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.ProCode = ap.ProCodeCondition.Single;
                 kexBe.ProCodeCollection = ap.ProCodeCondition.Collection;
@@ -897,21 +897,21 @@ namespace TORMETO.Pelrinix.Integration
                 kexBe.SenpoTantosyaMei = ap.SenpoTantosyaMei;
             }
 
-            if (ap.TantosyaCodeCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.TantosyaCodeCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.TantosyaCode = ap.TantosyaCodeCondition.Single;
                 kexBe.TantosyaCodeCollection = ap.TantosyaCodeCondition.Collection;
                 kexBe.TantosyaCodeOperator = ap.TantosyaCodeCondition.Operator;
             }
 
-            if (ap.BumonCodeCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.BumonCodeCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.BumonCode = ap.BumonCodeCondition.Single;
                 kexBe.BumonCodeCollection = ap.BumonCodeCondition.Collection;
                 kexBe.BumonCodeOperator = ap.BumonCodeCondition.Operator;
             }
 
-            if (ap.TekiyoCodeCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.TekiyoCodeCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.TekiyoCode = ap.TekiyoCodeCondition.Single;
                 kexBe.TekiyoCodeCollection = ap.TekiyoCodeCondition.Collection;
@@ -945,17 +945,17 @@ namespace TORMETO.Pelrinix.Integration
 
             // For this flag, only the value is copied. The operator serves only to check that a
             // condition was given.
-            if (ap.FusenCommentFlagOperator != WhereQueryOperator.Unknown)
+            if (ap.FusenCommentFlagOperator != WhereQueryOperator.None)
             {
                 kexBe.FusenCommentFlag = ap.FusenCommentFlagEnum;
             }
 
-            if (ap.SyoninFlagOperator != WhereQueryOperator.Unknown)
+            if (ap.SyoninFlagOperator != WhereQueryOperator.None)
             {
                 kexBe.SyoninFlag = ap.SyoninFlagEnum;
             }
 
-            if (ap.KosinUserOperator != WhereQueryOperator.Unknown)
+            if (ap.KosinUserOperator != WhereQueryOperator.None)
             {
                 // The interface's KosinUser and Kosinbi conditions map to the internal
                 // NyuryokuUser and NyuryokuHizuke conditions.
@@ -963,7 +963,7 @@ namespace TORMETO.Pelrinix.Integration
                 kexBe.NyuryokuUserOperator = ap.KosinUserOperator;
             }
 
-            if (ap.KosinbiCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.KosinbiCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.NyuryokuHizuke = ap.KosinbiCondition.Single;
                 kexBe.NyuryokuHizukeCollection = ap.KosinbiCondition.Collection;
@@ -979,7 +979,7 @@ namespace TORMETO.Pelrinix.Integration
                 kexBe.Direction = ap.Direction;
             }
 
-            if (ap.SeikyubiCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.SeikyubiCondition.Operator != WhereQueryOperator.None)
             {
                 // Seikyubi conditions map to the second date field, DenpyoHizuke2.
                 kexBe.DenpyoHizuke2 = ap.SeikyubiCondition.Single;
@@ -988,42 +988,42 @@ namespace TORMETO.Pelrinix.Integration
             }
 
             // The TokuisakiKubun1 to 5 conditions map by number to Kubun1Code through Kubun5Code.
-            if (ap.TokuisakiKubun1Condition.Operator != WhereQueryOperator.Unknown)
+            if (ap.TokuisakiKubun1Condition.Operator != WhereQueryOperator.None)
             {
                 kexBe.Kubun1Code = ap.TokuisakiKubun1Condition.Single;
                 kexBe.Kubun1CodeCollection = ap.TokuisakiKubun1Condition.Collection;
                 kexBe.Kubun1CodeOperator = ap.TokuisakiKubun1Condition.Operator;
             }
 
-            if (ap.TokuisakiKubun2Condition.Operator != WhereQueryOperator.Unknown)
+            if (ap.TokuisakiKubun2Condition.Operator != WhereQueryOperator.None)
             {
                 kexBe.Kubun2Code = ap.TokuisakiKubun2Condition.Single;
                 kexBe.Kubun2CodeCollection = ap.TokuisakiKubun2Condition.Collection;
                 kexBe.Kubun2CodeOperator = ap.TokuisakiKubun2Condition.Operator;
             }
 
-            if (ap.TokuisakiKubun3Condition.Operator != WhereQueryOperator.Unknown)
+            if (ap.TokuisakiKubun3Condition.Operator != WhereQueryOperator.None)
             {
                 kexBe.Kubun3Code = ap.TokuisakiKubun3Condition.Single;
                 kexBe.Kubun3CodeCollection = ap.TokuisakiKubun3Condition.Collection;
                 kexBe.Kubun3CodeOperator = ap.TokuisakiKubun3Condition.Operator;
             }
 
-            if (ap.TokuisakiKubun4Condition.Operator != WhereQueryOperator.Unknown)
+            if (ap.TokuisakiKubun4Condition.Operator != WhereQueryOperator.None)
             {
                 kexBe.Kubun4Code = ap.TokuisakiKubun4Condition.Single;
                 kexBe.Kubun4CodeCollection = ap.TokuisakiKubun4Condition.Collection;
                 kexBe.Kubun4CodeOperator = ap.TokuisakiKubun4Condition.Operator;
             }
 
-            if (ap.TokuisakiKubun5Condition.Operator != WhereQueryOperator.Unknown)
+            if (ap.TokuisakiKubun5Condition.Operator != WhereQueryOperator.None)
             {
                 kexBe.Kubun5Code = ap.TokuisakiKubun5Condition.Single;
                 kexBe.Kubun5CodeCollection = ap.TokuisakiKubun5Condition.Collection;
                 kexBe.Kubun5CodeOperator = ap.TokuisakiKubun5Condition.Operator;
             }
 
-            if (ap.SeikyusakiCodeCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.SeikyusakiCodeCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.SeikyusakiCode = ap.SeikyusakiCodeCondition.Single;
                 kexBe.SeikyusakiCodeCollection = ap.SeikyusakiCodeCondition.Collection;
@@ -1040,7 +1040,7 @@ namespace TORMETO.Pelrinix.Integration
                 kexBe.SeikyuHojinBango = ap.SeikyusakiHojinBango;
             }
 
-            if (ap.MitsumoriNoCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.MitsumoriNoCondition.Operator != WhereQueryOperator.None)
             {
                 // Estimate and order number conditions map to the link number fields,
                 // LinkMitsumoriNo and LinkJuchuChumonNo.
@@ -1049,14 +1049,14 @@ namespace TORMETO.Pelrinix.Integration
                 kexBe.LinkMitsumoriNoOperator = ap.MitsumoriNoCondition.Operator;
             }
 
-            if (ap.JuchuNoCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.JuchuNoCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.LinkJuchuChumonNo = ap.JuchuNoCondition.Single;
                 kexBe.LinkJuchuChumonNoCollection = ap.JuchuNoCondition.Collection;
                 kexBe.LinkJuchuChumonNoOperator = ap.JuchuNoCondition.Operator;
             }
 
-            if (ap.ChokusosakiCodeCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.ChokusosakiCodeCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.ChokusosakiCode = ap.ChokusosakiCodeCondition.Single;
                 kexBe.ChokusosakiCodeCollection = ap.ChokusosakiCodeCondition.Collection;
@@ -1073,145 +1073,145 @@ namespace TORMETO.Pelrinix.Integration
                 kexBe.ChokusoHojinBango = ap.ChokusosakiHojinBango;
             }
 
-            if (ap.SokoCodeCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.SokoCodeCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.SokoCode = ap.SokoCodeCondition.Single;
                 kexBe.SokoCodeCollection = ap.SokoCodeCondition.Collection;
                 kexBe.SokoCodeOperator = ap.SokoCodeCondition.Operator;
             }
 
-            if (ap.KuOperator != WhereQueryOperator.Unknown)
+            if (ap.KuOperator != WhereQueryOperator.None)
             {
                 kexBe.Ku = ap.KuEnum;
                 kexBe.KuOperator = ap.KuOperator;
             }
 
-            if (ap.IrisuCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.IrisuCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.Irisu = ap.IrisuCondition.Single;
                 kexBe.IrisuCollection = ap.IrisuCondition.Collection;
                 kexBe.IrisuOperator = ap.IrisuCondition.Operator;
             }
 
-            if (ap.HakosuCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.HakosuCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.Hakosu = ap.HakosuCondition.Single;
                 kexBe.HakosuCollection = ap.HakosuCondition.Collection;
                 kexBe.HakosuOperator = ap.HakosuCondition.Operator;
             }
 
-            if (ap.SuryoCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.SuryoCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.Suryo = ap.SuryoCondition.Single;
                 kexBe.SuryoCollection = ap.SuryoCondition.Collection;
                 kexBe.SuryoOperator = ap.SuryoCondition.Operator;
             }
 
-            if (ap.TankaCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.TankaCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.Tanka = ap.TankaCondition.Single;
                 kexBe.TankaCollection = ap.TankaCondition.Collection;
                 kexBe.TankaOperator = ap.TankaCondition.Operator;
             }
 
-            if (ap.GenTankaCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.GenTankaCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.GenTanka = ap.GenTankaCondition.Single;
                 kexBe.GenTankaCollection = ap.GenTankaCondition.Collection;
                 kexBe.GenTankaOperator = ap.GenTankaCondition.Operator;
             }
 
-            if (ap.BaiTankaCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.BaiTankaCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.BaiTanka = ap.BaiTankaCondition.Single;
                 kexBe.BaiTankaCollection = ap.BaiTankaCondition.Collection;
                 kexBe.BaiTankaOperator = ap.BaiTankaCondition.Operator;
             }
 
-            if (ap.KingakuCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.KingakuCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.Kingaku = ap.KingakuCondition.Single;
                 kexBe.KingakuCollection = ap.KingakuCondition.Collection;
                 kexBe.KingakuOperator = ap.KingakuCondition.Operator;
             }
 
-            if (ap.GenkaCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.GenkaCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.Genka = ap.GenkaCondition.Single;
                 kexBe.GenkaCollection = ap.GenkaCondition.Collection;
                 kexBe.GenkaOperator = ap.GenkaCondition.Operator;
             }
 
-            if (ap.BaikaKingakuCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.BaikaKingakuCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.BaikaKingaku = ap.BaikaKingakuCondition.Single;
                 kexBe.BaikaKingakuCollection = ap.BaikaKingakuCondition.Collection;
                 kexBe.BaikaKingakuOperator = ap.BaikaKingakuCondition.Operator;
             }
 
-            if (ap.SyohinKomoku1Condition.Operator != WhereQueryOperator.Unknown)
+            if (ap.SyohinKomoku1Condition.Operator != WhereQueryOperator.None)
             {
                 kexBe.SyohinKomoku1 = ap.SyohinKomoku1Condition.Single;
                 kexBe.SyohinKomoku1Collection = ap.SyohinKomoku1Condition.Collection;
                 kexBe.SyohinKomoku1Operator = ap.SyohinKomoku1Condition.Operator;
             }
 
-            if (ap.SyohinKomoku2Condition.Operator != WhereQueryOperator.Unknown)
+            if (ap.SyohinKomoku2Condition.Operator != WhereQueryOperator.None)
             {
                 kexBe.SyohinKomoku2 = ap.SyohinKomoku2Condition.Single;
                 kexBe.SyohinKomoku2Collection = ap.SyohinKomoku2Condition.Collection;
                 kexBe.SyohinKomoku2Operator = ap.SyohinKomoku2Condition.Operator;
             }
 
-            if (ap.SyohinKomoku3Condition.Operator != WhereQueryOperator.Unknown)
+            if (ap.SyohinKomoku3Condition.Operator != WhereQueryOperator.None)
             {
                 kexBe.SyohinKomoku3 = ap.SyohinKomoku3Condition.Single;
                 kexBe.SyohinKomoku3Collection = ap.SyohinKomoku3Condition.Collection;
                 kexBe.SyohinKomoku3Operator = ap.SyohinKomoku3Condition.Operator;
             }
 
-            if (ap.UriageKomoku1Condition.Operator != WhereQueryOperator.Unknown)
+            if (ap.UriageKomoku1Condition.Operator != WhereQueryOperator.None)
             {
                 kexBe.UriageKomoku1 = ap.UriageKomoku1Condition.Single;
                 kexBe.UriageKomoku1Collection = ap.UriageKomoku1Condition.Collection;
                 kexBe.UriageKomoku1Operator = ap.UriageKomoku1Condition.Operator;
             }
 
-            if (ap.UriageKomoku2Condition.Operator != WhereQueryOperator.Unknown)
+            if (ap.UriageKomoku2Condition.Operator != WhereQueryOperator.None)
             {
                 kexBe.UriageKomoku2 = ap.UriageKomoku2Condition.Single;
                 kexBe.UriageKomoku2Collection = ap.UriageKomoku2Condition.Collection;
                 kexBe.UriageKomoku2Operator = ap.UriageKomoku2Condition.Operator;
             }
 
-            if (ap.UriageKomoku3Condition.Operator != WhereQueryOperator.Unknown)
+            if (ap.UriageKomoku3Condition.Operator != WhereQueryOperator.None)
             {
                 kexBe.UriageKomoku3 = ap.UriageKomoku3Condition.Single;
                 kexBe.UriageKomoku3Collection = ap.UriageKomoku3Condition.Collection;
                 kexBe.UriageKomoku3Operator = ap.UriageKomoku3Condition.Operator;
             }
 
-            if (ap.NyukinzumiFlagOperator != WhereQueryOperator.Unknown)
+            if (ap.NyukinzumiFlagOperator != WhereQueryOperator.None)
             {
                 kexBe.NyukinSumiFlag = ap.NyukinzumiFlagEnum;
                 kexBe.NyukinSumiFlagOperator = ap.NyukinzumiFlagOperator;
             }
 
-            if (ap.KaisyuYoteibiCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.KaisyuYoteibiCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.KaisyuYoteibi = ap.KaisyuYoteibiCondition.Single;
                 kexBe.KaisyuYoteibiCollection = ap.KaisyuYoteibiCondition.Collection;
                 kexBe.KaisyuYoteibiOperator = ap.KaisyuYoteibiCondition.Operator;
             }
 
-            if (ap.ZeiRitsuCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.ZeiRitsuCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.ZeiRitsu = ap.ZeiRitsuCondition.Single;
                 kexBe.ZeiRitsuCollection = ap.ZeiRitsuCondition.Collection;
                 kexBe.ZeiRitsuOperator = ap.ZeiRitsuCondition.Operator;
             }
 
-            if (ap.LotNoCondition.Operator != WhereQueryOperator.Unknown)
+            if (ap.LotNoCondition.Operator != WhereQueryOperator.None)
             {
                 kexBe.LotNo = ap.LotNoCondition.Single;
                 kexBe.LotNoCollection = ap.LotNoCondition.Collection;
@@ -1231,19 +1231,19 @@ namespace TORMETO.Pelrinix.Integration
         /// <param name="targetList">排他ロック対象BEリスト</param>
         /// <param name="query">呼び出し側で設定された値（QueryStringから取得）</param>
         /// <returns>統合処理結果</returns>
-        protected override IntegratedResult LockCore(List<BEInputSYK> targetList, NameValueCollection query)
+        protected override IntegratedResult LockCore(List<BusinessEntity.BEInputSYK> targetList, NameValueCollection query)
         {
             // 存在チェックの要否を取得する
             bool existCheck = GetExistCheck(query);
 
             // 中核メソッドを呼び出して排他ロックする
-            BILockResult<BEInputSYK> result = CPH4100Factory.Create().BatchLockIntegration(
+            BILockResult<BusinessEntity.BEInputSYK> result = CPH4100Factory.Create().BatchLockIntegration(
                         this.CallerId, targetList, existCheck);
 
             BILockInputSYKResult lockResult = new BILockInputSYKResult();
             // The lock and slip lists are filled only when the backend returns Ok. Otherwise they
             // stay empty and are never serialized.
-            if (result.Status == BusinessStatus.Ok)
+            if (result.Status == BusinessStatus.Success)
             {
                 // BE排他ロック結果から統合排他ロック結果（ロック結果BEリスト、売上情報BEリスト）へ設定
                 lockResult.ArrayOfBELock.AddRange(result.BELockList);
@@ -1253,7 +1253,7 @@ namespace TORMETO.Pelrinix.Integration
             }
 
             IntegratedResult retValue = new IntegratedResult();
-            if (result.Status == BusinessStatus.Ok)
+            if (result.Status == BusinessStatus.Success)
             {
                 // On success, the caller receives the lock result as XML in BusinessValue. On any
                 // other status, only the backend's status and messages are passed on.
@@ -1276,7 +1276,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // The transaction scope applies to sticky note updates in the same way as it does to
             // registration, modification and deletion.
-            if (ApiTool.ParseTransactionScope(query) == UriTransactionScope.WholeInRequest)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH4100Factory.Create().BatchModifyFusenIntegrationWholeTransaction(this.CallerId, beList);
             }

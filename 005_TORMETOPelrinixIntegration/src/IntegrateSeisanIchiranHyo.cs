@@ -136,20 +136,20 @@ namespace TORMETO.Pelrinix.Integration
             answer.Hani1 = ap.Hani1Enum;
             // Range bounds are copied only when the range item is not NONE; with NONE they keep
             // their base values.
-            if (answer.Hani1 != KomokuID.NONE)
+            if (answer.Hani1 != KomokuID.None)
             {
                 answer.Hani1From = ap.Hani1Condition.From;
                 answer.Hani1To = ap.Hani1Condition.To;
             }
             answer.Hani2 = ap.Hani2Enum;
             // The second range is checked on its own, with no dependence on the first.
-            if (answer.Hani2 != KomokuID.NONE)
+            if (answer.Hani2 != KomokuID.None)
             {
                 answer.Hani2From = ap.Hani2Condition.From;
                 answer.Hani2To = ap.Hani2Condition.To;
             }
             answer.Hani3 = ap.Hani3Enum;
-            if (answer.Hani3 != KomokuID.NONE)
+            if (answer.Hani3 != KomokuID.None)
             {
                 answer.Hani3From = ap.Hani3Condition.From;
                 answer.Hani3To = ap.Hani3Condition.To;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using TORMETO.Pelrinix.BusinessEntity;
 using TORMETO.Pelrinix.Tools;
-using TORMETO.BusinessEntity;
 using TORMETO.Pelrinix.ClientProxy;
 using TORMETO.BaseFramework;
 using TORMETO.ApplicationIntegration;
@@ -71,7 +70,7 @@ namespace TORMETO.Pelrinix.Integration
 			// Only an explicit whole-integration scope runs the batch in one transaction; a
 			// missing or other value falls back to Independence, where each record is handled on
 			// its own.
-			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Independence) == UriTransactionScope.WholeIntegration)
+			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
 			{
 				return CPC1700Factory.Create().BatchCreateIntegrationWholeTransaction(CallerId, targetList);
 			}
@@ -83,7 +82,7 @@ namespace TORMETO.Pelrinix.Integration
 
 		protected override BEIntegrationResultList<TORMETO.Pelrinix.BusinessEntity.BEMasterSet> ModifyCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterSet> targetList, NameValueCollection query)
 		{
-			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Independence) == UriTransactionScope.WholeIntegration)
+			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
 			{
 				return CPC1700Factory.Create().BatchModifyIntegrationWholeTransaction(CallerId, targetList);
 			}
@@ -95,7 +94,7 @@ namespace TORMETO.Pelrinix.Integration
 
 		protected override BEResultListForIntegrationErasure EraseCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterSet> targetList, NameValueCollection query)
 		{
-			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Independence) == UriTransactionScope.WholeIntegration)
+			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
 			{
 				return CPC1700Factory.Create().BatchEraseIntegrationWholeTransaction(CallerId, targetList);
 			}
@@ -230,7 +229,7 @@ namespace TORMETO.Pelrinix.Integration
 
 			// The code filter is applied only when the API condition carries an operator, and then
 			// single value, collection and operator are copied together so they stay consistent.
-			if (ap.SetSyohinCodeCondition.Operator != WhereQueryOperator.Uncondition)
+			if (ap.SetSyohinCodeCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.SetSyohinCode = ap.SetSyohinCodeCondition.Single;
 				condition.SetSyohinCodeCollection = ap.SetSyohinCodeCondition.Collection;
@@ -248,7 +247,7 @@ namespace TORMETO.Pelrinix.Integration
 			var baseResult = CPC1700Factory.Create().BatchLockIntegration(CallerId, targetList, existCheck);
 
 			var lockResult = new BILockMasterSetResult();
-			if (baseResult.Status == BusinessStatus.NoError)
+			if (baseResult.Status == BusinessStatus.Success)
 			{
 				// The cast assumes the lock call returns a BILockResult; any other result type
 				// would throw InvalidCastException here.
@@ -257,7 +256,7 @@ namespace TORMETO.Pelrinix.Integration
 			}
 
 			var result = new IntegratedResult();
-			if (baseResult.Status == BusinessStatus.NoError)
+			if (baseResult.Status == BusinessStatus.Success)
 			{
 				result.BusinessValue = TORMETO.BaseFramework.IntegrationHelper.SerializeToXml(lockResult);
 			}

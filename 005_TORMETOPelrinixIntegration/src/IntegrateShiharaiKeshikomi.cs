@@ -86,7 +86,7 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // The transaction scope is parsed while the lock is held. Whole sends the batch as
                 // a single transaction; every other value uses the per-item call.
-                UriTransactionScope scope = ApiTool.ParseTransactionScope(query);
+                UriTransactionScope scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
 
                 if (scope == UriTransactionScope.Whole)
                 {
@@ -175,7 +175,7 @@ namespace TORMETO.Pelrinix.Integration
 
                 // Error details are copied only for failed slips. A successful slip reports only
                 // its ID and sequence list.
-                if (keshikomiResult.InnerStatus == BusinessStatus.Failed)
+                if (keshikomiResult.InnerStatus == BusinessStatus.Failure)
                 {
                     tmp.ErrorLevel = keshikomiResult.ErrorLevel;
                     tmp.InnerResult = keshikomiResult.InnerResult;
@@ -189,7 +189,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // Failure status is applied only when the batch failed, and after the XML body is set,
             // so callers still get every slip's outcome.
-            if (result.Status == BusinessStatus.Failed)
+            if (result.Status == BusinessStatus.Failure)
             {
                 integratedResult.FromBusinessResult(result);
             }

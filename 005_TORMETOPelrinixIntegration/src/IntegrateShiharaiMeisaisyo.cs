@@ -84,7 +84,7 @@ namespace TORMETO.Pelrinix.Integration
                 integRet.BusinessValue = IntegrationHelper.SerializeToXml(result);
                 // Only a Normal status is copied into the integrated result; any other status
                 // leaves the result's own status fields as newly constructed.
-                if (result.Status == BusinessStatus.Normal)
+                if (result.Status == BusinessStatus.Success)
                 {
                     integRet.FromBusinessResult(result);
                 }

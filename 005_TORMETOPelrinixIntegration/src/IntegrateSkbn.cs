@@ -122,7 +122,7 @@ namespace TORMETO.Pelrinix.Integration
             // Without a transaction scope in the query the default is Always; only an explicit
             // Whole runs the whole batch in a single transaction, every other value uses the
             // per-item batch call.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Always) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPC1F00Factory.Create().BatchCreateIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -142,7 +142,7 @@ namespace TORMETO.Pelrinix.Integration
         protected override BEIntegrationResultList<TORMETO.Pelrinix.BusinessEntity.BEMasterSyohinKubun> ModifyCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterSyohinKubun> targetList, NameValueCollection query)
         {
             // Same scope rule as create: only Whole commits the batch as one unit.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Always) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPC1F00Factory.Create().BatchModifyIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -162,7 +162,7 @@ namespace TORMETO.Pelrinix.Integration
         protected override BEResultListForIntegrationErasure EraseCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterSyohinKubun> targetList, NameValueCollection query)
         {
             // Same scope rule as create: only Whole commits the batch as one unit.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Always) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPC1F00Factory.Create().BatchEraseIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -330,7 +330,7 @@ namespace TORMETO.Pelrinix.Integration
             BILockMasterSyohinKubunResult returnValue = new BILockMasterSyohinKubunResult();
 
             // ロック出来ていない場合はロックデータを含めなくてよい
-            if (result.Status == BusinessStatus.Ok)
+            if (result.Status == BusinessStatus.Success)
             {
                 // Locks and entities are added only on Ok, so a failed lock never returns partial
                 // lock data.
@@ -339,7 +339,7 @@ namespace TORMETO.Pelrinix.Integration
             }
 
             IntegratedResult integratedResult = new IntegratedResult();
-            if (result.Status == BusinessStatus.Ok)
+            if (result.Status == BusinessStatus.Success)
             {
                 // On success the caller gets the serialized lock result as the business value.
                 integratedResult.BusinessValue = IntegrationHelper.SerializeToXml(returnValue);

@@ -134,7 +134,7 @@ namespace TORMETO.Pelrinix.Integration
             // The transaction scope defaults to Function when the query does not name one. Only an
             // explicit Whole routes the batch to the single-transaction variant. Any other scope
             // uses the per-item batch call.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Function) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS6100Factory.Create().BatchCreateIntegrationWholeTransaction(CallerId, targetList);
             }
@@ -154,7 +154,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // The scope rule is the same as for adding. Whole uses one transaction for the whole
             // list, and everything else uses the per-item batch call.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Function) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS6100Factory.Create().BatchModifyIntegrationWholeTransaction(CallerId, targetList);
             }
@@ -174,7 +174,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // The scope rule is the same as for adding and changing. Deletion results come back as
             // an erasure result list rather than an entity result list.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Function) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS6100Factory.Create().BatchEraseIntegrationWholeTransaction(CallerId, targetList);
             }
@@ -654,13 +654,13 @@ namespace TORMETO.Pelrinix.Integration
             var lockResult = new BILockInputSKNResult();
             // Lock entries and entities are gathered only on a completed status. On any other
             // status the lock result stays empty and is not sent.
-            if (result.Status == BusinessStatus.Complate)
+            if (result.Status == BusinessStatus.Success)
             {
                 lockResult.ArrayOfBELock.AddRange(result.BELockList);
                 lockResult.ArrayOfBEInputSKN.AddRange(CopyToAPEntity(result.EntityList));
             }
             var value = new IntegratedResult();
-            if (result.Status == BusinessStatus.Complate)
+            if (result.Status == BusinessStatus.Success)
             {
                 // On success the caller receives the lock result serialized as XML in
                 // BusinessValue.
@@ -685,7 +685,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // Sticky-note updates follow the same scope rule. With Whole they go through the
             // single-transaction call, and otherwise through the per-item batch call.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Function) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS6100Factory.Create().BatchModifyFusenIntegrationWholeTransaction(CallerId, beList);
             }

@@ -113,12 +113,12 @@ namespace TORMETO.Pelrinix.Integration
                     BusinessEntity.BESlipApproveCondition approveCondition = DeserializeCondition(condition, query, true);
                     // ApproveFlg is set from the verb and not from the caller's XML, so the verb
                     // alone decides between approval and disapproval.
-                    approveCondition.ApproveFlg = OnOffType.ON;
+                    approveCondition.ApproveFlg = OnOffType.On;
                     return this.ApproveCore(query, approveCondition);
                 // [非承認]
                 case "Disapprove":
                     BusinessEntity.BESlipApproveCondition disapproveCondition = DeserializeCondition(condition, query, false);
-                    disapproveCondition.ApproveFlg = OnOffType.OFF;
+                    disapproveCondition.ApproveFlg = OnOffType.Off;
                     return this.ApproveCore(query, disapproveCondition);
             }
 
@@ -139,7 +139,7 @@ namespace TORMETO.Pelrinix.Integration
             // contend for the same key.
             return this.ExclusiveProcessScope(
                 programId: this.ProgramId,
-                dataId: this.SymbolName + "516",
+                errorCode: this.SymbolName + "516",
                 func: () =>
                 {
                     // The transaction scope comes from the query and defaults to Individual. Only
@@ -189,7 +189,7 @@ namespace TORMETO.Pelrinix.Integration
             var afterCondition = new BusinessEntity.BESlipApproveCondition()
             {
                 InquiryDenpyo = beforeCondition.InquiryDenpyoEnum,
-                SyoninFlag = (forReconcile) ? beforeCondition.SyoninFlagEnum : BECK400Condition.SearchAppType.ALLDATA, // 承認解除は使われない条件なので ALLDATA
+                SyoninFlag = (forReconcile) ? beforeCondition.SyoninFlagEnum : BECK400Condition.SearchAppType.全件, // 承認解除は使われない条件なので ALLDATA
                 GetDataTime = beforeCondition.GetDataTime,
                 SlipApproveIdList = beforeCondition.SlipApproveIdList
             };
@@ -216,12 +216,12 @@ namespace TORMETO.Pelrinix.Integration
             businessResult.Target.ForEach(approveResult =>
             {
                 var putResult = new SlipApproveResult { Target = approveResult.Target };
-                if (approveResult.InnerStatus == BusinessStatus.EXCEPTION)
+                if (approveResult.InnerStatus == BusinessStatus.Failure)
                 {
                     putResult.ErrorLevel = approveResult.ErrorLevel;
                     putResult.InnerResult = approveResult.InnerResult;
                     putResult.SetErrorInfo(approveResult.ErrorCode, approveResult.ErrorMessage);
-                    putResult.InnerStatus = BusinessStatus.EXCEPTION;
+                    putResult.InnerStatus = BusinessStatus.Failure;
                 }
                 tmpResult.Add(putResult);
             });
@@ -231,7 +231,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // The overall status is taken from the business result only on EXCEPTION. In every
             // other case the result keeps its default state.
-            if (businessResult.Status == BusinessStatus.EXCEPTION)
+            if (businessResult.Status == BusinessStatus.Failure)
             {
                 // 最終結果として本体処理の結果のステータスを返す
                 ret.FromBusinessResult(businessResult);
@@ -340,7 +340,7 @@ namespace TORMETO.Pelrinix.Integration
             if (!string.IsNullOrEmpty(ap.SyuBumon))
             {
                 pelrinixCondition.Bumon = ap.SyuBumon;   //部署コード
-                pelrinixCondition.BumonOperator = WhereQueryOperator.Equals;    //部署コードオペレータ
+                pelrinixCondition.BumonOperator = WhereQueryOperator.Equal;    //部署コードオペレータ
             }
             else
             {
@@ -355,7 +355,7 @@ namespace TORMETO.Pelrinix.Integration
             if (!string.IsNullOrEmpty(ap.Syutantosya))
             {
                 pelrinixCondition.Tantosya = ap.Syutantosya;  //担当者
-                pelrinixCondition.TantosyaOperator = WhereQueryOperator.Equals;    //担当者オペレータ
+                pelrinixCondition.TantosyaOperator = WhereQueryOperator.Equal;    //担当者オペレータ
             }
             else
             {
@@ -373,7 +373,7 @@ namespace TORMETO.Pelrinix.Integration
             if (ap.NyuryokuUser != 0)
             {
                 pelrinixCondition.NyuryokuUser = ap.NyuryokuUser;   //入力者
-                pelrinixCondition.NyuryokuUserOperator = WhereQueryOperator.Equals;    //入力者オペレータ
+                pelrinixCondition.NyuryokuUserOperator = WhereQueryOperator.Equal;    //入力者オペレータ
             }
             else
             {

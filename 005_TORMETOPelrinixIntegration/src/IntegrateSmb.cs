@@ -5,7 +5,6 @@ using System.Text;
 using System.Reflection;
 using TORMETO.Pelrinix.BusinessEntity;
 using TORMETO.Pelrinix.Tools;
-using TORMETO.BusinessEntity;
 using TORMETO.Pelrinix.ClientProxy;
 using TORMETO.BaseFramework;
 using TORMETO.ApplicationIntegration;
@@ -70,7 +69,7 @@ namespace TORMETO.Pelrinix.Integration
 
 		protected override BEIntegrationResultList<TORMETO.Pelrinix.BusinessEntity.BEMasterShimebi> CreateCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterShimebi> targetList, NameValueCollection query)
 		{
-			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Independence) == UriTransactionScope.WholeIntegration)
+			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
 			{
 				return CPC1E00Factory.Create().BatchCreateIntegrationWholeTransaction(CallerId, targetList);
 			}
@@ -82,7 +81,7 @@ namespace TORMETO.Pelrinix.Integration
 
 		protected override BEIntegrationResultList<TORMETO.Pelrinix.BusinessEntity.BEMasterShimebi> ModifyCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterShimebi> targetList, NameValueCollection query)
 		{
-			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Independence) == UriTransactionScope.WholeIntegration)
+			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
 			{
 				return CPC1E00Factory.Create().BatchModifyIntegrationWholeTransaction(CallerId, targetList);
 			}
@@ -94,7 +93,7 @@ namespace TORMETO.Pelrinix.Integration
 
 		protected override BEResultListForIntegrationErasure EraseCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterShimebi> targetList, NameValueCollection query)
 		{
-			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Independence) == UriTransactionScope.WholeIntegration)
+			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
 			{
 				return CPC1E00Factory.Create().BatchEraseIntegrationWholeTransaction(CallerId, targetList);
 			}
@@ -181,12 +180,12 @@ namespace TORMETO.Pelrinix.Integration
 
 			// System kind uses a plain operator field rather than a condition object, so only the
 			// single value and operator are copied; there is no collection form.
-			if (ap.SystemKubunOperator != WhereQueryOperator.Uncondition)
+			if (ap.SystemKubunOperator != WhereQueryOperator.None)
 			{
 				condition.SystemKubun = ap.SystemKubunEnum;
 				condition.SystemKubunOperator = ap.SystemKubunOperator;
 			}
-			if (ap.ShimebiCodeCondition.Operator != WhereQueryOperator.Uncondition)
+			if (ap.ShimebiCodeCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.ShimebiCode = ap.ShimebiCodeCondition.Single;
 				condition.ShimebiCodeCollection = ap.ShimebiCodeCondition.Collection;
@@ -202,7 +201,7 @@ namespace TORMETO.Pelrinix.Integration
 			var baseResult = CPC1E00Factory.Create().BatchLockIntegration(CallerId, targetList, existCheck);
 
 			var lockResult = new BILockMasterShimebiResult();
-			if (baseResult.Status == BusinessStatus.NoError)
+			if (baseResult.Status == BusinessStatus.Success)
 			{
 				// On failure the lock result stays empty and is discarded; only the success path
 				// serializes it.
@@ -211,7 +210,7 @@ namespace TORMETO.Pelrinix.Integration
 			}
 
 			var result = new IntegratedResult();
-			if (baseResult.Status == BusinessStatus.NoError)
+			if (baseResult.Status == BusinessStatus.Success)
 			{
 				result.BusinessValue = TORMETO.BaseFramework.IntegrationHelper.SerializeToXml(lockResult);
 			}

@@ -57,7 +57,7 @@ namespace TORMETO.Pelrinix.Integration
 			// The transaction scope comes from the query. "Whole" runs the batch as one
 			// transaction; any other value uses the per-record batch call, so its results can mix
 			// successes and failures.
-			var trans = ApiTool.ParseTransactionScope(query);
+			var trans = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
 			if (trans == UriTransactionScope.Whole) {
 				return CPC1300Factory.Create().BatchCreateIntegrationWholeTransaction(CallerId, targetList);
 			} else {
@@ -70,7 +70,7 @@ namespace TORMETO.Pelrinix.Integration
 		protected override BEIntegrationResultList<TORMETO.Pelrinix.BusinessEntity.BEMasterSms> ModifyCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterSms> targetList, NameValueCollection query) {
 			// Same scope rule as for creation: "Whole" commits or fails the whole list together,
 			// anything else updates record by record.
-			var trans = ApiTool.ParseTransactionScope(query);
+			var trans = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
 			if (trans == UriTransactionScope.Whole) {
 				return CPC1300Factory.Create().BatchModifyIntegrationWholeTransaction(CallerId, targetList);
 			} else {
@@ -83,7 +83,7 @@ namespace TORMETO.Pelrinix.Integration
 		protected override BEResultListForIntegrationErasure EraseCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterSms> targetList, NameValueCollection query) {
 			// Same scope rule for deletion. The result type is specific to erasure rather than the
 			// shared integration result list.
-			var trans = ApiTool.ParseTransactionScope(query);
+			var trans = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
 			if (trans == UriTransactionScope.Whole) {
 				return CPC1300Factory.Create().BatchEraseIntegrationWholeTransaction(CallerId, targetList);
 			} else {
@@ -489,7 +489,7 @@ namespace TORMETO.Pelrinix.Integration
 			BILockMasterSmsResult lockResult = new BILockMasterSmsResult();
             // The lock list and the entity snapshot are filled only on success. On any other
             // status the lists stay empty and are never serialized.
-            if (result.Status == BusinessStatus.Ok) {
+            if (result.Status == BusinessStatus.Success) {
                 lockResult.ArrayOfBELock.AddRange(result.BELockList);
 				lockResult.ArrayOfBEMasterSms.AddRange(CopyToAPEntity(result.EntityList));
 			}
@@ -497,7 +497,7 @@ namespace TORMETO.Pelrinix.Integration
 			IntegratedResult asResult = new IntegratedResult();
 			// On success the caller receives the lock result as XML in BusinessValue. Otherwise
 			// only the business status and messages are carried over by FromBusinessResult.
-			if (result.Status == BusinessStatus.Ok) {
+			if (result.Status == BusinessStatus.Success) {
 				// XML文に変換して返す
 				asResult.BusinessValue = IntegrationHelper.SerializeToXml(lockResult);
 			} else {

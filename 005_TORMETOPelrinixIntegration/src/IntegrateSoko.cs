@@ -4,7 +4,6 @@ using System.Collections.Specialized;
 using System.Text;
 using TORMETO.Pelrinix.BusinessEntity;
 using TORMETO.Pelrinix.Tools;
-using TORMETO.BusinessEntity;
 using TORMETO.Pelrinix.ClientProxy;
 using TORMETO.BaseFramework;
 using TORMETO.ApplicationIntegration;
@@ -71,7 +70,7 @@ namespace TORMETO.Pelrinix.Integration
 
 		protected override BEIntegrationResultList<TORMETO.Pelrinix.BusinessEntity.BEMasterSoko> CreateCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterSoko> targetList, NameValueCollection query)
 		{
-			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Independence) == UriTransactionScope.WholeIntegration)
+			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
 			{
 				return CPS1D00Factory.Create().BatchCreateIntegrationWholeTransaction(CallerId, targetList);
 			}
@@ -83,7 +82,7 @@ namespace TORMETO.Pelrinix.Integration
 
 		protected override BEIntegrationResultList<TORMETO.Pelrinix.BusinessEntity.BEMasterSoko> ModifyCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterSoko> targetList, NameValueCollection query)
 		{
-			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Independence) == UriTransactionScope.WholeIntegration)
+			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
 			{
 				return CPS1D00Factory.Create().BatchModifyIntegrationWholeTransaction(CallerId, targetList);
 			}
@@ -95,7 +94,7 @@ namespace TORMETO.Pelrinix.Integration
 
 		protected override BEResultListForIntegrationErasure EraseCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterSoko> targetList, NameValueCollection query)
 		{
-			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Independence) == UriTransactionScope.WholeIntegration)
+			if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
 			{
 				return CPS1D00Factory.Create().BatchEraseIntegrationWholeTransaction(CallerId, targetList);
 			}
@@ -154,7 +153,7 @@ namespace TORMETO.Pelrinix.Integration
 
 			// The single value, collection and operator are copied together only when an operator
 			// is set, leaving the code unfiltered otherwise.
-			if (ap.SokoCodeCondition.Operator != WhereQueryOperator.Uncondition)
+			if (ap.SokoCodeCondition.Operator != WhereQueryOperator.None)
 			{
 				condition.SokoCode = ap.SokoCodeCondition.Single;
 				condition.SokoCodeCollection = ap.SokoCodeCondition.Collection;
@@ -170,7 +169,7 @@ namespace TORMETO.Pelrinix.Integration
 			var baseResult = CPS1D00Factory.Create().BatchLockIntegration(CallerId, targetList, existCheck);
 
 			var lockResult = new BILockMasterSokoResult();
-			if (baseResult.Status == BusinessStatus.NoError)
+			if (baseResult.Status == BusinessStatus.Success)
 			{
 				// Locks and the locked records are returned together in one serialized result,
 				// only when the lock call reports no error.
@@ -179,7 +178,7 @@ namespace TORMETO.Pelrinix.Integration
 			}
 
 			var result = new IntegratedResult();
-			if (baseResult.Status == BusinessStatus.NoError)
+			if (baseResult.Status == BusinessStatus.Success)
 			{
 				result.BusinessValue = TORMETO.BaseFramework.IntegrationHelper.SerializeToXml(lockResult);
 			}

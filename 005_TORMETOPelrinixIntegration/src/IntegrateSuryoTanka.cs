@@ -149,7 +149,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             var copied = base.CopyToPelrinixCondition(be, ap);
 
-            if (ap.SyohinCodeCondition.Operator != WhereQueryOperator.Ignore)
+            if (ap.SyohinCodeCondition.Operator != WhereQueryOperator.None)
             {
                 copied.SyohinCode = ap.SyohinCodeCondition.Single;
                 copied.SyohinCodeCollection = ap.SyohinCodeCondition.Collection;
@@ -161,35 +161,35 @@ namespace TORMETO.Pelrinix.Integration
                 copied.SyohinMei = ap.SyohinMei;
                 copied.SyohinMeiOperator = ap.SyohinMeiOperator;
             }
-            if (ap.SyohinKubun1Condition.Operator != WhereQueryOperator.Ignore)
+            if (ap.SyohinKubun1Condition.Operator != WhereQueryOperator.None)
             {
                 copied.SyohinKubun1 = ap.SyohinKubun1Condition.Single;
                 copied.SyohinKubun1Collection = ap.SyohinKubun1Condition.Collection;
                 copied.SyohinKubun1Operator = ap.SyohinKubun1Condition.Operator;
             }
 
-            if (ap.SyohinKubun2Condition.Operator != WhereQueryOperator.Ignore)
+            if (ap.SyohinKubun2Condition.Operator != WhereQueryOperator.None)
             {
                 copied.SyohinKubun2 = ap.SyohinKubun2Condition.Single;
                 copied.SyohinKubun2Collection = ap.SyohinKubun2Condition.Collection;
                 copied.SyohinKubun2Operator = ap.SyohinKubun2Condition.Operator;
             }
 
-            if (ap.SyohinKubun3Condition.Operator != WhereQueryOperator.Ignore)
+            if (ap.SyohinKubun3Condition.Operator != WhereQueryOperator.None)
             {
                 copied.SyohinKubun3 = ap.SyohinKubun3Condition.Single;
                 copied.SyohinKubun3Collection = ap.SyohinKubun3Condition.Collection;
                 copied.SyohinKubun3Operator = ap.SyohinKubun3Condition.Operator;
             }
 
-            if (ap.SyohinKubun4Condition.Operator != WhereQueryOperator.Ignore)
+            if (ap.SyohinKubun4Condition.Operator != WhereQueryOperator.None)
             {
                 copied.SyohinKubun4 = ap.SyohinKubun4Condition.Single;
                 copied.SyohinKubun4Collection = ap.SyohinKubun4Condition.Collection;
                 copied.SyohinKubun4Operator = ap.SyohinKubun4Condition.Operator;
             }
 
-            if (ap.SyohinKubun5Condition.Operator != WhereQueryOperator.Ignore)
+            if (ap.SyohinKubun5Condition.Operator != WhereQueryOperator.None)
             {
                 copied.SyohinKubun5 = ap.SyohinKubun5Condition.Single;
                 copied.SyohinKubun5Collection = ap.SyohinKubun5Condition.Collection;

@@ -127,7 +127,7 @@ namespace TORMETO.Pelrinix.Integration
             // The transaction scope is read from the query and defaults to one transaction per
             // entity; only WholeTransaction sends the batch down the whole-transaction path, and
             // any other value uses per-entity processing.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.EachEntity) == UriTransactionScope.WholeTransaction)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS3500Factory.Create().BatchCreateIntegrationWholeTransaction(CallerId, targetList);
             }
@@ -148,7 +148,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // Same scope rule as CreateCore: the default is per entity, and only WholeTransaction
             // makes the whole batch one transaction.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.EachEntity) == UriTransactionScope.WholeTransaction)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS3500Factory.Create().BatchModifyIntegrationWholeTransaction(CallerId, targetList);
             }
@@ -168,7 +168,7 @@ namespace TORMETO.Pelrinix.Integration
         protected override BEResultListForIntegrationErasure EraseCore(string entity, List<BEInputTEHAPI> targetList, NameValueCollection query)
         {
             // Same scope rule as CreateCore, applied to deletion.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.EachEntity) == UriTransactionScope.WholeTransaction)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPS3500Factory.Create().BatchEraseIntegrationWholeTransaction(CallerId, targetList);
             }
@@ -598,7 +598,7 @@ namespace TORMETO.Pelrinix.Integration
             BILockInputTEHResult ap = new BILockInputTEHResult();
             // Locks and converted entities are added only on Normal status; otherwise the result
             // carries only the business status and messages.
-            if (rslt.Status == BusinessStatus.Normal)
+            if (rslt.Status == BusinessStatus.Success)
             {
                 ap.ArrayOfBELock.AddRange(rslt.BELockList);
                 // Locked entities are turned back into interface entities, so the response uses
@@ -607,7 +607,7 @@ namespace TORMETO.Pelrinix.Integration
             }
 
             IntegratedResult result = new IntegratedResult();
-            if (rslt.Status == BusinessStatus.Normal)
+            if (rslt.Status == BusinessStatus.Success)
             {
                 // On success the lock list and the entities go back serialized as XML in
                 // BusinessValue.

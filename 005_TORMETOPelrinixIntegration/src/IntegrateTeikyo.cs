@@ -119,7 +119,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // Without a transaction scope in the query the default is Always; only an explicit
             // Whole runs the whole batch in a single transaction.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Always) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPC1D00Factory.Create().BatchCreateIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -140,7 +140,7 @@ namespace TORMETO.Pelrinix.Integration
         protected override BEIntegrationResultList<TORMETO.Pelrinix.BusinessEntity.BEMasterTekiyo> ModifyCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterTekiyo> targetList, NameValueCollection query)
         {
             // Same scope rule as create: only Whole commits the batch as one unit.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Always) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPC1D00Factory.Create().BatchModifyIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -160,7 +160,7 @@ namespace TORMETO.Pelrinix.Integration
         protected override BEResultListForIntegrationErasure EraseCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEMasterTekiyo> targetList, NameValueCollection query)
         {
             // Same scope rule as create: only Whole commits the batch as one unit.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Always) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPC1D00Factory.Create().BatchEraseIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -323,7 +323,7 @@ namespace TORMETO.Pelrinix.Integration
             BILockMasterTekiyoResult returnValue = new BILockMasterTekiyoResult();
 
             // ロック出来ていない場合はロックデータを含めなくてよい
-            if (result.Status == BusinessStatus.Ok)
+            if (result.Status == BusinessStatus.Success)
             {
                 // Locks and entities are added only on Ok, so a failed lock never returns partial
                 // lock data.
@@ -332,7 +332,7 @@ namespace TORMETO.Pelrinix.Integration
             }
 
             IntegratedResult integratedResult = new IntegratedResult();
-            if (result.Status == BusinessStatus.Ok)
+            if (result.Status == BusinessStatus.Success)
             {
                 // On success the caller gets the serialized lock result as the business value.
                 integratedResult.BusinessValue = IntegrationHelper.SerializeToXml(returnValue);

@@ -8,10 +8,8 @@ namespace TORMETO.Pelrinix.Integration
     using System;
     using System.Collections.Generic;
     using System.Collections.Specialized;
-    using BEMasterTokuisakiKubun = TORMETO.Pelrinix.BusinessEntity.BEMasterTokuisakiKubun;
-    using BEMasterTokuisakiKubunCondition = TORMETO.Pelrinix.BusinessEntity.BEMasterTokuisakiKubunCondition;
 
-    internal sealed class IntegrateTkbn : PelrinixAccessor<BEMasterTokuisakiKubun, TORMETO.ApplicationIntegration.BEMasterTokuisakiKubun, BEMasterTokuisakiKubunCondition, TORMETO.ApplicationIntegration.BEMasterTokuisakiKubunCondition>
+    internal sealed class IntegrateTkbn : PelrinixAccessor<BusinessEntity.BEMasterTokuisakiKubun, TORMETO.Pelrinix.Integration.BEMasterTokuisakiKubun, BusinessEntity.BEMasterTokuisakiKubunCondition, TORMETO.Pelrinix.Integration.BEMasterTokuisakiKubunCondition>
     {
         public IntegrateTkbn(string entityPath, string callerId)
             : base(entityPath, callerId)
@@ -23,9 +21,9 @@ namespace TORMETO.Pelrinix.Integration
         /// as KubunIdEnum on the interface side, and CopyToPelrinixEntity must map it back the same way
         /// so round trips keep the value.
         /// </summary>
-        protected override TORMETO.ApplicationIntegration.BEMasterTokuisakiKubun CopyToAPEntity(BEMasterTokuisakiKubun be, TORMETO.ApplicationIntegration.BEMasterTokuisakiKubun ap)
+        protected override TORMETO.Pelrinix.Integration.BEMasterTokuisakiKubun CopyToAPEntity(BusinessEntity.BEMasterTokuisakiKubun be, TORMETO.Pelrinix.Integration.BEMasterTokuisakiKubun ap)
         {
-            TORMETO.ApplicationIntegration.BEMasterTokuisakiKubun bemasteris = base.CopyToAPEntity(be, ap);
+            TORMETO.Pelrinix.Integration.BEMasterTokuisakiKubun bemasteris = base.CopyToAPEntity(be, ap);
             bemasteris.KubunIdEnum = be.KubunId;
             bemasteris.TokuisakiKubunCode = be.TokuisakiKubunCode;
             bemasteris.TokuisakiKubunMei = be.TokuisakiKubunMei;
@@ -35,9 +33,9 @@ namespace TORMETO.Pelrinix.Integration
             return bemasteris;
         }
 
-        protected override BEMasterTokuisakiKubun CopyToPelrinixEntity(TORMETO.ApplicationIntegration.BEMasterTokuisakiKubun ap, BEMasterTokuisakiKubun be)
+        protected override BusinessEntity.BEMasterTokuisakiKubun CopyToPelrinixEntity(TORMETO.Pelrinix.Integration.BEMasterTokuisakiKubun ap, BusinessEntity.BEMasterTokuisakiKubun be)
         {
-            BEMasterTokuisakiKubun bemastertokuisakikubun = base.CopyToPelrinixEntity(ap, be);
+            BusinessEntity.BEMasterTokuisakiKubun bemastertokuisakikubun = base.CopyToPelrinixEntity(ap, be);
             bemastertokuisakikubun.KubunId = ap.KubunIdEnum;
             bemastertokuisakikubun.TokuisakiKubunCode = ap.TokuisakiKubunCode;
             bemastertokuisakikubun.TokuisakiKubunMei = ap.TokuisakiKubunMei;
@@ -45,9 +43,9 @@ namespace TORMETO.Pelrinix.Integration
             return bemastertokuisakikubun;
         }
 
-        protected override BEMasterTokuisakiKubunCondition CopyToPelrinixCondition(BEMasterTokuisakiKubunCondition be, TORMETO.ApplicationIntegration.BEMasterTokuisakiKubunCondition ap)
+        protected override BusinessEntity.BEMasterTokuisakiKubunCondition CopyToPelrinixCondition(BusinessEntity.BEMasterTokuisakiKubunCondition be, TORMETO.Pelrinix.Integration.BEMasterTokuisakiKubunCondition ap)
         {
-            BEMasterTokuisakiKubunCondition condition = base.CopyToPelrinixCondition(be, ap);
+            BusinessEntity.BEMasterTokuisakiKubunCondition condition = base.CopyToPelrinixCondition(be, ap);
             // Only fields whose operator is not None are copied, so an unused criterion stays
             // unset on the condition instead of filtering on a default value.
             if (WhereQueryOperator.None != ap.KubunIdOperator)
@@ -66,9 +64,9 @@ namespace TORMETO.Pelrinix.Integration
             return condition;
         }
 
-        protected override BEMasterTokuisakiKubunCondition CreateCondition(NameValueCollection query)
+        protected override BusinessEntity.BEMasterTokuisakiKubunCondition CreateCondition(NameValueCollection query)
         {
-            BEMasterTokuisakiKubunCondition condition = base.CreateCondition(query);
+            BusinessEntity.BEMasterTokuisakiKubunCondition condition = base.CreateCondition(query);
             // A key that is absent or has an empty value leaves the code filter unset rather than
             // matching an empty code.
             if (null != query["Code"])
@@ -84,15 +82,15 @@ namespace TORMETO.Pelrinix.Integration
                 string str2 = GetString(query, "KubunId");
                 if (!string.IsNullOrEmpty(str2))
                 {
-                    EmsId kubunId = EmsId.Unknown;
+                    EmsId kubunId = EmsId.None;
                     int num;
                     if (int.TryParse(str2, out num) && Enum.IsDefined(typeof(EmsId), num))
                     {
                         kubunId = (EmsId)num;
                     }
-                    // An unparsable or undefined number is checked as EmsId.Unknown, so input like
+                    // An unparsable or undefined number is checked as EmsId.None, so input like
                     // "abc" is rejected here instead of being passed through silently.
-                    if (!BEMasterTokuisakiKubun.ValidateKubunId(kubunId, false, kubunId))
+                    if (!BusinessEntity.BEMasterTokuisakiKubun.ValidateKubunId(kubunId, false, kubunId))
                     {
                         throw new TormetoIntegratedException(string.Format("'{0}'は{1}として無効です。", str2, "区分ID"));
                     }
@@ -102,51 +100,51 @@ namespace TORMETO.Pelrinix.Integration
             return condition;
         }
 
-        protected override BEIntegrationResultList<BEMasterTokuisakiKubun> CreateCore(string entity, List<BEMasterTokuisakiKubun> targetList, NameValueCollection query)
+        protected override BEIntegrationResultList<BusinessEntity.BEMasterTokuisakiKubun> CreateCore(string entity, List<BusinessEntity.BEMasterTokuisakiKubun> targetList, NameValueCollection query)
         {
             // The scope defaults to Single when the query does not name one. Only Whole sends the
             // entire list through one transaction; otherwise each entry is processed on its own.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Single) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH1E00Factory.Create().BatchCreateIntegrationWholeTransaction(base.CallerId, targetList);
             }
             return CPH1E00Factory.Create().BatchCreateIntegration(base.CallerId, targetList);
         }
 
-        protected override BEIntegrationResultList<BEMasterTokuisakiKubun> ModifyCore(string entity, List<BEMasterTokuisakiKubun> targetList, NameValueCollection query)
+        protected override BEIntegrationResultList<BusinessEntity.BEMasterTokuisakiKubun> ModifyCore(string entity, List<BusinessEntity.BEMasterTokuisakiKubun> targetList, NameValueCollection query)
         {
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Single) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH1E00Factory.Create().BatchModifyIntegrationWholeTransaction(base.CallerId, targetList);
             }
             return CPH1E00Factory.Create().BatchModifyIntegration(base.CallerId, targetList);
         }
 
-        protected override BEResultListForIntegrationErasure EraseCore(string entity, List<BEMasterTokuisakiKubun> targetList, NameValueCollection query)
+        protected override BEResultListForIntegrationErasure EraseCore(string entity, List<BusinessEntity.BEMasterTokuisakiKubun> targetList, NameValueCollection query)
         {
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Single) == UriTransactionScope.Whole)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH1E00Factory.Create().BatchEraseIntegrationWholeTransaction(base.CallerId, targetList);
             }
             return CPH1E00Factory.Create().BatchEraseIntegration(base.CallerId, targetList);
         }
 
-        protected override IntegratedResult LockCore(List<BEMasterTokuisakiKubun> targetList, NameValueCollection query)
+        protected override IntegratedResult LockCore(List<BusinessEntity.BEMasterTokuisakiKubun> targetList, NameValueCollection query)
         {
             // This flag is read from the query and passed to the lock call, which decides how
             // missing entries are handled.
             bool existCheck = base.GetExistCheck(query);
-            BILockResult<BEMasterTokuisakiKubun> lockResult = CPH1E00Factory.Create().BatchLockIntegration(base.CallerId, targetList, existCheck);
+            BILockResult<BusinessEntity.BEMasterTokuisakiKubun> lockResult = CPH1E00Factory.Create().BatchLockIntegration(base.CallerId, targetList, existCheck);
             BILockMasterTokuisakiKubunResult value = new BILockMasterTokuisakiKubunResult();
             // On any status other than Ok, the lock lists stay empty and only the business status
             // is returned through FromBusinessResult.
-            if (lockResult.Status == BusinessStatus.Ok)
+            if (lockResult.Status == BusinessStatus.Success)
             {
                 value.ArrayOfBELock.AddRange(lockResult.BELockList);
                 value.ArrayOfBEMasterTokuisakiKubun.AddRange(CopyToAPEntity(lockResult.EntityList));
             }
             IntegratedResult result = new IntegratedResult();
-            if (lockResult.Status == BusinessStatus.Ok)
+            if (lockResult.Status == BusinessStatus.Success)
             {
                 result.BusinessValue = IntegrationHelper.SerializeToXml(value);
                 return result;
@@ -170,7 +168,7 @@ namespace TORMETO.Pelrinix.Integration
             return new MultipleKey(new object[] { entity.TargetKubun, entity.TargetCode });
         }
 
-        protected override BusinessEntityResult<List<BEMasterTokuisakiKubun>> FindCore(BEMasterTokuisakiKubunCondition beCondition)
+        protected override BusinessEntityResult<List<BusinessEntity.BEMasterTokuisakiKubun>> FindCore(BusinessEntity.BEMasterTokuisakiKubunCondition beCondition)
         {
             // Results are always sorted by code. A null condition is passed on unchanged, with no
             // ordering applied.

@@ -111,7 +111,7 @@ namespace TORMETO.Pelrinix.Integration
             // The transaction scope comes from the query and defaults to Auto when none is given.
             // Only WholeRequest sends the whole list as one transaction. Auto and every other
             // value fall through to the per-record batch call.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Auto) == UriTransactionScope.WholeRequest)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH1500Factory.Create().BatchCreateIntegrationWholeTransaction(CallerId, targetList);
             }
@@ -126,7 +126,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // This uses the same scope rule as CreateCore. Only an explicit WholeRequest makes the
             // whole modify list succeed or fail together.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Auto) == UriTransactionScope.WholeRequest)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH1500Factory.Create().BatchModifyIntegrationWholeTransaction(CallerId, targetList);
             }
@@ -141,7 +141,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // This uses the same scope rule as CreateCore and ModifyCore. Erasure returns its own
             // result type rather than an entity list.
-            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Auto) == UriTransactionScope.WholeRequest)
+            if (ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual) == UriTransactionScope.Whole)
             {
                 return CPH1500Factory.Create().BatchEraseIntegrationWholeTransaction(CallerId, targetList);
             }
@@ -694,7 +694,7 @@ namespace TORMETO.Pelrinix.Integration
             BILockMasterTmsResult lockResult = new BILockMasterTmsResult();
             // The lock lists are filled only on success. A failed lock leaves lockResult empty,
             // and it is not used afterwards.
-            if (res.Status == BusinessStatus.Ok)
+            if (res.Status == BusinessStatus.Success)
             {
                 lockResult.ArrayOfBELock.AddRange(res.BELockList);
                 // Locked entities go back through CopyToAPEntity, so their version is reported as
@@ -702,7 +702,7 @@ namespace TORMETO.Pelrinix.Integration
                 lockResult.ArrayOfBEMasterTms.AddRange(CopyToAPEntity(res.EntityList));
             }
             var iResult = new IntegratedResult();
-            if (res.Status == BusinessStatus.Ok)
+            if (res.Status == BusinessStatus.Success)
             {
                 // The cast to object makes the serializer receive the value through its
                 // object-typed parameter.

@@ -89,7 +89,7 @@ namespace TORMETO.Pelrinix.Integration
             }
 
             // トランザクションモード
-            UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Default);
+            UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
             // Whole sends the entire list as one transaction. Any other scope, including the
             // default when the parameter is absent, uses the per-item batch call instead.
             if (transactionScope == UriTransactionScope.Whole)
@@ -118,7 +118,7 @@ namespace TORMETO.Pelrinix.Integration
             }
 
             // トランザクションモード
-            UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Default);
+            UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
             // The transaction scope is chosen the same way as for creation, so both paths must
             // change together.
             if (transactionScope == UriTransactionScope.Whole)
@@ -134,7 +134,7 @@ namespace TORMETO.Pelrinix.Integration
         protected override BEResultListForIntegrationErasure EraseCore(string entity, List<TORMETO.Pelrinix.BusinessEntity.BEInputURI> targetList, NameValueCollection query)
         {
             // トランザクションモード
-            UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Default);
+            UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
             // Deletion takes no calculation flags. Only the transaction scope decides which
             // service call is used.
             if (transactionScope == UriTransactionScope.Whole)
@@ -669,14 +669,14 @@ namespace TORMETO.Pelrinix.Integration
 
             // Locks and records are returned only on success. On failure the result carries the
             // business status and messages instead of XML.
-            if (returnBe.Status == BusinessStatus.Succeeded)
+            if (returnBe.Status == BusinessStatus.Success)
             {
                 result.ArrayOfBELock.AddRange(returnBe.BELockList);
                 result.ArrayOfBEInputURI.AddRange(CopyToAPEntity(returnBe.EntityList));
             }
 
             IntegratedResult returnValue = new IntegratedResult();
-            if (returnBe.Status == BusinessStatus.Succeeded)
+            if (returnBe.Status == BusinessStatus.Success)
             {
                 // The XML body is produced only on success, so callers must not expect
                 // BusinessValue when the status is not Succeeded.

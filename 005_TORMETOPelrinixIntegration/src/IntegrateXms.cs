@@ -91,7 +91,7 @@ namespace TORMETO.Pelrinix.Integration
             // Without a transaction scope in the query, Contribution is the default, so each
             // record is created on its own and a failure in one record does not undo the others.
             // Only an explicit Whole scope sends the batch as one all-or-nothing transaction.
-            UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Contribution);
+            UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
             if (transactionScope == UriTransactionScope.Whole)
             {
                 return PelrinixFactory.Create().BatchCreateIntegrationWholeTransaction(CallerId, targetList);
@@ -103,7 +103,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // Same scope rule as creation: Contribution unless the query asks for Whole, in which
             // case every modification in the list commits or rolls back together.
-            UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Contribution);
+            UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
             if (transactionScope == UriTransactionScope.Whole)
             {
                 return PelrinixFactory.Create().BatchModifyIntegrationWholeTransaction(CallerId, targetList);
@@ -115,7 +115,7 @@ namespace TORMETO.Pelrinix.Integration
         {
             // Same scope rule as creation and modification: erasure runs per record unless the
             // query asks for Whole.
-            UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Contribution);
+            UriTransactionScope transactionScope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
             if (transactionScope == UriTransactionScope.Whole)
             {
                 return PelrinixFactory.Create().BatchEraseIntegrationWholeTransaction(CallerId, targetList);
@@ -479,7 +479,7 @@ namespace TORMETO.Pelrinix.Integration
 
             // Results built from a plain query string are always ordered by code, whatever order
             // the base condition carried.
-            returnValue.OrderBy = PelrinixCondition.OrderByType.Code;
+            returnValue.OrderBy = PelrinixCondition.OrderByType.TorihikisakiCode;
 
             return returnValue;
         }
@@ -612,7 +612,7 @@ namespace TORMETO.Pelrinix.Integration
             BILockMasterXmsResult result = new BILockMasterXmsResult();
             // Only a successful lock fills the result, so on failure the lock and entity arrays
             // stay empty and the error is carried instead through FromBusinessResult below.
-            if (blResult.Status == BusinessStatus.Ok)
+            if (blResult.Status == BusinessStatus.Success)
             { // 성공일때
                 result.ArrayOfBELock.AddRange(blResult.BELockList);
                 result.ArrayOfBEMasterXms.AddRange(CopyToAPEntity(blResult.EntityList));
@@ -623,7 +623,7 @@ namespace TORMETO.Pelrinix.Integration
             // The same status is tested twice; on success the serialized lock result becomes the
             // business value, otherwise the status and messages of the failed call are copied, so
             // a caller never gets both a payload and an error.
-            if (blResult.Status == BusinessStatus.Ok)
+            if (blResult.Status == BusinessStatus.Success)
             { // 성공일때
                 returnValue.BusinessValue = IntegrationHelper.SerializeToXml(result);
             }

@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using TORMETO.Pelrinix.BusinessEntity;
 using TORMETO.BaseFramework;
 using TORMETO.ApplicationIntegration;
-using TORMETO.ApplicationIntegration.PelrinixAccessorInternal;
 using TORMETO.ApplicationIntegration.Remoting;
 using TORMETO.Pelrinix.ClientProxy;
 
@@ -75,10 +74,10 @@ namespace TORMETO.Pelrinix.Integration
         {
             if (beCondition != null)
             {
-                beCondition.IsWithHistory = OnOffType.OFF;
-                beCondition.IsWithMeisyoOther = OnOffType.OFF;
-                beCondition.IsWithSenpoTantosya = OnOffType.ON;
-                beCondition.IsWithYobiKomoku = OnOffType.ON;
+                beCondition.IsWithHistory = OnOffType.Off;
+                beCondition.IsWithMeisyoOther = OnOffType.Off;
+                beCondition.IsWithSenpoTantosya = OnOffType.On;
+                beCondition.IsWithYobiKomoku = OnOffType.On;
             }
             return CPC1500Factory.Create().FindIntegration(this.CallerId, beCondition);
         }
@@ -87,8 +86,8 @@ namespace TORMETO.Pelrinix.Integration
         {
             // Scope defaults to Local when the query names none; only Container runs the whole
             // batch in one transaction, any other value uses the per-record batch call.
-            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Local);
-            if (scope == UriTransactionScope.Container)
+            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
+            if (scope == UriTransactionScope.Whole)
             {
                 return CPC1500Factory.Create().BatchCreateIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -98,8 +97,8 @@ namespace TORMETO.Pelrinix.Integration
         protected override BEIntegrationResultList<BEMasterXYms> ModifyCore(string entity, List<BEMasterXYms> targetList, NameValueCollection query)
         {
             // Same scope rule as CreateCore: only Container selects the whole-transaction modify.
-            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Local);
-            if (scope == UriTransactionScope.Container)
+            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
+            if (scope == UriTransactionScope.Whole)
             {
                 return CPC1500Factory.Create().BatchModifyIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -109,8 +108,8 @@ namespace TORMETO.Pelrinix.Integration
         protected override BEResultListForIntegrationErasure EraseCore(string entity, List<BEMasterXYms> targetList, NameValueCollection query)
         {
             // Same scope rule as CreateCore: only Container selects the whole-transaction erase.
-            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Local);
-            if (scope == UriTransactionScope.Container)
+            var scope = ApiTool.ParseTransactionScope(query, UriTransactionScope.Individual);
+            if (scope == UriTransactionScope.Whole)
             {
                 return CPC1500Factory.Create().BatchEraseIntegrationWholeTransaction(this.CallerId, targetList);
             }
@@ -331,7 +330,7 @@ namespace TORMETO.Pelrinix.Integration
 
             beCondition.BEVersion = ap.BEVersion;
 
-            if (ap.ChokusosakiCodeCondition.Operator != WhereQueryOperator.NONE)
+            if (ap.ChokusosakiCodeCondition.Operator != WhereQueryOperator.None)
             {
                 beCondition.TorihikisakiCode = ap.ChokusosakiCodeCondition.Single;
                 beCondition.TorihikisakiCodeCollection = ap.ChokusosakiCodeCondition.Collection;
@@ -351,7 +350,7 @@ namespace TORMETO.Pelrinix.Integration
                 beCondition.KanaSakuin = ap.KanaSakuin;
                 beCondition.KanaSakuinOperator = ap.KanaSakuinOperator;
             }
-            if (ap.ShiyoKubunOperator != WhereQueryOperator.NONE)
+            if (ap.ShiyoKubunOperator != WhereQueryOperator.None)
             {
                 beCondition.ShiyoKubun = ap.ShiyoKubunEnum;
                 beCondition.ShiyoKubunOperator = ap.ShiyoKubunOperator;
@@ -384,13 +383,13 @@ namespace TORMETO.Pelrinix.Integration
                 beCondition.HojinBango = ap.HojinBango;
                 beCondition.HojinBangoOperator = ap.HojinBangoOperator;
             }
-            if (ap.TokuisakiCodeCondition.Operator != WhereQueryOperator.NONE)
+            if (ap.TokuisakiCodeCondition.Operator != WhereQueryOperator.None)
             {
                 beCondition.TokuisakiCode = ap.TokuisakiCodeCondition.Single;
                 beCondition.TokuisakiCodeCollection = ap.TokuisakiCodeCondition.Collection;
                 beCondition.TokuisakiCodeOperator = ap.TokuisakiCodeCondition.Operator;
             }
-            if (ap.KosinbiCondition.Operator != WhereQueryOperator.NONE)
+            if (ap.KosinbiCondition.Operator != WhereQueryOperator.None)
             {
                 beCondition.Kosinbi = ap.KosinbiCondition.Single;
                 beCondition.KosinbiCollection = ap.KosinbiCondition.Collection;
@@ -426,7 +425,7 @@ namespace TORMETO.Pelrinix.Integration
             BILockMasterYmsResult apDerived = new BILockMasterYmsResult();
 
             // The lists are filled only on success, because failed lock results are not copied.
-            if (be.Status == BusinessStatus.Successful)
+            if (be.Status == BusinessStatus.Success)
             {
                 apDerived.ArrayOfBELock.AddRange(be.BELockList);
                 apDerived.ArrayOfBEMasterYms.AddRange(CopyToAPEntity(be.EntityList));
@@ -434,7 +433,7 @@ namespace TORMETO.Pelrinix.Integration
 
             IntegratedResult ap = new IntegratedResult();
 
-            if (be.Status == BusinessStatus.Successful)
+            if (be.Status == BusinessStatus.Success)
             {
                 ap.BusinessValue = IntegrationHelper.SerializeToXml(apDerived);
             }

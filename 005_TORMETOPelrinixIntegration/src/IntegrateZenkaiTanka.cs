@@ -80,21 +80,21 @@ namespace TORMETO.Pelrinix.Integration
             // None.
             string cCode = string.Empty;       // 取引先コード
             string sCode = string.Empty;        // 商品コード
-            PkbnType tanipKbn = PkbnType.None;  // 単位区分
+            PkbnType tanipKbn = PkbnType.Sonomama;  // 単位区分
 
             if (beCondition != null)
             {
                 cCode = beCondition.TorihikisakiCode;
                 sCode = beCondition.SyohinCode;
-                // A unit kubun of None sends PkbnType.None; any other value is passed through as
+                // A unit kubun of None sends PkbnType.Sonomama; any other value is passed through as
                 // it stands.
                 if (beCondition.InputTaniKubun != InputPkbnType.None)
                 {
-                    tanipKbn = beCondition.InputTaniKubun;
+                    tanipKbn = (PkbnType)beCondition.InputTaniKubun;
                 }
                 else
                 {
-                    tanipKbn = PkbnType.None;
+                    tanipKbn = PkbnType.Sonomama;
                 }
             }
 

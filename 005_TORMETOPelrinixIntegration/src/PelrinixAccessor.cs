@@ -6,10 +6,6 @@ using TORMETO.ApplicationIntegration;
 using TORMETO.BaseFramework;
 using TORMETO.ApplicationIntegration.Remoting;
 using TORMETO.Pelrinix.BusinessEntity;
-using TORMETO.Pelrinix.Tools.Deserializer;
-using TORMETO.Pelrinix.Tools.Tools;
-using TORMETO.Pelrinix.Tools.Serializer;
-using TORMETO.BusinessEntity;
 using TORMETO.Pelrinix.Tools;
 
 namespace TORMETO.Pelrinix.Integration
@@ -98,7 +94,7 @@ namespace TORMETO.Pelrinix.Integration
 
       // Only a Normal status produces serialized data; any other status returns the error info
       // with no BusinessValue.
-      if (beResult.Status == BusinessStatus.Normal)
+      if (beResult.Status == BusinessStatus.Success)
       {
         // 顧問用のエンティティを会計用にコピー
         var apList = CopyToAPEntity(beResult.Target);
@@ -133,7 +129,7 @@ namespace TORMETO.Pelrinix.Integration
       // ビジネスエンティティの一致する会計固有の検索処理を呼び出し結果を作成する
       var beResult = FindCore(beCondition);
 
-      if (beResult.Status == BusinessStatus.Normal)
+      if (beResult.Status == BusinessStatus.Success)
       {
         // 顧問用のエンティティを会計用にコピー
         var apList = CopyToAPEntity(beResult.Target);
@@ -345,16 +341,16 @@ namespace TORMETO.Pelrinix.Integration
     private List<PelrinixEntity> DeserializeFromXml(string entity, NameValueCollection query, bool isEntityArray)
     {
       List<PelrinixEntity> targetEntity = null;
-      var parseResult = ApiTool.ParseEntityElement(query);
+      var parseResult = ApiTool.ParseEntityElement(query, UriEntityElement.Auto);
       // An explicit URI element overrides the shape of the XML itself: "first" always reads a
       // single entity and "last" always reads an array. Only when neither is given does
       // isEntityArray decide.
       switch (parseResult)
       {
-        case UriEntityElement.first:
+        case UriEntityElement.Single:
           targetEntity = DeserializeCoreSingle(entity);
           break;
-        case UriEntityElement.last:
+        case UriEntityElement.Array:
           targetEntity = DeserializeCoreArray(entity);
           break;
         default:
@@ -417,12 +413,12 @@ namespace TORMETO.Pelrinix.Integration
         calcBE.Target = CopyToAPEntity(createdResult.Target, be);
         // Per-item errors are copied only for UnExpected; for any other inner status the item is
         // output with just its converted Target.
-        if (createdResult.InnerStatus == BusinessStatus.UnExpected)
+        if (createdResult.InnerStatus == BusinessStatus.Failure)
         {
           calcBE.ErrorLevel = createdResult.ErrorLevel;
           calcBE.InnerResult = createdResult.InnerResult;
           calcBE.SetErrorInfo(createdResult.ErrorCode, createdResult.ErrorMessage);
-          calcBE.InnerStatus = BusinessStatus.UnExpected;
+          calcBE.InnerStatus = BusinessStatus.Failure;
         }
 
         outputList.Add(calcBE);
@@ -443,7 +439,7 @@ namespace TORMETO.Pelrinix.Integration
 
       // The overall error is applied after BusinessValue is set, so a failed batch still returns
       // the per-item results alongside the error.
-      if (createdBeResult.Status == BusinessStatus.UnExpected)
+      if (createdBeResult.Status == BusinessStatus.Failure)
       {
         // エラー情報を取得する
         integratedResult.FromBusinessResult(createdBeResult);
@@ -470,12 +466,12 @@ namespace TORMETO.Pelrinix.Integration
         // Erasure results pass Target through unchanged; no APEntity conversion is done, unlike
         // create and modify.
         calcBE.Target = eraseResult.Target;
-        if (eraseResult.InnerStatus == BusinessStatus.UnExpected)
+        if (eraseResult.InnerStatus == BusinessStatus.Failure)
         {
           calcBE.ErrorLevel = eraseResult.ErrorLevel;
           calcBE.InnerResult = eraseResult.InnerResult;
           calcBE.SetErrorInfo(eraseResult.ErrorCode, eraseResult.ErrorMessage);
-          calcBE.InnerStatus = BusinessStatus.UnExpected;
+          calcBE.InnerStatus = BusinessStatus.Failure;
         }
 
         outputList.Add(calcBE);
@@ -492,7 +488,7 @@ namespace TORMETO.Pelrinix.Integration
         integratedResult.BusinessValue = IntegrationHelper.SerializeToXml(outputList[0]);
       }
 
-      if (erasedBeResult.Status == BusinessStatus.UnExpected)
+      if (erasedBeResult.Status == BusinessStatus.Failure)
       {
         // エラー情報を取得する
         integratedResult.FromBusinessResult(erasedBeResult);
@@ -542,7 +538,7 @@ namespace TORMETO.Pelrinix.Integration
       //ロックIDの確認
       if (targetList.BELockList.Exists(targetLock => targetLock.Id == 0))
       {
-        integratedResult.Status = IntegratedStatus.InvalidArgument;
+        integratedResult.Status = IntegratedStatus.Failure;
         integratedResult.ErrorCode = SymbolName + "100615";
         integratedResult.ErrorMessage = "ロックIDを指定していないロック情報が含まれているためロックを解除できません。";
         return integratedResult;
@@ -564,7 +560,7 @@ namespace TORMETO.Pelrinix.Integration
       // status is copied into the result, and any other status returns an empty success result.
       var releaseBeResult = TORMETO.BaseFramework.ClientProxy.CPExclusiveRecordFactory.Create().BatchUnlock(CallerId, lockIdList);
 
-      if (releaseBeResult.Status == BusinessStatus.UnExpected)
+      if (releaseBeResult.Status == BusinessStatus.Failure)
       {
         // エラー情報を取得する
         integratedResult.FromBusinessResult(releaseBeResult);
@@ -604,12 +600,12 @@ namespace TORMETO.Pelrinix.Integration
         BEPelrinixIntegrationResult<BEInputFusen> calcBE = new BEPelrinixIntegrationResult<BEInputFusen>();
 
         calcBE.Target = convertfusen(createdResult.Target);
-        if (createdResult.InnerStatus == BusinessStatus.UnExpected)
+        if (createdResult.InnerStatus == BusinessStatus.Failure)
         {
           calcBE.ErrorLevel = createdResult.ErrorLevel;
           calcBE.InnerResult = createdResult.InnerResult;
           calcBE.SetErrorInfo(createdResult.ErrorCode, createdResult.ErrorMessage);
-          calcBE.InnerStatus = BusinessStatus.UnExpected;
+          calcBE.InnerStatus = BusinessStatus.Failure;
         }
         outputList.Add(calcBE);
       });
@@ -625,7 +621,7 @@ namespace TORMETO.Pelrinix.Integration
         integratedResult.BusinessValue = IntegrationHelper.SerializeToXml(outputList[0]);
       }
 
-      if (updatedBeResult.Status == BusinessStatus.UnExpected)
+      if (updatedBeResult.Status == BusinessStatus.Failure)
       {
         // エラー情報を取得する
         integratedResult.FromBusinessResult(updatedBeResult);

@@ -147,7 +147,7 @@ namespace TORMETO.Pelrinix.Integration
 			// it the same way. An Error status means the lock could not be checked, and the
 			// business result is passed back as is.
 			var exclusiveResult = exclusiveProcess.StartWithoutOpLog(CallerId, programId);
-			if (exclusiveResult.Status == BusinessStatus.Error)
+			if (exclusiveResult.Status == BusinessStatus.Failure)
 			{
 				result.FromBusinessResult(exclusiveResult);
 				return result;
@@ -159,7 +159,7 @@ namespace TORMETO.Pelrinix.Integration
 			if (exclusiveResult.IsStarted == false)
 			{
 				//同時に実行できないプログラムがすでに実行中
-				result.Status = IntegratedStatus.Fatal;
+				result.Status = IntegratedStatus.Failure;
 				// The suffix is appended to the caller's prefix, so a prefix of "E01" gives the
 				// error code "E01614".
 				result.ErrorCode = errorCode + "614";
@@ -181,7 +181,7 @@ namespace TORMETO.Pelrinix.Integration
 				}
 				// This check runs only when func returned normally. If func threw, its exception
 				// propagates and a failed release is not reported.
-				if (endResult.Status == BusinessStatus.Error)
+				if (endResult.Status == BusinessStatus.Failure)
 				{
 					throw new TormetoIntegratedException(endResult.ErrorMessage);
 				}

@@ -168,9 +168,9 @@ namespace TORMETO.Pelrinix.Integration
             beResult.OutputOrder = ap.OrderEnum;
             // The ON/OFF enum is turned into a bool, so only ON gives true; OFF and any other
             // value give false.
-            beResult.IsZandakaTokuisaki = ap.IsZandakaTokuisakiEnum == OnOffType.ON;
+            beResult.IsZandakaTokuisaki = ap.IsZandakaTokuisakiEnum == OnOffType.On;
             // As above, only ON turns the bill option on.
-            beResult.IsTegata = ap.IsTegataEnum == OnOffType.ON;
+            beResult.IsTegata = ap.IsTegataEnum == OnOffType.On;
 
             beResult.Hani1 = ap.Hani1Enum;
             // Hani1 is stored before the check so the internal condition always records the chosen

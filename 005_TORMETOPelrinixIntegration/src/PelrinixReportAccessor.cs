@@ -1,6 +1,5 @@
 using TORMETO.ApplicationIntegration;
 using TORMETO.BaseFramework;
-using TORMETO.ClientProxy;
 using TORMETO.Pelrinix.ClientProxy;
 using TORMETO.Pelrinix.Tools;
 using System.Collections.Generic;
@@ -85,7 +84,7 @@ namespace TORMETO.Pelrinix.Integration
                 // Subclasses override CalculateOutputCore; the base version always throws, so a
                 // report accessor that doesn't override it fails with the same bad-path message.
                 BusinessEntityResult<System.Collections.Generic.List<PelrinixEntity>> pelrinixResult = CalculateOutputCore(behavior, beCondition);
-                if (pelrinixResult.Status == BusinessStatus.Succeeded)
+                if (pelrinixResult.Status == BusinessStatus.Success)
                 {
                     // On success only the business value is filled, as XML of the copied
                     // outside-facing entities; status details are not copied from the result.

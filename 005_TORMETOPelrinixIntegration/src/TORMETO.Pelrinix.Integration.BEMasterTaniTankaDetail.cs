@@ -287,7 +287,7 @@ namespace TORMETO.Pelrinix.Integration
             // enum values: the first unit, neutral tax, and tax excluded. All prices start at
             // zero.
             this.SyohinCode = string.Empty;
-            this.TaniKubunEnum = PkbnType._1st;
+            this.TaniKubunEnum = PkbnType.Sonomama;
             this.ZeiKubunEnum = TaxKbn.NeutralTax;
             this.ZeikomiKubunEnum = TaxType.TaxOut;
             this.HyojunKakaku = decimal.Zero;

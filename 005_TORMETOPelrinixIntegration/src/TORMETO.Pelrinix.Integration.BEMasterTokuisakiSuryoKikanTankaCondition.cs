@@ -9,7 +9,7 @@ namespace TORMETO.Pelrinix.Integration
     /// 得意先数量期間単価マスタの抽出条件クラスです。
     /// </summary>
     [Serializable]
-    public class BEMasterTokuisakiSuryoKikanTankaCondition : BusinessEntityBase
+    public class BEMasterTokuisakiSuryoKikanTankaCondition : BusinessEntityBase, IBusinessEntityBase
     {
 
         #region インスタンス変数
@@ -138,10 +138,10 @@ namespace TORMETO.Pelrinix.Integration
                 // The default operator is applied only while none has been chosen. Setting the
                 // name again never overwrites an operator that is already valid.
                 if (this.KikanTankaMeiOperator ==
-                    WhereQueryOperator.InvalidOperator)
+                    WhereQueryOperator.None)
                 {
                     this.KikanTankaMeiOperator =
-                        WhereQueryOperator.PartialMatchWord;
+                        WhereQueryOperator.Like;
                 }
             }
         }
@@ -293,10 +293,10 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_TokuisakiMei =
                     ((null != value) ? value : string.Empty).TrimEnd();
                 if (this.TokuisakiMeiOperator ==
-                    WhereQueryOperator.InvalidOperator)
+                    WhereQueryOperator.None)
                 {
                     this.TokuisakiMeiOperator =
-                        WhereQueryOperator.PartialMatchWord;
+                        WhereQueryOperator.Like;
                 }
             }
         }
@@ -547,10 +547,10 @@ namespace TORMETO.Pelrinix.Integration
                 this.m_SyohinMei =
                     ((null != value) ? value : string.Empty).TrimEnd();
                 if (this.SyohinMeiOperator ==
-                    WhereQueryOperator.InvalidOperator)
+                    WhereQueryOperator.None)
                 {
                     this.SyohinMeiOperator =
-                        WhereQueryOperator.PartialMatchWord;
+                        WhereQueryOperator.Like;
                 }
             }
         }

@@ -441,9 +441,9 @@ namespace TORMETO.Pelrinix.Integration
             SenpoTantosyaKeisyo = string.Empty;
             AitesakiMailAddress = string.Empty;
             SenpoTantosyaMailAddress = string.Empty;
-            // Default tax handling is ConversionTax.GeneralTax, with RoundDown for both the amount
+            // Default tax handling is ConversionTax.DefaultSetting, with RoundDown for both the amount
             // and tax fractions.
-            ZeiKansanEnum = ConversionTax.GeneralTax;
+            ZeiKansanEnum = ConversionTax.DefaultSetting;
             KingakuHasuEnum = FractionRoundType.RoundDown;
             SyohizeiHasuEnum = TaxRoundType.RoundDown;
             SyohizeiTsuchiEnum = CalcTaxKan.Toritsukekei;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using TORMETO.BaseFramework;
 using TORMETO.BaseFramework.TextFileTools;
@@ -39,6 +40,43 @@ namespace TORMETO.BaseFramework.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void CompositeFormatAndEscapedEraLetter()
+        {
+            WarekiDateInfo.Reset(new WarekiConfigLoader(new string[0]));
+            Assert.Equal("平成2年度 g", new DateTime(1990, 4, 1).ToWarekiString("{0:ggy年度} g"));
+            Assert.Equal("平成2g", new DateTime(1990, 4, 1).ToWarekiString(@"ggy\g"));
+        }
+
+        [Fact]
+        public void GengoCfgMustStartAtMeijiAndNameTwoFullWidthChars()
+        {
+            string notMeiji = Path.Combine(Path.GetTempPath(), "gengo-" + Guid.NewGuid().ToString("N"));
+            string valid = Path.Combine(Path.GetTempPath(), "gengo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(notMeiji);
+            Directory.CreateDirectory(valid);
+            Encoding sjis = Encoding.GetEncoding(932);
+            try
+            {
+                File.WriteAllText(Path.Combine(notMeiji, "GENGO.cfg"), "[GENGO]\r\n1=19890108,H,平成\r\n2=20190501,X,未来\r\n", sjis);
+                File.WriteAllText(Path.Combine(valid, "GENGO.cfg"),
+                    "[GENGO]\r\n1=18680908,M,明治\r\n2=19120730,T,大正\r\n3=19261225,S,昭和\r\n4=19890108,H,平成\r\n5=20190501,R,令和\r\n", sjis);
+                // The file of the first directory does not start at Meiji: the next directory's file is used.
+                WarekiDateInfo.Reset(new WarekiConfigLoader(new[] { notMeiji, valid }));
+                Assert.Equal("令和", WarekiDateInfo.Instance.GetName(new DateTime(2019, 5, 1)));
+                Assert.Equal("平成", WarekiDateInfo.Instance.GetName('H'));
+
+                File.WriteAllText(Path.Combine(notMeiji, "GENGO.cfg"), "[GENGO]\r\n1=18680908,M,明治元\r\n", sjis);
+                Assert.Throws<FormatException>(() => new WarekiConfigLoader(new[] { notMeiji, valid }).Load());
+            }
+            finally
+            {
+                WarekiDateInfo.Reset();
+                Directory.Delete(notMeiji, true);
+                Directory.Delete(valid, true);
+            }
+        }
     }
 
     public class TaxTests
@@ -61,6 +99,21 @@ namespace TORMETO.BaseFramework.Tests
         {
             Assert.Equal(-1.3m, Tool.Round(-1.21m, 1, FractionRoundType.RoundUp));
         }
+
+        [Fact]
+        public void OutsideAndNotCalc()
+        {
+            Assert.Equal(100m, TaxTool.Calculate(1000m, 0.1m, TaxCalcMode.Outside, TaxRoundType.RoundOff));
+            Assert.Equal(0m, TaxTool.Calculate(1000m, 0.1m, TaxCalcMode.NotCalc, TaxRoundType.RoundUp));
+        }
+
+        [Fact]
+        public void RoundOffIsHalfAwayFromZeroAndRoundDownTruncates()
+        {
+            Assert.Equal(-2.5m, Tool.Round(-2.45m, 1, FractionRoundType.RoundOff));
+            Assert.Equal(2.4m, Tool.RoundDown(2.49m, 1));
+            Assert.Throws<ArgumentOutOfRangeException>(() => Tool.Round(1m, 0, FractionRoundType.NoneSpecified));
+        }
     }
 
     public class MyNumberTests
@@ -77,6 +130,13 @@ namespace TORMETO.BaseFramework.Tests
         {
             EntityValidator.CheckCorporateMyNumber("7000012050002", false);
             Assert.Throws<TormetoBEException>(() => EntityValidator.CheckCorporateMyNumber("1234567890123", false));
+        }
+
+        [Fact]
+        public void MyNumberOfWrongLengthOrWithFullWidthDigitsIsRefused()
+        {
+            Assert.ThrowsAny<TormetoBEException>(() => EntityValidator.CheckPersonMyNumber("12345678901", false));
+            Assert.ThrowsAny<TormetoBEException>(() => EntityValidator.CheckCorporateMyNumber("８７００１１０００５９０１", false));
         }
     }
 
@@ -121,8 +181,78 @@ namespace TORMETO.BaseFramework.Tests
                 Directory.Delete(Path.GetDirectoryName(path), true);
             }
         }
+
+        [Fact]
+        public void TypedAndEncryptedEntriesRoundTrip()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "profile-" + Guid.NewGuid().ToString("N"), "Test.config");
+            try
+            {
+                using (ProfileSettings settings = new ProfileSettings(path))
+                {
+                    ProfileEntryCollection entries = settings.Sections["S"].Entries;
+                    entries["I"].SetInt(42);
+                    entries["B"].SetBool(true);
+                    entries["E"].SetEnum(DayOfWeek.Friday);
+                    entries["P"].SetEncryptedString("秘密");
+                    entries["X"].SetString("12a");
+                    settings.Save();
+                }
+                Assert.DoesNotContain("秘密", File.ReadAllText(path));
+                using (ProfileSettings settings = new ProfileSettings(path))
+                {
+                    ProfileEntryCollection entries = settings.Sections["S"].Entries;
+                    Assert.Equal(42, entries["I"].GetInt(0));
+                    Assert.True(entries["B"].GetBool(false));
+                    Assert.Equal(DayOfWeek.Friday, entries["E"].GetEnum(DayOfWeek.Sunday));
+                    Assert.Equal("秘密", entries["P"].GetEncryptedString());
+                    Assert.Equal(-1, entries["X"].GetInt(-1));
+                    Assert.Equal("既定", entries["Missing"].GetString("既定"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(path), true);
+            }
+        }
+
+        [Fact]
+        public void ApplicationConfigIsReadFromCurrentDirectoryAndPasswordDecoded()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "appconfig-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string current = Environment.CurrentDirectory;
+            try
+            {
+                using (ProfileSettings settings = new ProfileSettings(Path.Combine(dir, ApplicationConfigReader.FileName)))
+                {
+                    settings.Sections["ProgramEnvironment"].Entries["AppId"].SetString("Sales");
+                    settings.Sections["ServerAccess"].Entries["DatabasePassword"].SetString(Tool.EncodeByTripleDES("pass"));
+                    settings.Save();
+                }
+                Environment.CurrentDirectory = dir;
+                ApplicationConfigReader.ClearCache(false);
+
+                using (ApplicationConfigReader reader = ApplicationConfigReader.FromServer(false))
+                {
+                    Assert.Equal("Sales", reader.AppId);
+                    Assert.Equal("pass", reader.DatabasePassword);
+                }
+                using (ApplicationConfigReader reader = ApplicationConfigReader.FromClient())
+                {
+                    Assert.Throws<InvalidOperationException>(() => reader.DatabasePassword);
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+                ApplicationConfigReader.ClearCache(false);
+                Directory.Delete(dir, true);
+            }
+        }
     }
 
+    [Serializable]
     public class SampleEntity : BusinessEntityBase
     {
         public string Name { get; set; }
@@ -159,6 +289,37 @@ namespace TORMETO.BaseFramework.Tests
             Assert.True(info.isHoliday);
             Assert.Equal(new[] { "振替休日" }, info.NameList);
         }
+
+        [Fact]
+        public void FixedDateAndWeeklyHolidays()
+        {
+            BEHolidayCollection holidays = new BEHolidayCollection
+            {
+                new BEHoliday { Name = "創立記念日", InputMode = DateInputMode.Date, Year = 2023, Month = 6, Day = 1 },
+                new BEHoliday { Name = "元日", InputMode = DateInputMode.MonthDay, Month = 1, Day = 1, LegalClass = true },
+                new BEHoliday { Name = "土曜日", InputMode = DateInputMode.Week, DayOfWeek = DayOfWeek.Saturday },
+            };
+
+            HolidayInfo newYear = BEHoliday.CheckHoliday(holidays, 20250101);
+            Assert.Equal(new[] { "元日" }, newYear.NameList);
+            Assert.Equal(20250101, (int)newYear.Date);
+            Assert.Equal(new[] { "創立記念日" }, BEHoliday.CheckHoliday(holidays, 20230601).NameList);
+            Assert.False(BEHoliday.CheckHoliday(holidays, 20240601).NameList.Contains("創立記念日"));
+            Assert.Equal(new[] { "土曜日" }, BEHoliday.CheckHoliday(holidays, 20240601).NameList);
+            Assert.False(BEHoliday.CheckHoliday(holidays, 20240603).isHoliday);
+        }
+
+        [Fact]
+        public void OnlyLegalHolidayOnSundayGivesSubstitute()
+        {
+            // 2023-06-04 is a Sunday; a non-legal holiday on it gives no substitute on Monday.
+            BEHolidayCollection holidays = new BEHolidayCollection
+            {
+                new BEHoliday { Name = "社休", InputMode = DateInputMode.MonthDay, Month = 6, Day = 4 },
+                new BEHoliday { Name = "国民の休日", InputMode = DateInputMode.MonthDay, Month = 6, Day = 3, LegalClass = true },
+            };
+            Assert.False(BEHoliday.CheckHoliday(holidays, 20230605).isHoliday);
+        }
     }
 
     public class TextFileTests
@@ -175,6 +336,70 @@ namespace TORMETO.BaseFramework.Tests
             Assert.False(new TextItem(schema, "20240230").ValidateText());
             Assert.Equal(TextErrorCodeItem.Day, handler.Errors[0].ErrorCode);
         }
+
+        [Fact]
+        public void CommaParserKeepsQuotedSeparatorsAndTabParserSplits()
+        {
+            Assert.Equal(new[] { "a", "b,c", "d\"e" }, new TextLinePerser(TextFileSeparator.Comma).Parse("a,\"b,c\",\"d\"\"e\""));
+            Assert.Equal(new[] { "a", "b c", "" }, new TextLinePerser(TextFileSeparator.Tab).Parse("a\tb c\t"));
+            Assert.Null(new TextLinePerser(TextFileSeparator.Comma).Parse(""));
+        }
+
+        [Fact]
+        public void FixedWidthParserCutsByShiftJisBytes()
+        {
+            TextItemSchemaCollection schemas = new TextItemSchemaCollection
+            {
+                new TextItemSchema("カナ", TextItemType.String) { ColumnNumber = 1, ItemLength = 2 },
+                new TextItemSchema("漢字", TextItemType.String) { ColumnNumber = 2, ItemLength = 4 },
+                new TextItemSchema("残り", TextItemType.String) { ColumnNumber = 3, ItemLength = 3 },
+            };
+            Assert.Equal(new[] { "ｱｲ", "あい", "12" }, new SpacedSeparatedLinePerser(schemas).Parse("ｱｲあい12"));
+        }
+
+        [Fact]
+        public void ValidatorsReportTheirErrorCodes()
+        {
+            TextFileErrorHandler handler = new TextFileErrorHandler();
+            TextItemSchemaCollection schemas = new TextItemSchemaCollection(handler);
+            TextItemSchema amount = new TextItemSchema("金額", TextItemType.Money) { ColumnNumber = 1 };
+            amount.Validators.Add(new NumericValidator(3, 2) { AllowMinus = false });
+            TextItemSchema code = new TextItemSchema("コード", TextItemType.String) { ColumnNumber = 2 };
+            code.Validators.Add(new RequiredValidator());
+            code.Validators.Add(new StringValidator(4));
+            schemas.Add(amount);
+            schemas.Add(code);
+
+            Assert.True(new TextItem(amount, "123.45").ValidateText());
+            Assert.False(new TextItem(amount, "1234").ValidateText());
+            Assert.False(new TextItem(amount, "1.234").ValidateText());
+            Assert.False(new TextItem(amount, "-1").ValidateText());
+            Assert.False(new TextItem(amount, "1a").ValidateText());
+            Assert.False(new TextItem(code, "").ValidateText());
+            Assert.False(new TextItem(code, "あいう").ValidateText());
+
+            Assert.Equal(new[] { TextErrorCodeItem.IntDigit, TextErrorCodeItem.DecDigit, TextErrorCodeItem.Minus, TextErrorCodeItem.Nnumeric, TextErrorCodeItem.Required, TextErrorCodeItem.Length },
+                handler.Errors.Select(e => e.ErrorCode));
+            Assert.Equal(2, handler.Errors[4].ColumnNumber);
+            Assert.Equal("コード", handler.Errors[4].ItemName);
+        }
+
+        [Fact]
+        public void WriterCombinesHeaderAndEscapedItemsInColumnOrder()
+        {
+            TextFileWriter writer = new TextFileWriter();
+            TextItemSchema name = new TextItemSchema("名称", TextItemType.String) { ColumnNumber = 2 };
+            TextItemSchema code = new TextItemSchema("コード", TextItemType.String) { ColumnNumber = 1 };
+            writer.Schemas.Add(name);
+            writer.Schemas.Add(code);
+            writer.Items.Add(new TextItem(name, "a,\"b"));
+            writer.Items.Add(new TextItem(code, "001"));
+
+            TextLineConbiner combiner = new TextLineConbiner(writer, TextFileSeparator.Comma);
+            Assert.Equal("コード,名称", combiner.ConbineLineFromSchemas());
+            string line = combiner.CombineLineFromItems();
+            Assert.Equal(new[] { "001", "a,\"b" }, new TextLinePerser(TextFileSeparator.Comma).Parse(line));
+        }
     }
 
     public class ZenginkyoTests
@@ -183,6 +408,54 @@ namespace TORMETO.BaseFramework.Tests
         public void AccountNumberIsPaddedToSevenDigits()
         {
             Assert.Equal("0000123", ZenginkyoTool.ToAccountNumberChar("123"));
+        }
+
+        [Fact]
+        public void LongAccountNumberKeepsLastSevenDigits()
+        {
+            Assert.Equal("2345678", ZenginkyoTool.ToAccountNumberChar("12345678"));
+        }
+
+        [Fact]
+        public void ConversionUpperCasesCutsAndPads()
+        {
+            Assert.Equal("AB  ", ZenginkyoTool.ToZenginkyoChar("ab", 4, ZenginkyoItemType.Normal, ZenginkyoPaddingType.Character));
+            Assert.Equal("0012", ZenginkyoTool.ToZenginkyoChar("12", 4, ZenginkyoItemType.Normal, ZenginkyoPaddingType.Number));
+            Assert.Equal("ABC", ZenginkyoTool.ToZenginkyoChar("abcd", 3, ZenginkyoItemType.Normal, ZenginkyoPaddingType.None));
+        }
+
+        [Fact]
+        public void ValidatorRefusesCharactersOutsideTheZenginkyoSet()
+        {
+            Assert.True(ZenginkyoTool.ConsistsEntirelyZenginkyoChar("ｱｲｳ ABC", ZenginkyoItemType.Normal));
+            EntityValidator.CheckZenginkyoSafeString("ｶﾌﾞｼｷｶﾞｲｼﾔ");
+            Assert.Throws<TormetoBEException>(() => EntityValidator.CheckZenginkyoSafeString("株式会社"));
+        }
+    }
+
+    public class EntityValidatorTests
+    {
+        [Fact]
+        public void LengthIsCountedInShiftJisBytes()
+        {
+            EntityValidator.CheckLength("ｱｲｳｴｵ", 5);
+            TormetoBEStringLengthException ex = Assert.Throws<TormetoBEStringLengthException>(() => EntityValidator.CheckLength("あいう", 5, "名称", null));
+            Assert.Contains("名称", ex.Message);
+        }
+
+        [Fact]
+        public void TelZipYearDateAndEnumRules()
+        {
+            Assert.True(EntityValidator.IsSafeTel("03(1234)5678"));
+            Assert.False(EntityValidator.IsSafeTel("０３-1234"));
+            Assert.True(EntityValidator.IsSafeZip("100-0001"));
+            Assert.False(EntityValidator.IsSafeZip("(100)"));
+            Assert.True(EntityValidator.IsSafeYear(0, true));
+            Assert.False(EntityValidator.IsSafeYear(0, false));
+            Assert.False(EntityValidator.IsSafeYear(2100));
+            Assert.True(EntityValidator.IsSafeDateRange(IntDate.Empty, 20240101, 20241231, true));
+            Assert.Throws<TormetoBERangeException<IntDate>>(() => EntityValidator.CheckDateRange(20250101, 20240101, 20241231, false));
+            Assert.ThrowsAny<TormetoBEException>(() => EntityValidator.CheckEnum((DayOfWeek)9));
         }
     }
 }

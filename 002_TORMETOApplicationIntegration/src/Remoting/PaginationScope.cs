@@ -138,7 +138,7 @@ namespace TORMETO.ApplicationIntegration.Remoting
 				return result;
 			}
 
-			if (result.Status == IntegratedStatus.Successful)
+			if (result.Status == IntegratedStatus.Success)
 			{
 				// Context is cleared before the result is rewritten, so the page files already
 				// written are the cache read back later.

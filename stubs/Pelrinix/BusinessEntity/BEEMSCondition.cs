@@ -1,0 +1,19 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    [Serializable]
+    public class BEEMSCondition : BusinessEntityBase
+    {
+        public enum OrderByType
+        {
+            Code,
+            ORDERBY_SOKOCODE_INDEX,
+        }
+
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    [Serializable]
+    public class BEH5600Condition : BusinessEntityBase
+    {
+        public DeleteType DeleteType { get; set; }
+        public int SeikyuShimebi { get; set; }
+        public string TokuisakiCode { get; set; }
+    }
+}

@@ -1,0 +1,91 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    [Serializable]
+    public class BEInputSYKH : BusinessEntityBase
+    {
+        public int AitesakiId { get; set; }
+        public ConversionSale BaiTankaKansan { get; set; }
+        public string BumonCode { get; set; }
+        public string BumonMei { get; set; }
+        public string BumonSoko { get; set; }
+        public string BunruiCode { get; set; }
+        public string ChokusosakiCode { get; set; }
+        public string ChokusosakiFAXNo { get; set; }
+        public string ChokusosakiHojinBango { get; set; }
+        public string ChokusosakiJyusyo1 { get; set; }
+        public string ChokusosakiJyusyo2 { get; set; }
+        public string ChokusosakiKeisyo { get; set; }
+        public string ChokusosakiMailAddress { get; set; }
+        public string ChokusosakiMei1 { get; set; }
+        public string ChokusosakiMei2 { get; set; }
+        public string ChokusosakiTantosyaMei { get; set; }
+        public string ChokusosakiTelNo { get; set; }
+        public string ChokusosakiYubinBango { get; set; }
+        public Denku Denku { get; set; }
+        public string DenpyoKubun { get; set; }
+        public int DenpyoNo { get; set; }
+        public string DenpyoNo2 { get; set; }
+        public string FAXNo { get; set; }
+        public OnOffType FusenComment { get; set; }
+        public string HojinBango { get; set; }
+        public int Id { get; set; }
+        public string Jyusyo1 { get; set; }
+        public string Jyusyo2 { get; set; }
+        public short Kakeritsu { get; set; }
+        public string Keisyo { get; set; }
+        public FractionRoundType KingakuHasu { get; set; }
+        public string KosinProgram { get; set; }
+        public int KosinUser { get; set; }
+        public DateTime Kosinbi { get; set; }
+        public string MailAddress { get; set; }
+        public MJKbn MitsumoriJuchuKubun { get; set; }
+        public int MitsumoriJuchuNo { get; set; }
+        public string ProCode { get; set; }
+        public string ProMei { get; set; }
+        public IntDate Seikyubi { get; set; }
+        public string SeikyusakiCode { get; set; }
+        public int SenpoTantosyaId { get; set; }
+        public string SenpoTantosyaMei { get; set; }
+        public int SpotAitesakiId { get; set; }
+        public int SpotChokusoAitesakiId { get; set; }
+        public string StoreTorihikisakiCode { get; set; }
+        public string SyatenCode { get; set; }
+        public TaxRoundType SyohizeiHasu { get; set; }
+        public CalcTaxPelrinix SyohizeiTsuchi { get; set; }
+        public ApprovalType SyoninFlag { get; set; }
+        public int SyoninUser { get; set; }
+        public IntDate Syoninbi { get; set; }
+        public string TantosyaCode { get; set; }
+        public string TantosyaMei { get; set; }
+        public string Tekiyo { get; set; }
+        public RetailNo TekiyoBaikaNo { get; set; }
+        public string TekiyoCode { get; set; }
+        public string TelNo { get; set; }
+        public string TokuisakiCode { get; set; }
+        public string TokuisakiMei1 { get; set; }
+        public string TokuisakiMei2 { get; set; }
+        public string TorokuProgram { get; set; }
+        public int TorokuUser { get; set; }
+        public DateTime Torokubi { get; set; }
+        public IntDate Uriagebi { get; set; }
+        public decimal YobiDecimal1 { get; set; }
+        public decimal YobiDecimal2 { get; set; }
+        public decimal YobiDecimal3 { get; set; }
+        public int YobiInt1 { get; set; }
+        public int YobiInt2 { get; set; }
+        public short YobiShort1 { get; set; }
+        public short YobiShort2 { get; set; }
+        public short YobiShort3 { get; set; }
+        public string YobiString1 { get; set; }
+        public string YobiString2 { get; set; }
+        public string YobiString3 { get; set; }
+        public string YubinBango { get; set; }
+        public ConversionTax Zeikansan { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    [Serializable]
+    public class BEIntegrationKeshikomi : BusinessEntityBase
+    {
+        public int HeaderId { get; set; }
+        public List<int> SeqList { get; set; }
+    }
+}

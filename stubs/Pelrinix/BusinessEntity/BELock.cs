@@ -1,0 +1,17 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    [Serializable]
+    public class BELock : BusinessEntityBase
+    {
+        public int Id { get; set; }
+        public string TargetCode { get; set; }
+        public int TargetId { get; set; }
+        public int TargetKubun { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    [Serializable]
+    public class BEMasterPartHeader : BusinessEntityBase
+    {
+        public string KosinProgram { get; set; }
+        public int KosinUser { get; set; }
+        public DateTime Kosinbi { get; set; }
+        public string SeihinCode { get; set; }
+        public string SeihinMei { get; set; }
+        public PermissionType ShiyoKubun { get; set; }
+        public string TorokuProgram { get; set; }
+        public int TorokuUser { get; set; }
+        public DateTime Torokubi { get; set; }
+    }
+}

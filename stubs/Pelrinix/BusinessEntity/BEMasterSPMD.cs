@@ -1,0 +1,39 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    [Serializable]
+    public class BEMasterSPMD : BusinessEntityBase
+    {
+        public decimal Baika1 { get; set; }
+        public decimal Baika2 { get; set; }
+        public decimal Baika3 { get; set; }
+        public decimal Baika4 { get; set; }
+        public decimal Baika5 { get; set; }
+        public decimal Genka { get; set; }
+        public OnOffType KakeKeisan { get; set; }
+        public string KikanTankaCode { get; set; }
+        public string KosinProgram { get; set; }
+        public int KosinUser { get; set; }
+        public DateTime Kosinbi { get; set; }
+        public MasterType MasterKubun { get; set; }
+        public decimal ShireTanka { get; set; }
+        public PermissionType ShiyoKubun { get; set; }
+        public string SyohinCode { get; set; }
+        public string SyohinMei { get; set; }
+        public SystemType SystemKubun { get; set; }
+        public decimal Tanka { get; set; }
+        public Digit TankaKeta { get; set; }
+        public string TorokuProgram { get; set; }
+        public int TorokuUser { get; set; }
+        public DateTime Torokubi { get; set; }
+        public decimal YobiDecimal1 { get; set; }
+        public int YobiInt1 { get; set; }
+        public short YobiShort1 { get; set; }
+        public string YobiString1 { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    [Serializable]
+    public class BEMasterSet : BusinessEntityBase
+    {
+        public int BEVersion { get; set; }
+        public List<BEMasterSETD> Details { get; set; } = new List<BEMasterSETD>();
+        public BEMasterSetHeader Header { get; set; } = new BEMasterSetHeader();
+    }
+}

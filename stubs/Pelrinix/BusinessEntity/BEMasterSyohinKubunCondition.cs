@@ -1,0 +1,19 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    [Serializable]
+    public class BEMasterSyohinKubunCondition : BusinessEntityBase
+    {
+        public EmsId KubunId { get; set; }
+        public WhereQueryOperator KubunIdOperator { get; set; }
+        public BEEMSCondition.OrderByType OrderBy { get; set; }
+        public string SyohinKubunCode { get; set; }
+        public List<string> SyohinKubunCodeCollection { get; set; }
+        public WhereQueryOperator SyohinKubunCodeOperator { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    [Serializable]
+    public class BEMasterTSQD : BusinessEntityBase
+    {
+        public int HeaderId { get; set; }
+        public short Edaban { get; set; }
+        public decimal Suryo { get; set; }
+        public decimal Tanka { get; set; }
+    }
+}

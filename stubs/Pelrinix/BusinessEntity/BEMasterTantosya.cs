@@ -1,0 +1,17 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    [Serializable]
+    public class BEMasterTantosya : BusinessEntityBase
+    {
+        public string BumonCode { get; set; }
+        public DateTime Kosinbi { get; set; }
+        public string TantosyaCode { get; set; }
+        public string TantosyaMei { get; set; }
+    }
+}

@@ -1,0 +1,70 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    [Serializable]
+    public class BEMasterTspCondition : BusinessEntityBase
+    {
+        public bool CreateNewEntity { get; set; }
+        public bool DisplayMitoroku { get; set; }
+        public TspOrder DisplayOrder { get; set; }
+        public bool IsPrintCondition { get; set; }
+        public bool IsWithHistory { get; set; }
+        public string KikanTankaCode { get; set; }
+        public List<string> KikanTankaCodeCollection { get; set; }
+        public WhereQueryOperator KikanTankaCodeOperator { get; set; }
+        public string KikanTankaMei { get; set; }
+        public WhereQueryOperator KikanTankaMeiOperator { get; set; }
+        public bool OnlyHeader { get; set; }
+        public string SyohinCode { get; set; }
+        public List<string> SyohinCodeCollection { get; set; }
+        public WhereQueryOperator SyohinCodeOperator { get; set; }
+        public string SyohinKubun1 { get; set; }
+        public List<string> SyohinKubun1Collection { get; set; }
+        public WhereQueryOperator SyohinKubun1Operator { get; set; }
+        public string SyohinKubun2 { get; set; }
+        public List<string> SyohinKubun2Collection { get; set; }
+        public WhereQueryOperator SyohinKubun2Operator { get; set; }
+        public string SyohinKubun3 { get; set; }
+        public List<string> SyohinKubun3Collection { get; set; }
+        public WhereQueryOperator SyohinKubun3Operator { get; set; }
+        public string SyohinKubun4 { get; set; }
+        public List<string> SyohinKubun4Collection { get; set; }
+        public WhereQueryOperator SyohinKubun4Operator { get; set; }
+        public string SyohinKubun5 { get; set; }
+        public List<string> SyohinKubun5Collection { get; set; }
+        public WhereQueryOperator SyohinKubun5Operator { get; set; }
+        public string SyohinMei { get; set; }
+        public WhereQueryOperator SyohinMeiOperator { get; set; }
+        public string TokuisakiCode { get; set; }
+        public List<string> TokuisakiCodeCollection { get; set; }
+        public WhereQueryOperator TokuisakiCodeOperator { get; set; }
+        public string TokuisakiKubun1 { get; set; }
+        public List<string> TokuisakiKubun1Collection { get; set; }
+        public WhereQueryOperator TokuisakiKubun1Operator { get; set; }
+        public string TokuisakiKubun2 { get; set; }
+        public List<string> TokuisakiKubun2Collection { get; set; }
+        public WhereQueryOperator TokuisakiKubun2Operator { get; set; }
+        public string TokuisakiKubun3 { get; set; }
+        public List<string> TokuisakiKubun3Collection { get; set; }
+        public WhereQueryOperator TokuisakiKubun3Operator { get; set; }
+        public string TokuisakiKubun4 { get; set; }
+        public List<string> TokuisakiKubun4Collection { get; set; }
+        public WhereQueryOperator TokuisakiKubun4Operator { get; set; }
+        public string TokuisakiKubun5 { get; set; }
+        public List<string> TokuisakiKubun5Collection { get; set; }
+        public WhereQueryOperator TokuisakiKubun5Operator { get; set; }
+        public string TokuisakiMei { get; set; }
+        public WhereQueryOperator TokuisakiMeiOperator { get; set; }
+        public IntDate YukoKikanFrom { get; set; }
+        public List<IntDate> YukoKikanFromCollection { get; set; }
+        public WhereQueryOperator YukoKikanFromOperator { get; set; }
+        public IntDate YukoKikanTo { get; set; }
+        public List<IntDate> YukoKikanToCollection { get; set; }
+        public WhereQueryOperator YukoKikanToOperator { get; set; }
+    }
+}

@@ -1,0 +1,66 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    public enum KomokuID
+    {
+        None = 0,
+        Area = 1,
+        Busyo = 2,
+        BusyoVirtual1 = 3,
+        Chargeshaname1_NumKey = 4,
+        ChumonOrder = 5,
+        Code = 6,
+        Group1 = 7,
+        Group2 = 8,
+        Group3 = 9,
+        Group4 = 10,
+        JotaiOrder = 11,
+        Kaishu = 12,
+        Kana = 13,
+        Kana2 = 14,
+        Kyoten = 15,
+        NoAsc = 16,
+        NoDesc = 17,
+        Seikyu = 18,
+        Shiharaisaki = 19,
+        Shiharaisaki_Bumon = 20,
+        Shiharaisaki_Kojiban = 21,
+        Shiharaisaki_Koujibumon = 22,
+        Shiharaisaki_Souko = 23,
+        Shiharaisaki_TanName = 24,
+        ShohinCode = 25,
+        SokoCode = 26,
+        SyoCode = 27,
+        SyoKubun1Code = 28,
+        SyoKubun2Code = 29,
+        SyoKubun3Code = 30,
+        SyoKubun4Code = 31,
+        SyoKubun5Code = 32,
+        Syohin = 33,
+        SyohinBunrui1 = 34,
+        SyohinBunrui2 = 35,
+        SyohinBunrui3 = 36,
+        SyohinBunrui4 = 37,
+        Syohin_Bumon = 38,
+        SyuShiresakiCode = 39,
+        Tag = 40,
+        Tokuisaki = 41,
+        TokuisakiSyokuchi1 = 42,
+        TokuisakiSyokuchi2 = 43,
+        Tokuisaki_Bumon = 44,
+        Tokuisaki_Busyu = 45,
+        Tokuisaki_Chiku = 46,
+        Tokuisaki_Code = 47,
+        Tokuisaki_Etc = 48,
+        Tokuisaki_Gyotai = 49,
+        Tokuisaki_KanaMei = 50,
+        Tokuisaki_Tantosha = 51,
+        TourokuBango = 52,
+        Yagyo_TanogoAndSitagiKubun = 53,
+    }
+}

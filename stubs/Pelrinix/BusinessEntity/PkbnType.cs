@@ -1,0 +1,18 @@
+// Stand-in for the Pelrinix SDK contract type (outside product): members as 005 uses them.
+using System;
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.Tools;
+
+namespace TORMETO.Pelrinix.BusinessEntity
+{
+    public enum PkbnType
+    {
+        Sonomama = 0,
+        ManyXn = 1,
+        ManyNXChe = 2,
+        ManyOpe = 3,
+        ManyOpeChe = 4,
+        BETU_TANI = 5,
+    }
+}

@@ -1,0 +1,292 @@
+// Stand-in for the other Pelrinix client proxy factories (TORMETO.Pelrinix.ClientProxy): look-ups of
+// the product's own data (prices, banks, indexes, basic information), reports, deadlines,
+// reconciliation and approval, which the Pelrinix business server stand-in cannot work out from
+// the entities it keeps, so they answer Failure; and the exclusive-process and data-area proxies.
+using System.Collections.Generic;
+using TORMETO.BaseFramework;
+using TORMETO.Pelrinix.BusinessEntity;
+
+namespace TORMETO.Pelrinix.ClientProxy
+{
+    /// <summary>
+    /// 製品側のデータを検索するだけのプロキシ。スタンドインはそのデータを持たないため失敗を返します。
+    /// </summary>
+    public class CPLookupProxy<PE, PCond> where PE : class where PCond : class
+    {
+        public BusinessEntityResult<List<PE>> FindIntegration(string callerId, PCond condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<PE>>>(GetType().Name + ".FindIntegration");
+        }
+    }
+
+    /// <summary>
+    /// 帳票を集計するプロキシ。スタンドインは集計しないため失敗を返します。
+    /// </summary>
+    public class CPReportProxy<PE, PCond> where PE : class where PCond : class
+    {
+        public BusinessEntityResult<List<PE>> CalculateOutputIntegration(string callerId, PCond condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<PE>>>(GetType().Name + ".CalculateOutputIntegration");
+        }
+    }
+
+    public class CPAitesaki : CPLookupProxy<BEAitesaki, BEAitesakiCondition> { }
+    public static class CPAitesakiFactory { public static CPAitesaki Create() { return new CPAitesaki(); } }
+
+    public class CPSenpoTantosya : CPLookupProxy<BESenpoTantosya, BESenpoTantosyaCondition> { }
+    public static class CPSenpoTantosyaFactory { public static CPSenpoTantosya Create() { return new CPSenpoTantosya(); } }
+
+    public class CPC1K00 : CPLookupProxy<BEMasterSsq, BEMasterSsqCondition> { }
+    public static class CPC1K00Factory { public static CPC1K00 Create() { return new CPC1K00(); } }
+
+    public class CPC1L00 : CPLookupProxy<BEMasterSpq, BEMasterSpqCondition> { }
+    public static class CPC1L00Factory { public static CPC1L00 Create() { return new CPC1L00(); } }
+
+    public class CPC1M00 : CPLookupProxy<BEMasterTaniBetsuTanka, BEMasterTaniBetsuTankaCondition> { }
+    public static class CPC1M00Factory { public static CPC1M00 Create() { return new CPC1M00(); } }
+
+    public class CPC1N00 : CPLookupProxy<BEMasterTaniBetsuKikanTanka, BEMasterTaniBetsuKikanTankaCondition> { }
+    public static class CPC1N00Factory { public static CPC1N00 Create() { return new CPC1N00(); } }
+
+    public class CPC1P00 : CPLookupProxy<BEMasterSsq, BEMasterSsqCondition> { }
+    public static class CPC1P00Factory { public static CPC1P00 Create() { return new CPC1P00(); } }
+
+    public class CPC1Q00 : CPLookupProxy<BEMasterSpq, BEMasterSpqCondition> { }
+    public static class CPC1Q00Factory { public static CPC1Q00 Create() { return new CPC1Q00(); } }
+
+    public class CPH1C00 : CPLookupProxy<BEMasterPms, BEMasterPmsCondition> { }
+    public static class CPH1C00Factory { public static CPH1C00 Create() { return new CPH1C00(); } }
+
+    public class CPH1M00 : CPLookupProxy<BEMasterSpm, BEMasterSpmCondition> { }
+    public static class CPH1M00Factory { public static CPH1M00 Create() { return new CPH1M00(); } }
+
+    public class CPH1N00 : CPLookupProxy<BEMasterTsp, BEMasterTspCondition> { }
+    public static class CPH1N00Factory { public static CPH1N00 Create() { return new CPH1N00(); } }
+
+    public class CPH1P00 : CPLookupProxy<BEMasterTsq, BEMasterTsqCondition> { }
+    public static class CPH1P00Factory { public static CPH1P00 Create() { return new CPH1P00(); } }
+
+    public class CPH1Q00 : CPLookupProxy<BEMasterTpq, BEMasterTpqCondition> { }
+    public static class CPH1Q00Factory { public static CPH1Q00 Create() { return new CPH1Q00(); } }
+
+    public class CPS1C00 : CPLookupProxy<BEMasterPms, BEMasterPmsCondition> { }
+    public static class CPS1C00Factory { public static CPS1C00 Create() { return new CPS1C00(); } }
+
+    /// <summary>伝票承認</summary>
+    public class CPCK400 : CPLookupProxy<BECK400, BECK400Condition>
+    {
+        public BEResultListForIntegrationSlipApprove BatchModifyApproveIntegration(string callerId, BESlipApproveCondition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BEResultListForIntegrationSlipApprove>("CPCK400.BatchModifyApproveIntegration");
+        }
+
+        public BEResultListForIntegrationSlipApprove BatchModifyApproveIntegrationWholeTransaction(string callerId, BESlipApproveCondition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BEResultListForIntegrationSlipApprove>("CPCK400.BatchModifyApproveIntegrationWholeTransaction");
+        }
+    }
+    public static class CPCK400Factory { public static CPCK400 Create() { return new CPCK400(); } }
+
+    public class CPAreaUser
+    {
+        public BusinessEntityResult<List<BEAreaUser>> Find(string callerId, BEAreaUserCondition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEAreaUser>>>("CPAreaUser.Find");
+        }
+    }
+    public static class CPAreaUserFactory { public static CPAreaUser Create() { return new CPAreaUser(); } }
+
+    public class CPC1100
+    {
+        public BusinessEntityResult<BEKihonJoho> Get(string callerId)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<BEKihonJoho>>("CPC1100.Get");
+        }
+    }
+    public static class CPC1100Factory { public static CPC1100 Create() { return new CPC1100(); } }
+
+    public class CPInputCommonEx
+    {
+        public BusinessEntityResult<List<BEInputLotInfo>> FindLotIntegration(string callerId, BEInputLotInfoCondition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEInputLotInfo>>>("CPInputCommonEx.FindLotIntegration");
+        }
+
+        public BusinessEntityResult<List<BEAMC>> FindInputSettings(string callerId)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEAMC>>>("CPInputCommonEx.FindInputSettings");
+        }
+    }
+    public static class CPInputCommonExFactory { public static CPInputCommonEx Create() { return new CPInputCommonEx(); } }
+
+    public class CPS1A00
+    {
+        public BusinessEntityResult<List<BEBank>> FindBank(string callerId, BEBankCondition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEBank>>>("CPS1A00.FindBank");
+        }
+
+        public BusinessEntityResult<List<BEBankBranch>> FindBankBranch(string callerId, BEBankBranchCondition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEBankBranch>>>("CPS1A00.FindBankBranch");
+        }
+
+        public BusinessEntityResult<List<BEBankAccount>> FindAccount(string callerId, BEBankAccountCondition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEBankAccount>>>("CPS1A00.FindAccount");
+        }
+    }
+    public static class CPS1A00Factory { public static CPS1A00 Create() { return new CPS1A00(); } }
+
+    public class CPSakuin
+    {
+        public BusinessEntityResult<List<BESakuinBiko>> FindBiko(string callerId, BESakuinCondition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BESakuinBiko>>>("CPSakuin.FindBiko");
+        }
+
+        public BusinessEntityResult<List<BESakuinLms>> FindLmsIntegration(string callerId, BESakuinCondition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BESakuinLms>>>("CPSakuin.FindLmsIntegration");
+        }
+
+        public BusinessEntityResult<List<BESakuinTekiyomei>> FindTekiyomei(string callerId, BESakuinCondition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BESakuinTekiyomei>>>("CPSakuin.FindTekiyomei");
+        }
+
+        public BusinessEntityResult<List<BESakuinTradingResult>> FindTradingResultIntegration(string callerId, BESakuinCondition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BESakuinTradingResult>>>("CPSakuin.FindTradingResultIntegration");
+        }
+    }
+    public static class CPSakuinFactory { public static CPSakuin Create() { return new CPSakuin(); } }
+
+    public class CPH5200 : CPReportProxy<BEH5200, BEH5200Condition> { }
+    public static class CPH5200Factory { public static CPH5200 Create() { return new CPH5200(); } }
+
+    public class CPH7400 : CPReportProxy<BEH7400, BEH7400Condition> { }
+    public static class CPH7400Factory { public static CPH7400 Create() { return new CPH7400(); } }
+
+    public class CPS5200 : CPReportProxy<BES5200, BES5200Condition> { }
+    public static class CPS5200Factory { public static CPS5200 Create() { return new CPS5200(); } }
+
+    public class CPS6700 : CPReportProxy<BES6700, BES6700Condition> { }
+    public static class CPS6700Factory { public static CPS6700 Create() { return new CPS6700(); } }
+
+    public class CPS7400 : CPReportProxy<BES7400, BES7400Condition> { }
+    public static class CPS7400Factory { public static CPS7400 Create() { return new CPS7400(); } }
+
+    public class CPSA100 : CPReportProxy<BESA100, BESA100Condition> { }
+    public static class CPSA100Factory { public static CPSA100 Create() { return new CPSA100(); } }
+
+    public class CPSA200 : CPReportProxy<BESA200, BESA200Condition> { }
+    public static class CPSA200Factory { public static CPSA200 Create() { return new CPSA200(); } }
+
+    public class CPSA400 : CPReportProxy<BESA400, BESA400Condition> { }
+    public static class CPSA400Factory { public static CPSA400 Create() { return new CPSA400(); } }
+
+    /// <summary>請求締め</summary>
+    public class CPH5100
+    {
+        public BusinessResult BatchModifyDeadlineIntegration(string callerId, BEH5100Condition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessResult>("CPH5100.BatchModifyDeadlineIntegration");
+        }
+    }
+    public static class CPH5100Factory { public static CPH5100 Create() { return new CPH5100(); } }
+
+    public class CPS5100
+    {
+        public BusinessResult BatchModifyDeadlineIntegration(string callerId, BES5100Condition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessResult>("CPS5100.BatchModifyDeadlineIntegration");
+        }
+    }
+    public static class CPS5100Factory { public static CPS5100 Create() { return new CPS5100(); } }
+
+    public class CPSAA00
+    {
+        public BusinessResult BatchModifyDeadlineIntegration(string callerId, BESAA00Condition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessResult>("CPSAA00.BatchModifyDeadlineIntegration");
+        }
+    }
+    public static class CPSAA00Factory { public static CPSAA00 Create() { return new CPSAA00(); } }
+
+    public class CPSA000
+    {
+        public BusinessResult BatchModifyZaikoKikanIntegration(string callerId, BESA000Condition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessResult>("CPSA000.BatchModifyZaikoKikanIntegration");
+        }
+    }
+    public static class CPSA000Factory { public static CPSA000 Create() { return new CPSA000(); } }
+
+    public class CPH5600
+    {
+        public BusinessResult EraseIntegration(string callerId, BEH5600Condition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessResult>("CPH5600.EraseIntegration");
+        }
+    }
+    public static class CPH5600Factory { public static CPH5600 Create() { return new CPH5600(); } }
+
+    public class CPS5600
+    {
+        public BusinessResult EraseIntegration(string callerId, BES5600Condition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BusinessResult>("CPS5600.EraseIntegration");
+        }
+    }
+    public static class CPS5600Factory { public static CPS5600 Create() { return new CPS5600(); } }
+
+    /// <summary>消込</summary>
+    public class CPKeshikomiProxy
+    {
+        public BEResultListForIntegrationKeshikomi BatchModifyKeshikomiIntegration(string callerId, BEKeshikomiCondition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BEResultListForIntegrationKeshikomi>(GetType().Name + ".BatchModifyKeshikomiIntegration");
+        }
+
+        public BEResultListForIntegrationKeshikomi BatchModifyKeshikomiIntegrationWholeTransaction(string callerId, BEKeshikomiCondition condition)
+        {
+            return PelrinixServerStandIn.NotSupported<BEResultListForIntegrationKeshikomi>(GetType().Name + ".BatchModifyKeshikomiIntegrationWholeTransaction");
+        }
+    }
+
+    public class CPH6B00 : CPKeshikomiProxy { }
+    public static class CPH6B00Factory { public static CPH6B00 Create() { return new CPH6B00(); } }
+
+    public class CPS6B00 : CPKeshikomiProxy { }
+    public static class CPS6B00Factory { public static CPS6B00 Create() { return new CPS6B00(); } }
+
+    /// <summary>処理の排他（操作ログなし）</summary>
+    public class CPPelrinixExclusiveProcess
+    {
+        public BIExclusiveProcessResult StartWithoutOpLog(string callerId, string programId)
+        {
+            return PelrinixServerStandIn.StartProcess(callerId, programId);
+        }
+
+        public BusinessResult EndWithoutOpLog(string callerId, int id)
+        {
+            return PelrinixServerStandIn.EndProcess(callerId, id);
+        }
+    }
+    public static class CPPelrinixExclusiveProcessFactory { public static CPPelrinixExclusiveProcess Create() { return new CPPelrinixExclusiveProcess(); } }
+
+    /// <summary>データ領域（マスタキャッシュ）</summary>
+    public class CPPelrinixDataArea
+    {
+        /// <summary>
+        /// スタンドインはキャッシュを持たないため、同期することはなく成功を返します。
+        /// </summary>
+        public BusinessResult SynchronizeAllCaches(string callerId)
+        {
+            PelrinixServerStandIn.DataAreaOf(callerId);
+            return new BusinessResult();
+        }
+    }
+    public static class CPPelrinixDataAreaFactory { public static CPPelrinixDataArea Create() { return new CPPelrinixDataArea(); } }
+}

@@ -1,0 +1,139 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+using TORMETO.ApplicationIntegration;
+using Xunit;
+
+namespace TORMETO.ApplicationIntegration.Tests
+{
+    /// <summary>
+    /// The API through the real chain: IntegrationFactory finds the stand-in installation in the
+    /// registry, starts TORMETO.IntegrationHost.exe and talks to its session over IPC remoting.
+    /// </summary>
+    public class IntegrationChainTests
+    {
+        static IntegrationChainTests()
+        {
+            // The installation of stubs/install.sh; .ci/test lays it out in run/ beside bin/.
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var run = Environment.GetEnvironmentVariable("TORMETO_STANDIN_DIR") ?? Path.GetFullPath(Path.Combine(bin, "..", "run"));
+            if (!Directory.Exists(Path.Combine(run, "registry")))
+            {
+                using (var install = Process.Start(new ProcessStartInfo("bash", string.Format("\"{0}\" \"{1}\"", Path.Combine(bin, "..", "stubs", "install.sh"), run)) { UseShellExecute = false }))
+                {
+                    install.WaitForExit();
+                }
+            }
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(run, "registry"));
+        }
+
+        private static void WithApplication(string appId, Action<IIntegratedApplication> test)
+        {
+            var factory = new IntegrationFactory { AppId = appId };
+            try
+            {
+                var app = factory.CreateApplication();
+                app.ProgramId = "HSConv";
+                app.ProgramName = "連携テスト";
+                test(app);
+                app.Close();
+            }
+            finally
+            {
+                factory.ShutDownHost();
+            }
+        }
+
+        [Fact]
+        public void DiscoveryListsTheInstalledApplication()
+        {
+            var result = new IntegrationFactory().FindIntegratedApplications("");
+
+            Assert.Equal(IntegratedStatus.Success, result.Status);
+            var apps = XDocument.Parse(result.BusinessValue).Root.Elements("RegApp").ToList();
+            Assert.Contains(apps, a => (string)a.Element("AppId") == "Pelrinix" && (string)a.Element("AppAlias") == "SQL" && (string)a.Element("Edition") == "SQL");
+        }
+
+        [Fact]
+        public void LogOnAndSelectDataAreaSucceed()
+        {
+            WithApplication("Pelrinix", app =>
+            {
+                app.UserId = "hsuser";
+                app.Password = "hspass";
+
+                var logOn = app.LogOnSystem();
+                Assert.Equal(IntegratedStatus.Success, logOn.Status);
+                Assert.Contains("P0001", logOn.BusinessValue);
+
+                Assert.Equal(IntegratedStatus.Success, app.SelectDataArea("P0001").Status);
+                Assert.Equal(IntegratedStatus.Success, app.LogOffSystem().Status);
+            });
+        }
+
+        [Fact]
+        public void DataAccessGoesThroughTheConfiguredAccessor()
+        {
+            WithApplication("Pelrinix", app =>
+            {
+                app.UserId = "hsuser";
+                app.Password = "hspass";
+                app.LogOnSystem();
+                app.SelectDataArea("P0001");
+
+                // TORMETO.Pelrinix.Integration.config names 005's DataAreaAccessor; the holiday
+                // calendars come from the TORMETO server stand-in's settings.
+                var found = app.Find("HolidayCalendar");
+                Assert.Equal(IntegratedStatus.Success, found.Status);
+                Assert.Equal("0001", (string)XDocument.Parse(found.BusinessValue).Root.Element("BEHolidayCalendar").Element("KyujitsuCalendarCode"));
+            });
+        }
+
+        [Fact]
+        public void WrongPasswordFailsWithTheServersMessage()
+        {
+            WithApplication("Pelrinix", app =>
+            {
+                app.UserId = "hsuser";
+                app.Password = "wrong";
+
+                var logOn = app.LogOnSystem();
+                Assert.Equal(IntegratedStatus.Failure, logOn.Status);
+                Assert.Equal("ユーザーIDまたはパスワードが正しくありません。", logOn.ErrorMessage);
+            });
+        }
+
+        [Fact]
+        public void UnknownDataAreaFails()
+        {
+            WithApplication("Pelrinix", app =>
+            {
+                app.UserId = "hsuser";
+                app.Password = "hspass";
+                Assert.Equal(IntegratedStatus.Success, app.LogOnSystem().Status);
+
+                var select = app.SelectDataArea("X9999");
+                Assert.Equal(IntegratedStatus.Failure, select.Status);
+                Assert.Equal("データ領域を選択できません。", select.ErrorMessage);
+            });
+        }
+
+        [Fact]
+        public void ApiEditionRefusesTheApiLicenseKey()
+        {
+            WithApplication("Pelrinix.API", app =>
+            {
+                app.UserId = "hsuser";
+                app.Password = "hspass";
+                app.ApiLicenseKey = "ABCDEF-123456-78901";
+
+                var logOn = app.LogOnSystem();
+                Assert.Equal(IntegratedStatus.Failure, logOn.Status);
+                Assert.Contains("API ライセンスキー", logOn.ErrorMessage);
+            });
+        }
+    }
+}
