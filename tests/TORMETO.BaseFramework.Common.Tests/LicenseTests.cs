@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using TORMETO.Subscription;
 using Xunit;
 
 namespace TORMETO.BaseFramework.Common.Tests
@@ -21,5 +23,61 @@ namespace TORMETO.BaseFramework.Common.Tests
         {
             Assert.Throws<ArgumentException>(() => new LicenseKeyEvaluator("X0X0X0_ABCDEF_GHIJK"));
         }
-    }
+    
+        private static BECommonEditionInfo Edition()
+        {
+            return new BECommonEditionInfo
+            {
+                AppId = "Sales",
+                Options = "ModuleRequired",
+                Modules = new List<BECommonModuleInfo> { new BECommonModuleInfo { ModuleName = "A" }, new BECommonModuleInfo { ModuleName = "B" } },
+            };
+        }
+
+        private static SubscriptionLicense License(string productType, string module, LMLicenseType type, int cal, int endDays)
+        {
+            return new SubscriptionLicense
+            {
+                ProductType = productType,
+                AppModule = module,
+                LicenseType = type,
+                LicenseStatus = LMLicenseStatus.Valid,
+                CalNumber = cal,
+                EndDate = IntDate.Today.AddDays(endDays),
+                UpdateTime = DateTime.Now,
+            };
+        }
+
+        [Fact]
+        public void EditionCountsOnlyUsableSubscriptionLicenses()
+        {
+            BECommonEditionInfo edition = Edition();
+            edition.SetSubscriptionLicenses(new ActivationProduct
+            {
+                AppId = "Sales",
+                AppAlias = "SQL",
+                Licenses = new List<SubscriptionLicense>
+                {
+                    License(LMProductType.Edition, null, LMLicenseType.VisitorUse, 5, 40),
+                    License(LMProductType.Module, "A", LMLicenseType.OfflineLicenseKey, 2, 40),
+                    License(LMProductType.Module, "B", LMLicenseType.OfflineLicenseKey, 3, -1),
+                },
+            });
+
+            Assert.Equal(7, edition.CalCount);
+            Assert.Equal(EditionStatus.Available, edition.Modules[0].Status);
+            Assert.Equal(EditionStatus.NotAvailable, edition.Modules[1].Status);
+            Assert.True(edition.ContainsOption("VisitorUse"));
+        }
+
+        [Fact]
+        public void EditionOutsideLicenseManagerGetsOneStartPerModuleAndMultiIsRefused()
+        {
+            BECommonEditionInfo edition = Edition();
+            edition.SetSubscriptionLicenses(new ActivationProduct { AppId = "Sales", AppAlias = "SystemB", SetupMode = "7", Licenses = new List<SubscriptionLicense>() });
+            Assert.Equal(2, edition.CalCount);
+
+            Assert.Throws<ArgumentException>(() => Edition().SetSubscriptionLicenses(new ActivationProduct { AppId = "Sales", AppAlias = "Multi" }));
+        }
+}
 }

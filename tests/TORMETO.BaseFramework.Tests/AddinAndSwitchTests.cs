@@ -135,6 +135,10 @@ namespace TORMETO.BaseFramework.Tests
             finally
             {
                 Directory.Delete(tenantDir, true);
+                if (!Directory.EnumerateFileSystemEntries(Path.GetDirectoryName(tenantDir)).Any())
+                {
+                    Directory.Delete(Path.GetDirectoryName(tenantDir));
+                }
             }
         }
     }

@@ -217,6 +217,25 @@ namespace TORMETO.BaseFramework.Tests
         }
 
         [Fact]
+        public void XmlConfigReaderFallsBackOnBadValuesAndDecodesTripleDes()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "xmlconfig-" + Guid.NewGuid().ToString("N") + ".config");
+            File.WriteAllText(path, "<r><A>12a</A><B>true</B><P>" + Tool.EncodeByTripleDES("pass") + "</P></r>");
+            try
+            {
+                XmlConfigReader reader = XmlConfigReader.FromFilePath(path);
+                Assert.Equal(7, reader.GetInt32("A", 7));
+                Assert.True(reader.GetBool("B"));
+                Assert.Equal("pass", reader.GetTripleDESString("P"));
+                Assert.Equal("", reader.GetTripleDESString("Missing"));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void ApplicationConfigIsReadFromCurrentDirectoryAndPasswordDecoded()
         {
             string dir = Path.Combine(Path.GetTempPath(), "appconfig-" + Guid.NewGuid().ToString("N"));
