@@ -6,6 +6,7 @@
 #   <dir>/<app>/Bin/               TORMETO.IntegrationHost.exe, 005 and its dependencies (from bin/),
 #                                  TORMETO.Application.config, TORMETO.Pelrinix.Integration.config and
 #                                  TORMETO.Server.config (the TORMETO server stand-in's settings: users, data areas)
+#   <dir>/<app>/Bin/DataAreas/     the data areas' databases (SQLite, empty; the API's custom SQL runs on them)
 #   <dir>/<app>/Script/Pelrinix/   TORMETO.Menu.config
 # The SQL edition is the one for runs: user "hsuser", password "hspass", data area "P0001".
 # The API edition (PublicAPI) is there to show that every API licence key is refused.
@@ -31,7 +32,8 @@ install_app() {
     local regdir=$dir/registry/LocalMachine/software/tormeto/$(echo "$key" | tr 'A-Z' 'a-z')
 
     rm -rf "$home" "$regdir"
-    mkdir -p "$home/Bin" "$home/Script/Pelrinix" "$regdir"
+    mkdir -p "$home/Bin/DataAreas" "$home/Script/Pelrinix" "$regdir"
+    : > "$home/Bin/DataAreas/P0001.db"   # an empty file is an empty SQLite database
 
     {
         echo '<values>'
@@ -73,7 +75,7 @@ EOF
 <?xml version="1.0" encoding="utf-8"?>
 <TormetoServer>
   <User id="hsuser" password="hspass" />
-  <DataArea name="P0001" company="サンプル株式会社" />
+  <DataArea name="P0001" company="サンプル株式会社" database="DataAreas/P0001.db" />
   <Value name="PublicVersion">1</Value>
   <Value name="PublicRevision">0</Value>
   <Value name="PublicBuild">0</Value>

@@ -6,11 +6,6 @@ namespace HSConv
 {
     partial class C_AccGoodsMst
     {
-        /// <summary>
-        /// Every setter below writes into objDM.HbOdds.Sho, so objDM must be assigned before any of
-        /// them runs.
-        /// </summary>
-        C_DataManager objDM;
 
         //******************************************************
         // 売上数量計算小数点位置の１

@@ -1,4 +1,4 @@
-using HSConv.Util;
+using Util;
 using System;
 
 namespace HSConv

@@ -1,5 +1,4 @@
 using TORMETO.ApplicationIntegration;
-using TORMETO.ADO;
 using System.Windows.Forms;
 using Util;
 

@@ -1,14 +1,8 @@
-using Commons;
-using DateConvUtil;
 using Util;
 
 namespace HSConv
 {
 	using TORMETO.ApplicationIntegration;
-	using TORMETO.TSC.Pelrinix.BusinessEntity;
-	using TORMETO.TSC.Pelrinix.BusinessEntity.Defines;
-	using TORMETO.TSC.Pelrinix.BusinessEntity.Searcher;
-	using TORMETO.TSC.Pelrinix.Tools;
 	using System.Runtime.CompilerServices;
 	internal partial class C_AccGoodsMst
 	{

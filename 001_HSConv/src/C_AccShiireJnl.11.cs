@@ -1,10 +1,8 @@
 using System.Data.SQLite;
 
 using Util;
-using DBUtil;
 
 // システム情報 型宣言
-using DataClass;
 using System.Windows.Forms;
 
 namespace HSConv

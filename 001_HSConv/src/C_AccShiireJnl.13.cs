@@ -1,5 +1,4 @@
 using TORMETO.Pelrinix.Integration;
-using TORMETO.Pelrinix.Integration.Model;
 using System.Windows.Forms;
 using Util;
 

@@ -1,5 +1,4 @@
 using Util;
-using HSConv.BaseData;
 
 namespace HSConv
 {

@@ -4,13 +4,8 @@ namespace HSConv
     /// Each handler below sets one field of the detail line from a value and its configured type.
     /// All of them follow the same rule: type "0" means number, anything else means text.
     /// </summary>
-    class C_AccShiireJnl
+    partial class C_AccShiireJnl
     {
-        /// <summary>
-        /// Every handler writes into objDM.HbOdds.Shiden, so objDM must be assigned before any of
-        /// them runs.
-        /// </summary>
-        private C_DataManager objDM;
         /// <summary>
         /// 支入明細データ作成　名称２
         /// </summary>

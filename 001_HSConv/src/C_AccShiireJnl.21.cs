@@ -1,7 +1,7 @@
 using System;
 using System.Data.SQLite;
 
-using HSConv.Util;
+using Util;
 
 namespace HSConv
 {

@@ -1,7 +1,6 @@
 using System.Text;  //for StringBuilder
 
 using Util;
-using DateManager;
 
 namespace HSConv
 {

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Data.SqlClient;
 
-using HSConv.Util;
+using Util;
 
 namespace HSConv
 {

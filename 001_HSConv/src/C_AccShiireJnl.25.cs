@@ -7,7 +7,7 @@ namespace HSConv
     /// Copies converted purchase journal values into numbered detail lines of the shared data
     /// manager's journal, keeping each field's declared type.
     /// </summary>
-    class C_AccShiireJnl
+    partial class C_AccShiireJnl
     {
         C_DataManager objDM = C_DataManager.Instance;
 

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using System.Data.SQLite;
 
-using TORMETO.TSC.Pelrinix.Tools;
 
 namespace HSConv
 {

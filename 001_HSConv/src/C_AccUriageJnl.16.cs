@@ -1,5 +1,4 @@
 using Util;    //C_Util
-using KthLinkClass;
 
 namespace HSConv
 {

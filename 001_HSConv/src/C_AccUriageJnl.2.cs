@@ -1,19 +1,10 @@
-using TORMETO.UriageJnl.Entity;
-using TORMETO.TSC.Pelrinix.BusinessEntity;
-using TORMETO.UriageJnl.BusinessEntity;
 using System.Windows.Forms;
-using TORMETO.TSC.Pelrinix.Logic;
 using System.Data.SQLite;
 
 namespace HSConv
 {
-    class C_AccUriageJnl
+    partial class C_AccUriageJnl
     {
-        /// <summary>
-        /// Not assigned in this class; every helper below dereferences it, so it must be set before
-        /// any of them is called.
-        /// </summary>
-        C_DataManager objDM;
 
         #region プロパティメソッド
         /// <summary>

@@ -1,5 +1,4 @@
 using System.Data.SQLite;
-using macro.hkdr.dll.cls;
 
 namespace HSConv
 {

@@ -4,8 +4,6 @@ using TORMETO.Pelrinix.Integration;
 
 using Util;
 
-using HSConv.dbData;
-using HSConv.Enum;
 
 namespace HSConv
 {

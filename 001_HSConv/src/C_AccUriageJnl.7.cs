@@ -6,7 +6,6 @@ using Microsoft.Win32;
 
 using TORMETO.ApplicationIntegration;
 using TORMETO.Pelrinix.Integration;
-using TORMETO.TaxProcessor;
 using Util;
 
 namespace HSConv

@@ -1,8 +1,6 @@
 using System.Drawing.Printing;
-using TORMETO.TSC.Pelrinix.BusinessEntity.Defines;
 using TORMETO.ApplicationIntegration;
 
-using HSKanren.HSConv;
 
 
 namespace HSConv

@@ -1,6 +1,6 @@
 namespace HSConv
 {
-    using HSConv.Util;
+    using Util;
     using TORMETO.Pelrinix.Integration;
     using System;
     using System.Collections;

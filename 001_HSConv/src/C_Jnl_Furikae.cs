@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
-using TORMETO.Msim;
 
 using System.Windows.Forms;
-using TORMETO.TSC.Pelrinix.BusinessEntity;
 
 namespace HSConv
 {

@@ -6,7 +6,7 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-using HSConv.Util;
+using Util;
 
 namespace HSConv
 {

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Linq;
 
-using TORMETO.HSConv;
 
 namespace HSConv
 {

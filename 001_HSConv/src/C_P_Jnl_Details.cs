@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections;
-using HSConv.Util;
+using Util;
 using System.Windows.Forms;
 
 namespace HSConv

@@ -4,7 +4,7 @@ using System.Collections;
 using TORMETO.ApplicationIntegration;
 using System.IO;
 using MSXML2;
-using HSConv.Util;
+using Util;
 
 namespace HSConv
 {
@@ -466,7 +466,7 @@ namespace HSConv
                                 objDM.IntErrCount++;
                                 return false; ;
                             }
-                            if (result.Status == IntegratedStatus.Normal)
+                            if (result.Status == IntegratedStatus.Success)
                             {
                             }
                             else
@@ -499,7 +499,7 @@ namespace HSConv
                                 return false; ;
                             }
 
-                            if (result.Status == IntegratedStatus.Normal)
+                            if (result.Status == IntegratedStatus.Success)
                             {
                             }
                             else

@@ -4,7 +4,7 @@ using System.Collections;
 using TORMETO.ApplicationIntegration;
 using System.IO;
 using MSXML2;
-using HSConv.Util;
+using Util;
 
 namespace HSConv
 {
@@ -343,7 +343,7 @@ namespace HSConv
                             objDM.IntErrCount++;
                             return false; ;
                         }
-                        if (result.Status == IntegratedStatus.Normal)
+                        if (result.Status == IntegratedStatus.Success)
                         {
                         }
                         else
@@ -373,7 +373,7 @@ namespace HSConv
                             objDM.IntErrCount++;
                             return false; ;
                         }
-                        if (result.Status == IntegratedStatus.Normal)
+                        if (result.Status == IntegratedStatus.Success)
                         {
                         }
                         else

@@ -5,7 +5,6 @@ using Util;
 using TORMETO.ApplicationIntegration;
 namespace HSConv
 {
-	using Common;
 
 	/// <summary>
 	/// 仕入伝票csv情報格納クラス

@@ -4,7 +4,7 @@ using System.Text;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using HSConv.Util;
+using Util;
 using MSXML2;
 using TORMETO.ApplicationIntegration;
 using System.Windows.Forms;

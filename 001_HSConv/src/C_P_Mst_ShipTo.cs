@@ -6,8 +6,7 @@ using System.Collections;
 using System.Windows.Forms;
 
 using TORMETO.ApplicationIntegration;
-using TORMETO.Pelrinix.Integration.Xml;
-using HSConv.Util;
+using Util;
 using System.IO;
 
 namespace HSConv

@@ -164,7 +164,7 @@ namespace HSConv
               objDM.IntErrCount += 1;
               return false;
             }
-            if (objIntResult.Status == TORMETO.ApplicationIntegration.IntegratedStatus.Normal)
+            if (objIntResult.Status == TORMETO.ApplicationIntegration.IntegratedStatus.Success)
             {
             }
             else
@@ -198,7 +198,7 @@ namespace HSConv
               objDM.IntErrCount += 1;
               return false;
             }
-            if (objIntResult.Status == TORMETO.ApplicationIntegration.IntegratedStatus.Normal)
+            if (objIntResult.Status == TORMETO.ApplicationIntegration.IntegratedStatus.Success)
             {
             }
             else
@@ -346,7 +346,7 @@ namespace HSConv
 
       // "<ArrayOfBEMasterTantosya />" is the API's empty-result body. In that case no files are
       // opened, rt stays false, and the cleanup below has nothing to delete.
-      if (CmpResult.Status == TORMETO.ApplicationIntegration.IntegratedStatus.Normal && CmpResult.BusinessValue != "<ArrayOfBEMasterTantosya />")
+      if (CmpResult.Status == TORMETO.ApplicationIntegration.IntegratedStatus.Success && CmpResult.BusinessValue != "<ArrayOfBEMasterTantosya />")
       {
         Array.Resize(ref fileNames, shopCode.Length);
         Array.Resize(ref sw, shopCode.Length);

@@ -27,7 +27,8 @@ namespace HSConv
             try
             {
                 con = new SQLiteConnection();
-                dbConnectionString = "Data Source=" + strDBPath;
+                // SQLite itself opens the file, so the "\\" separators are turned into the system's.
+                dbConnectionString = "Data Source=" + strDBPath.Replace('\\', Path.DirectorySeparatorChar);
                 con.ConnectionString = dbConnectionString;
                 con.Open();
             }

@@ -636,7 +636,7 @@ namespace HSConv
             // Integrated applications are looked up before AppId is set, and an error result ends
             // the connection attempt.
             TORMETO.ApplicationIntegration.IIntegratedResult integratedApplications = ((TORMETO.ApplicationIntegration.IntegrationFactory)integrationFactory).FindIntegratedApplications("");
-            if (integratedApplications.Status == TORMETO.ApplicationIntegration.IntegratedStatus.Error)
+            if (integratedApplications.Status == TORMETO.ApplicationIntegration.IntegratedStatus.Failure)
             {
                 MessageBox.Show(integratedApplications.ErrorMessage, "商魂商管連携", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
@@ -652,7 +652,7 @@ namespace HSConv
             Application.DoEvents();
             // A failed logon or data area selection logs off before returning false.
             TORMETO.ApplicationIntegration.IIntegratedResult logOnResult = this.objDM.TormetoApp.LogOnSystem();
-            if (logOnResult.Status == TORMETO.ApplicationIntegration.IntegratedStatus.Error)
+            if (logOnResult.Status == TORMETO.ApplicationIntegration.IntegratedStatus.Failure)
             {
                 MessageBox.Show(logOnResult.ErrorMessage, "商魂商管連携", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 this.objDM.TormetoApp.LogOffSystem();
@@ -661,7 +661,7 @@ namespace HSConv
             Application.DoEvents();
             // The data area name comes from HS.INI [TORMETO] DataArea.
             TORMETO.ApplicationIntegration.IIntegratedResult selectResult = this.objDM.TormetoApp.SelectDataArea(this.objDM.IniDataArea);
-            if (selectResult.Status != TORMETO.ApplicationIntegration.IntegratedStatus.Error)
+            if (selectResult.Status != TORMETO.ApplicationIntegration.IntegratedStatus.Failure)
                 return true;
             MessageBox.Show(selectResult.ErrorMessage, "商魂商管連携", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             this.objDM.TormetoApp.LogOffSystem();
@@ -672,7 +672,7 @@ namespace HSConv
         {
             // Called from ExitHS only when UseSalesOP is 0.
             TORMETO.ApplicationIntegration.IIntegratedResult integratedResult = this.objDM.TormetoApp.LogOffSystem();
-            if (integratedResult.Status != TORMETO.ApplicationIntegration.IntegratedStatus.Error)
+            if (integratedResult.Status != TORMETO.ApplicationIntegration.IntegratedStatus.Failure)
                 return true;
             MessageBox.Show(integratedResult.ErrorMessage, "商魂商管連携", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return false;

@@ -171,7 +171,11 @@ namespace HSConv
 
 
                         Application.SetCompatibleTextRenderingDefault(false);
-                        Application.Run(new F_HSConvMain());
+                        // A form whose settings check failed has closed itself in its
+                        // constructor and is already disposed: there is nothing to run then.
+                        F_HSConvMain mainForm = new F_HSConvMain();
+                        if (!mainForm.IsDisposed)
+                            Application.Run(mainForm);
                     }
                 }
                 finally

@@ -1,10 +1,13 @@
 // Stand-in for the TORMETO server: its user and data-area store, logon sessions, API licence and
-// SaaS service certification, exclusive record control and holiday calendars. Everything
+// SaaS service certification, exclusive record control, holiday calendars and the data areas'
+// databases (one SQLite file per data area, for the API's custom SQL sessions). Everything
 // it knows is read from one plain XML settings file of the stand-in installation
 // (TORMETO.Server.config beside this assembly). It refuses every API licence key and every service
 // certification string.
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -30,6 +33,8 @@ namespace TORMETO.Server
     {
         public string Name { get; internal set; }
         public string CompanyName { get; internal set; }
+        /// <summary>Full path of the data area's SQLite database, or null when it has none.</summary>
+        internal string DatabasePath { get; set; }
     }
 
     /// <summary>The TORMETO server stand-in, one per process, shared by the host session and the client proxies.</summary>
@@ -86,7 +91,8 @@ namespace TORMETO.Server
         }
 
         /// <summary>
-        /// Reads &lt;TormetoServer edition=".."&gt; with User(id, password), DataArea(name, company), Value(name) and HolidayCalendar(id, code, name) elements.
+        /// Reads &lt;TormetoServer edition=".."&gt; with User(id, password), DataArea(name, company, database), Value(name) and HolidayCalendar(id, code, name) elements.
+        /// A DataArea's database is a SQLite file, relative to the settings file.
         /// </summary>
         private static TormetoServer Load(string path)
         {
@@ -108,6 +114,7 @@ namespace TORMETO.Server
                 {
                     Name = (string)area.Attribute("name"),
                     CompanyName = (string)area.Attribute("company"),
+                    DatabasePath = area.Attribute("database") == null ? null : Path.Combine(Path.GetDirectoryName(path), (string)area.Attribute("database")),
                 });
             }
             foreach (var value in root.Elements("Value"))
@@ -197,6 +204,13 @@ namespace TORMETO.Server
             return ServerResult.Ok(CreateCallerId(session));
         }
 
+        /// <summary>An add-in attaches to its caller's session: the caller id must name a live session; returns its data area.</summary>
+        public ServerResult Attach(string callerId)
+        {
+            var session = FindSession(callerId);
+            return session == null ? ServerResult.Fail("呼び出し元のセッションはログオンしていません。") : ServerResult.Ok(session.DataArea);
+        }
+
         /// <summary>Ends the session and releases what it held.</summary>
         public void LogOff(string callerId)
         {
@@ -252,6 +266,38 @@ namespace TORMETO.Server
                 Session session;
                 return m_Sessions.TryGetValue(logOnId, out session) ? session : null;
             }
+        }
+
+        #endregion
+
+        #region Data area databases
+
+        /// <summary>
+        /// Opens a connection to the database of the session's data area, for the API's custom SQL sessions.
+        /// </summary>
+        /// <exception cref="TormetoSessionNotAvailableException">Not logged on, or no data area selected.</exception>
+        /// <exception cref="FileNotFoundException">The data area has no database.</exception>
+        public DbConnection OpenDataAreaDatabase(string callerId)
+        {
+            var session = FindSession(callerId);
+            if (session == null)
+            {
+                throw new TormetoSessionNotAvailableException("ログオンしていません。");
+            }
+
+            var area = m_DataAreas.FirstOrDefault(a => string.Equals(a.Name, session.DataArea, StringComparison.OrdinalIgnoreCase));
+            if (area == null)
+            {
+                throw new TormetoSessionNotAvailableException("データ領域を選択できません。");
+            }
+            if (area.DatabasePath == null || !File.Exists(area.DatabasePath))
+            {
+                throw new FileNotFoundException(string.Format("データ領域 '{0}' のデータベースが見つかりません。", area.Name), area.DatabasePath);
+            }
+
+            var connection = new SQLiteConnection(new SQLiteConnectionStringBuilder { DataSource = area.DatabasePath, FailIfMissing = true }.ToString());
+            connection.Open();
+            return connection;
         }
 
         #endregion

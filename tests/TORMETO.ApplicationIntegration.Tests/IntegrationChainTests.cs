@@ -13,7 +13,7 @@ namespace TORMETO.ApplicationIntegration.Tests
     /// The API through the real chain: IntegrationFactory finds the stand-in installation in the
     /// registry, starts TORMETO.IntegrationHost.exe and talks to its session over IPC remoting.
     /// </summary>
-    public class IntegrationChainTests
+    public partial class IntegrationChainTests
     {
         static IntegrationChainTests()
         {
@@ -45,6 +45,19 @@ namespace TORMETO.ApplicationIntegration.Tests
             {
                 factory.ShutDownHost();
             }
+        }
+
+        /// <summary>Logs on as hsuser and selects data area P0001.</summary>
+        private static void InDataArea(Action<IIntegratedApplication> test)
+        {
+            WithApplication("Pelrinix", app =>
+            {
+                app.UserId = "hsuser";
+                app.Password = "hspass";
+                Assert.Equal(IntegratedStatus.Success, app.LogOnSystem().Status);
+                Assert.Equal(IntegratedStatus.Success, app.SelectDataArea("P0001").Status);
+                test(app);
+            });
         }
 
         [Fact]

@@ -6,13 +6,9 @@ using System.Text.RegularExpressions;  // Regex
 using System.ComponentModel;       // CancelEventHandler,
 using System.Windows.Forms;        // DialogResult,MessageBoxButtons,MessageBoxIcon
 
-using doq = DictionaryOrdinalQuery;
-using csUtil = Util.C_SQLiteUtil;
-using cvb = HSControlViewBase.C_ViewBase;
-using Active.Core;
 using System.Runtime.ConstrainedExecution;
 
-namespace PrineLio
+namespace HSConv
 {
     partial class C_AccGoodsMst
     {

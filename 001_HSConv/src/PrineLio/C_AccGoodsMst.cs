@@ -1,6 +1,6 @@
 using Util;
 
-namespace PrineLio
+namespace HSConv
 {
     partial class C_AccGoodsMst
     {

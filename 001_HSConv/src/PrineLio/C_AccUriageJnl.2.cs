@@ -3,7 +3,7 @@ using TORMETO.ApplicationIntegration;
 using TORMETO.Pelrinix.Integration;
 using Util;
 
-namespace PrineLio
+namespace HSConv
 {
     partial class C_AccUriageJnl
     {

@@ -1,13 +1,10 @@
 using System;
 using System.Data.Common;
-using TORMETO.TSC.Pelrinix.BusinessEntity;
-using TORMETO.TSC.Pelrinix;
 using System.Windows.Forms;
 using TORMETO.ApplicationIntegration;
-using TORMETO.TSC.Pelrinix.BusinessEntity.Defines;
 using Util;
 
-namespace PrineLio
+namespace HSConv
 {
     partial class C_AccUriageJnl
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace PrineLio
+namespace HSConv
 {
     class C_ConvMstManager
     {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using TORMETO.ApplicationIntegration;
 using System.IO;
 
-namespace PrineLio
+namespace HSConv
 {
     class C_P_Mst_Customer : I_P_Conv
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace PrineLio
+namespace HSConv
 {
     class C_TaxRate
     {

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace Util
 {
-	class C_Util
+	static class C_Util
 	{
 		public static bool CheckKanaEisuu(string str) {
 			return System.Text.RegularExpressions.Regex.IsMatch(str, "^[0-9A-Za-z｡-ﾟ]+$");
@@ -41,7 +41,7 @@ namespace Util
 			return enc.GetString(arr, iStart, iByteSize);
 		}
 
-		public static int ToIntDef(string strValue, int defValue) {
+		public static int ToIntDef(this string strValue, int defValue) {
 			int iTem;
 			if (!Int32.TryParse(strValue, out iTem)) {
 				iTem = defValue;
@@ -49,7 +49,7 @@ namespace Util
 			return iTem;
 		}
 
-		public static double ToDoubleDef(string strValue, double defValue) {
+		public static double ToDoubleDef(this string strValue, double defValue) {
 			Double iTem;
 			if (!Double.TryParse(strValue, out iTem)) {
 				iTem = defValue;
@@ -109,7 +109,7 @@ namespace Util
 			return bRet;
 		}
 
-		public static int LenB(string stTarget) {
+		public static int LenB(this string stTarget) {
 			return System.Text.Encoding.GetEncoding("Shift_JIS").GetByteCount(stTarget);
 		}
 
@@ -133,7 +133,7 @@ namespace Util
 		/// <param name="nStart"></param>
 		/// <param name="nLen"></param>
 		/// <returns></returns>
-		public static string MidB(string sData, int nStart, int nLen)
+		public static string MidB(this string sData, int nStart, int nLen)
         {
             string sBuf, sBuf2;
             char cBuf, cBuf2;

@@ -18,7 +18,8 @@ namespace TORMETO.ApplicationIntegration.Remoting
     /// API エディション (AppAlias "PublicAPI") では API ライセンスキーを、SaaS ではサービス認証をサーバーで評価します。
     /// </remarks>
     public class RemoteIntegratedApplication : ManualSponsoredObject, IRemoteIntegratedApplication,
-        IRemoteIntegratedApplicationService, IRemoteIntegratedApplicationSettings, IRemoteSystemAreaAccessor
+        IRemoteIntegratedApplicationService, IRemoteIntegratedApplicationSettings, IRemoteSystemAreaAccessor,
+        IRemoteDataAreaCustomizable
     {
         private const string ApiEditionAlias = "PublicAPI";
         private const string SaaSEditionAlias = "SaaS";
@@ -32,6 +33,7 @@ namespace TORMETO.ApplicationIntegration.Remoting
         private string m_DataArea;
         private bool m_CacheEnabled;
         private bool m_ServiceCertified;
+        private bool m_AddinAttached;
 
         public RemoteIntegratedApplication(string appId, int callerProcessId)
         {
@@ -99,16 +101,10 @@ namespace TORMETO.ApplicationIntegration.Remoting
             }
 
             // API エディションは API ライセンスキーの認証が必要
-            if (string.Equals(this.m_AppAlias, ApiEditionAlias, StringComparison.OrdinalIgnoreCase))
+            var certified = CertifyApiLicense(additionalData);
+            if (certified != null)
             {
-                string apiLicenseKey;
-                additionalData.TryGetValue("ApiLicenseKey", out apiLicenseKey);
-
-                var certified = Server.CertifyApiLicense(this.m_AppId, apiLicenseKey);
-                if (!certified.Succeeded)
-                {
-                    return FromServerResult(certified);
-                }
+                return certified;
             }
 
             string programId, programName, cacheEnabled;
@@ -159,7 +155,8 @@ namespace TORMETO.ApplicationIntegration.Remoting
 
         public IntegratedResult LogOffSystem()
         {
-            if (this.LoggedOn)
+            // アドインが借りている呼び出し元のセッションは呼び出し元がログオフする
+            if (this.LoggedOn && !this.m_AddinAttached)
             {
                 Server.LogOff(this.m_CallerId);
             }
@@ -167,6 +164,7 @@ namespace TORMETO.ApplicationIntegration.Remoting
             this.m_CallerId = null;
             this.m_UserId = null;
             this.m_DataArea = null;
+            this.m_AddinAttached = false;
             return Success(null);
         }
 
@@ -216,6 +214,23 @@ namespace TORMETO.ApplicationIntegration.Remoting
             throw new TormetoIntegratedException(string.Format("連携設定ファイル '{0}' にデータアクセサ (accessorType) が指定されていません。", path));
         }
 
+        /// <summary>
+        /// API エディションでは API ライセンスキーをサーバーで認証します。認証できなければ失敗の結果を、それ以外は null を返します。
+        /// </summary>
+        private IntegratedResult CertifyApiLicense(Dictionary<string, string> additionalData)
+        {
+            if (!string.Equals(this.m_AppAlias, ApiEditionAlias, StringComparison.OrdinalIgnoreCase))
+            {
+                return null;
+            }
+
+            string apiLicenseKey;
+            additionalData.TryGetValue("ApiLicenseKey", out apiLicenseKey);
+
+            var certified = Server.CertifyApiLicense(this.m_AppId, apiLicenseKey);
+            return certified.Succeeded ? null : FromServerResult(certified);
+        }
+
         private string SerializeDataAreas()
         {
             var dataAreas = Server.FindDataAreas(this.m_CallerId)
@@ -232,6 +247,68 @@ namespace TORMETO.ApplicationIntegration.Remoting
                 LogOffSystem();
             }
             base.Dispose(disposing);
+        }
+
+        #endregion
+
+        #region IRemoteDataAreaCustomizable
+
+        /// <summary>
+        /// アドインを呼び出し元のセッション (暗号化された呼び出し元識別ID) に接続します。
+        /// </summary>
+        public IntegratedResult AttachAddin(string callerId, Dictionary<string, string> additionalData)
+        {
+            additionalData = additionalData ?? new Dictionary<string, string>();
+
+            var certified = CertifyApiLicense(additionalData);
+            if (certified != null)
+            {
+                return certified;
+            }
+
+            string actualCallerId;
+            try
+            {
+                actualCallerId = Tool.DecodeByTripleDES(callerId);
+            }
+            catch (Exception)
+            {
+                return Failure("呼び出し元識別IDが正しくありません。");
+            }
+
+            var attached = Server.Attach(actualCallerId);
+            if (!attached.Succeeded)
+            {
+                return FromServerResult(attached);
+            }
+
+            if (this.LoggedOn)
+            {
+                LogOffSystem();
+            }
+
+            string cacheEnabled;
+            additionalData.TryGetValue("CacheEnabled", out cacheEnabled);
+            bool.TryParse(cacheEnabled, out this.m_CacheEnabled);
+
+            this.m_CallerId = actualCallerId;
+            this.m_UserId = CallerIdSettings.Parse(actualCallerId)["UserId"];
+            this.m_DataArea = string.IsNullOrEmpty(attached.Value) ? null : attached.Value;
+            this.m_AddinAttached = true;
+            return Success(null);
+        }
+
+        /// <summary>
+        /// 選択中のデータ領域のデータベースに対する、カーネルのセッションとは別のセッションを作成します。
+        /// </summary>
+        /// <exception cref="TormetoSessionNotAvailableException">データ領域を選択していない場合。</exception>
+        public IRemoteCustomSession CreateSession()
+        {
+            if (this.m_DataArea == null)
+            {
+                throw new TormetoSessionNotAvailableException("データ領域を選択できません。");
+            }
+            return new RemoteCustomSession(this.m_CallerId);
         }
 
         #endregion

@@ -1,8 +1,9 @@
 // Stand-in for the Pelrinix business server that the TORMETO.Pelrinix.ClientProxy factories call.
 // It keeps the entities in memory per data area (the data area comes from the caller id), finds
 // them by the condition's fields and operators, creates them with a new Id, slip number and
-// Kosinbi, modifies them only when Kosinbi matches, erases and locks them, and totals slips when
-// asked. It does not run the product's business rules.
+// Kosinbi, modifies them only when Kosinbi matches, erases them, locks them as exclusive records
+// of the TORMETO server stand-in, and totals slips when asked. It does not run the product's
+// business rules; what it cannot work out from the stored entities answers Failure.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,7 +24,6 @@ namespace TORMETO.Pelrinix.ClientProxy
         {
             public readonly Dictionary<Type, List<object>> Entities = new Dictionary<Type, List<object>>();
             public readonly Dictionary<Type, int> DenpyoNo = new Dictionary<Type, int>();
-            public readonly Dictionary<string, string> Locks = new Dictionary<string, string>();
             public readonly List<BEExclusiveProcess> Processes = new List<BEExclusiveProcess>();
             public int NextId = 1;
 
@@ -45,7 +45,6 @@ namespace TORMETO.Pelrinix.ClientProxy
         internal const string NotFoundMessage = "対象のデータが見つかりません。";
         internal const string DuplicatedMessage = "同じコードのデータが既に登録されています。";
         internal const string UpdatedByOtherMessage = "他のユーザーによって更新されています。最新のデータを取得してからやり直してください。";
-        internal const string LockedMessage = "他のユーザーがロックしています。";
         internal const string SkippedMessage = "一括処理の中でエラーがあったため処理されませんでした。";
 
         #region データ領域
@@ -399,17 +398,15 @@ namespace TORMETO.Pelrinix.ClientProxy
         #region ロック
 
         /// <summary>
-        /// 対象をロックします。他の呼び出し元がロックしている対象があれば失敗です。
+        /// 対象をロックします。ロックは TORMETO サーバーの排他レコードとして取るため、
+        /// CPExclusiveRecord.BatchUnlock やログオフで解除されます。他のユーザーがロックしている対象があれば失敗です。
         /// </summary>
         internal static BILockResult<PE> Lock<PE>(string callerId, List<PE> targets, string[] keys, bool existCheck) where PE : class
         {
             lock (s_Sync)
             {
-                var store = Area(callerId);
-                var list = store.Of(typeof(PE));
+                var list = Area(callerId).Of(typeof(PE));
                 var result = new BILockResult<PE>();
-                var locks = new List<BELock>();
-                var entities = new List<PE>();
 
                 foreach (var target in targets ?? new List<PE>())
                 {
@@ -420,28 +417,24 @@ namespace TORMETO.Pelrinix.ClientProxy
                         return result;
                     }
 
-                    var key = typeof(PE).Name + ":" + KeyText(stored ?? target, keys);
-                    string owner;
-                    if (store.Locks.TryGetValue(key, out owner) && owner != callerId)
+                    object id;
+                    var targetId = TryGet(stored ?? target, "Id", out id) && id != null ? Convert.ToInt32(id) : 0;
+                    var code = KeyText(stored ?? target, keys);
+                    var locked = TORMETO.Server.TormetoServer.Current.LockRecord(callerId, typeof(PE).Name + ":" + code, targetId);
+                    if (locked.Status == BusinessStatus.Failure)
                     {
-                        result.SetErrorInfo(ErrorCode(typeof(PE)), LockedMessage);
+                        // 一括でロックできなければ、この呼び出しで取ったロックも解除します。
+                        TORMETO.Server.TormetoServer.Current.BatchUnlock(callerId, result.BELockList.ConvertAll(l => new BEExclusiveRecord { Id = l.Id }));
+                        result.BELockList.Clear();
+                        result.EntityList.Clear();
+                        result.SetErrorInfo(ErrorCode(typeof(PE)), locked.ErrorMessage);
                         return result;
                     }
-                    store.Locks[key] = callerId;
 
-                    object id;
-                    locks.Add(new BELock
-                    {
-                        Id = store.NextId++,
-                        TargetId = TryGet(stored ?? target, "Id", out id) ? Convert.ToInt32(id) : 0,
-                        TargetCode = KeyText(stored ?? target, keys),
-                    });
+                    result.BELockList.Add(new BELock { Id = locked.BusinessValue, TargetId = targetId, TargetCode = code });
                     if (stored != null)
-                        entities.Add((PE)Clone(stored));
+                        result.EntityList.Add((PE)Clone(stored));
                 }
-
-                result.BELockList = locks;
-                result.EntityList = entities;
                 return result;
             }
         }

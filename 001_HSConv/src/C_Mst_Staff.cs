@@ -1,0 +1,198 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+
+using Util;
+
+namespace HSConv
+{
+    /// <summary>
+    /// 担当者マスタインポート（販管 HBODDSLib 担当者 Tan）
+    /// </summary>
+    class C_Mst_Staff : I_Conv
+    {
+        #region 列挙
+        private enum eTanto
+        {
+            Tan_CCode = 0,   // 会社コード
+            Tan_SCode = 1,   // 店舗コード
+            Tan_TCode = 2,   // 担当者コード
+            Tan_TName = 3,   // 担当者名
+            Tan_Kind = 4,    // 種別
+            Tan_Num = 5,     // 項目数
+        }
+        #endregion
+
+        #region フィールド
+        private string[] TanItem = new string[] { "会社コード", "店舗コード", "担当者コード", "担当者名", "種別" };
+
+        // 共通
+        C_DataManager objDM = C_DataManager.Instance;
+        C_LogOutPut objLog = C_LogOutPut.Instance;
+        C_CsvUtil objCSV = new C_CsvUtil();
+        #endregion
+
+        #region メソッド
+        /// <summary>
+        /// インターフェイスBCtoHS実装 CSVの取込
+        /// </summary>
+        public bool BCtoHS(string[] file, ArrayList line)
+        {
+            return StaffMasterBCtoHS(file, line);
+        }
+
+        /// <summary>
+        /// インターフェイスParamCheck実装 読込メソッド
+        /// </summary>
+        public bool ParamCheck(int lno, ref ArrayList line)
+        {
+            return StaffParamCheck(lno, ref line);
+        }
+
+        /// <summary>
+        /// POSレジ取込：担当者マスタのインポート
+        /// A code that GetByCode does not find is added; a found one is updated. The first row
+        /// that throws stops the file, and rows already written stay written.
+        /// </summary>
+        public bool StaffMasterBCtoHS(string[] file, ArrayList line)
+        {
+            bool res = true;
+            int cnt = 0;
+            int insertCnt = 0;
+            int updateCnt = 0;
+            int tcode;
+            string tnm = "";
+            string msg;
+
+            for (int i = 0; i < file.Length; i++)
+            {
+                try
+                {
+                    Application.DoEvents();   // 強制終了できないため
+                    res = true;
+
+                    // 1行読込み
+                    line = new ArrayList(objCSV.CsvToStrings(file[i]));
+                    // ヘッダー行は読み飛ばす
+                    if (line[0].ToString() == TanItem[(int)eTanto.Tan_CCode]) continue;
+
+                    // 担当者コード（数値。先頭の0は落ちる）
+                    tcode = C_Util.ToIntDef(line[(int)eTanto.Tan_TCode] as string, 0);
+                    // 担当者名
+                    tnm = line[(int)eTanto.Tan_TName] as string;
+
+                    // マスタの存在チェック
+                    try
+                    {
+                        objDM.HbOdds.Tan.ClearBuffer();
+                        objDM.HbOdds.Tan.ClearJoken();
+                        objDM.HbOdds.Tan.GetByCode(tcode);
+                    }
+                    catch (System.Exception)
+                    {
+                        objDM.HbOdds.Tan.ClearBuffer();
+                        res = false;
+                    }
+
+                    // 新規の時だけコードをセットする
+                    if (!res)
+                    {
+                        objDM.HbOdds.Tan.lCode = tcode;
+                    }
+                    // An empty name leaves the stored name unchanged.
+                    if (tnm != "")
+                    {
+                        objDM.HbOdds.Tan.strNm1 = tnm;
+                    }
+
+                    if (!res)
+                    {
+                        //担当者マスタ追加
+                        objDM.HbOdds.Tan.AddNew();
+                        insertCnt++;
+                    }
+                    else
+                    {
+                        //担当者マスタ更新
+                        objDM.HbOdds.Tan.Update();
+                        updateCnt++;
+                    }
+                    objDM.HbOdds.Tan.ClearBuffer();
+                }
+                catch (System.Exception ex)
+                {
+                    msg = cnt + 1 + "件目でエラーが発生しました eMsg=" + ex.Message + " ファイル:" + objDM.StrCurImpFileName;
+                    objLog.Write(msg, 2);
+                    objDM.EList.Add(msg);
+                    objDM.IntErrCount += 1;
+                    return false;
+                }
+                cnt++;
+            }
+
+            msg = string.Format("取込完了 新規：{0}件  更新：{1}件", insertCnt, updateCnt);
+            objLog.Write(msg, 0);
+            objDM.EList.Add(msg);
+
+            return true;
+        }
+
+        /// <summary>
+        /// パラメタの正当性チェック
+        /// </summary>
+        // -------------------------------------------
+        // TANTOUSYA.CSV
+        // 会社コード      9999
+        // 店舗コード      9999
+        // 担当者コード    9999
+        // 担当者名        全角20
+        // 種別            9
+        public bool StaffParamCheck(int lno, ref ArrayList line)
+        {
+            string wk = "";
+            int i = 0;
+
+            // ヘッダー？
+            wk = line[0].ToString();
+            if (wk == TanItem[0])
+            {
+                objDM.ImportLine++;
+                return true;
+            }
+
+            // 項目数チェック
+            if (line.Count < (int)eTanto.Tan_Num && lno == objDM.ImportLine)
+            {
+                string msg = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count) + " ファイル:" + objDM.StrCurImpFileName;
+                objLog.Write(msg, 2);
+                objDM.EList.Add(msg);
+                objDM.IntErrCount += 1;
+                return false;
+            }
+
+            // 担当者コード（数字5桁まで）
+            wk = line[(int)eTanto.Tan_TCode].ToString();
+            if (wk.Length > 5 || !int.TryParse(wk, out i))
+            {
+                string msg = string.Format("値が不正なため取込を中止します 行：{0} {1} 内容：{2}", lno, "エラー項目:" + TanItem[(int)eTanto.Tan_TCode], wk) + " ファイル:" + objDM.StrCurImpFileName;
+                objLog.Write(msg, 2);
+                objDM.EList.Add(msg);
+                objDM.IntErrCount += 1;
+                return false;
+            }
+
+            // 担当者名（空は未入力、30バイトまで）
+            wk = line[(int)eTanto.Tan_TName].ToString();
+            if (wk == "")
+            {
+                line[(int)eTanto.Tan_TName] = "担当者名未入力";
+            }
+            if (30 < C_Util.LenB(wk))
+            {
+                line[(int)eTanto.Tan_TName] = C_Util.MidB(wk, 0, 30);
+            }
+            return true;
+        }
+        #endregion
+    }
+}
