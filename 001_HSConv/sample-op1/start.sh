@@ -9,6 +9,7 @@ root=$(cd "$here/../.." && pwd)
 run=$root/run
 work=$run/hsconv-op1
 export MONO_IOMAP=all HBODDSLIB_HOME=$run/hbodds
+export PATH=$root/stubs/Notepad:$PATH
 
 mkdir -p "$work" "$HBODDSLIB_HOME/Data/DATA1"
 cp -n "$here"/*.INI "$work/"

@@ -12,6 +12,7 @@ if [ -f "$root/stubs/install.sh" ]; then
     bash "$root/stubs/install.sh" "$run"
 fi
 export MONO_REGISTRY_PATH=$run/registry MONO_IOMAP=all
+export PATH=$root/stubs/Notepad:$PATH
 
 mkdir -p "$work"
 cp -n "$here"/*.INI "$work/"

@@ -1287,6 +1287,7 @@ namespace HSConv
                 return false;
             }
 
+            this.objBCtoHS.clearAllInfo();
             String sql = "SELECT * FROM G_BCtoHS ORDER BY gno;";
             sqlr = cSQ.getRecord(sql);
 

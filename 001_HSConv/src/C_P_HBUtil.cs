@@ -1462,6 +1462,7 @@ namespace HSConv
                 return false;
             }
 
+            objBCtoHS.clearAllInfo();
             // クエリ文字列の作成
             string strSql = "SELECT * FROM G_BCtoHS ORDER BY gno;";
 

@@ -379,6 +379,13 @@ namespace HSConv
                         temp_node.text = Value;
                         moto_node.appendChild(temp_node);
 
+                        //データ区分(1:売上)
+                        // The API finds only slips of the sales kind, so the slip is stored as one
+                        // and a rerun finds it again.
+                        temp_node = doc_HSJnl.createElement("SyukaDataKubun");
+                        temp_node.text = "1";
+                        moto_node.appendChild(temp_node);
+
                         if (Kosinbi != "")
                         {
                             temp_node = doc_HSJnl.createElement("Kosinbi");

@@ -521,17 +521,10 @@ namespace HSConv
 
     /// <summary>
     /// GMファイルの項目数
-    /// Counts the G_BCtoHS columns up to the first heading met twice, since every master import
-    /// loads the table again in front of the earlier copy.
     /// </summary>
     private int getColCount()
     {
-      int c = 0;
-      while (c < objBCtoHS.getCount() && objBCtoHS.GetJyun(objBCtoHS.getInfo(c).name) == c)
-      {
-        c++;
-      }
-      return c;
+      return objBCtoHS.getCount();
     }
 
     /// <summary>

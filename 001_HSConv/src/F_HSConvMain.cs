@@ -119,9 +119,12 @@ namespace HSConv
                     }
                 }
                 // Auto mode runs the transfer once and then closes the form.
+                // The closed form gets no status change: its DoEvents would take the message that
+                // ends Application.Run under Mono.
                 if (this.objDM.IsAUTOMODE)
                     this.Close();
-                this.CngStatus(C_Const.eStatus.Status_None);
+                else
+                    this.CngStatus(C_Const.eStatus.Status_None);
             }
         }
 

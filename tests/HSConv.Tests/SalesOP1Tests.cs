@@ -20,6 +20,13 @@ namespace HSConv.Tests
         static readonly string Root = Path.GetFullPath(Path.Combine(Bin, ".."));
         static readonly Encoding Sjis = Encoding.GetEncoding("shift_jis");
 
+        static SalesOP1Tests()
+        {
+            // Keeps this process connected to the display, so that the X server does not reset
+            // (and refuse connections) between two HSConv runs.
+            System.Windows.Forms.Application.DoEvents();
+        }
+
         class Op1Dir
         {
             public readonly string Dir = Path.Combine(Path.GetTempPath(), "hsconv-op1-" + Guid.NewGuid().ToString("N"));

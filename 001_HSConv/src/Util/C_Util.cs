@@ -146,12 +146,14 @@ namespace Util
             // instead of throwing.
             if (bytes.Length < nStart + nLen) nLen = bytes.Length - nStart;
 
-            sBuf = sjisEnc.GetString(bytes, nStart, nLen);
+            // Mono decodes a lone lead byte as two chars, the second '\0'; it is trimmed so that
+            // one char stands for it, as on Windows.
+            sBuf = sjisEnc.GetString(bytes, nStart, nLen).TrimEnd('\0');
 
             // Decodes one byte past nStart; its char count locates the source char holding byte
             // nStart. If that char differs from sBuf's first char, the cut began in the second
             // byte of a two-byte character, so that char is dropped.
-            sBuf2 = sjisEnc.GetString(bytes, 0, nStart + 1);
+            sBuf2 = sjisEnc.GetString(bytes, 0, nStart + 1).TrimEnd('\0');
             cBuf = sData[sBuf2.Length - 1];
 
             if (sBuf != "" && cBuf != sBuf[0])	//先端の文字半分
@@ -162,7 +164,7 @@ namespace Util
             // Same check at the end: the last source char covered by nStart+nLen bytes must match
             // sBuf's last char, otherwise a split trailing two-byte character is removed. With
             // "あいう" (2 bytes each), MidB(s, 1, 4) yields "い".
-            sBuf2 = sjisEnc.GetString(bytes, 0, nStart + nLen);
+            sBuf2 = sjisEnc.GetString(bytes, 0, nStart + nLen).TrimEnd('\0');
             cBuf2 = sData[sBuf2.Length - 1];
 
             if (sBuf != "" && cBuf2 != sBuf[sBuf.Length - 1])	//終端の文字半分
