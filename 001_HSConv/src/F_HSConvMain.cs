@@ -768,7 +768,8 @@ namespace HSConv
             string str = DateTime.Now.ToString("yyyy/MM/dd  HH:mm:ss");
             contents.Insert(0, str + " [INF] ********* HSConv.exe 終了");
             File.WriteAllLines(path2, (IEnumerable<string>)contents, localEncoding);
-            System.Diagnostics.Process.Start("Notepad", path2);
+            // Quoted, so that the path reaches Notepad whole (Mono parses the argument string as a shell does).
+            System.Diagnostics.Process.Start("Notepad", "\"" + path2 + "\"");
         }
 
         private void ExitHS()

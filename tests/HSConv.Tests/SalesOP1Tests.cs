@@ -1,9 +1,6 @@
 using System;
-using System.Data.SQLite;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Text;
 using HBODDSLib;
 using Xunit;
 
@@ -16,81 +13,20 @@ namespace HSConv.Tests
     /// </summary>
     public class SalesOP1Tests
     {
-        static readonly string Bin = Path.GetDirectoryName(typeof(HBODDSLib.Application).Assembly.Location);
-        static readonly string Root = Path.GetFullPath(Path.Combine(Bin, ".."));
-        static readonly Encoding Sjis = Encoding.GetEncoding("shift_jis");
-
-        static SalesOP1Tests()
+        /// <summary>A working directory of sample-op1 with an empty company data of the stand-in.</summary>
+        class Op1Dir : WorkDir
         {
-            // Keeps this process connected to the display, so that the X server does not reset
-            // (and refuse connections) between two HSConv runs.
-            System.Windows.Forms.Application.DoEvents();
-        }
-
-        class Op1Dir
-        {
-            public readonly string Dir = Path.Combine(Path.GetTempPath(), "hsconv-op1-" + Guid.NewGuid().ToString("N"));
             public string Home { get { return Path.Combine(Dir, "hbodds"); } }
             public string Data { get { return Path.Combine(Home, "Data", "DATA1"); } }
-            public string Up { get { return Path.Combine(Dir, "0001", "Up"); } }
-            int logLines;
 
-            public Op1Dir()
+            public Op1Dir() : base("sample-op1")
             {
-                string sample = Path.Combine(Root, "001_HSConv", "sample-op1");
                 Directory.CreateDirectory(Data);
-                Directory.CreateDirectory(Path.Combine(Up, "Bk"));
-                foreach (string ini in Directory.GetFiles(sample, "*.INI"))
-                    File.Copy(ini, Path.Combine(Dir, Path.GetFileName(ini)));
-                using (var con = new SQLiteConnection("Data Source=" + Path.Combine(Dir, "HSConv.db")))
-                {
-                    con.Open();
-                    using (var cmd = new SQLiteCommand(File.ReadAllText(Path.Combine(sample, "HSConv.sql")), con))
-                        cmd.ExecuteNonQuery();
-                }
             }
 
-            public void EditHsIni(string from, string to)
-            {
-                string ini = Path.Combine(Dir, "HS.INI");
-                File.WriteAllText(ini, File.ReadAllText(ini).Replace(from, to));
-            }
-
-            public void Put(string name, params string[] lines)
-            {
-                File.WriteAllLines(Path.Combine(Up, name), lines, Sjis);
-            }
-
-            /// <summary>Runs HSConv once and returns the log lines it wrote.</summary>
             public string Run()
             {
-                string log = Path.Combine(Dir, "LOG", "HSConv.log");
-                var errors = new StringBuilder();
-                var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "HSConv.exe") + "\" AUTOMODE")
-                {
-                    WorkingDirectory = Dir,
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true
-                };
-                psi.EnvironmentVariables["HBODDSLIB_HOME"] = Home;
-                psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-                using (Process p = Process.Start(psi))
-                {
-                    p.OutputDataReceived += (s, e) => { };
-                    p.ErrorDataReceived += (s, e) => { lock (errors) errors.AppendLine(e.Data); };
-                    p.BeginOutputReadLine();
-                    p.BeginErrorReadLine();
-                    // The run is over when the process ends or the closing line is logged.
-                    for (int i = 0; i < 600 && !p.WaitForExit(100); i++)
-                        if (File.Exists(log) && File.ReadLines(log, Sjis).LastOrDefault()?.EndsWith("HSConv.exe 終了") == true && !p.WaitForExit(1000))
-                            p.Kill();
-                }
-                Assert.True(File.Exists(log), "HSConv wrote no log: " + errors);
-                string[] lines = File.ReadAllLines(log, Sjis);
-                string run = string.Join("\n", lines.Skip(logLines));
-                logLines = lines.Length;
-                return run;
+                return Run("HBODDSLIB_HOME", Home);
             }
 
             public HBODDSLib.Application Open()
@@ -100,11 +36,6 @@ namespace HSConv.Tests
                 app.SetCurrentData(Data);
                 return app;
             }
-        }
-
-        static string Q(params string[] values)
-        {
-            return string.Join(",", values.Select(v => "\"" + v + "\""));
         }
 
         static void ImportTwice(Op1Dir w, string kind, string first, string second)
@@ -120,8 +51,8 @@ namespace HSConv.Tests
         {
             var w = new Op1Dir();
             ImportTwice(w, "BM",
-                Q("00001", "0001", "12", "食品", "ｼｮｸﾋﾝ", "2024/05/01 10:00:00", "0", "", "0", "1", "1", "0", "8", "1"),
-                Q("00001", "0001", "12", "生鮮食品", "ｾｲｾﾝ", "2024/05/02 10:00:00", "0", "", "0", "1", "1", "0", "8", "1"));
+                WorkDir.Q("00001", "0001", "12", "食品", "ｼｮｸﾋﾝ", "2024/05/01 10:00:00", "0", "", "0", "1", "1", "0", "8", "1"),
+                WorkDir.Q("00001", "0001", "12", "生鮮食品", "ｾｲｾﾝ", "2024/05/02 10:00:00", "0", "", "0", "1", "1", "0", "8", "1"));
 
             Shob1 bun = w.Open().Shob1;
             bun.GetByCode(12);
@@ -133,9 +64,9 @@ namespace HSConv.Tests
         {
             var w = new Op1Dir();
             string[] line = { "00001", "123", "ｼｲﾚ", "仕入先A", "", "100-0001", "東京都千代田区1-1", "", "03-1234-5678", "", "", "", "", "担当", "", "1", "", "0", "", "0", "25", "0", "0", "0", "0", "1", "0", "1", "1", "", "0", "0", "", "2024/05/01 10:00:00" };
-            string first = Q(line);
+            string first = WorkDir.Q(line);
             line[3] = "仕入先B";
-            ImportTwice(w, "SI", first, Q(line));
+            ImportTwice(w, "SI", first, WorkDir.Q(line));
 
             Shi shi = w.Open().Shi;
             shi.GetByCode("123");
@@ -148,7 +79,7 @@ namespace HSConv.Tests
         public void StaffAreAddedThenUpdatedByTheirNumericCode()
         {
             var w = new Op1Dir();
-            ImportTwice(w, "SM", Q("00001", "0001", "7", "山田", "1"), Q("00001", "0001", "0007", "山田花子", "1"));
+            ImportTwice(w, "SM", WorkDir.Q("00001", "0001", "7", "山田", "1"), WorkDir.Q("00001", "0001", "0007", "山田花子", "1"));
 
             Tan tan = w.Open().Tan;
             tan.GetByCode(7);
@@ -162,9 +93,9 @@ namespace HSConv.Tests
             string[] line = Enumerable.Repeat("", 44).ToArray();
             line[0] = "00001"; line[1] = "0001"; line[2] = "1234567"; line[3] = "ﾔﾏ ﾀﾞ"; line[4] = "03-1111-2222";
             line[6] = "山田太郎"; line[7] = "東京都港区1-2-3"; line[8] = "100-0001"; line[13] = "1"; line[15] = "1";
-            string first = Q(line);
+            string first = WorkDir.Q(line);
             line[6] = "山田次郎";
-            ImportTwice(w, "MM", first, Q(line));
+            ImportTwice(w, "MM", first, WorkDir.Q(line));
 
             Tok tok = w.Open().Tok;
             tok.GetByCode("1234567");
@@ -181,8 +112,8 @@ namespace HSConv.Tests
         {
             var w = new Op1Dir();
             ImportTwice(w, "TM",
-                Q("00001", "0001", "本店", "本店", "東京都", "03-0000-0000", "", "1000001", "2024/05/01 10:00:00"),
-                Q("00001", "0001", "本店営業部", "本店", "東京都", "03-0000-0000", "", "1000001", "2024/05/02 10:00:00"));
+                WorkDir.Q("00001", "0001", "本店", "本店", "東京都", "03-0000-0000", "", "1000001", "2024/05/01 10:00:00"),
+                WorkDir.Q("00001", "0001", "本店営業部", "本店", "東京都", "03-0000-0000", "", "1000001", "2024/05/02 10:00:00"));
 
             Sou sou = w.Open().Sou;
             sou.GetByCode(1);
@@ -193,10 +124,10 @@ namespace HSConv.Tests
         public void GoodsAreAddedByTheGoodsMappingThenUpdated()
         {
             var w = new Op1Dir();
-            string head = Q("会社コード", "店舗コード", "商品コード", "商品名", "商品名カナ", "部門コード", "売価", "原価", "在庫管理");
-            w.Put("GM20240501.CSV", head, Q("00001", "0001", "490000000001", "りんご", "ﾘﾝｺﾞ", "12", "100", "60", "1"));
+            string head = WorkDir.Q("会社コード", "店舗コード", "商品コード", "商品名", "商品名カナ", "部門コード", "売価", "原価", "在庫管理");
+            w.Put("GM20240501.CSV", head, WorkDir.Q("00001", "0001", "490000000001", "りんご", "ﾘﾝｺﾞ", "12", "100", "60", "1"));
             Assert.Contains("取込完了 新規：1件  更新：0件", w.Run());
-            w.Put("GM20240502.CSV", head, Q("00001", "0001", "490000000001", "りんご", "ﾘﾝｺﾞ", "12", "120", "60", "1"));
+            w.Put("GM20240502.CSV", head, WorkDir.Q("00001", "0001", "490000000001", "りんご", "ﾘﾝｺﾞ", "12", "120", "60", "1"));
             Assert.Contains("取込完了 新規：0件  更新：1件", w.Run());
 
             Sho sho = w.Open().Sho;
@@ -210,8 +141,8 @@ namespace HSConv.Tests
         public void DepartmentsWithAnAssignmentKeyBecomeGoods()
         {
             var w = new Op1Dir();
-            w.EditHsIni("[KIHON]", "[KIHON]\r\nBumonUriMst=YES");
-            w.Put("BM20240501.CSV", Q("00001", "0001", "13", "雑貨", "ｻﾞｯｶ", "2024/05/01 10:00:00", "0", "490000000099", "0", "1", "1", "0", "10", "0"));
+            w.EditIni("[KIHON]", "[KIHON]\r\nBumonUriMst=YES");
+            w.Put("BM20240501.CSV", WorkDir.Q("00001", "0001", "13", "雑貨", "ｻﾞｯｶ", "2024/05/01 10:00:00", "0", "490000000099", "0", "1", "1", "0", "10", "0"));
 
             string log = w.Run();
 
@@ -227,7 +158,7 @@ namespace HSConv.Tests
         public void AStaffCodeThatIsNotANumberStopsTheImport()
         {
             var w = new Op1Dir();
-            w.Put("SM20240501.CSV", Q("00001", "0001", "12a", "山田", "1"));
+            w.Put("SM20240501.CSV", WorkDir.Q("00001", "0001", "12a", "山田", "1"));
 
             Assert.Contains("値が不正なため取込を中止します 行：1 エラー項目:担当者コード 内容：12a", w.Run());
             Assert.True(File.Exists(Path.Combine(w.Up, "SM20240501.CSV")));
@@ -244,27 +175,17 @@ namespace HSConv.Tests
             app.Sho.ClearBuffer(); app.Sho.strCode = "490000000001"; app.Sho.strNm1 = "りんご"; app.Sho.lZkf = 1; app.Sho.AddNew();
         }
 
-        /// <summary>An SD line: shop 0001, 2024/05/01, with the given columns set.</summary>
-        static string Sd(params object[] columnValues)
-        {
-            string[] r = Enumerable.Repeat("", 132).ToArray();
-            r[0] = "00001"; r[1] = "0001"; r[2] = "2024/05/01";
-            for (int i = 0; i < columnValues.Length; i += 2)
-                r[(int)columnValues[i]] = (string)columnValues[i + 1];
-            return Q(r);
-        }
-
         static string[] Slip(int kind)
         {
             switch (kind)
             {
-                case 35: return new[] { Sd(3, "13", 4, "0", 8, "35", 11, "7", 12, "1234567", 40, "5000") };
-                case 2: return new[] { Sd(3, "13", 4, "0", 8, "2", 11, "7", 12, "123"),
-                                       Sd(3, "13", 4, "1", 8, "2", 24, "490000000001", 25, "りんご", 38, "50", 39, "10", 40, "500", 48, "50", 49, "0", 118, "10") };
-                case 22: return new[] { Sd(3, "13", 4, "0", 8, "22", 11, "7", 68, "1"),
-                                        Sd(3, "13", 4, "1", 8, "22", 24, "490000000001", 25, "りんご", 38, "100", 39, "1", 40, "100") };
-                default: return new[] { Sd(3, "13", 4, "0", 8, "1", 11, "7"),
-                                        Sd(3, "13", 4, "1", 8, "1", 24, "490000000001", 25, "りんご", 38, "100", 39, "2", 40, "200", 48, "60", 49, "0") };
+                case 35: return new[] { WorkDir.Sd(3, "13", 4, "0", 8, "35", 11, "7", 12, "1234567", 40, "5000") };
+                case 2: return new[] { WorkDir.Sd(3, "13", 4, "0", 8, "2", 11, "7", 12, "123"),
+                                       WorkDir.Sd(3, "13", 4, "1", 8, "2", 24, "490000000001", 25, "りんご", 38, "50", 39, "10", 40, "500", 48, "50", 49, "0", 118, "10") };
+                case 22: return new[] { WorkDir.Sd(3, "13", 4, "0", 8, "22", 11, "7", 68, "1"),
+                                        WorkDir.Sd(3, "13", 4, "1", 8, "22", 24, "490000000001", 25, "りんご", 38, "100", 39, "1", 40, "100") };
+                default: return new[] { WorkDir.Sd(3, "13", 4, "0", 8, "1", 11, "7"),
+                                        WorkDir.Sd(3, "13", 4, "1", 8, "1", 24, "490000000001", 25, "りんご", 38, "100", 39, "2", 40, "200", 48, "60", 49, "0") };
             }
         }
 
@@ -293,7 +214,7 @@ namespace HSConv.Tests
         public void WithBCDenNo6TheSlipKeyIsKeptAsANumberInDumKg()
         {
             var w = new Op1Dir();
-            w.EditHsIni("BCDenNo=1", "BCDenNo=6");
+            w.EditIni("BCDenNo=1", "BCDenNo=6");
             AddMasters(w.Open());
 
             w.Put("SD20240501.CSV", Slip(1));
