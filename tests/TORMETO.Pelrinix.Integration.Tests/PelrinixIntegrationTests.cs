@@ -35,17 +35,19 @@ namespace TORMETO.Pelrinix.Integration.Tests
         /// </summary>
         private static void InDataArea(Action<IIntegratedApplication> test)
         {
+            InDataArea((factory, app) => test(app));
+        }
+
+        /// <summary>
+        /// As above; the test may log on a second session to the same host with <see cref="LogOn"/>.
+        /// </summary>
+        private static void InDataArea(Action<IntegrationFactory, IIntegratedApplication> test)
+        {
             var factory = new IntegrationFactory { AppId = "Pelrinix" };
             try
             {
-                var app = factory.CreateApplication();
-                app.ProgramId = "HSConv";
-                app.ProgramName = "連携テスト";
-                app.UserId = "hsuser";
-                app.Password = "hspass";
-                Assert.Equal(IntegratedStatus.Success, app.LogOnSystem().Status);
-                Assert.Equal(IntegratedStatus.Success, app.SelectDataArea("P0001").Status);
-                test(app);
+                var app = LogOn(factory);
+                test(factory, app);
                 app.LogOffSystem();
                 app.Close();
             }
@@ -53,6 +55,34 @@ namespace TORMETO.Pelrinix.Integration.Tests
             {
                 factory.ShutDownHost();
             }
+        }
+
+        private static IIntegratedApplication LogOn(IntegrationFactory factory)
+        {
+            var app = factory.CreateApplication();
+            app.ProgramId = "HSConv";
+            app.ProgramName = "連携テスト";
+            app.UserId = "hsuser";
+            app.Password = "hspass";
+            Assert.Equal(IntegratedStatus.Success, app.LogOnSystem().Status);
+            Assert.Equal(IntegratedStatus.Success, app.SelectDataArea("P0001").Status);
+            return app;
+        }
+
+        private static XElement Xml(IIntegratedResult result)
+        {
+            Assert.True(IntegratedStatus.Success == result.Status, result.ErrorMessage);
+            return XDocument.Parse(result.BusinessValue).Root;
+        }
+
+        private static string[] Values(XElement root, string name)
+        {
+            return root.Descendants(name).Select(e => e.Value).ToArray();
+        }
+
+        private static string Customers(params string[] codes)
+        {
+            return "<ArrayOfBEMasterTms>" + string.Concat(codes.Select(code => "<BEMasterTms><TokuisakiCode>" + code + "</TokuisakiCode><TokuisakiMei1>得意先" + code + "</TokuisakiMei1></BEMasterTms>")) + "</ArrayOfBEMasterTms>";
         }
 
         private static string Staff(string code, string name, string kosinbi = null)
@@ -108,6 +138,212 @@ namespace TORMETO.Pelrinix.Integration.Tests
                 Assert.Equal(3500m, (decimal)target.Element("InputNYKT").Element("KingakuGokei"));
                 Assert.Equal(300m, (decimal)target.Element("InputNYKT").Element("SotoZeiGokei"));
                 Assert.Equal(new[] { 200m, 100m }, target.Element("InputNYKZList").Elements().Select(z => (decimal)z.Element("SotoZeiGokei")));
+            });
+        }
+
+        [Fact]
+        public void MasterIsFoundModifiedLockedAndErased()
+        {
+            InDataArea(app =>
+            {
+                Xml(app.Create("MasterTms", Customers("C01", "C02", "C03")));
+
+                var found = Xml(app.FindByCondition("MasterTms", "<BEMasterTmsCondition><TokuisakiCodeFrom>C02</TokuisakiCodeFrom><TokuisakiCodeTo>C03</TokuisakiCodeTo></BEMasterTmsCondition>"));
+                Assert.Equal(new[] { "C02", "C03" }, Values(found, "TokuisakiCode"));
+
+                var kosinbi = Values(found, "Kosinbi")[0];
+                var modified = Xml(app.Modify("MasterTms", "<BEMasterTms><TokuisakiCode>C02</TokuisakiCode><TokuisakiMei1>新得意先</TokuisakiMei1><Kosinbi>" + kosinbi + "</Kosinbi></BEMasterTms>"));
+                Assert.Equal("Success", modified.Element("InnerStatus").Value);
+                Assert.Equal("新得意先", Values(Xml(app.Find("MasterTms?Code=C02")), "TokuisakiMei1").Single());
+
+                var locked = Xml(app.InvokeVerb("Lock", "MasterTms", "<BEMasterTms><TokuisakiCode>C01</TokuisakiCode></BEMasterTms>"));
+                Assert.Equal("C01", locked.Element("ArrayOfBELock").Element("BELock").Element("TargetCode").Value);
+                Assert.Equal("C01", Values(locked.Element("ArrayOfBEMasterTms"), "TokuisakiCode").Single());
+
+                Xml(app.Erase("MasterTms", "<BEMasterTms><TokuisakiCode>C03</TokuisakiCode></BEMasterTms>"));
+                Assert.Equal(new[] { "C01", "C02" }, Values(Xml(app.Find("MasterTms")), "TokuisakiCode"));
+            });
+        }
+
+        [Fact]
+        public void ConditionOperatorsSelectTheirRows()
+        {
+            InDataArea(app =>
+            {
+                Xml(app.Create("MasterTms", Customers("C01", "C02", "C03")));
+                Func<string, string[]> codes = condition => Values(Xml(app.FindByCondition("MasterTms", "<BEMasterTmsCondition>" + condition + "</BEMasterTmsCondition>")), "TokuisakiCode");
+
+                Assert.Equal(new[] { "C02" }, codes("<TokuisakiCode>C02</TokuisakiCode>"));
+                Assert.Equal(new[] { "C01", "C03" }, codes("<TokuisakiCodeList><TokuisakiCode>C03</TokuisakiCode><TokuisakiCode>C01</TokuisakiCode></TokuisakiCodeList>"));
+                Assert.Equal(new[] { "C02", "C03" }, codes("<TokuisakiCodeFrom>C02</TokuisakiCodeFrom>"));
+                Assert.Equal(new[] { "C01" }, codes("<TokuisakiCodeTo>C01</TokuisakiCodeTo>"));
+                Assert.Equal(new[] { "C03" }, codes("<TokuisakiMei>先C03</TokuisakiMei>"));
+            });
+        }
+
+        [Fact]
+        public void WholeTransactionSavesNothingWhenOneItemFails()
+        {
+            InDataArea(app =>
+            {
+                Xml(app.Create("MasterTms", Customers("C01")));
+
+                var whole = app.Create("MasterTms?TransactionScope=Whole", Customers("C02", "C01"));
+                Assert.Equal(IntegratedStatus.Failure, whole.Status);
+                Assert.Equal(new[] { "C01" }, Values(Xml(app.Find("MasterTms")), "TokuisakiCode"));
+
+                var individual = app.Create("MasterTms", Customers("C02", "C01"));
+                Assert.Equal(IntegratedStatus.Failure, individual.Status);
+                Assert.Equal(new[] { "Success", "Failure" }, Values(XDocument.Parse(individual.BusinessValue).Root, "InnerStatus"));
+                Assert.Equal(new[] { "C01", "C02" }, Values(Xml(app.Find("MasterTms")), "TokuisakiCode"));
+            });
+        }
+
+        [Fact]
+        public void RecordLockedByAnotherSessionIsRefusedUntilUnlocked()
+        {
+            InDataArea((factory, app) =>
+            {
+                Xml(app.Create("MasterTms", Customers("C01")));
+                var lockId = Xml(app.InvokeVerb("Lock", "MasterTms", "<BEMasterTms><TokuisakiCode>C01</TokuisakiCode></BEMasterTms>")).Descendants("BELock").Single().Element("Id").Value;
+
+                var other = LogOn(factory);
+                var refused = other.InvokeVerb("Lock", "MasterTms", "<BEMasterTms><TokuisakiCode>C01</TokuisakiCode></BEMasterTms>");
+                Assert.Equal(IntegratedStatus.Failure, refused.Status);
+                Assert.Contains("他のユーザーが使用中", refused.ErrorMessage);
+                var kosinbi = Values(Xml(other.Find("MasterTms")), "Kosinbi").Single();
+                var modify = other.Modify("MasterTms", "<BEMasterTms><TokuisakiCode>C01</TokuisakiCode><Kosinbi>" + kosinbi + "</Kosinbi></BEMasterTms>");
+                Assert.Equal(IntegratedStatus.Failure, modify.Status);
+                Assert.Contains("他のユーザーが使用中", modify.ErrorMessage);
+
+                Assert.Equal(IntegratedStatus.Success, app.InvokeVerb("Unlock", "MasterTms", "<ArrayOfBELock><BELock><Id>" + lockId + "</Id></BELock></ArrayOfBELock>").Status);
+                Xml(other.InvokeVerb("Lock", "MasterTms", "<BEMasterTms><TokuisakiCode>C01</TokuisakiCode></BEMasterTms>"));
+                other.LogOffSystem();
+            });
+        }
+
+        private static string Purchase(string date, string item, decimal kingaku, string header = "")
+        {
+            return string.Format("<BEInputNYK><InputNYKH>{0}<Shirebi>{1}</Shirebi><ShiresakiCode>R01</ShiresakiCode></InputNYKH><InputNYKDList>"
+                + "<BEInputNYKD><SyohinCode>{2}</SyohinCode><Kingaku>{3}</Kingaku><ZeiRitsu>10</ZeiRitsu></BEInputNYKD></InputNYKDList></BEInputNYK>", header, date, item, kingaku);
+        }
+
+        [Fact]
+        public void SlipIsFoundModifiedLockedAnnotatedAndErased()
+        {
+            InDataArea(app =>
+            {
+                Xml(app.Create("InputNYK?CalcTotal=True&CalcTax=True", Purchase("20261201", "G1", 1000)));
+                Xml(app.Create("InputNYK?CalcTotal=True&CalcTax=True", Purchase("20261215", "G2", 2000)));
+
+                var found = Xml(app.FindByCondition("InputNYK", "<BEInputNYKCondition><ShirebiFrom>20261210</ShirebiFrom><SyohinCode>G2</SyohinCode></BEInputNYKCondition>")).Element("BEInputNYK").Element("InputNYKH");
+                Assert.Equal("2", found.Element("DenpyoNo").Value);
+                var id = found.Element("Id").Value;
+
+                var header = "<Id>" + id + "</Id><DenpyoNo>2</DenpyoNo><Kosinbi>" + found.Element("Kosinbi").Value + "</Kosinbi>";
+                var modified = Xml(app.Modify("InputNYK?CalcTotal=True&CalcTax=True", Purchase("20261215", "G2", 3000, header))).Element("Target");
+                Assert.Equal(300m, (decimal)modified.Element("InputNYKT").Element("SotoZeiGokei"));
+
+                Assert.Equal(id, Xml(app.InvokeVerb("Lock", "InputNYK", "<BEInputNYK><InputNYKH><Id>" + id + "</Id></InputNYKH></BEInputNYK>")).Descendants("BELock").Single().Element("TargetId").Value);
+
+                var fusen = "<BEInputFusen><Id>" + id + "</Id><FusenComment>1</FusenComment><FusenString>要確認</FusenString><Kosinbi>" + modified.Element("InputNYKH").Element("Kosinbi").Value + "</Kosinbi></BEInputFusen>";
+                Xml(app.InvokeVerb("FusenUpdate", "InputNYK", fusen));
+                Assert.Equal("要確認", Xml(app.Find("InputNYK?DenpyoNo=2")).Descendants("FusenString").Single().Value);
+
+                Xml(app.Erase("InputNYK", "<BEInputNYK><InputNYKH><Id>" + id + "</Id></InputNYKH></BEInputNYK>"));
+                Assert.Equal(new[] { "1" }, Values(Xml(app.Find("InputNYK")), "DenpyoNo"));
+            });
+        }
+
+        [Fact]
+        public void FusenWithAStaleKosinbiFails()
+        {
+            InDataArea(app =>
+            {
+                var id = Xml(app.Create("InputNYK", Purchase("20261201", "G1", 1000))).Descendants("Id").First().Value;
+
+                var fusen = app.InvokeVerb("FusenUpdate", "InputNYK", "<BEInputFusen><Id>" + id + "</Id><FusenComment>1</FusenComment><FusenString>要確認</FusenString><Kosinbi>2000-01-01T00:00:00</Kosinbi></BEInputFusen>");
+                Assert.Equal(IntegratedStatus.Failure, fusen.Status);
+                Assert.Contains("他のユーザーによって更新されています", fusen.ErrorMessage);
+                Assert.Equal("", Xml(app.Find("InputNYK")).Descendants("FusenString").Single().Value);
+            });
+        }
+
+        private static string Sale(string date, decimal kingaku, string tekiyo = "")
+        {
+            return string.Format("<BEInputSYK><InputSYKH><Uriagebi>{0}</Uriagebi><TokuisakiCode>C01</TokuisakiCode><Tekiyo>{2}</Tekiyo></InputSYKH><InputSYKDList>"
+                + "<BEInputSYKD><SyohinCode>G1</SyohinCode><Kingaku>{1}</Kingaku><ZeiRitsu>10</ZeiRitsu></BEInputSYKD></InputSYKDList></BEInputSYK>", date, kingaku, tekiyo);
+        }
+
+        [Fact]
+        public void ReceivableBalanceIsWorkedOutFromSalesAndReceipts()
+        {
+            InDataArea(app =>
+            {
+                Xml(app.Create("MasterTms", Customers("C01")));
+                Xml(app.Create("InputSYK?CalcTotal=True&CalcTax=True", Sale("20261120", 5000)));
+                Xml(app.Create("InputSYK?CalcTotal=True&CalcTax=True", Sale("20261210", 10000)));
+                Xml(app.Create("InputNKN", "<BEInputNKN><Nyukinbi>20261205</Nyukinbi><TokuisakiCode>C01</TokuisakiCode><Genkin>3000</Genkin><Furikomi>2000</Furikomi></BEInputNKN>"));
+
+                var row = Xml(app.CalculateOutput("UrikakeZandakaHyo", "Calculate", "<BEUrikakeZandakaHyoCondition><SyukeiKikanFrom>20261201</SyukeiKikanFrom><SyukeiKikanTo>20261231</SyukeiKikanTo></BEUrikakeZandakaHyoCondition>")).Elements().Single();
+                Assert.Equal("得意先C01", row.Element("TokuisakiMei1").Value);
+                Assert.Equal(5500m, (decimal)row.Element("KurikoshiZandaka"));
+                Assert.Equal(5000m, (decimal)row.Element("NyukinGokei"));
+                Assert.Equal(10000m, (decimal)row.Element("ZeinukiUriagedaka"));
+                Assert.Equal(1000m, (decimal)row.Element("SyohizeiTo"));
+                Assert.Equal(500m, (decimal)row.Element("SashihikiZandaka"));
+                Assert.Equal(11500m, (decimal)row.Element("UriageSaiken"));
+            });
+        }
+
+        [Fact]
+        public void ReportBehaviorOtherThanCalculateIsRejected()
+        {
+            InDataArea(app =>
+            {
+                var error = Record.Exception(() => app.CalculateOutput("UrikakeZandakaHyo", "Print", "<BEUrikakeZandakaHyoCondition />"));
+                Assert.Contains("BEHAVIOR 'Print' が正しくありません。", error.Message);
+            });
+        }
+
+        [Fact]
+        public void SlipActionsAndLookupsWorkOnStoredSlips()
+        {
+            InDataArea(app =>
+            {
+                var id = Xml(app.Create("InputSYK", Sale("20261210", 10000, "月末締め"))).Descendants("Id").First().Value;
+
+                var number = Xml(app.InvokeVerb("Get", "DenpyoNo", "<BEDenpyoNoCondition><DenpyoNoType>2</DenpyoNoType><DenpyoHizuke>20261210</DenpyoHizuke></BEDenpyoNoCondition>"));
+                Assert.Equal("2", number.Element("BusinessValue").Value);
+
+                var approval = "<BESlipApproveCondition><InquiryDenpyo>1</InquiryDenpyo><GetDataTime>" + DateTime.Now.AddMinutes(1).ToString("s") + "</GetDataTime><SlipApproveIdList><SlipApproveId>" + id + "</SlipApproveId></SlipApproveIdList></BESlipApproveCondition>";
+                Assert.Equal("Success", Xml(app.InvokeVerb("Approve", "SlipApprove", approval)).Descendants("InnerStatus").Single().Value);
+                Assert.Equal("1", Xml(app.Find("InputSYK")).Descendants("SyoninFlag").Single().Value);
+
+                var reconcile = "<BENyukinKeshikomiCondition><GetDataTime>" + DateTime.Now.AddMinutes(1).ToString("s") + "</GetDataTime><ConditionList><BENyukinDenpyoCondition><Id>" + id + "</Id><SequenceList><Sequence>1</Sequence></SequenceList></BENyukinDenpyoCondition></ConditionList></BENyukinKeshikomiCondition>";
+                Xml(app.InvokeVerb("Reconcile", "NyukinKeshikomi", reconcile));
+                var again = app.InvokeVerb("Reconcile", "NyukinKeshikomi", reconcile);
+                Assert.Equal(IntegratedStatus.Failure, again.Status);
+                Assert.Contains("既に消込済み", again.ErrorMessage);
+
+                Assert.Equal(new[] { "月末締め" }, Values(Xml(app.Find("TekiyoRireki?InquiryDenpyo=2")), "Tekiyo"));
+                var traded = Xml(app.Find("TorihikiJisseki?Code=C01")).Elements().Single();
+                Assert.Equal("G1", traded.Element("SyohinCode").Value);
+                Assert.Equal("20261210", traded.Element("DenpyoHizuke").Value);
+            });
+        }
+
+        [Fact]
+        public void ApprovalRefusesASlipUpdatedAfterTheDataWasRead()
+        {
+            InDataArea(app =>
+            {
+                var id = Xml(app.Create("InputSYK", Sale("20261210", 10000))).Descendants("Id").First().Value;
+
+                var approval = app.InvokeVerb("Approve", "SlipApprove", "<BESlipApproveCondition><InquiryDenpyo>1</InquiryDenpyo><GetDataTime>2000-01-01T00:00:00</GetDataTime><SlipApproveIdList><SlipApproveId>" + id + "</SlipApproveId></SlipApproveIdList></BESlipApproveCondition>");
+                Assert.Equal(IntegratedStatus.Failure, approval.Status);
+                Assert.Contains("他のユーザーによって更新されています", approval.ErrorMessage);
+                Assert.Equal("0", Xml(app.Find("InputSYK")).Descendants("SyoninFlag").Single().Value);
             });
         }
 

@@ -9,5 +9,7 @@ namespace TORMETO.Pelrinix.BusinessEntity
     public enum ApprovalType
     {
         UnApproved = 0,
+        /// <summary>承認済（伝票承認で付きます）</summary>
+        Approved = 1,
     }
 }

@@ -11,7 +11,7 @@ namespace TORMETO.Pelrinix.BusinessEntity
     {
         public enum DataKubunType
         {
-            Kaikei,
+            Kaikei = 10,
         }
 
         public BEH7400.DataKubunType DataKubun { get; set; }

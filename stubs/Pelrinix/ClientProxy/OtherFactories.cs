@@ -1,7 +1,8 @@
 // Stand-in for the other Pelrinix client proxy factories (TORMETO.Pelrinix.ClientProxy): look-ups of
-// the product's own data (prices, banks, indexes, basic information), reports, deadlines,
-// reconciliation and approval, which the Pelrinix business server stand-in cannot work out from
-// the entities it keeps, so they answer Failure; and the exclusive-process and data-area proxies.
+// the product's own data (prices, banks, indexes, basic information), reports, deadlines and
+// history deletion, which the Pelrinix business server stand-in cannot work out from the entities it
+// keeps, so they answer Failure; the receivable and payable balance reports, two slip indexes, reconciliation and approval, which
+// it works out from the slips it keeps; and the exclusive-process and data-area proxies.
 using System.Collections.Generic;
 using TORMETO.BaseFramework;
 using TORMETO.Pelrinix.BusinessEntity;
@@ -77,12 +78,12 @@ namespace TORMETO.Pelrinix.ClientProxy
     {
         public BEResultListForIntegrationSlipApprove BatchModifyApproveIntegration(string callerId, BESlipApproveCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BEResultListForIntegrationSlipApprove>("CPCK400.BatchModifyApproveIntegration");
+            return PelrinixServerStandIn.Approve(callerId, condition, false);
         }
 
         public BEResultListForIntegrationSlipApprove BatchModifyApproveIntegrationWholeTransaction(string callerId, BESlipApproveCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BEResultListForIntegrationSlipApprove>("CPCK400.BatchModifyApproveIntegrationWholeTransaction");
+            return PelrinixServerStandIn.Approve(callerId, condition, true);
         }
     }
     public static class CPCK400Factory { public static CPCK400 Create() { return new CPCK400(); } }
@@ -152,12 +153,12 @@ namespace TORMETO.Pelrinix.ClientProxy
 
         public BusinessEntityResult<List<BESakuinTekiyomei>> FindTekiyomei(string callerId, BESakuinCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BESakuinTekiyomei>>>("CPSakuin.FindTekiyomei");
+            return PelrinixServerStandIn.Tekiyomei(callerId, condition);
         }
 
         public BusinessEntityResult<List<BESakuinTradingResult>> FindTradingResultIntegration(string callerId, BESakuinCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BESakuinTradingResult>>>("CPSakuin.FindTradingResultIntegration");
+            return PelrinixServerStandIn.TradingResult(callerId, condition);
         }
     }
     public static class CPSakuinFactory { public static CPSakuin Create() { return new CPSakuin(); } }
@@ -165,7 +166,14 @@ namespace TORMETO.Pelrinix.ClientProxy
     public class CPH5200 : CPReportProxy<BEH5200, BEH5200Condition> { }
     public static class CPH5200Factory { public static CPH5200 Create() { return new CPH5200(); } }
 
-    public class CPH7400 : CPReportProxy<BEH7400, BEH7400Condition> { }
+    /// <summary>売掛残高表。保存している売上伝票と入金伝票から集計します。</summary>
+    public class CPH7400
+    {
+        public BusinessEntityResult<List<BEH7400>> CalculateOutputIntegration(string callerId, BEH7400Condition condition)
+        {
+            return StandInReports.UrikakeZandaka(callerId, condition);
+        }
+    }
     public static class CPH7400Factory { public static CPH7400 Create() { return new CPH7400(); } }
 
     public class CPS5200 : CPReportProxy<BES5200, BES5200Condition> { }
@@ -174,7 +182,14 @@ namespace TORMETO.Pelrinix.ClientProxy
     public class CPS6700 : CPReportProxy<BES6700, BES6700Condition> { }
     public static class CPS6700Factory { public static CPS6700 Create() { return new CPS6700(); } }
 
-    public class CPS7400 : CPReportProxy<BES7400, BES7400Condition> { }
+    /// <summary>買掛残高表。保存している仕入伝票と支払伝票から集計します。</summary>
+    public class CPS7400
+    {
+        public BusinessEntityResult<List<BES7400>> CalculateOutputIntegration(string callerId, BES7400Condition condition)
+        {
+            return StandInReports.KaikakeZandaka(callerId, condition);
+        }
+    }
     public static class CPS7400Factory { public static CPS7400 Create() { return new CPS7400(); } }
 
     public class CPSA100 : CPReportProxy<BESA100, BESA100Condition> { }
@@ -241,24 +256,24 @@ namespace TORMETO.Pelrinix.ClientProxy
     }
     public static class CPS5600Factory { public static CPS5600 Create() { return new CPS5600(); } }
 
-    /// <summary>消込</summary>
-    public class CPKeshikomiProxy
+    /// <summary>消込。売上伝票（入金消込）・仕入伝票（支払消込）の明細を消し込みます。</summary>
+    public class CPKeshikomiProxy<PE> where PE : class
     {
         public BEResultListForIntegrationKeshikomi BatchModifyKeshikomiIntegration(string callerId, BEKeshikomiCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BEResultListForIntegrationKeshikomi>(GetType().Name + ".BatchModifyKeshikomiIntegration");
+            return PelrinixServerStandIn.Keshikomi<PE>(callerId, condition, false);
         }
 
         public BEResultListForIntegrationKeshikomi BatchModifyKeshikomiIntegrationWholeTransaction(string callerId, BEKeshikomiCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BEResultListForIntegrationKeshikomi>(GetType().Name + ".BatchModifyKeshikomiIntegrationWholeTransaction");
+            return PelrinixServerStandIn.Keshikomi<PE>(callerId, condition, true);
         }
     }
 
-    public class CPH6B00 : CPKeshikomiProxy { }
+    public class CPH6B00 : CPKeshikomiProxy<BEInputSYK> { }
     public static class CPH6B00Factory { public static CPH6B00 Create() { return new CPH6B00(); } }
 
-    public class CPS6B00 : CPKeshikomiProxy { }
+    public class CPS6B00 : CPKeshikomiProxy<BEInputNYK> { }
     public static class CPS6B00Factory { public static CPS6B00 Create() { return new CPS6B00(); } }
 
     /// <summary>処理の排他（操作ログなし）</summary>

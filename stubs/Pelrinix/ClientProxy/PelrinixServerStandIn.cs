@@ -2,8 +2,9 @@
 // It keeps the entities in memory per data area (the data area comes from the caller id), finds
 // them by the condition's fields and operators, creates them with a new Id, slip number and
 // Kosinbi, modifies them only when Kosinbi matches, erases them, locks them as exclusive records
-// of the TORMETO server stand-in, and totals slips when asked. It does not run the product's
-// business rules; what it cannot work out from the stored entities answers Failure.
+// of the TORMETO server stand-in (and modifies or erases nothing another user has locked), and
+// totals slips when asked. It does not run the product's business rules; what it cannot work out
+// from the stored entities answers Failure.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,7 +18,7 @@ namespace TORMETO.Pelrinix.ClientProxy
     /// <summary>
     /// Pelrinix 業務サーバーの代役。エンティティをデータ領域ごとにメモリに保持します。
     /// </summary>
-    internal static class PelrinixServerStandIn
+    internal static partial class PelrinixServerStandIn
     {
         /// <summary>データ領域ひとつ分の保存内容</summary>
         private sealed class DataAreaStore
@@ -25,7 +26,10 @@ namespace TORMETO.Pelrinix.ClientProxy
             public readonly Dictionary<Type, List<object>> Entities = new Dictionary<Type, List<object>>();
             public readonly Dictionary<Type, int> DenpyoNo = new Dictionary<Type, int>();
             public readonly List<BEExclusiveProcess> Processes = new List<BEExclusiveProcess>();
+            /// <summary>消込済みの伝票明細（伝票の型:ヘッダID:明細の行番号）</summary>
+            public readonly HashSet<string> Reconciled = new HashSet<string>();
             public int NextId = 1;
+            public int NextProcessId = 1;
 
             public List<object> Of(Type type)
             {
@@ -102,12 +106,30 @@ namespace TORMETO.Pelrinix.ClientProxy
             var members = Members(condition.GetType()).ToList();
             foreach (var member in members.Where(m => !m.Name.EndsWith("Operator") && !m.Name.EndsWith("Collection")))
             {
+                // 伝票共通の条件項目（伝票日付・伝票番号・取引先）は伝票ごとの項目で比べます。
+                var name = EntityFieldOf(entity, member.Name);
                 object actual;
-                // 保存内容にない項目（検索用の補助フラグなど）は絞り込みに使えないため無視します。
-                if (!TryGet(entity, member.Name, out actual))
-                    continue;
+                List<object> details = null;
+                if (!TryGet(entity, name, out actual))
+                {
+                    // 明細の項目（商品コードなど）は、いずれかの明細が合えば合うものとします。
+                    details = DetailsWith(entity, name);
+                    // 保存内容にない項目（検索用の補助フラグなど）は絞り込みに使えないため無視します。
+                    if (details.Count == 0)
+                        continue;
+                }
 
                 var single = GetValue(member, condition);
+
+                // 名称1と名称2に同じ名称の条件があれば、名称1と名称2をつなげた名称で比べます（長い名称は2つに分けて入るため）。
+                var pair = member.Name.EndsWith("Mei1") || member.Name.EndsWith("Mei2") ? members.FirstOrDefault(m => m.Name == member.Name.Substring(0, member.Name.Length - 1) + (member.Name.EndsWith("1") ? "2" : "1")) : null;
+                if (pair != null && details == null && single is string && !IsDefault(single) && Equals(single, GetValue(pair, condition)))
+                {
+                    if (member.Name.EndsWith("2"))
+                        continue;
+                    actual = Convert.ToString(actual) + Convert.ToString(Get(entity, name.Substring(0, name.Length - 1) + "2"));
+                }
+
                 var opMember = members.FirstOrDefault(m => m.Name == member.Name + "Operator" && ValueType(m) == typeof(WhereQueryOperator));
                 var op = opMember != null ? (WhereQueryOperator)GetValue(opMember, condition) : WhereQueryOperator.None;
                 if (op == WhereQueryOperator.None)
@@ -120,10 +142,45 @@ namespace TORMETO.Pelrinix.ClientProxy
                 var collectionMember = members.FirstOrDefault(m => m.Name == member.Name + "Collection");
                 var collection = (collectionMember != null ? GetValue(collectionMember, condition) as IEnumerable : null)?.Cast<object>().ToList() ?? new List<object>();
 
-                if (!Matches(actual, op, single, collection))
+                if (details != null ? !details.Any(detail => Matches(Get(detail, name), op, single, collection)) : !Matches(actual, op, single, collection))
                     return false;
             }
             return true;
+        }
+
+        /// <summary>伝票共通の条件項目と、伝票ごとの項目の候補（エンティティにある最初の項目を使います）</summary>
+        private static readonly Dictionary<string, string[]> s_SlipFields = new Dictionary<string, string[]>
+        {
+            { "DenpyoNo", new[] { "DenpyoNo", "JuchuNo", "ChumonNo", "MitsumoriNo", "TehaiNo" } },
+            { "DenpyoHizuke", new[] { "Uriagebi", "Syukabi", "Shirebi", "Nyukinbi", "Shiharaibi", "Furikaebi", "Juchubi", "Hachubi", "Mitsumoribi" } },
+            { "TorihikisakiCode", new[] { "TokuisakiCode", "ShiresakiCode", "SyukasakiCode", "HachusakiCode", "ShiharaisakiCode" } },
+            { "TorihikisakiMei1", new[] { "TokuisakiMei1", "ShiresakiMei1", "SyukasakiMei1", "HachusakiMei1", "ShiharaisakiMei1" } },
+        };
+
+        /// <summary>
+        /// 条件項目名に当たるエンティティの項目名です。伝票では伝票共通の項目名を伝票ごとの項目名に読み替えます。
+        /// </summary>
+        private static string EntityFieldOf(object entity, string conditionField)
+        {
+            string[] candidates;
+            object ignored;
+            if (!IsSlip(entity) || !s_SlipFields.TryGetValue(conditionField, out candidates))
+                return conditionField;
+            return candidates.FirstOrDefault(candidate => TryGet(entity, candidate, out ignored)) ?? conditionField;
+        }
+
+        /// <summary>
+        /// 伝票の明細のうち、その項目を持つもの
+        /// </summary>
+        private static List<object> DetailsWith(object entity, string name)
+        {
+            object ignored;
+            return Parts(entity).SelectMany(part => part.GetType().GetProperties()
+                    .Where(p => p.GetIndexParameters().Length == 0 && typeof(IList).IsAssignableFrom(p.PropertyType) && p.PropertyType.IsGenericType
+                        && p.PropertyType.GetGenericArguments()[0].Assembly == entity.GetType().Assembly)
+                    .SelectMany(p => ((IEnumerable)p.GetValue(part, null) ?? new object[0]).Cast<object>()))
+                .Where(detail => TryGetOwn(detail, name, out ignored))
+                .ToList();
         }
 
         private static bool IsDefault(object value)
@@ -140,8 +197,16 @@ namespace TORMETO.Pelrinix.ClientProxy
             {
                 case WhereQueryOperator.Equal:
                     return Compare(actual, single) == 0;
+                case WhereQueryOperator.NotEqual:
+                    return Compare(actual, single) != 0;
+                case WhereQueryOperator.Greater:
+                    return Compare(actual, single) > 0;
+                case WhereQueryOperator.Less:
+                    return Compare(actual, single) < 0;
                 case WhereQueryOperator.CollectionEqual:
                     return collection.Any(item => Compare(actual, item) == 0);
+                case WhereQueryOperator.CollectionNotEqual:
+                    return collection.All(item => Compare(actual, item) != 0);
                 case WhereQueryOperator.Range:
                     return collection.Count == 2 && Compare(actual, collection[0]) >= 0 && Compare(actual, collection[1]) <= 0;
                 case WhereQueryOperator.GreaterOrEqual:
@@ -200,11 +265,14 @@ namespace TORMETO.Pelrinix.ClientProxy
                 var entity = Clone(target);
                 SetAll(entity, "Id", store.NextId++);
                 object denpyoNo;
-                if (TryGet(entity, "DenpyoNo", out denpyoNo) && (denpyoNo == null || Convert.ToString(denpyoNo).Trim('0', ' ') == string.Empty))
-                    SetAll(entity, "DenpyoNo", NextDenpyoNo(store, typeof(PE), true));
+                var numberField = EntityFieldOf(entity, "DenpyoNo");
+                if (TryGet(entity, numberField, out denpyoNo) && (denpyoNo == null || Convert.ToString(denpyoNo).Trim('0', ' ') == string.Empty))
+                    SetAll(entity, numberField, NextDenpyoNo(store, typeof(PE), true));
                 if (IsSlip(entity))
                 {
+                    Stamp(entity);
                     SetAll(entity, "HeaderId", Get(entity, "Id"), true);
+                    NumberDetails(entity);
                     Totals(entity, calcTotal, calcTax);
                 }
                 SetAll(entity, "Kosinbi", Now(DateTime.MinValue));
@@ -227,14 +295,44 @@ namespace TORMETO.Pelrinix.ClientProxy
                 var stored0 = list[index];
                 if (!Equals(Get(stored0, "Kosinbi"), Get(target, "Kosinbi")))
                     return UpdatedByOtherMessage;
+                var locked = LockedByOther(callerId, typeof(PE), stored0, keys);
+                if (locked != null)
+                    return locked;
 
                 var entity = Clone(target);
                 if (IsSlip(entity))
+                {
+                    Stamp(entity);
                     Totals(entity, calcTotal, calcTax);
+                }
                 SetAll(entity, "Kosinbi", Now((DateTime)Get(stored0, "Kosinbi")));
                 list[index] = entity;
                 return entity;
             });
+        }
+
+        /// <summary>
+        /// 伝票の入力プログラムが決める項目を入れます。出荷伝票（InputURI）はデータ区分「出荷」の伝票として保存します
+        /// （出荷伝票の検索はデータ区分「出荷」の伝票だけを対象にします）。
+        /// </summary>
+        private static void Stamp(object slip)
+        {
+            if (slip is BEInputURI)
+                SetAll(slip, "SyukaDataKubun", UriDkbn.URI);
+        }
+
+        /// <summary>
+        /// 行番号のない明細に、明細の並び順で 1 からの行番号を振ります。
+        /// </summary>
+        private static void NumberDetails(object slip)
+        {
+            var details = ListOf(slip, "D");
+            for (int i = 0; details != null && i < details.Count; i++)
+            {
+                var sequence = details[i].GetType().GetProperty("Sequence");
+                if (sequence != null && Convert.ToInt32(sequence.GetValue(details[i], null)) == 0)
+                    Set(details[i], sequence, i + 1);
+            }
         }
 
         /// <summary>
@@ -312,9 +410,10 @@ namespace TORMETO.Pelrinix.ClientProxy
                     var index = list.FindIndex(stored => SameKey(stored, target, keys));
                     object id;
                     var item = new ErasureResult { Target = TryGet(index < 0 ? target : list[index], "Id", out id) && id != null ? Convert.ToInt32(id) : 0 };
-                    if (index < 0)
+                    var message = index < 0 ? NotFoundMessage : LockedByOther(callerId, typeof(PE), list[index], keys);
+                    if (message != null)
                     {
-                        item.SetErrorInfo(ErrorCode(typeof(PE)), NotFoundMessage);
+                        item.SetErrorInfo(ErrorCode(typeof(PE)), message);
                         item.InnerStatus = BusinessStatus.Failure;
                     }
                     else
@@ -332,6 +431,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                     {
                         list.Clear();
                         list.AddRange(backup);
+                        MarkSkipped(items, typeof(PE));
                     }
                 }
 
@@ -387,6 +487,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                     {
                         list.Clear();
                         list.AddRange(backup);
+                        MarkSkipped(result.Target, typeof(PE));
                     }
                 }
                 return result;
@@ -439,6 +540,21 @@ namespace TORMETO.Pelrinix.ClientProxy
             }
         }
 
+        /// <summary>
+        /// 他のユーザーがロックしている対象なら、そのメッセージを返します。TORMETO サーバーの排他レコードに
+        /// 同じ対象のロックを取れるかで確かめ、取れたロックはすぐに解除します。
+        /// </summary>
+        private static string LockedByOther(string callerId, Type entityType, object stored, string[] keys)
+        {
+            object id;
+            var targetId = TryGet(stored, "Id", out id) && id != null ? Convert.ToInt32(id) : 0;
+            var probe = TORMETO.Server.TormetoServer.Current.LockRecord(callerId, entityType.Name + ":" + KeyText(stored, keys), targetId);
+            if (probe.Status == BusinessStatus.Failure)
+                return probe.ErrorMessage;
+            TORMETO.Server.TormetoServer.Current.BatchUnlock(callerId, new List<BEExclusiveRecord> { new BEExclusiveRecord { Id = probe.BusinessValue } });
+            return null;
+        }
+
         #endregion
 
         #region 伝票番号・排他プロセス
@@ -479,7 +595,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                     return result;
                 }
 
-                var started = new BEExclusiveProcess { Id = store.NextId++, ProgramId = programId, DataArea = DataAreaOf(callerId), UpdateTime = DateTime.Now };
+                var started = new BEExclusiveProcess { Id = store.NextProcessId++, ProgramId = programId, DataArea = DataAreaOf(callerId), UpdateTime = DateTime.Now };
                 store.Processes.Add(started);
                 result.StartedProcess = started;
                 result.ConflictedPrograms = new List<BEExclusiveProcess>();
@@ -502,6 +618,21 @@ namespace TORMETO.Pelrinix.ClientProxy
         }
 
         #endregion
+
+        /// <summary>
+        /// 一括トランザクションが失敗したとき、成功した項目も処理されなかった（元に戻した）ことにします。
+        /// </summary>
+        private static void MarkSkipped<T>(IEnumerable<T> items, Type entityType) where T : BusinessResult
+        {
+            foreach (var item in items)
+            {
+                var innerStatus = item.GetType().GetProperty("InnerStatus");
+                if ((BusinessStatus)innerStatus.GetValue(item, null) == BusinessStatus.Failure)
+                    continue;
+                item.SetErrorInfo(ErrorCode(entityType), SkippedMessage);
+                innerStatus.SetValue(item, BusinessStatus.Failure, null);
+            }
+        }
 
         #region 未対応
 
@@ -589,9 +720,10 @@ namespace TORMETO.Pelrinix.ClientProxy
                 .FirstOrDefault(list => list != null);
         }
 
+        /// <summary>伝票（入力系のエンティティ。入金・支払のように明細のない伝票もあります）</summary>
         private static bool IsSlip(object entity)
         {
-            return ListOf(entity, "D") != null;
+            return entity.GetType().Name.StartsWith("BEInput", StringComparison.Ordinal);
         }
 
         private static decimal Decimal(object entity, string name)
@@ -631,9 +763,13 @@ namespace TORMETO.Pelrinix.ClientProxy
                 if (property.GetIndexParameters().Length == 0 && property.PropertyType.IsClass && property.PropertyType.Assembly == entity.GetType().Assembly
                     && !typeof(IEnumerable).IsAssignableFrom(property.PropertyType))
                 {
+                    // 構成部分の中の構成部分（検品伝票の中の仕入伝票のヘッダなど）も含めます。
                     var part = property.GetValue(entity, null);
                     if (part != null)
-                        yield return part;
+                    {
+                        foreach (var inner in Parts(part))
+                            yield return inner;
+                    }
                 }
             }
         }
