@@ -58,9 +58,6 @@ namespace TORMETO.Pelrinix.ClientProxy
         /// </summary>
         internal static string DataAreaOf(string callerId)
         {
-            if (string.IsNullOrEmpty(callerId))
-                throw new ArgumentNullException("callerId");
-
             var text = callerId.Contains("=") ? callerId : Tool.DecodeByTripleDES(callerId);
             var settings = CallerIdSettings.Parse(text);
             return settings["AdhocDataArea"] ?? settings["DataArea"] ?? string.Empty;
@@ -350,7 +347,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                 var result = new BEIntegrationResultList<PE>();
                 var items = new List<BEPelrinixIntegrationResult<PE>>();
 
-                foreach (var target in targets ?? new List<PE>())
+                foreach (var target in targets)
                 {
                     var item = new BEPelrinixIntegrationResult<PE> { Target = target };
                     var outcome = apply(store, list, target);
@@ -405,7 +402,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                 var result = new BEResultListForIntegrationErasure();
                 var items = new List<ErasureResult>();
 
-                foreach (var target in targets ?? new List<PE>())
+                foreach (var target in targets)
                 {
                     var index = list.FindIndex(stored => SameKey(stored, target, keys));
                     object id;
@@ -455,7 +452,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                 var backup = new List<object>(list);
                 var result = new BEIntegrationResultList<BEFusen>();
 
-                foreach (var fusen in fusenList ?? new List<BEFusen>())
+                foreach (var fusen in fusenList)
                 {
                     var item = new BEPelrinixIntegrationResult<BEFusen> { Target = fusen };
                     var index = list.FindIndex(stored => Compare(Get(stored, "Id"), fusen.HeaderId) == 0);
@@ -509,7 +506,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                 var list = Area(callerId).Of(typeof(PE));
                 var result = new BILockResult<PE>();
 
-                foreach (var target in targets ?? new List<PE>())
+                foreach (var target in targets)
                 {
                     var stored = list.FirstOrDefault(item => SameKey(item, target, keys));
                     if (stored == null && existCheck)
