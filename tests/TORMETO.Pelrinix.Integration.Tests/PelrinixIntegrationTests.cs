@@ -85,6 +85,62 @@ namespace TORMETO.Pelrinix.Integration.Tests
             return "<ArrayOfBEMasterTms>" + string.Concat(codes.Select(code => "<BEMasterTms><TokuisakiCode>" + code + "</TokuisakiCode><TokuisakiMei1>得意先" + code + "</TokuisakiMei1></BEMasterTms>")) + "</ArrayOfBEMasterTms>";
         }
 
+        private static string Staff(string code, string name, string kosinbi = null)
+        {
+            return string.Format("<BEMasterTantosya><TantosyaCode>{0}</TantosyaCode><TantosyaMei>{1}</TantosyaMei><BumonCode>B1</BumonCode>{2}</BEMasterTantosya>",
+                code, name, kosinbi == null ? "" : "<Kosinbi>" + kosinbi + "</Kosinbi>");
+        }
+
+        [Fact]
+        public void CreatedStaffAreFoundByCode()
+        {
+            InDataArea(app =>
+            {
+                var created = app.Create("MasterTantosya", "<ArrayOfBEMasterTantosya>" + Staff("T01", "山田") + Staff("T02", "佐藤") + "</ArrayOfBEMasterTantosya>");
+                Assert.Equal(IntegratedStatus.Success, created.Status);
+
+                var found = app.Find("MasterTantosya?Code=T02");
+                Assert.Equal(IntegratedStatus.Success, found.Status);
+                var rows = XDocument.Parse(found.BusinessValue).Root.Elements("BEMasterTantosya").ToList();
+                Assert.Equal("T02", (string)Assert.Single(rows).Element("TantosyaCode"));
+                Assert.Equal("佐藤", (string)rows[0].Element("TantosyaMei"));
+            });
+        }
+
+        [Fact]
+        public void ModifyWithAStaleKosinbiFails()
+        {
+            InDataArea(app =>
+            {
+                Assert.Equal(IntegratedStatus.Success, app.Create("MasterTantosya", Staff("T01", "山田")).Status);
+
+                var modified = app.Modify("MasterTantosya", Staff("T01", "山田太郎", "2000-01-01T00:00:00"));
+                Assert.Equal(IntegratedStatus.Failure, modified.Status);
+                Assert.Contains("他のユーザーによって更新されています", modified.ErrorMessage);
+            });
+        }
+
+        [Fact]
+        public void CreatedSlipIsTotalledWhenAsked()
+        {
+            InDataArea(app =>
+            {
+                var slip = "<BEInputNYK><InputNYKH><ShiresakiCode>S01</ShiresakiCode></InputNYKH><InputNYKDList>"
+                    + "<BEInputNYKD><Kingaku>1000</Kingaku><ZeiRitsu>10</ZeiRitsu></BEInputNYKD>"
+                    + "<BEInputNYKD><Kingaku>2500</Kingaku><ZeiRitsu>8</ZeiRitsu></BEInputNYKD>"
+                    + "</InputNYKDList></BEInputNYK>";
+
+                var created = app.Create("InputNYK?CalcTotal=True&CalcTax=True", slip);
+                Assert.Equal(IntegratedStatus.Success, created.Status);
+
+                var target = XDocument.Parse(created.BusinessValue).Root.Element("Target");
+                Assert.Equal("1", (string)target.Element("InputNYKH").Element("DenpyoNo"));
+                Assert.Equal(3500m, (decimal)target.Element("InputNYKT").Element("KingakuGokei"));
+                Assert.Equal(300m, (decimal)target.Element("InputNYKT").Element("SotoZeiGokei"));
+                Assert.Equal(new[] { 200m, 100m }, target.Element("InputNYKZList").Elements().Select(z => (decimal)z.Element("SotoZeiGokei")));
+            });
+        }
+
         [Fact]
         public void MasterIsFoundModifiedLockedAndErased()
         {
@@ -106,6 +162,22 @@ namespace TORMETO.Pelrinix.Integration.Tests
 
                 Xml(app.Erase("MasterTms", "<BEMasterTms><TokuisakiCode>C03</TokuisakiCode></BEMasterTms>"));
                 Assert.Equal(new[] { "C01", "C02" }, Values(Xml(app.Find("MasterTms")), "TokuisakiCode"));
+            });
+        }
+
+        [Fact]
+        public void ConditionOperatorsSelectTheirRows()
+        {
+            InDataArea(app =>
+            {
+                Xml(app.Create("MasterTms", Customers("C01", "C02", "C03")));
+                Func<string, string[]> codes = condition => Values(Xml(app.FindByCondition("MasterTms", "<BEMasterTmsCondition>" + condition + "</BEMasterTmsCondition>")), "TokuisakiCode");
+
+                Assert.Equal(new[] { "C02" }, codes("<TokuisakiCode>C02</TokuisakiCode>"));
+                Assert.Equal(new[] { "C01", "C03" }, codes("<TokuisakiCodeList><TokuisakiCode>C03</TokuisakiCode><TokuisakiCode>C01</TokuisakiCode></TokuisakiCodeList>"));
+                Assert.Equal(new[] { "C02", "C03" }, codes("<TokuisakiCodeFrom>C02</TokuisakiCodeFrom>"));
+                Assert.Equal(new[] { "C01" }, codes("<TokuisakiCodeTo>C01</TokuisakiCodeTo>"));
+                Assert.Equal(new[] { "C03" }, codes("<TokuisakiMei>先C03</TokuisakiMei>"));
             });
         }
 
