@@ -293,7 +293,7 @@ namespace TORMETO.Pelrinix.Integration
             this.YobiString3 = string.Empty;
 
             // A new header starts as Approved, with approver 0 and an empty approval date.
-            this.SyoninFlagEnum = ApprovalType.UnApproved;
+            this.SyoninFlagEnum = ApprovalType.Approved;
 
             this.SyoninUser = 0;
 
