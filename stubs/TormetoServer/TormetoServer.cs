@@ -70,9 +70,6 @@ namespace TORMETO.Server
             public int TargetId;
         }
 
-        /// <summary>Edition named by the settings file, or null.</summary>
-        public string Edition { get; private set; }
-
         /// <summary>The server of this installation: the settings file beside this assembly.</summary>
         public static TormetoServer Current
         {
@@ -91,7 +88,7 @@ namespace TORMETO.Server
         }
 
         /// <summary>
-        /// Reads &lt;TormetoServer edition=".."&gt; with User(id, password), DataArea(name, company, database), Value(name) and HolidayCalendar(id, code, name) elements.
+        /// Reads &lt;TormetoServer&gt; with User(id, password), DataArea(name, company, database), Value(name) and HolidayCalendar(id, code, name) elements.
         /// A DataArea's database is a SQLite file, relative to the settings file.
         /// </summary>
         private static TormetoServer Load(string path)
@@ -102,7 +99,7 @@ namespace TORMETO.Server
             }
 
             var root = XDocument.Load(path).Root;
-            var server = new TormetoServer { Edition = (string)root.Attribute("edition") };
+            var server = new TormetoServer();
 
             foreach (var user in root.Elements("User"))
             {

@@ -56,12 +56,6 @@ namespace TORMETO.ApplicationIntegration.Remoting
             get { return this.m_CallerId != null; }
         }
 
-        /// <summary>エディション: サーバーの設定にあればその値、なければ AppAlias。</summary>
-        private string Edition
-        {
-            get { return Server.Edition ?? this.m_AppAlias; }
-        }
-
         private static IntegratedResult Failure(string message, string errorCode = null)
         {
             return new IntegratedResult { Status = IntegratedStatus.Failure, ErrorCode = errorCode, ErrorMessage = message };
@@ -187,7 +181,7 @@ namespace TORMETO.ApplicationIntegration.Remoting
             accessor.SwitchDataArea = this.m_DataArea;
             accessor.CallerProcessId = this.m_CallerProcessId;
             accessor.Account = new IntegrationAccount { UserId = this.m_UserId };
-            accessor.Edition = this.Edition;
+            accessor.Edition = this.m_AppAlias;
 
             return accessor;
         }
@@ -336,7 +330,7 @@ namespace TORMETO.ApplicationIntegration.Remoting
         {
             if (name == "Edition")
             {
-                return Success(this.Edition);
+                return Success(this.m_AppAlias);
             }
             if (name == "CacheEnabled")
             {
