@@ -55,9 +55,6 @@ namespace TORMETO.ApplicationIntegration.Remoting
 		/// <exception cref="SqlTemplateException">SQL テンプレートまたはパラメータ宣言が正しくありません。</exception>
 		public List<CustomParameter> LoadSqlTemplate(string sqlTemplate)
 		{
-			if (string.IsNullOrEmpty(sqlTemplate))
-				throw new SqlTemplateException("SQL テンプレートが指定されていません。");
-
 			var parser = new SqlTemplateParser();
 			parser.Parse(sqlTemplate);
 
@@ -92,7 +89,7 @@ namespace TORMETO.ApplicationIntegration.Remoting
 		/// </summary>
 		public IRemoteCustomDataReader ExecuteReader(object[] parameterValues)
 		{
-			if (m_Parser != null && (m_Parser.Type != SqlTemplateType.Select || m_Parser.IoType != SqlTemplateIoType.Read))
+			if (m_Parser.Type != SqlTemplateType.Select || m_Parser.IoType != SqlTemplateIoType.Read)
 				throw new TormetoIntegratedException("データを照会しない SQL テンプレートは ExecuteReader で実行できません。");
 
 			var command = CreateDbCommand(parameterValues);
@@ -151,12 +148,6 @@ namespace TORMETO.ApplicationIntegration.Remoting
 		private DbCommand CreateDbCommand(object[] parameterValues)
 		{
 			ValidateNotDisposed();
-			if (m_Parser == null)
-				throw new InvalidOperationException("SQL テンプレートが読み込まれていません。");
-
-			parameterValues = parameterValues ?? new object[0];
-			if (parameterValues.Length != m_Parameters.Count)
-				throw new ArgumentException(string.Format("パラメータ値の数 {0} が宣言されたパラメータの数 {1} と一致しません。", parameterValues.Length, m_Parameters.Count));
 
 			var command = m_Session.CreateDbCommand();
 			command.CommandText = m_SqlTemplate;

@@ -32,8 +32,6 @@ namespace TORMETO.ApplicationIntegration.Remoting
 		public void Open(bool beginTransaction)
 		{
 			ValidateNotDisposed();
-			if (m_Connection != null)
-				throw new InvalidOperationException("カスタマイズ用セッションは既に開かれています。");
 
 			m_Connection = TormetoServer.Current.OpenDataAreaDatabase(m_CallerId);
 			if (beginTransaction)
@@ -95,8 +93,6 @@ namespace TORMETO.ApplicationIntegration.Remoting
 		internal DbCommand CreateDbCommand()
 		{
 			ValidateNotDisposed();
-			if (m_Connection == null)
-				throw new InvalidOperationException("カスタマイズ用セッションが開かれていません。");
 
 			var command = m_Connection.CreateCommand();
 			command.Transaction = m_Transaction;

@@ -19,11 +19,6 @@ namespace TORMETO.ApplicationIntegration.Remoting
         /// <param name="callerProcessId">連携元のプロセスID。</param>
         public RemoteIntegrationFactory(string appId, int callerProcessId)
         {
-            if (string.IsNullOrEmpty(appId))
-            {
-                throw new ArgumentNullException("appId");
-            }
-
             this.m_AppId = appId;
             this.m_CallerProcessId = callerProcessId;
         }
