@@ -90,13 +90,8 @@ namespace TORMETO.ApplicationIntegration.Tests
         [Fact]
         public void DataAccessGoesThroughTheConfiguredAccessor()
         {
-            WithApplication("Pelrinix", app =>
+            InDataArea(app =>
             {
-                app.UserId = "hsuser";
-                app.Password = "hspass";
-                app.LogOnSystem();
-                app.SelectDataArea("P0001");
-
                 // TORMETO.Pelrinix.Integration.config names 005's DataAreaAccessor; the holiday
                 // calendars come from the TORMETO server stand-in's settings.
                 var found = app.Find("HolidayCalendar");
@@ -106,7 +101,7 @@ namespace TORMETO.ApplicationIntegration.Tests
         }
 
         [Fact]
-        public void WrongPasswordFailsWithTheServersMessage()
+        public void WrongPasswordAndUnknownDataAreaFailWithTheServersMessage()
         {
             WithApplication("Pelrinix", app =>
             {
@@ -116,15 +111,7 @@ namespace TORMETO.ApplicationIntegration.Tests
                 var logOn = app.LogOnSystem();
                 Assert.Equal(IntegratedStatus.Failure, logOn.Status);
                 Assert.Equal("ユーザーIDまたはパスワードが正しくありません。", logOn.ErrorMessage);
-            });
-        }
 
-        [Fact]
-        public void UnknownDataAreaFails()
-        {
-            WithApplication("Pelrinix", app =>
-            {
-                app.UserId = "hsuser";
                 app.Password = "hspass";
                 Assert.Equal(IntegratedStatus.Success, app.LogOnSystem().Status);
 
