@@ -136,11 +136,6 @@ namespace TORMETO.Server
         /// <summary>Checks the user and password; on success opens a session and returns its caller id.</summary>
         public ServerResult LogOn(string userId, string password, string programId, string programName)
         {
-            if (string.IsNullOrEmpty(userId))
-            {
-                return ServerResult.Fail("ユーザーIDが指定されていません。");
-            }
-
             string expected;
             // An unknown user and a wrong password get the same answer.
             if (!m_Passwords.TryGetValue(userId, out expected) || expected != (password ?? string.Empty))
@@ -314,7 +309,7 @@ namespace TORMETO.Server
 
             lock (m_Sessions)
             {
-                foreach (var record in records ?? new List<BEExclusiveRecord>())
+                foreach (var record in records)
                 {
                     Lock held;
                     if (!m_RecordLocks.TryGetValue(record.Id, out held))
