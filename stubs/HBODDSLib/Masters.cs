@@ -277,53 +277,43 @@ namespace HBODDSLib
         public dynamic strNm1 { get { return Get("strNm1"); } set { Set("strNm1", value); } }
     }
 
-    /// <summary>商品分類1マスタ (キー lCode)</summary>
-    public class Shob1 : HbMaster
+    /// <summary>商品分類1～5マスタに共通の項目 (キー lCode)</summary>
+    public abstract class HbBunrui : HbMaster
     {
-        internal Shob1(HbData data) : base(data, "Shob1", "lCode") { }
+        internal HbBunrui(HbData data, string kind) : base(data, kind, "lCode") { }
 
         public dynamic lCode { get { return Get("lCode"); } set { Set("lCode", value); } }
         public dynamic strKcode { get { return Get("strKcode"); } set { Set("strKcode", value); } }
         public dynamic strName { get { return Get("strName"); } set { Set("strName", value); } }
     }
 
-    /// <summary>商品分類2マスタ (キー lCode)</summary>
-    public class Shob2 : HbMaster
+    /// <summary>商品分類1マスタ</summary>
+    public class Shob1 : HbBunrui
     {
-        internal Shob2(HbData data) : base(data, "Shob2", "lCode") { }
-
-        public dynamic lCode { get { return Get("lCode"); } set { Set("lCode", value); } }
-        public dynamic strKcode { get { return Get("strKcode"); } set { Set("strKcode", value); } }
-        public dynamic strName { get { return Get("strName"); } set { Set("strName", value); } }
+        internal Shob1(HbData data) : base(data, "Shob1") { }
     }
 
-    /// <summary>商品分類3マスタ (キー lCode)</summary>
-    public class Shob3 : HbMaster
+    /// <summary>商品分類2マスタ</summary>
+    public class Shob2 : HbBunrui
     {
-        internal Shob3(HbData data) : base(data, "Shob3", "lCode") { }
-
-        public dynamic lCode { get { return Get("lCode"); } set { Set("lCode", value); } }
-        public dynamic strKcode { get { return Get("strKcode"); } set { Set("strKcode", value); } }
-        public dynamic strName { get { return Get("strName"); } set { Set("strName", value); } }
+        internal Shob2(HbData data) : base(data, "Shob2") { }
     }
 
-    /// <summary>商品分類4マスタ (キー lCode)</summary>
-    public class Shob4 : HbMaster
+    /// <summary>商品分類3マスタ</summary>
+    public class Shob3 : HbBunrui
     {
-        internal Shob4(HbData data) : base(data, "Shob4", "lCode") { }
-
-        public dynamic lCode { get { return Get("lCode"); } set { Set("lCode", value); } }
-        public dynamic strKcode { get { return Get("strKcode"); } set { Set("strKcode", value); } }
-        public dynamic strName { get { return Get("strName"); } set { Set("strName", value); } }
+        internal Shob3(HbData data) : base(data, "Shob3") { }
     }
 
-    /// <summary>商品分類5マスタ (キー lCode)</summary>
-    public class Shob5 : HbMaster
+    /// <summary>商品分類4マスタ</summary>
+    public class Shob4 : HbBunrui
     {
-        internal Shob5(HbData data) : base(data, "Shob5", "lCode") { }
+        internal Shob4(HbData data) : base(data, "Shob4") { }
+    }
 
-        public dynamic lCode { get { return Get("lCode"); } set { Set("lCode", value); } }
-        public dynamic strKcode { get { return Get("strKcode"); } set { Set("strKcode", value); } }
-        public dynamic strName { get { return Get("strName"); } set { Set("strName", value); } }
+    /// <summary>商品分類5マスタ</summary>
+    public class Shob5 : HbBunrui
+    {
+        internal Shob5(HbData data) : base(data, "Shob5") { }
     }
 }

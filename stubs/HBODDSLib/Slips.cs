@@ -3,13 +3,18 @@
 
 namespace HBODDSLib
 {
-    /// <summary>売上伝票</summary>
-    public class Uriden : HbSlip
+    /// <summary>売上伝票・仕入伝票に共通の見出し (項目は同じで、相手先のマスタだけが違う)</summary>
+    public abstract class HbTradeSlip : HbSlip
     {
-        internal Uriden(HbData data) : base(data, "Uriden") { }
+        private readonly string tokShiKind;
 
-        /// <summary>得意先マスタの情報 (コード・名称) を伝票に設定する。登録されていないコードは例外</summary>
-        public void SetTokShiInfo(object code) { SetTokShi("Tok", code); }
+        internal HbTradeSlip(HbData data, string kind, string tokShiKind) : base(data, kind)
+        {
+            this.tokShiKind = tokShiKind;
+        }
+
+        /// <summary>相手先 (得意先・仕入先) マスタの情報 (コード・名称) を伝票に設定する。登録されていないコードは例外</summary>
+        public void SetTokShiInfo(object code) { SetTokShi(tokShiKind, code); }
 
         public dynamic dDumKg { get { return Get("dDumKg"); } set { Set("dDumKg", value); } }
         public dynamic dDumKg2 { get { return Get("dDumKg2"); } set { Set("dDumKg2", value); } }
@@ -64,65 +69,16 @@ namespace HBODDSLib
         public dynamic strTokShi { get { return Get("strTokShi"); } set { Set("strTokShi", value); } }
     }
 
-    /// <summary>仕入伝票</summary>
-    public class Shiden : HbSlip
+    /// <summary>売上伝票 (相手先は得意先マスタ)</summary>
+    public class Uriden : HbTradeSlip
     {
-        internal Shiden(HbData data) : base(data, "Shiden") { }
+        internal Uriden(HbData data) : base(data, "Uriden", "Tok") { }
+    }
 
-        /// <summary>仕入先マスタの情報 (コード・名称) を伝票に設定する。登録されていないコードは例外</summary>
-        public void SetTokShiInfo(object code) { SetTokShi("Shi", code); }
-
-        public dynamic dDumKg { get { return Get("dDumKg"); } set { Set("dDumKg", value); } }
-        public dynamic dDumKg2 { get { return Get("dDumKg2"); } set { Set("dDumKg2", value); } }
-        public dynamic dDumKg3 { get { return Get("dDumKg3"); } set { Set("dDumKg3", value); } }
-        public dynamic dDumKg4 { get { return Get("dDumKg4"); } set { Set("dDumKg4", value); } }
-        public dynamic dDumKg5 { get { return Get("dDumKg5"); } set { Set("dDumKg5", value); } }
-        public dynamic dateDenDate { get { return Get("dateDenDate"); } set { Set("dateDenDate", value); } }
-        public dynamic dateDumDat { get { return Get("dateDumDat"); } set { Set("dateDumDat", value); } }
-        public dynamic dateDumDat2 { get { return Get("dateDumDat2"); } set { Set("dateDumDat2", value); } }
-        public dynamic dateDumDat3 { get { return Get("dateDumDat3"); } set { Set("dateDumDat3", value); } }
-        public dynamic dateDumDat4 { get { return Get("dateDumDat4"); } set { Set("dateDumDat4", value); } }
-        public dynamic dateDumDat5 { get { return Get("dateDumDat5"); } set { Set("dateDumDat5", value); } }
-        public dynamic dateSei { get { return Get("dateSei"); } set { Set("dateSei", value); } }
-        public dynamic lBmn1 { get { return Get("lBmn1"); } set { Set("lBmn1", value); } }
-        public dynamic lBmn2 { get { return Get("lBmn2"); } set { Set("lBmn2", value); } }
-        public dynamic lBmn3 { get { return Get("lBmn3"); } set { Set("lBmn3", value); } }
-        public dynamic lBmn4 { get { return Get("lBmn4"); } set { Set("lBmn4", value); } }
-        public dynamic lBmn5 { get { return Get("lBmn5"); } set { Set("lBmn5", value); } }
-        public dynamic lDshu { get { return Get("lDshu"); } set { Set("lDshu", value); } }
-        public dynamic lDumKg2Kbn { get { return Get("lDumKg2Kbn"); } set { Set("lDumKg2Kbn", value); } }
-        public dynamic lDumKg3Kbn { get { return Get("lDumKg3Kbn"); } set { Set("lDumKg3Kbn", value); } }
-        public dynamic lDumKg4Kbn { get { return Get("lDumKg4Kbn"); } set { Set("lDumKg4Kbn", value); } }
-        public dynamic lDumKg5Kbn { get { return Get("lDumKg5Kbn"); } set { Set("lDumKg5Kbn", value); } }
-        public dynamic lDumKgKbn { get { return Get("lDumKgKbn"); } set { Set("lDumKgKbn", value); } }
-        public dynamic lNo { get { return Get("lNo"); } set { Set("lNo", value); } }
-        public dynamic lNounyu { get { return Get("lNounyu"); } set { Set("lNounyu", value); } }
-        public dynamic lPrintKbn { get { return Get("lPrintKbn"); } set { Set("lPrintKbn", value); } }
-        public dynamic lSouko { get { return Get("lSouko"); } set { Set("lSouko", value); } }
-        public dynamic lTan { get { return Get("lTan"); } set { Set("lTan", value); } }
-        public dynamic lZeiCalc { get { return Get("lZeiCalc"); } set { Set("lZeiCalc", value); } }
-        public dynamic lZeiHasuKeta { get { return Get("lZeiHasuKeta"); } set { Set("lZeiHasuKeta", value); } }
-        public dynamic lZeiHasuShori { get { return Get("lZeiHasuShori"); } set { Set("lZeiHasuShori", value); } }
-        public dynamic strBName1 { get { return Get("strBName1"); } set { Set("strBName1", value); } }
-        public dynamic strBName2 { get { return Get("strBName2"); } set { Set("strBName2", value); } }
-        public dynamic strBName3 { get { return Get("strBName3"); } set { Set("strBName3", value); } }
-        public dynamic strBName4 { get { return Get("strBName4"); } set { Set("strBName4", value); } }
-        public dynamic strBName5 { get { return Get("strBName5"); } set { Set("strBName5", value); } }
-        public dynamic strBuncode { get { return Get("strBuncode"); } set { Set("strBuncode", value); } }
-        public dynamic strDumBuf { get { return Get("strDumBuf"); } set { Set("strDumBuf", value); } }
-        public dynamic strDumBuf2 { get { return Get("strDumBuf2"); } set { Set("strDumBuf2", value); } }
-        public dynamic strDumBuf3 { get { return Get("strDumBuf3"); } set { Set("strDumBuf3", value); } }
-        public dynamic strDumBuf4 { get { return Get("strDumBuf4"); } set { Set("strDumBuf4", value); } }
-        public dynamic strDumBuf5 { get { return Get("strDumBuf5"); } set { Set("strDumBuf5", value); } }
-        public dynamic strKei { get { return Get("strKei"); } set { Set("strKei", value); } }
-        public dynamic strNm1 { get { return Get("strNm1"); } set { Set("strNm1", value); } }
-        public dynamic strNm2 { get { return Get("strNm2"); } set { Set("strNm2", value); } }
-        public dynamic strSeicode { get { return Get("strSeicode"); } set { Set("strSeicode", value); } }
-        public dynamic strShacode { get { return Get("strShacode"); } set { Set("strShacode", value); } }
-        public dynamic strTanNm { get { return Get("strTanNm"); } set { Set("strTanNm", value); } }
-        public dynamic strTek { get { return Get("strTek"); } set { Set("strTek", value); } }
-        public dynamic strTocode { get { return Get("strTocode"); } set { Set("strTocode", value); } }
-        public dynamic strTokShi { get { return Get("strTokShi"); } set { Set("strTokShi", value); } }
+    /// <summary>仕入伝票 (相手先は仕入先マスタ)</summary>
+    public class Shiden : HbTradeSlip
+    {
+        internal Shiden(HbData data) : base(data, "Shiden", "Shi") { }
     }
 
     /// <summary>入金伝票</summary>
