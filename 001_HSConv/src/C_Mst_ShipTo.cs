@@ -30,9 +30,10 @@ namespace HSConv
             return ShipToMasterBCtoHS(file, line);
         }
 
+        // The checks are those of the TORMETO warehouse import: the same CSV, the same rules.
         public bool ParamCheck(int lno, ref ArrayList line)
         {
-            return ShipToParamCheck(lno, ref line);
+            return new C_P_Mst_ShipTo().ShipToParamCheck(lno, ref line);
         }
 
         /// <summary>
@@ -115,65 +116,6 @@ namespace HSConv
             errMSG = string.Format("取込完了 新規：{0}件  更新：{1}件", intIns, intUpd);
             objLog.Write(errMSG, LogMsgType.Normal);
             objDM.EList.Add(errMSG);
-
-            return true;
-        }
-
-        /// <summary>
-        /// Validates one parsed row and may shorten its name in place, which is why the list is
-        /// passed by ref.
-        /// </summary>
-        public bool ShipToParamCheck(int lno, ref ArrayList line)
-        {
-            string tmpstr = "";
-            int tmpInt = 0;
-
-            tmpstr = line[0] as string;
-            if (tmpstr != StoItem[0])
-            {
-                if (line.Count < (int)eShipTo.Sto_Num && lno == objDM.ImportLine)
-                {
-                    string errMSG = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count) + " ファイル:" + objDM.StrCurImpFileName;
-                    objLog.Write(errMSG, LogMsgType.Error);
-                    objDM.EList.Add(errMSG);
-                    objDM.IntErrCount++;
-                    return false;
-                }
-            }
-            else
-            {
-                objDM.ImportLine++;
-                return true;
-            }
-
-            tmpstr = line[(int)eShipTo.Sto_SCode] as string;
-            // The code must be at most 4 characters long and parse as an int.
-            if (4 < tmpstr.Length || int.TryParse(tmpstr, out tmpInt) == false)
-            {
-                string errMSG = string.Format("値が不正なため取込を中止します 行：{0} {1} 内容：{2}", lno, "エラー項目:" + StoItem[(int)eShipTo.Sto_SCode], line[(int)eShipTo.Sto_SCode]) + " ファイル:" + objDM.StrCurImpFileName;
-                objLog.Write(errMSG, LogMsgType.Error);
-                objDM.EList.Add(errMSG);
-                objDM.IntErrCount++;
-                return false;
-            }
-
-            tmpstr = line[(int)eShipTo.Sto_SName] as string;
-            if (tmpstr == "")
-            {
-                string errMSG = string.Format("値が不正なため取込を中止します 行：{0} {1} 内容：{2}", lno, "エラー項目:" + StoItem[(int)eShipTo.Sto_SName], "値が空です") + " 倉庫コード:" + line[1].ToString() + " ファイル:" + objDM.StrCurImpFileName;
-                objLog.Write(errMSG, LogMsgType.Error);
-                objDM.EList.Add(errMSG);
-                objDM.IntErrCount++;
-                return false;
-            }
-            else
-            {
-                // LenB measures bytes rather than characters, so the name is cut to 30 bytes.
-                if (30 < C_Util.LenB(tmpstr))
-                {
-                    line[(int)eShipTo.Sto_SName] = C_Util.MidB(tmpstr, 0, 30);
-                }
-            }
 
             return true;
         }
@@ -374,14 +316,6 @@ namespace HSConv
             Sto_CCode,     //会社コード
             Sto_SCode,     //店舗コード
             Sto_SName,     //店舗名
-            Sto_Ryaku,     //店舗略称
-            Sto_Address,   //住所
-            Sto_Tel,       //ＴＥＬ
-            Sto_Fax,       //ＦＡＸ
-            Sto_ZCode,     //郵便番号
-            Sto_ODate,     //切出日時
-
-            Sto_Num,    //項目の数
         }
     }
 }

@@ -15,11 +15,8 @@ namespace HSConv
         private enum eTanto
         {
             Tan_CCode = 0,   // 会社コード
-            Tan_SCode = 1,   // 店舗コード
             Tan_TCode = 2,   // 担当者コード
             Tan_TName = 3,   // 担当者名
-            Tan_Kind = 4,    // 種別
-            Tan_Num = 5,     // 項目数
         }
         #endregion
 
@@ -44,9 +41,10 @@ namespace HSConv
         /// <summary>
         /// インターフェイスParamCheck実装 読込メソッド
         /// </summary>
+        // The checks are those of the TORMETO staff import: the same CSV, the same rules.
         public bool ParamCheck(int lno, ref ArrayList line)
         {
-            return StaffParamCheck(lno, ref line);
+            return new C_P_Mst_Staff().StaffParamCheck(lno, ref line);
         }
 
         /// <summary>
@@ -134,63 +132,6 @@ namespace HSConv
             objLog.Write(msg, 0);
             objDM.EList.Add(msg);
 
-            return true;
-        }
-
-        /// <summary>
-        /// パラメタの正当性チェック
-        /// </summary>
-        // -------------------------------------------
-        // TANTOUSYA.CSV
-        // 会社コード      9999
-        // 店舗コード      9999
-        // 担当者コード    9999
-        // 担当者名        全角20
-        // 種別            9
-        public bool StaffParamCheck(int lno, ref ArrayList line)
-        {
-            string wk = "";
-            int i = 0;
-
-            // ヘッダー？
-            wk = line[0].ToString();
-            if (wk == TanItem[0])
-            {
-                objDM.ImportLine++;
-                return true;
-            }
-
-            // 項目数チェック
-            if (line.Count < (int)eTanto.Tan_Num && lno == objDM.ImportLine)
-            {
-                string msg = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count) + " ファイル:" + objDM.StrCurImpFileName;
-                objLog.Write(msg, 2);
-                objDM.EList.Add(msg);
-                objDM.IntErrCount += 1;
-                return false;
-            }
-
-            // 担当者コード（数字5桁まで）
-            wk = line[(int)eTanto.Tan_TCode].ToString();
-            if (wk.Length > 5 || !int.TryParse(wk, out i))
-            {
-                string msg = string.Format("値が不正なため取込を中止します 行：{0} {1} 内容：{2}", lno, "エラー項目:" + TanItem[(int)eTanto.Tan_TCode], wk) + " ファイル:" + objDM.StrCurImpFileName;
-                objLog.Write(msg, 2);
-                objDM.EList.Add(msg);
-                objDM.IntErrCount += 1;
-                return false;
-            }
-
-            // 担当者名（空は未入力、30バイトまで）
-            wk = line[(int)eTanto.Tan_TName].ToString();
-            if (wk == "")
-            {
-                line[(int)eTanto.Tan_TName] = "担当者名未入力";
-            }
-            if (30 < C_Util.LenB(wk))
-            {
-                line[(int)eTanto.Tan_TName] = C_Util.MidB(wk, 0, 30);
-            }
             return true;
         }
         #endregion
