@@ -105,7 +105,6 @@ namespace HSConv
         public enum MsgType
         {
             Information = 0,
-            Warning = 1,
             Error = 2
         }
 

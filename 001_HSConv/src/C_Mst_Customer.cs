@@ -116,8 +116,6 @@ namespace HSConv
             Cus_Yobi9,                //予備９
             Cus_Control,              //操作処理
             Cus_ODate,                //切出日時
-            Cus_UDate,                //更新日時
-            Cus_Num                   //カウンタ   
         }
 
         /// <summary>
@@ -152,7 +150,6 @@ namespace HSConv
             Cus_TBNo,                 //適用売価No
             Cus_Control,              //操作処理
             Cus_ODate,                //切出日時
-            Cus_Num                   //カウンタ   
         }
         public bool BCtoHS(string[] file, ArrayList line)
         {
