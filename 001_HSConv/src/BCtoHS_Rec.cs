@@ -117,6 +117,22 @@ namespace HSConv
             }
             return rt;
         }
+
+        /// <summary>
+        /// 項目（G_HStoBC の itemname）が割り当てられた行（GM の列）。割当がなければ -1
+        ///	</summary>
+        public int getItemCol(string item)
+        {
+            for (int i = 0; i < BCtoHSArrayList.Count; i++)
+            {
+                C_BCtoHS_Rec rec = this.getInfo(i);
+                for (int k = 0; k < rec.length; k++)
+                {
+                    if (rec.item[k] == item) { return i; }
+                }
+            }
+            return -1;
+        }
     #endregion
         /// <summary>
         /// クリア処理

@@ -57,7 +57,7 @@ namespace HSConv
             int lngRow = 0;
             int insertCnt = 0;
             int updateCnt = 0;
-            int codeCol = getItemCol("strCode");
+            int codeCol = objBCtoHS.getItemCol("strCode");
             string code = "";
             string msg;
             C_AccGoodsMst objAcc = new C_AccGoodsMst();
@@ -163,7 +163,7 @@ namespace HSConv
                 return true;
             }
 
-            int codeCol = getItemCol("strCode");
+            int codeCol = objBCtoHS.getItemCol("strCode");
             if (codeCol < 0)
             {
                 msg = "商品コードの割当がないため取込を中止します (G_BCtoHS)" + " ファイル:" + objDM.StrCurImpFileName;
@@ -197,7 +197,7 @@ namespace HSConv
             }
 
             // 商品名
-            int nameCol = getItemCol("strNm1");
+            int nameCol = objBCtoHS.getItemCol("strNm1");
             if (0 <= nameCol && nameCol < line.Count)
             {
                 strChk = line[nameCol] as string;
@@ -227,7 +227,7 @@ namespace HSConv
         public void MakeBumonGMst(string dir)
         {
             if (objDM.bumakecount <= 0) return;
-            if ((string)objDM.HtMstDirection["GM"] != "0" || getItemCol("strCode") < 0)
+            if ((string)objDM.HtMstDirection["GM"] != "0" || objBCtoHS.getItemCol("strCode") < 0)
             {
                 objDM.bumakecount = 0;
                 return;
@@ -295,8 +295,8 @@ namespace HSConv
             string sql = "";
             int cnt = 0;
             int colNum = objBCtoHS.getCount();
-            int codeCol = getItemCol("strCode");
-            int nameCol = getItemCol("strNm1");
+            int codeCol = objBCtoHS.getItemCol("strCode");
+            int nameCol = objBCtoHS.getItemCol("strNm1");
             bool SqlOK = false;
             bool csvErrFlg = false;
 
@@ -531,21 +531,5 @@ namespace HSConv
             return ret;
         }
         #endregion
-
-        /// <summary>
-        /// 指定の商品プロパティが割り当てられた列（G_BCtoHS の行）を返す。なければ -1
-        /// </summary>
-        private int getItemCol(string item)
-        {
-            for (int col = 0; col < objBCtoHS.getCount(); col++)
-            {
-                C_BCtoHS_Rec rec = objBCtoHS.getInfo(col);
-                for (int k = 0; k < rec.length; k++)
-                {
-                    if (rec.item[k] == item) return col;
-                }
-            }
-            return -1;
-        }
     }
 }

@@ -86,7 +86,7 @@ namespace HSConv
           // 以下は商品が存在しなければ登録、存在すれば修正
           SyohinCode = "";
           Kosinbi = "";
-          string val_Code = getItemValue(line, "SyohinCode", colCnt);
+          string val_Code = getItemValue(line, "SyohinCode");
           sts = ExistCheck(val_Code);
           if (sts == false)  // 存在しない　新規
           {
@@ -203,8 +203,7 @@ namespace HSConv
         objDM.ImportLine += 1;
         return true;
       }
-      int colCnt = getColCount();
-      int col = getItemCol("SyohinCode", colCnt);
+      int col = objBCtoHS.getItemCol("SyohinCode");
       // Without a column for the product code no row can be registered.
       if (col < 0)
       {
@@ -225,7 +224,7 @@ namespace HSConv
         return false;
       }
       //商品名 未入力は「商品名未入力」、36バイト
-      col = getItemCol("SyohinMei", colCnt);
+      col = objBCtoHS.getItemCol("SyohinMei");
       if (0 <= col && col < line.Count)
       {
         val = line[col] as string;
@@ -262,7 +261,7 @@ namespace HSConv
         return;
       }
       int colCnt = getColCount();
-      if (getItemCol("SyohinCode", colCnt) < 0)
+      if (objBCtoHS.getItemCol("SyohinCode") < 0)
       {
         string strLogMsg = "商品コードの取込設定がないため部門商品マスタを作成できません";
         objLog.Write(strLogMsg, 2);
@@ -329,7 +328,7 @@ namespace HSConv
       string fnamehead = "";
 
       // The GM layout comes from G_BCtoHS; without it there is nothing to write.
-      if (getItemCol("SyohinCode", colCnt) < 0)
+      if (objBCtoHS.getItemCol("SyohinCode") < 0)
       {
         strLogMsg = "商品コードの出力設定がないため商品マスタを出力できません";
         objLog.Write(strLogMsg, 2);
@@ -528,27 +527,11 @@ namespace HSConv
     }
 
     /// <summary>
-    /// 項目の列番号 (-1:割当なし)
-    /// </summary>
-    private int getItemCol(string item, int colCnt)
-    {
-      for (int c = 0; c < colCnt; c++)
-      {
-        C_BCtoHS_Rec rec = objBCtoHS.getInfo(c);
-        for (int k = 0; k < rec.length; k++)
-        {
-          if (rec.item[k] == item) return c;
-        }
-      }
-      return -1;
-    }
-
-    /// <summary>
     /// 項目の値
     /// </summary>
-    private string getItemValue(ArrayList line, string item, int colCnt)
+    private string getItemValue(ArrayList line, string item)
     {
-      int col = getItemCol(item, colCnt);
+      int col = objBCtoHS.getItemCol(item);
       if (col < 0 || col >= line.Count) return "";
       return line[col] as string;
     }
