@@ -40,8 +40,8 @@ namespace HSConv
 
         /// <summary>
         /// インターフェイスParamCheck実装 読込メソッド
+        /// The checks are those of the TORMETO staff import: the same CSV, the same rules.
         /// </summary>
-        // The checks are those of the TORMETO staff import: the same CSV, the same rules.
         public bool ParamCheck(int lno, ref ArrayList line)
         {
             return new C_P_Mst_Staff().StaffParamCheck(lno, ref line);
