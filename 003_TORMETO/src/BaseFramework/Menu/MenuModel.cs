@@ -25,9 +25,6 @@ namespace TORMETO.BaseFramework.Menu
         /// <summary>アドイン ID (アドインの項目でなければ空)</summary>
         string AddinId { get; }
 
-        /// <summary>起動するプログラムの ID (サブメニューは空)</summary>
-        string ProgramId { get; }
-
         /// <summary>子の項目の数</summary>
         int ChildCount { get; }
 
@@ -57,12 +54,6 @@ namespace TORMETO.BaseFramework.Menu
         public char Accelerator { get; set; }
 
         public string AddinId { get; set; }
-
-        /// <summary>サブメニューはプログラムを起動しないので空</summary>
-        public string ProgramId { get { return string.Empty; } }
-
-        /// <summary>ヘルプのパス</summary>
-        public string HelpPath { get; set; }
 
         public int ChildCount { get { return this.m_Children.Count; } }
 
@@ -101,14 +92,6 @@ namespace TORMETO.BaseFramework.Menu
     [Serializable]
     public class MenuItemNode : IMenuNode
     {
-        public MenuItemNode(string name, string caption, string programId)
-        {
-            this.Name = name ?? string.Empty;
-            this.Caption = caption ?? string.Empty;
-            this.ProgramId = programId ?? string.Empty;
-            this.AddinId = string.Empty;
-        }
-
         public string Name { get; }
 
         public string Caption { get; set; }
@@ -116,8 +99,6 @@ namespace TORMETO.BaseFramework.Menu
         public char Accelerator { get; set; }
 
         public string AddinId { get; set; }
-
-        public string ProgramId { get; }
 
         public int ChildCount { get { return 0; } }
 
@@ -130,12 +111,6 @@ namespace TORMETO.BaseFramework.Menu
     [Serializable]
     public class MenuCollection : Collection<KeyValuePair<string, MenuNode>>
     {
-        /// <summary>モードを指定してメニューを追加します (空のモードはすべてのモード)。</summary>
-        public void Add(string mode, MenuNode menu)
-        {
-            this.Add(new KeyValuePair<string, MenuNode>(mode ?? string.Empty, menu));
-        }
-
         /// <summary>
         /// 指定したモードのメニューを 1 つにまとめた、名前 "menuRoot" の最上位メニューを返します。
         /// </summary>
@@ -175,12 +150,6 @@ namespace TORMETO.BaseFramework.Menu
     [Serializable]
     public class ToolBarCollection : Collection<KeyValuePair<string, ToolBarItemCollection>>
     {
-        /// <summary>モードを指定してツールバーを追加します (空のモードはすべてのモード)。</summary>
-        public void Add(string mode, ToolBarItemCollection toolBar)
-        {
-            this.Add(new KeyValuePair<string, ToolBarItemCollection>(mode ?? string.Empty, toolBar));
-        }
-
         /// <summary>指定したモードのツールバーを 1 つにまとめて返します。</summary>
         public ToolBarItemCollection GetMergedToolBar(string mode)
         {
@@ -266,11 +235,6 @@ namespace TORMETO.BaseFramework.Menu
     [Serializable]
     public class DataAreaItemGroup
     {
-        /// <summary>グループ名</summary>
-        public string Name { get; set; }
-
-        /// <summary>表示文字列</summary>
-        public string Caption { get; set; }
     }
 
     /// <summary>組織の種類</summary>
