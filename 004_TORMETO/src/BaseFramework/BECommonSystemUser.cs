@@ -7,26 +7,15 @@ namespace TORMETO.BaseFramework
     /// システムユーザー情報を表すビジネスエンティティクラス
     /// </summary>
     [SerializableAttribute()]
-    public class BECommonSystemUser : BusinessEntityBase, IBusinessEntityBase
+    public class BECommonSystemUser : BusinessEntityBase
     {
-        #region フィールド
-        /// <summary>
-        /// Validate が見つけたエラーの説明文
-        /// </summary>
-        private string m_InvalidMessage = String.Empty;
-        #endregion
-
         #region 定数
         /// <summary>ユーザーIDプロパティキャプション</summary>
         public const string UserIdCaption = "ユーザーID";
-        /// <summary>アプリケーション識別IDプロパティキャプション</summary>
-        public const string AppIdCaption = "アプリケーション識別ID";
         /// <summary>認証方法プロパティキャプション</summary>
         public const string AppCertifyCaption = "認証方法";
         /// <summary>ユーザーIDの最大長</summary>
         public const int UserIdLength = 90;
-        /// <summary>アプリケーション識別IDの最大長</summary>
-        public const int AppIdLength = 10;
         /// <summary>
         /// 組み込みユーザーIDの先頭文字。独自認証・OS認証のユーザーIDはこの文字で始まらない。
         /// </summary>
@@ -230,57 +219,6 @@ namespace TORMETO.BaseFramework
             {
                 EntityValidator.CheckEnum(appCertify, typeof(ApplicationCertifyType), AppCertifyCaption, tag);
             });
-        }
-
-        /// <summary>
-        /// 無効な状態の説明文を取得します。
-        /// </summary>
-        /// <returns>無効なプロパティの理由の説明文</returns>
-        public string GetInvalidMessage()
-        {
-            return m_InvalidMessage;
-        }
-
-        /// <summary>
-        /// プロパティ値をバリデートします。
-        /// </summary>
-        /// <returns>全てのプロパティがバリデート結果として正しい値であれば true;そうでなければ false</returns>
-        public bool Validate()
-        {
-            System.Text.StringBuilder sbuilder = new System.Text.StringBuilder();
-            try
-            {
-                ValidateAppId(this.AppId, true, this.AppId);
-            }
-            catch (TormetoBEException ex)
-            {
-                sbuilder.AppendLine(ex.Message);
-            }
-
-            try
-            {
-                ValidateUserId(this.UserId, this.AppCertify, true, this.UserId);
-            }
-            catch (TormetoBEException ex)
-            {
-                sbuilder.AppendLine(ex.Message);
-            }
-
-            try
-            {
-                ValidateAppCertifyType(this.AppCertify, true, this.AppCertify);
-            }
-            catch (TormetoBEException ex)
-            {
-                sbuilder.AppendLine(ex.Message);
-            }
-
-            if (sbuilder.Length > 0)
-            {
-                m_InvalidMessage = sbuilder.ToString();
-                return false;
-            }
-            return true;
         }
         #endregion
     }
