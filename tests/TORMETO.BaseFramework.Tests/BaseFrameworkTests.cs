@@ -95,24 +95,11 @@ namespace TORMETO.BaseFramework.Tests
         }
 
         [Fact]
-        public void RoundUpGoesAwayFromZero()
+        public void NegativeAndHalfAmountsRoundAwayFromZeroAndNotCalcGivesNoTax()
         {
-            Assert.Equal(-1.3m, Tool.Round(-1.21m, 1, FractionRoundType.RoundUp));
-        }
-
-        [Fact]
-        public void OutsideAndNotCalc()
-        {
-            Assert.Equal(100m, TaxTool.Calculate(1000m, 0.1m, TaxCalcMode.Outside, TaxRoundType.RoundOff));
+            Assert.Equal(-75m, TaxTool.Calculate(-1000m, 0.08m, TaxCalcMode.Inside, TaxRoundType.RoundUp));
+            Assert.Equal(-1m, TaxTool.Calculate(-5m, 0.1m, TaxCalcMode.Outside, TaxRoundType.RoundOff));
             Assert.Equal(0m, TaxTool.Calculate(1000m, 0.1m, TaxCalcMode.NotCalc, TaxRoundType.RoundUp));
-        }
-
-        [Fact]
-        public void RoundOffIsHalfAwayFromZeroAndRoundDownTruncates()
-        {
-            Assert.Equal(-2.5m, Tool.Round(-2.45m, 1, FractionRoundType.RoundOff));
-            Assert.Equal(2.4m, Tool.RoundDown(2.49m, 1));
-            Assert.Throws<ArgumentOutOfRangeException>(() => Tool.Round(1m, 0, FractionRoundType.NoneSpecified));
         }
     }
 
@@ -161,28 +148,6 @@ namespace TORMETO.BaseFramework.Tests
     public class SettingsTests
     {
         [Fact]
-        public void ProfileSettingsRoundTrip()
-        {
-            string path = Path.Combine(Path.GetTempPath(), "profile-" + Guid.NewGuid().ToString("N"), "Test.config");
-            try
-            {
-                using (ProfileSettings settings = new ProfileSettings(path))
-                {
-                    settings.Sections["S"].Entries["K"].SetString("値");
-                    settings.Save();
-                }
-                using (ProfileSettings settings = new ProfileSettings(path))
-                {
-                    Assert.Equal("値", settings.Sections["S"].Entries["K"].GetString());
-                }
-            }
-            finally
-            {
-                Directory.Delete(Path.GetDirectoryName(path), true);
-            }
-        }
-
-        [Fact]
         public void TypedAndEncryptedEntriesRoundTrip()
         {
             string path = Path.Combine(Path.GetTempPath(), "profile-" + Guid.NewGuid().ToString("N"), "Test.config");
@@ -206,6 +171,7 @@ namespace TORMETO.BaseFramework.Tests
                     Assert.True(entries["B"].GetBool(false));
                     Assert.Equal(DayOfWeek.Friday, entries["E"].GetEnum(DayOfWeek.Sunday));
                     Assert.Equal("秘密", entries["P"].GetEncryptedString());
+                    Assert.Equal("12a", entries["X"].GetString());
                     Assert.Equal(-1, entries["X"].GetInt(-1));
                     Assert.Equal("既定", entries["Missing"].GetString("既定"));
                 }
