@@ -23,7 +23,7 @@ namespace TORMETO.BaseFramework.Common.Tests
         {
             Assert.Throws<ArgumentException>(() => new LicenseKeyEvaluator("X0X0X0_ABCDEF_GHIJK"));
         }
-    
+
         private static BECommonEditionInfo Edition()
         {
             return new BECommonEditionInfo
@@ -79,5 +79,5 @@ namespace TORMETO.BaseFramework.Common.Tests
 
             Assert.Throws<ArgumentException>(() => Edition().SetSubscriptionLicenses(new ActivationProduct { AppId = "Sales", AppAlias = "Multi" }));
         }
-}
+    }
 }
