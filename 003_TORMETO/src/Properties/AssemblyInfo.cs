@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("TORMETO.ApplicationIntegration")]
-[assembly: InternalsVisibleTo("TORMETO.BaseFramework.Common")]
 [assembly: InternalsVisibleTo("TORMETO.BaseFramework.Tests")]
