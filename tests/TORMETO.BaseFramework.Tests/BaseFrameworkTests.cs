@@ -11,13 +11,6 @@ namespace TORMETO.BaseFramework.Tests
     public class WarekiTests
     {
         [Fact]
-        public void FormatsEraNameAndPaddedEraYear()
-        {
-            WarekiDateInfo.Reset(new WarekiConfigLoader(new string[0]));
-            Assert.Equal("平成01年01月08日", new DateTime(1989, 1, 8).ToWarekiString("ggyy年MM月dd日"));
-        }
-
-        [Fact]
         public void ReiwaComesOnlyFromGengoCfg()
         {
             string dir = Path.Combine(Path.GetTempPath(), "gengo-" + Guid.NewGuid().ToString("N"));
@@ -26,6 +19,7 @@ namespace TORMETO.BaseFramework.Tests
             {
                 // Without GENGO.cfg the built-in table stops at Heisei.
                 WarekiDateInfo.Reset(new WarekiConfigLoader(new[] { dir }));
+                Assert.Equal("平成01年01月08日", new DateTime(1989, 1, 8).ToWarekiString("ggyy年MM月dd日"));
                 Assert.Equal("平成31", new DateTime(2019, 5, 1).ToWarekiString("ggyy"));
 
                 File.WriteAllText(Path.Combine(dir, "GENGO.cfg"),
