@@ -249,10 +249,6 @@ namespace TORMETO.BaseFramework
         /// </summary>
         public static decimal Round(decimal value, int digits, FractionRoundType roundType)
         {
-            if (digits < 0 || 28 < digits)
-            {
-                throw new ArgumentOutOfRangeException("digits");
-            }
             decimal scale = 1m;
             for (int i = 0; i < digits; i++)
             {

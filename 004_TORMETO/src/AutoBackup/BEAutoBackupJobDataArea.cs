@@ -37,11 +37,6 @@ namespace TORMETO.AutoBackup
         /// <returns>対象データ領域</returns>
         public static BEAutoBackupJobDataArea FromJob(BEAutoBackupJob job)
         {
-            if (job == null)
-            {
-                throw new ArgumentNullException("job");
-            }
-
             return new BEAutoBackupJobDataArea { JobId = job.Id };
         }
     }

@@ -138,15 +138,6 @@ namespace TORMETO.BaseFramework
         /// <returns>組み込みユーザー。登録されていない場合は null</returns>
         public static BECommonSystemUser LoadBuiltin(string appId, string userId)
         {
-            if (string.IsNullOrEmpty(appId))
-            {
-                throw new ArgumentNullException("appId");
-            }
-            if (!IsBuiltinUserId(userId))
-            {
-                throw new ArgumentException("ユーザーID '" + userId + "' は組み込みユーザーではありません。", "userId");
-            }
-
             using (ProfileSettings profile = ProfileSettings.CreateCommonProfile(appId))
             {
                 ProfileSection section = profile.Sections[BuiltinSectionPrefix + userId];

@@ -74,10 +74,6 @@ namespace TORMETO.BaseFramework
         /// <param name="addinId">アドインID</param>
         public static string GetAddinHome(string appId, string addinId)
         {
-            if (string.IsNullOrEmpty(addinId))
-            {
-                throw new ArgumentNullException("addinId");
-            }
             return Path.Combine(GetAddinRoot(appId), addinId);
         }
 
@@ -167,10 +163,6 @@ namespace TORMETO.BaseFramework
 
         private static string GetAddinRoot(string appId)
         {
-            if (string.IsNullOrEmpty(appId))
-            {
-                throw new ArgumentNullException("appId");
-            }
             return Path.Combine(Tool.GetUserAppDataPath(appId, Environment.SpecialFolder.CommonApplicationData), AddinsDirectoryName);
         }
 

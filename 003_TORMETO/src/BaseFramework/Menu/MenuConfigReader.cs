@@ -31,10 +31,6 @@ namespace TORMETO.BaseFramework.Menu
 
         public MenuConfigReader(string path)
         {
-            if (string.IsNullOrEmpty(path))
-            {
-                throw new TormetoArgumentException();
-            }
             this.m_Path = path;
         }
 
