@@ -84,7 +84,8 @@ namespace TORMETO.BaseFramework.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.Copy(other.GetLicenseConfigPath(AppAliases.SQL), path);
             Tool.DeleteDirectory(Tool.GetCustomAppDataPath(m_AppId + "X", Environment.SpecialFolder.CommonApplicationData), true);
-            Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => config.Load(AppAliases.SQL));
+            // The wrong key fails the padding, or (about once in 256 keys) yields bytes that are no licence XML.
+            Assert.ThrowsAny<Exception>(() => config.Load(AppAliases.SQL));
         }
 
         [Fact]
