@@ -19,52 +19,8 @@ namespace HSConv
         C_CsvUtil objCSV = new C_CsvUtil();
         C_ChgTokuiManager objTok = C_ChgTokuiManager.Instance;
         C_ChgMemManager objChgMem = C_ChgMemManager.Instance;
-        private string[] CusItem = new string[]{
-                                                  "会社コード"                  //0
-                                                , "店舗コード"                  //1
-                                                , "顧客コード"                  //2
-                                                , "カナ読み"                    //3
-                                                , "電話番号"                    //4
-                                                , "携帯電話番号"                //5
-                                                , "名前"                        //6
-                                                , "住所"                        //7
-                                                , "郵便番号"                    //8
-                                                , "誕生日"                      //9
-                                                , "登録日"                      //10
-                                                , "会員期限日"                  //11
-                                                , "性別"                        //12
-                                                , "地区"                        //13
-                                                , "ブラック"                    //14
-                                                , "会員ランク"                  //15
-                                                , "客状態"                      //16
-                                                , "会員番号"                    //17
-                                                , "変更年月日"                  //18
-                                                , "DM区分"                      //19
-                                                , "電子メールアドレス"          //20
-                                                , "携帯メールアドレス"          //21
-                                                , "メール送信"                  //22
-                                                , "備考"                        //23
-                                                , "適用売価No"                  //24
-                                                , "最終来店日"                  //25
-                                                , "ポイント"                    //26
-                                                , "預りポイント"                //27
-                                                , "発行ポイント最終"            //28
-                                                , "発行ポイント最終日"          //29
-                                                , "使用ポイント最終"            //30
-                                                , "使用ポイント最終日"          //31
-                                                , "予備１"                      //32
-                                                , "予備２"                      //33
-                                                , "予備３"                      //34
-                                                , "予備４"                      //35
-                                                , "予備５"                      //36
-                                                , "予備６"                      //37
-                                                , "予備７"                      //38
-                                                , "予備８"                      //39
-                                                , "予備９"                      //40
-                                                , "操作処理"                    //41
-                                                , "切出日時"                    //42
-                                                , "更新日時"                    //43
-                                              };
+        // ヘッダ行の先頭項目名 (C_P_Mst_Customer の CusItem[0] と同じ)
+        private const string CusHeader = "会社コード";
 
 
 
@@ -204,7 +160,7 @@ namespace HSConv
                     line = new ArrayList(objCSV.CsvToStrings(file[i]));
 
                     // ヘッダ行は読み飛ばす
-                    if (line[0].ToString() == CusItem[(int)eCustomer.Cus_CCode])
+                    if (line[0].ToString() == CusHeader)
                     {
                         continue;
                     }
