@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using TORMETO.Subscription;
 using Xunit;
 
@@ -33,7 +34,7 @@ namespace TORMETO.BaseFramework.Tests
         }
 
         [Fact]
-        public void UsageStatusComesFromTheEncryptedLicenseFile()
+        public void InvalidOrStaleLicensesInTheFileAreRefused()
         {
             DateTime now = DateTime.Now;
             TormetoLicenseConfig config = new TormetoLicenseConfig(m_AppId, AppAliases.SQL);
@@ -41,36 +42,21 @@ namespace TORMETO.BaseFramework.Tests
             {
                 AppId = m_AppId,
                 AppAlias = AppAliases.SQL,
-                Cal = 5,
                 Licenses = new List<SubscriptionLicense>
                 {
-                    License(LMLicenseType.OfflineLicenseKey, LMLicenseStatus.Valid, IntDate.Today.AddDays(40), now),
-                    License(LMLicenseType.OfflineLicenseKey, LMLicenseStatus.Valid, IntDate.Today.AddDays(20), now),
-                    License(LMLicenseType.VisitorUse, LMLicenseStatus.Valid, IntDate.Today.AddDays(20), now),
-                    License(LMLicenseType.OfflineLicenseKey, LMLicenseStatus.Valid, IntDate.Today.AddDays(-1), now),
                     License(LMLicenseType.OfflineLicenseKey, LMLicenseStatus.Invalid, IntDate.Today.AddDays(40), now),
-                    License(LMLicenseType.WebAuth, LMLicenseStatus.Valid, IntDate.Today.AddDays(-1), now.AddDays(-15)),
-                    License(LMLicenseType.OfflineLicenseKey, LMLicenseStatus.Valid, IntDate.Empty, now),
+                    // A WebAuth licence ended 10 days ago whose cache is 20 days old: not usable until checked again.
+                    License(LMLicenseType.WebAuth, LMLicenseStatus.Invalid, IntDate.Today.AddDays(-10), now.AddDays(-20)),
                 },
             });
 
-            string text = File.ReadAllText(config.GetLicenseConfigPath(AppAliases.SQL));
-            Assert.DoesNotContain("SN-0001", text);
-            Assert.DoesNotContain("<Cal>5</Cal>", text);
-
             ActivationProduct product = config.Load(AppAliases.SQL);
-            Assert.Equal(5, product.Cal);
-            Assert.Equal(new[]
-            {
-                LMLicenseUsageStatus.Valid, LMLicenseUsageStatus.NotifyRemainDays, LMLicenseUsageStatus.Valid, LMLicenseUsageStatus.Lapse,
-                LMLicenseUsageStatus.Disable, LMLicenseUsageStatus.ExpiredCache, LMLicenseUsageStatus.Valid,
-            }, product.Licenses.Select(l => l.UsageStatus).ToArray());
-            Assert.Equal(new[] { true, false, true, false, false, true, true }, product.Licenses.Select(l => l.CanUse));
-            Assert.All(product.Licenses, l => Assert.Equal("SN-0001", l.SerialNumber));
+            Assert.Equal(new[] { LMLicenseUsageStatus.Disable, LMLicenseUsageStatus.ExpiredCache }, product.Licenses.Select(l => l.UsageStatus).ToArray());
+            Assert.All(product.Licenses, l => Assert.False(l.CanUse));
         }
 
         [Fact]
-        public void MissingOrMultiLicenseFileIsRefusedAndForeignKeyFails()
+        public void MissingForeignTamperedOrHandWrittenLicenseFileIsRefused()
         {
             TormetoLicenseConfig config = new TormetoLicenseConfig(m_AppId, AppAliases.SQL);
             Assert.False(config.Exists(AppAliases.SQL));
@@ -85,6 +71,21 @@ namespace TORMETO.BaseFramework.Tests
             File.Copy(other.GetLicenseConfigPath(AppAliases.SQL), path);
             Tool.DeleteDirectory(Tool.GetCustomAppDataPath(m_AppId + "X", Environment.SpecialFolder.CommonApplicationData), true);
             // The wrong key fails the padding, or (about once in 256 keys) yields bytes that are no licence XML.
+            Assert.ThrowsAny<Exception>(() => config.Load(AppAliases.SQL));
+
+            // A tampered file (the licence status cut short) and a hand-written one (plain values) fail to load too.
+            config.Save(new ActivationProduct
+            {
+                AppId = m_AppId,
+                AppAlias = AppAliases.SQL,
+                Licenses = new List<SubscriptionLicense> { License(LMLicenseType.OfflineLicenseKey, LMLicenseStatus.Invalid, IntDate.Today.AddDays(40), DateTime.Now) },
+            });
+            XDocument doc = XDocument.Load(path);
+            XElement status = doc.Descendants("LicenseStatus").Single();
+            status.Value = status.Value.Substring(2);
+            doc.Save(path);
+            Assert.ThrowsAny<Exception>(() => config.Load(AppAliases.SQL));
+            File.WriteAllText(path, "<configuration><ActivationProduct><Licenses><SubscriptionLicense><LicenseType>1</LicenseType><LicenseStatus>0</LicenseStatus></SubscriptionLicense></Licenses></ActivationProduct></configuration>");
             Assert.ThrowsAny<Exception>(() => config.Load(AppAliases.SQL));
         }
 

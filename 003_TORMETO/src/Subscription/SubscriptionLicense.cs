@@ -198,9 +198,9 @@ namespace TORMETO.Subscription
             {
 				switch (this.UsageStatus)
 				{
-					// A stale cache still allows use. Only Disable, Lapse and NotifyRemainDays
-					// block it.
-					case LMLicenseUsageStatus.ExpiredCache:
+					// The notice period is still valid. A stale cache blocks use until the
+					// licence is checked again, as Disable and Lapse do.
+					case LMLicenseUsageStatus.NotifyRemainDays:
 					case LMLicenseUsageStatus.Valid:
 						return true;
 					default:
