@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TORMETO.Subscription;
 using Xunit;
 
@@ -22,6 +23,22 @@ namespace TORMETO.BaseFramework.Common.Tests
         public void TemplateOfWrongShapeIsRejected()
         {
             Assert.Throws<ArgumentException>(() => new LicenseKeyEvaluator("X0X0X0_ABCDEF_GHIJK"));
+        }
+
+        [Fact]
+        public void EditionAndModuleKeysWithoutATemplateCountNoStarts()
+        {
+            var system = new BECommonSystemInfo();
+            system.SetFromEditionInfo(new BECommonEditionInfo
+            {
+                AppId = "Sales",
+                Status = EditionStatus.Available,
+                License = "900000-ABCDEF-GHIJK",
+                Modules = new List<BECommonModuleInfo> { new BECommonModuleInfo { ModuleName = "A", Status = EditionStatus.Available, License = "500000-ABCDEF-GHIJK" } },
+            });
+
+            Assert.Equal(0, system.CalCount);
+            Assert.Equal(0, system.AppModules.Single().CalCount);
         }
 
         private static BECommonEditionInfo Edition()

@@ -121,7 +121,7 @@ namespace TORMETO.BaseFramework
             {
                 return this.Modules.Sum(x => x.CalculateCalCount());
             }
-            return BECommonModuleInfo.CalculateCalCount(this.Status, this.IsSubscriptionLicense, this.CalCount, this.License);
+            return BECommonModuleInfo.CalculateCalCount(this.Status, this.IsSubscriptionLicense, this.CalCount);
         }
 
         /// <summary>

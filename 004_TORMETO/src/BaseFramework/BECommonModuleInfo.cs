@@ -98,7 +98,7 @@ namespace TORMETO.BaseFramework
         /// <returns>計算した同時起動数</returns>
         public int CalculateCalCount()
         {
-            return CalculateCalCount(this.Status, this.IsSubscriptionLicense, this.CalCount, this.License);
+            return CalculateCalCount(this.Status, this.IsSubscriptionLicense, this.CalCount);
         }
 
         /// <summary>
@@ -106,9 +106,9 @@ namespace TORMETO.BaseFramework
         /// </summary>
         /// <remarks>
         /// 利用不可能な場合は0。サブスク型の場合は認証サーバから取得した値。
-        /// それ以外はライセンスキーの回数部分（テンプレートなしで読み取る）。キーが無い場合は0。
+        /// それ以外は0（エディション・モジュールのキーを検証するテンプレートが無いため、キーは数えない）。
         /// </remarks>
-        internal static int CalculateCalCount(EditionStatus status, bool isSubscriptionLicense, int calCount, string license)
+        internal static int CalculateCalCount(EditionStatus status, bool isSubscriptionLicense, int calCount)
         {
             if (status == EditionStatus.NotAvailable)
             {
@@ -118,11 +118,7 @@ namespace TORMETO.BaseFramework
             {
                 return calCount;
             }
-            if (string.IsNullOrEmpty(license))
-            {
-                return 0;
-            }
-            return (new LicenseKeyEvaluator()).CalculateCalCount(license);
+            return 0;
         }
         #endregion
     }
