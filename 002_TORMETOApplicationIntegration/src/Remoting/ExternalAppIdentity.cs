@@ -1,7 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using TORMETO.BaseFramework.PInvoke;
 
 namespace TORMETO.ApplicationIntegration.Remoting
 {
@@ -43,11 +45,18 @@ namespace TORMETO.ApplicationIntegration.Remoting
         /// 指定プロセスの実行プログラムの Authenticode 署名が検証できるかどうかを返します。
         /// </summary>
         /// <remarks>
-        /// Authenticode (WinTrust) による署名検証はこの環境では行えないため、身元は常に確認できないものとして扱います。
+        /// 検証できた署名だけを受け入れます。プロセスが無い場合や WinTrust を呼び出せない環境（Mono）では確認できないものとして扱います。
         /// </remarks>
         public bool VerifyAuthenticode(int processId)
         {
-            return false;
+            try
+            {
+                return WinTrustNative.VerifyAuthenticode(Process.GetProcessById(processId).MainModule.FileName) == AuthenticodeStatus.Success;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
     }
 }
