@@ -87,6 +87,9 @@ namespace TORMETO.BaseFramework.Tests
             Assert.ThrowsAny<Exception>(() => config.Load(AppAliases.SQL));
             File.WriteAllText(path, "<configuration><ActivationProduct><Licenses><SubscriptionLicense><LicenseType>1</LicenseType><LicenseStatus>0</LicenseStatus></SubscriptionLicense></Licenses></ActivationProduct></configuration>");
             Assert.ThrowsAny<Exception>(() => config.Load(AppAliases.SQL));
+            // A hand-written licence without an encrypted status loads, but is not usable.
+            File.WriteAllText(path, "<configuration><ActivationProduct><Licenses><SubscriptionLicense><LicenseType>1</LicenseType></SubscriptionLicense></Licenses></ActivationProduct></configuration>");
+            Assert.False(config.Load(AppAliases.SQL).Licenses.Single().CanUse);
         }
 
         [Fact]

@@ -116,7 +116,7 @@ namespace TORMETO.Subscription
         {
             get
             {
-				// Only ConnectCount licenses have a cache age limit. Other types always report
+				// Only WebAuth licenses have a cache age limit. Other types always report
 				// zero.
 				if (this.LicenseType == LMLicenseType.WebAuth)
                 {
@@ -146,8 +146,8 @@ namespace TORMETO.Subscription
 					return LMLicenseUsageStatus.ExpiredCache;
                 }
 
-				// ライセンスが無効の場合
-				if (this.LicenseStatus == LMLicenseStatus.Invalid)
+				// ライセンスが無効の場合 (読み取れなかったステータスも有効ではない)
+				if (this.LicenseStatus != LMLicenseStatus.Valid)
                 {
 					return LMLicenseUsageStatus.Disable;
 				}
