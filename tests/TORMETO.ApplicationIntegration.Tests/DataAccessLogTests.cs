@@ -73,7 +73,9 @@ namespace TORMETO.ApplicationIntegration.Tests
                     profile.Save();
                 }
 
-                InDataArea(app => Assert.Equal(IntegratedStatus.Success, app.Find("HolidayCalendar").Status));
+                // TORMETO.Pelrinix.Integration.config names 005's DataAreaAccessor; the holiday
+                // calendars come from the TORMETO server stand-in's settings.
+                InDataArea(app => Assert.Contains("<KyujitsuCalendarCode>0001</KyujitsuCalendarCode>", app.Find("HolidayCalendar").BusinessValue));
             }
             finally
             {

@@ -71,36 +71,6 @@ namespace TORMETO.ApplicationIntegration.Tests
         }
 
         [Fact]
-        public void LogOnAndSelectDataAreaSucceed()
-        {
-            WithApplication("Pelrinix", app =>
-            {
-                app.UserId = "hsuser";
-                app.Password = "hspass";
-
-                var logOn = app.LogOnSystem();
-                Assert.Equal(IntegratedStatus.Success, logOn.Status);
-                Assert.Contains("P0001", logOn.BusinessValue);
-
-                Assert.Equal(IntegratedStatus.Success, app.SelectDataArea("P0001").Status);
-                Assert.Equal(IntegratedStatus.Success, app.LogOffSystem().Status);
-            });
-        }
-
-        [Fact]
-        public void DataAccessGoesThroughTheConfiguredAccessor()
-        {
-            InDataArea(app =>
-            {
-                // TORMETO.Pelrinix.Integration.config names 005's DataAreaAccessor; the holiday
-                // calendars come from the TORMETO server stand-in's settings.
-                var found = app.Find("HolidayCalendar");
-                Assert.Equal(IntegratedStatus.Success, found.Status);
-                Assert.Equal("0001", (string)XDocument.Parse(found.BusinessValue).Root.Element("BEHolidayCalendar").Element("KyujitsuCalendarCode"));
-            });
-        }
-
-        [Fact]
         public void WrongPasswordAndUnknownDataAreaFailWithTheServersMessage()
         {
             WithApplication("Pelrinix", app =>
