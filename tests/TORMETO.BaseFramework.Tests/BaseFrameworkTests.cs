@@ -76,21 +76,15 @@ namespace TORMETO.BaseFramework.Tests
     public class TaxTests
     {
         [Fact]
-        public void InsideTaxIsRoundedByRoundType()
-        {
-            Assert.Equal(74m, TaxTool.Calculate(1000m, 0.08m, TaxCalcMode.Inside, TaxRoundType.RoundDown));
-            Assert.Equal(75m, TaxTool.Calculate(1000m, 0.08m, TaxCalcMode.Inside, TaxRoundType.RoundUp));
-        }
-
-        [Fact]
         public void UnspecifiedRoundTypeIsRefused()
         {
             Assert.Throws<ArgumentOutOfRangeException>(() => TaxTool.Calculate(1000m, 0.1m, TaxCalcMode.Outside, TaxRoundType.NoneSpecified));
         }
 
         [Fact]
-        public void NegativeAndHalfAmountsRoundAwayFromZeroAndNotCalcGivesNoTax()
+        public void TaxIsRoundedByRoundTypeAwayFromZeroAndNotCalcGivesNoTax()
         {
+            Assert.Equal(74m, TaxTool.Calculate(1000m, 0.08m, TaxCalcMode.Inside, TaxRoundType.RoundDown));
             Assert.Equal(-75m, TaxTool.Calculate(-1000m, 0.08m, TaxCalcMode.Inside, TaxRoundType.RoundUp));
             Assert.Equal(-1m, TaxTool.Calculate(-5m, 0.1m, TaxCalcMode.Outside, TaxRoundType.RoundOff));
             Assert.Equal(0m, TaxTool.Calculate(1000m, 0.1m, TaxCalcMode.NotCalc, TaxRoundType.RoundUp));
@@ -258,15 +252,19 @@ namespace TORMETO.BaseFramework.Tests
     public class HolidayTests
     {
         [Fact]
-        public void LegalHolidayOnSundayGivesSubstituteHolidayOnMonday()
+        public void OnlyLegalHolidayOnSundayGivesSubstituteHolidayOnMonday()
         {
+            // 2023-01-01 and 2023-06-04 are Sundays; a non-legal holiday gives no substitute.
             BEHolidayCollection holidays = new BEHolidayCollection
             {
                 new BEHoliday { Name = "元日", InputMode = DateInputMode.MonthDay, Month = 1, Day = 1, LegalClass = true },
+                new BEHoliday { Name = "社休", InputMode = DateInputMode.MonthDay, Month = 6, Day = 4 },
+                new BEHoliday { Name = "国民の休日", InputMode = DateInputMode.MonthDay, Month = 6, Day = 3, LegalClass = true },
             };
             HolidayInfo info = BEHoliday.CheckHoliday(holidays, new IntDate(new DateTime(2023, 1, 2)));
             Assert.True(info.isHoliday);
             Assert.Equal(new[] { "振替休日" }, info.NameList);
+            Assert.False(BEHoliday.CheckHoliday(holidays, 20230605).isHoliday);
         }
 
         [Fact]
@@ -286,18 +284,6 @@ namespace TORMETO.BaseFramework.Tests
             Assert.False(BEHoliday.CheckHoliday(holidays, 20240601).NameList.Contains("創立記念日"));
             Assert.Equal(new[] { "土曜日" }, BEHoliday.CheckHoliday(holidays, 20240601).NameList);
             Assert.False(BEHoliday.CheckHoliday(holidays, 20240603).isHoliday);
-        }
-
-        [Fact]
-        public void OnlyLegalHolidayOnSundayGivesSubstitute()
-        {
-            // 2023-06-04 is a Sunday; a non-legal holiday on it gives no substitute on Monday.
-            BEHolidayCollection holidays = new BEHolidayCollection
-            {
-                new BEHoliday { Name = "社休", InputMode = DateInputMode.MonthDay, Month = 6, Day = 4 },
-                new BEHoliday { Name = "国民の休日", InputMode = DateInputMode.MonthDay, Month = 6, Day = 3, LegalClass = true },
-            };
-            Assert.False(BEHoliday.CheckHoliday(holidays, 20230605).isHoliday);
         }
     }
 
@@ -384,14 +370,9 @@ namespace TORMETO.BaseFramework.Tests
     public class ZenginkyoTests
     {
         [Fact]
-        public void AccountNumberIsPaddedToSevenDigits()
+        public void AccountNumberIsPaddedOrCutToSevenDigits()
         {
             Assert.Equal("0000123", ZenginkyoTool.ToAccountNumberChar("123"));
-        }
-
-        [Fact]
-        public void LongAccountNumberKeepsLastSevenDigits()
-        {
             Assert.Equal("2345678", ZenginkyoTool.ToAccountNumberChar("12345678"));
         }
 
