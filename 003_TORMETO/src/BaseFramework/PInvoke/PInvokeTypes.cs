@@ -3,26 +3,11 @@ using System;
 namespace TORMETO.BaseFramework.PInvoke
 {
     /// <summary>
-    /// プリンタ (winspool) の情報のキャッシュ
-    /// </summary>
-    public static class WinspoolNative
-    {
-        /// <summary>
-        /// プリンタ情報のキャッシュを消去します。この環境ではキャッシュを持たないので何もしません。
-        /// </summary>
-        public static void ClearCache(string printerName)
-        {
-        }
-    }
-
-    /// <summary>
     /// ユーザーアカウントのフラグ (NetUserEnum の usri1_flags)
     /// </summary>
     [Flags]
     public enum NetUserFlags
     {
-        /// <summary>なし</summary>
-        None = 0,
     }
 
     /// <summary>
