@@ -285,6 +285,26 @@ namespace TORMETO.BaseFramework.Tests
             Assert.Equal(new[] { "土曜日" }, BEHoliday.CheckHoliday(holidays, 20240601).NameList);
             Assert.False(BEHoliday.CheckHoliday(holidays, 20240603).isHoliday);
         }
+
+        [Fact]
+        public void WeekdayRuleHolidaysAndSubstituteUpToTheFirstWorkingDay()
+        {
+            BEHolidayCollection holidays = new BEHolidayCollection
+            {
+                new BEHoliday { Name = "成人の日", InputMode = DateInputMode.MonthWeekDay, Month = 1, WeekIndex = WeekIndex.Second, DayOfWeek = DayOfWeek.Monday, LegalClass = true },
+                new BEHoliday { Name = "建国記念の日", InputMode = DateInputMode.MonthDay, Month = 2, Day = 11, LegalClass = true },
+                new BEHoliday { Name = "棚卸", InputMode = DateInputMode.MonthWeekDay, Month = 3, WeekIndex = WeekIndex.Fifth, DayOfWeek = DayOfWeek.Sunday },
+            };
+            Assert.Equal(new[] { "成人の日" }, BEHoliday.CheckHoliday(holidays, 20240108).NameList);
+            Assert.False(BEHoliday.CheckHoliday(holidays, 20240103).isHoliday);
+            // 2024-03-31, the last day of the month, is its fifth Sunday.
+            Assert.Equal(new[] { "棚卸" }, BEHoliday.CheckHoliday(holidays, 20240331).NameList);
+            Assert.Equal(20250915, (int)BEHoliday.GetDateByWeekIndex(2025, 9, WeekIndex.Third, DayOfWeek.Monday));
+
+            // Sunday 2024-02-11: Monday is the substitute, Tuesday a working day again.
+            Assert.Equal(new[] { "振替休日" }, BEHoliday.CheckHoliday(holidays, 20240212).NameList);
+            Assert.False(BEHoliday.CheckHoliday(holidays, 20240213).isHoliday);
+        }
     }
 
     public class TextFileTests

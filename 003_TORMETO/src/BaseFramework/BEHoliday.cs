@@ -516,20 +516,16 @@ namespace TORMETO.BaseFramework
             }
 
             int daysOfMonth = System.DateTime.DaysInMonth(year, month);
-            // Both counters start at -1, one step before the first values of their enums, and are
-            // raised while the days are walked.
+            // The week counter starts at -1, one step before First, and is raised on each day of
+            // the wanted weekday while the days up to the month's last are walked.
             WeekIndex weekAcount = (WeekIndex)(-1);
             System.DayOfWeek dayOfWeekAcount = (System.DayOfWeek)(-1);
-            // The loop stops before the last day of the month, so that day is never returned.
-            for (int day = 1; day < daysOfMonth; day++)
+            for (int day = 1; day <= daysOfMonth; day++)
             {
-                dayOfWeekAcount++;
+                dayOfWeekAcount = new System.DateTime(year, month, day).DayOfWeek;
 
                 if (dayOfWeekAcount == dayOfWeek)
                 {
-                    // The weekday counter goes back to Sunday after each match. It counts
-                    // positions, not the real weekday of the date.
-                    dayOfWeekAcount = System.DayOfWeek.Sunday; // 日曜日からなので初期化する
                     weekAcount++;
                 }
 
@@ -606,8 +602,8 @@ namespace TORMETO.BaseFramework
                     }
                 }
 
-                // This can never be true, because only legal holidays are assigned above.
-                if (substituteHoliday != null && !substituteHoliday.LegalClass)
+                // An ordinary day (no legal holiday) ends the walk: no substitute.
+                if (substituteHoliday == null)
                 {
                     substituteHoliday = null;
                     break;
