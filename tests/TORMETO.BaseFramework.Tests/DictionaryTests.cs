@@ -74,6 +74,19 @@ namespace TORMETO.BaseFramework.Tests
         }
 
         [Fact]
+        public void AddressSearchIsNotHeldToAnEarlierSearchsMatchLength()
+        {
+            WriteAddressFile(Path.Combine(m_Dir, "PCAZAC.DAT"), "ZAPCATAY\0\0");
+            AddressDictionary.TormetoSharedPathForTest = m_Dir;
+
+            using (AddressDictionary dictionary = new AddressDictionary())
+            {
+                Assert.Equal(new[] { "100-0005" }, dictionary.SearchByAddress("東京都千代田区丸の内").Items.Select(i => i.ZipCode));
+                Assert.Equal(new[] { "100-0003" }, dictionary.SearchByAddress("東京都千代田区一ツ").Items.Select(i => i.ZipCode));
+            }
+        }
+
+        [Fact]
         public void DictionaryFileWithWrongSignatureIsRefused()
         {
             WriteAddressFile(Path.Combine(m_Dir, "PCAZAC.DAT"), "ZAPCATAX\0\0");

@@ -316,6 +316,7 @@ namespace TORMETO.BaseFramework.DictionaryTools
                 }
 
                 List<int> containMainIndexes = new List<int>();
+                m_LastMatchLen = 0;
                 // Matching starts at prefecture level. GetMainIndexesFromPref falls back to city
                 // and town levels when it finds nothing.
                 containMainIndexes.AddRange(GetMainIndexesFromPref(inputedAddress));
@@ -766,8 +767,8 @@ namespace TORMETO.BaseFramework.DictionaryTools
 
                             // Only entries tied at the highest score are kept. The threshold is
                             // the instance field m_LastMatchLen, which keeps its value between
-                            // calls, so a town must match at least as long as the best match
-                            // already recorded. A longer match clears this call's list and raises
+                            // the calls of one search, so a town must match at least as long as
+                            // the best match already recorded. A longer match clears this call's list and raises
                             // the threshold.
                             if (match > 0 && match >= m_LastMatchLen)
                             {
