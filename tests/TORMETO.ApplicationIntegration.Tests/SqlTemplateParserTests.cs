@@ -41,5 +41,12 @@ namespace TORMETO.ApplicationIntegration.Tests
         {
             Assert.Throws<SqlTemplateException>(() => Parse(sqlTemplate));
         }
+
+        [Fact]
+        public void ParserRejectsFunctionsAndClausesOutsideStandardSql()
+        {
+            Assert.Throws<SqlTemplateException>(() => Parse("SELECT GETDATE() FROM Shohin"));
+            Assert.Throws<SqlTemplateException>(() => Parse("SELECT Code FROM Shohin OPTION (MAXDOP 1)"));
+        }
     }
 }

@@ -147,6 +147,7 @@ namespace TORMETO.ApplicationIntegration.Customize
             ValidateSingleTable();
 
             // 解析したSQLテンプレートを検証する
+            ValidateStandardSql(formalizedStatement);
             if (!StatementClosed)
             {
                 // StatementClosed is set only by FROM, by INTO under INSERT, by SET under UPDATE,
