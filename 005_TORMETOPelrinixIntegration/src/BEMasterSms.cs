@@ -845,8 +845,8 @@ namespace TORMETO.Pelrinix.Integration
             JissekiKanriEnum = RevOnOffType.On;
             ZeiKubunEnum = TaxKbn.Buppin;
             ZeikomiKubunEnum = TaxType.TaxOut;
-            TankaKetaEnum = Digit.Zero;
-            SuryoKetaEnum = Digit.Zero;
+            TankaKetaEnum = Digit.Ichi;
+            SuryoKetaEnum = Digit.Ichi;
             SyohinKomoku1 = Decimal.Zero;
             SyohinKomoku2 = Decimal.Zero;
             SyohinKomoku3 = Decimal.Zero;
@@ -882,8 +882,8 @@ namespace TORMETO.Pelrinix.Integration
             TankaYobiShort1 = 0;
             TankaYobiInt1 = 0;
             TankaYobiDecimal1 = Decimal.Zero;
-            IrisuKetaEnum = Digit.Zero;
-            HakosuKetaEnum = Digit.Zero;
+            IrisuKetaEnum = Digit.Ichi;
+            HakosuKetaEnum = Digit.Ichi;
             SuryoHasuEnum = FractionRoundType.RoundDown;
             // Both validity dates start as IntDate.Empty, the same value an invalid date is turned
             // into by the setters.

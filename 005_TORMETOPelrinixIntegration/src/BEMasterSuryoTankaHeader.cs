@@ -363,7 +363,7 @@ namespace TORMETO.Pelrinix.Integration
             this.SyohinMei = string.Empty;
             this.Tani = string.Empty;
             this.SystemKubunEnum = SystemType.Common;
-            this.MasterKubunEnum = MasterType.SmsMaster;
+            this.MasterKubunEnum = MasterType.User;
             this.TankaKetaEnum = Digit.Zero;
             this.SuryoKetaEnum = Digit.Zero;
             this.ShiyoKubunEnum = PermissionType.Permission;

@@ -135,7 +135,7 @@ namespace TORMETO.Pelrinix.Integration
             // the public setters. A new header is not permitted for use until ShiyoKubun is set.
             this.SystemKubunEnum = SystemType.Common;
             this.TankaKetaEnum = Digit.Zero;
-            this.ShiyoKubunEnum = PermissionType.Permission;
+            this.ShiyoKubunEnum = PermissionType.NotPermission;
             this.YukoKikanKaishiIntDate = IntDate.Empty;
             this.YukoKikanSyuryoIntDate = IntDate.Empty;
         }

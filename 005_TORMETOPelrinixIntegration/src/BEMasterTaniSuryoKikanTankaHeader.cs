@@ -190,7 +190,7 @@ namespace TORMETO.Pelrinix.Integration
 			Tani = string.Empty;
 			// These defaults bypass setter validation by writing the enum backing properties
 			// directly.
-			SystemKubunEnum = SystemType.Common;
+			SystemKubunEnum = SystemType.Sales;
 			TankaKetaEnum = Digit.Zero;
 			SuryoKetaEnum = Digit.Zero;
 			ShiyoKubunEnum = PermissionType.Permission;

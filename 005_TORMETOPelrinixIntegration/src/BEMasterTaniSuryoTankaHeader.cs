@@ -196,7 +196,7 @@ namespace TORMETO.Pelrinix.Integration
 			Tani = string.Empty;
 			// Defaults are set through the enum backing properties directly, which skips the
 			// setter validation.
-			SystemKubunEnum = SystemType.Common;
+			SystemKubunEnum = SystemType.Sales;
 			TankaKetaEnum = Digit.Zero;
 			SuryoKetaEnum = Digit.Zero;
 			ShiyoKubunEnum = PermissionType.Permission;

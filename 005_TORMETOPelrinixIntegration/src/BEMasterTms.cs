@@ -1110,8 +1110,8 @@ namespace TORMETO.Pelrinix.Integration
             // Both RevOnOffType fields default to On.
             this.JissekiKanriEnum = RevOnOffType.On;
             this.UriagebiInjiEnum = RevOnOffType.On;
-            this.ZeiKansanEnum = ConversionTax.DefaultSetting;
-            this.UritankaKansanEnum = ConversionSale.DefaultSetting;
+            this.ZeiKansanEnum = ConversionTax.NotConvert;
+            this.UritankaKansanEnum = ConversionSale.NotConvert;
             // The slip and invoice form numbers default to 1, while most other numeric fields
             // default to 0.
             this.NohinsyoYoshi = 1;

@@ -132,13 +132,13 @@ namespace TORMETO.Pelrinix.Integration
             SyohinMei = string.Empty;
             // A new detail has zero decimal places, is not usable (Deny), and has a price of 0.
             TankaKetaEnum = Digit.Zero;
-            ShiyoKubunEnum = PermissionType.Permission;
+            ShiyoKubunEnum = PermissionType.NotPermission;
             Tanka = decimal.Zero;
             YukoKikanKaishiIntDate = IntDate.Empty;
             YukoKikanSyuryoIntDate = IntDate.Empty;
             // The master type starts as Undefined. MasterKubun returns that value until a defined
             // type is set.
-            MasterTypeEnum = MasterType.SmsMaster;
+            MasterTypeEnum = MasterType.Undefined;
         }
     }
 }

@@ -269,7 +269,7 @@ namespace TORMETO.Pelrinix.Integration
             this.TankaKetaEnum = Digit.Zero;   // 初期値設定
 
             // マスター区分
-            this.MasterKubunEnum = MasterType.SmsMaster;   // 初期値設定
+            this.MasterKubunEnum = MasterType.Undefined;   // 初期値設定
         }
         #endregion
     }

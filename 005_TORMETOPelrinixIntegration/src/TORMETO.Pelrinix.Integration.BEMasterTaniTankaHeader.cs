@@ -202,9 +202,9 @@ namespace TORMETO.Pelrinix.Integration
             this.SyohinMei = string.Empty;
             // The defaults are: the Economy system, zero decimal places, not in use, and empty
             // validity dates. They apply whenever the incoming data omits these fields.
-            this.SystemKubunEnum = SystemType.Common;
+            this.SystemKubunEnum = SystemType.Economy;
             this.TankaKetaEnum = Digit.Zero;
-            this.ShiyoKubunEnum = PermissionType.Permission;
+            this.ShiyoKubunEnum = PermissionType.NotPermission;
             this.YukoKikanKaishiIntDate = IntDate.Empty;
             this.YukoKikanSyuryoIntDate = IntDate.Empty;
         }

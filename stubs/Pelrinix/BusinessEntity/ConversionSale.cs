@@ -9,5 +9,6 @@ namespace TORMETO.Pelrinix.BusinessEntity
     public enum ConversionSale
     {
         DefaultSetting = 0,
+        NotConvert = 1,
     }
 }

@@ -9,5 +9,6 @@ namespace TORMETO.Pelrinix.BusinessEntity
     public enum ConversionTax
     {
         DefaultSetting = 0,
+        NotConvert = 1,
     }
 }

@@ -9,5 +9,7 @@ namespace TORMETO.Pelrinix.BusinessEntity
     public enum MasterType
     {
         SmsMaster = 0,
+        User = 1,
+        Undefined = 2,
     }
 }

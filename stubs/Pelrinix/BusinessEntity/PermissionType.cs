@@ -9,5 +9,6 @@ namespace TORMETO.Pelrinix.BusinessEntity
     public enum PermissionType
     {
         Permission = 0,
+        NotPermission = 1,
     }
 }

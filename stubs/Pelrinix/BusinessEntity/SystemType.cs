@@ -9,5 +9,7 @@ namespace TORMETO.Pelrinix.BusinessEntity
     public enum SystemType
     {
         Common = 0,
+        Sales = 1,
+        Economy = 2,
     }
 }

@@ -10,5 +10,6 @@ namespace TORMETO.Pelrinix.Tools
     public enum Digit
     {
         Zero = 0,
+        Ichi = 1,
     }
 }
