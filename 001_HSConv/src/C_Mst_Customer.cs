@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.IO;
@@ -337,15 +338,17 @@ namespace HSConv
 
             try
             {
-                sql = " SELECT * FROM TOKUI WHERE " + getExclMemcode() + "LTRIM(RTRIM(CODE)) <> '' AND ICODE > 0 ";
+                List<SqlParameter> prms = new List<SqlParameter>();
+                sql = " SELECT * FROM TOKUI WHERE " + getExclMemcode(prms) + "LTRIM(RTRIM(CODE)) <> '' AND ICODE > 0 ";
                 // An empty or missing stored time means a full export.
                 if (objDM.IniMM_GetDate != null && objDM.IniMM_GetDate != "")
                 {
-                    sql += " AND DATETIME2 >= '" + objDM.IniMM_GetDate.Replace("'", "''") + "' ";
+                    sql += " AND DATETIME2 >= @GetDate ";
+                    prms.Add(new SqlParameter("@GetDate", objDM.IniMM_GetDate));
                 }
                 sql += "ORDER BY CODE;";
 
-                dr = mssqlUtil.SelectSQL(sql);
+                dr = mssqlUtil.SelectSQL(sql, prms.ToArray());
                 if (dr == null)
                 {
                     MessageBox.Show(string.Format("テーブル[{0}]の読込でエラーが発生しました。\r\nSQL:[{1}]", "TOKUI", sql), "エラー", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -606,33 +609,35 @@ namespace HSConv
         #endregion
 
         /// <summary>
-        /// Builds a "CODE NOT IN ('a','b') AND " prefix listing the converted member codes plus the
-        /// tax-free and all-members codes, with single quotes doubled. Returns empty when nothing
-        /// is listed.
+        /// Builds a "CODE NOT IN (@Mem0,@Mem1) AND " prefix listing the converted member codes plus
+        /// the tax-free and all-members codes, one parameter each (added to prms). Returns empty
+        /// when nothing is listed.
         /// </summary>
-        private string getExclMemcode()
+        private string getExclMemcode(List<SqlParameter> prms)
         {
-            string rt = "";
-
+            List<string> codes = new List<string>();
             for (int i = 0; i < objChgMem.getCount(); i++)
             {
-                if (rt != "")
-                {
-                    rt += ",";
-                }
-                rt = rt + "'" + (objChgMem.getInfo(i).Membercode ?? "").Replace("'", "''") + "'";
+                codes.Add(objChgMem.getInfo(i).Membercode ?? "");
             }
 
             //非課税会員コード
             if (objDM.IniTaxFreeMemCode != "")
             {
-                rt = rt + ",'" + (objDM.IniTaxFreeMemCode ?? "").Replace("'", "''") + "'";
+                codes.Add(objDM.IniTaxFreeMemCode ?? "");
             }
 
             //全員会員コード
             if (objDM.IniHSAllMemCode != "")
             {
-                rt = rt + ",'" + (objDM.IniHSAllMemCode ?? "").Replace("'", "''") + "'";
+                codes.Add(objDM.IniHSAllMemCode ?? "");
+            }
+
+            string rt = "";
+            for (int i = 0; i < codes.Count; i++)
+            {
+                rt += (i == 0 ? "" : ",") + "@Mem" + i;
+                prms.Add(new SqlParameter("@Mem" + i, codes[i]));
             }
 
             if (rt != "")

@@ -321,13 +321,13 @@ namespace HSConv
                     + " WHERE LTRIM(RTRIM(A.CODE)) <> '' AND A.ICODE > 0 ";
                 if (objDM.IniGM_GetDate != null && objDM.IniGM_GetDate != "")
                 {
-                    sql += " AND A.DATETIME2 >= '" + objDM.IniGM_GetDate.Replace("'", "''") + "' ";
+                    sql += " AND A.DATETIME2 >= @GetDate ";
                 }
                 // 抽出条件（GetGmst1～3）
                 sql += objGetGmst.getNaiyouFromKoumokuNo();
                 sql += " ORDER BY A.CODE;";
 
-                dr = mssqlUtil.SelectSQL(sql);
+                dr = mssqlUtil.SelectSQL(sql, new SqlParameter("@GetDate", objDM.IniGM_GetDate ?? ""));
                 if (dr == null)
                 {
                     MessageBox.Show(string.Format("テーブル[{0}]の読込でエラーが発生しました。\r\nSQL:[{1}]", "SHOHIN", sql), "エラー", MessageBoxButtons.OK, MessageBoxIcon.Stop);

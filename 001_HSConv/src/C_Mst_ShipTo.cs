@@ -149,11 +149,11 @@ namespace HSConv
                 string sql = " SELECT * FROM SOUKO WHERE LTRIM(RTRIM(CODE)) <> '' AND ICODE > 0 ";
                 if (objDM.IniTM_GetDate != null && objDM.IniTM_GetDate != "")
                 {
-                    sql += " AND DATETIME2 >= '" + objDM.IniTM_GetDate.Replace("'", "''") + "' ";
+                    sql += " AND DATETIME2 >= @GetDate ";
                 }
                 sql += "ORDER BY CODE;";
 
-                dr = mssqlUtil.SelectSQL(sql);
+                dr = mssqlUtil.SelectSQL(sql, new SqlParameter("@GetDate", objDM.IniTM_GetDate ?? ""));
                 if (dr == null)
                 {
                     MessageBox.Show(string.Format("テーブル[{0}]の読込でエラーが発生しました。\r\nSQL:[{1}]", "SOUKO", sql), "エラー", MessageBoxButtons.OK, MessageBoxIcon.Stop);

@@ -75,7 +75,7 @@ namespace HSConv
       con = null;
     }
 
-    public SqlDataReader SelectSQL(String strSQL)
+    public SqlDataReader SelectSQL(String strSQL, params SqlParameter[] parameters)
     {
       //SelectSQL文で指定した条件でレコードを取得するメソッド
       //strSQL SQL文
@@ -85,6 +85,7 @@ namespace HSConv
       try
       {
         cmd = new SqlCommand(strSQL, con);                     //Queryによって定義されたデータ・ソース・レコードからDataReader オブジェクトを構築する
+        cmd.Parameters.AddRange(parameters);
         // The reader keeps the connection busy until it is closed, so the caller must close it
         // before running another command.
         dr = cmd.ExecuteReader();                      //Commandクラスのメソッド(SqlDataReader型)
