@@ -7,6 +7,7 @@
 #                                  TORMETO.Application.config, TORMETO.Pelrinix.Integration.config and
 #                                  TORMETO.Server.config (the TORMETO server stand-in's settings: users, data areas)
 #   <dir>/<app>/Bin/DataAreas/     the data areas' databases (SQLite, empty; the API's custom SQL runs on them)
+#                                  and the Pelrinix stand-in's data, <data area>.store, which a new layout keeps
 #   <dir>/<app>/Script/Pelrinix/   TORMETO.Menu.config
 # The SQL edition is the one for runs: user "hsuser", password "hspass", data area "P0001".
 # The API edition (PublicAPI) is there to show that every API licence key is refused.
@@ -31,7 +32,8 @@ install_app() {
     local home=$dir/$key
     local regdir=$dir/registry/LocalMachine/software/tormeto/$(echo "$key" | tr 'A-Z' 'a-z')
 
-    rm -rf "$home" "$regdir"
+    rm -rf "$home/Script" "$regdir"
+    [ -d "$home/Bin" ] && find "$home/Bin" -maxdepth 1 -type f -delete
     mkdir -p "$home/Bin/DataAreas" "$home/Script/Pelrinix" "$regdir"
     : > "$home/Bin/DataAreas/P0001.db"   # an empty file is an empty SQLite database
 

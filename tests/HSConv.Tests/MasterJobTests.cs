@@ -83,5 +83,27 @@ namespace HSConv.Tests
             Assert.Contains("SI_Renban=1", ini);
             Assert.Matches("SI_GETDATE=" + System.DateTime.Now.ToString("yyyy-MM-dd"), ini);
         }
+
+        [Fact]
+        public void MastersImportedByOneAutoModeProcessAreExportedByTheNext()
+        {
+            var w = new WorkDir("sample", "INSERT INTO ChgShiire VALUES('131','9131','');");
+            w.Put("SI20240501.CSV", Si("131", "仕入先B"));
+            w.Put("MM20240501.CSV", Mm("佐藤一郎"));
+            w.Put("TM20240501.CSV", Tm("支店"));
+            Assert.Equal(3, w.Run().Split('\n').Count(l => l.Contains("取込完了 新規：1件")));
+            w.EditIni("MasterLinkage=NO", "MasterLinkage=YES");
+            w.EditIni("SI=0", "SI=1");
+            w.EditIni("MM=0", "MM=1");
+            w.EditIni("TM=0", "TM=1");
+
+            w.Run();
+
+            string today = System.DateTime.Now.ToString("yyyyMMdd");
+            string Csv(string kind) { return File.ReadAllText(Path.Combine(w.Down, kind + today + "001.CSV"), WorkDir.Sjis); }
+            Assert.Contains("\"仕入先B\"", Csv("SI"));
+            Assert.Contains("\"佐藤一郎\"", Csv("MM"));
+            Assert.Contains("\"支店\"", Csv("TM"));
+        }
     }
 }

@@ -40,6 +40,8 @@ namespace HSConv.Tests
             if (!Directory.Exists(Path.Combine(run, "registry")))
                 Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Root, "stubs", "install.sh") + "\" \"" + run + "\"") { UseShellExecute = false }).WaitForExit();
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(run, "registry"));
+            // The Pelrinix stand-in's data of the host that Main starts (one per test process): empty at first.
+            Environment.SetEnvironmentVariable("PELRINIX_STANDIN_DATA", Path.Combine(Path.GetTempPath(), "hsconv-pelrinix-" + Guid.NewGuid().ToString("N")));
             // Keeps this process connected to the display, so that the X server does not reset
             // (and refuse connections) between two HSConv runs.
             Application.DoEvents();
@@ -209,6 +211,8 @@ namespace HSConv.Tests
             };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             psi.EnvironmentVariables["PATH"] = Path.Combine(Root, "stubs", "Notepad") + ":" + psi.EnvironmentVariables["PATH"];
+            // Each process starts its own host; the Pelrinix stand-in's data is this directory's, empty at first.
+            psi.EnvironmentVariables["PELRINIX_STANDIN_DATA"] = Path.Combine(Dir, "Pelrinix");
             for (int i = 0; i < env.Length; i += 2)
                 psi.EnvironmentVariables[env[i]] = env[i + 1];
             using (Process p = Process.Start(psi))
@@ -219,7 +223,7 @@ namespace HSConv.Tests
                 p.BeginErrorReadLine();
                 // The run is over when the process ends or the closing line is logged.
                 for (int i = 0; i < 600 && !p.WaitForExit(100); i++)
-                    if (File.Exists(log) && File.ReadLines(log, Sjis).LastOrDefault()?.EndsWith("HSConv.exe 終了") == true && !p.WaitForExit(1000))
+                    if (File.Exists(log) && File.ReadLines(log, Sjis).Skip(logLines).LastOrDefault()?.EndsWith("HSConv.exe 終了") == true && !p.WaitForExit(1000))
                         p.Kill();
                 p.WaitForExit();
             }

@@ -32,6 +32,8 @@ namespace TORMETO.ApplicationIntegration.Tests
 
         private static void WithApplication(string appId, Action<IIntegratedApplication> test)
         {
+            // The host inherits an empty data folder for the Pelrinix stand-in.
+            Environment.SetEnvironmentVariable("PELRINIX_STANDIN_DATA", Path.Combine(Path.GetTempPath(), "pelrinix-" + Guid.NewGuid().ToString("N")));
             var factory = new IntegrationFactory { AppId = appId };
             try
             {

@@ -43,6 +43,8 @@ namespace TORMETO.Pelrinix.Integration.Tests
         /// </summary>
         private static void InDataArea(Action<IntegrationFactory, IIntegratedApplication> test)
         {
+            // The host inherits an empty data folder for the Pelrinix stand-in.
+            Environment.SetEnvironmentVariable("PELRINIX_STANDIN_DATA", Path.Combine(Path.GetTempPath(), "pelrinix-" + Guid.NewGuid().ToString("N")));
             var factory = new IntegrationFactory { AppId = "Pelrinix" };
             try
             {

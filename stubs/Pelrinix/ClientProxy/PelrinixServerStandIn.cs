@@ -1,4 +1,5 @@
 // Stand-in for the Pelrinix business server that the TORMETO.Pelrinix.ClientProxy factories call.
+// Besides in memory, it keeps each data area's store in a file, saved when it changes (DataAreaStore).
 // It keeps the entities in memory per data area (the data area comes from the caller id), finds
 // them by the condition's fields and operators, creates them with a new Id, slip number and
 // Kosinbi, modifies them only when Kosinbi matches, erases them, locks them as exclusive records
@@ -8,8 +9,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
 using TORMETO.BaseFramework;
 using TORMETO.Pelrinix.BusinessEntity;
 
@@ -20,7 +24,12 @@ namespace TORMETO.Pelrinix.ClientProxy
     /// </summary>
     internal static partial class PelrinixServerStandIn
     {
-        /// <summary>データ領域ひとつ分の保存内容</summary>
+        /// <summary>
+        /// データ領域ひとつ分の保存内容。プロセスで最初に使うときにファイル &lt;データ領域&gt;.store
+        /// （フォルダは環境変数 PELRINIX_STANDIN_DATA、なければこのアセンブリの隣の DataAreas）から読み、
+        /// 変わるたびに全体をそのまま（BinaryFormatter で）保存します。前の実行で保存した内容を次の実行が使えるようにするためです。
+        /// </summary>
+        [Serializable]
         private sealed class DataAreaStore
         {
             public readonly Dictionary<Type, List<object>> Entities = new Dictionary<Type, List<object>>();
@@ -40,6 +49,45 @@ namespace TORMETO.Pelrinix.ClientProxy
                     Entities[type] = list;
                 }
                 return list;
+            }
+
+            [NonSerialized] private string m_File;
+            [NonSerialized] private byte[] m_Saved;
+            [NonSerialized] private bool m_SavePending;
+
+            /// <summary>データ領域の保存ファイルを読みます。ファイルがなければ空です。</summary>
+            public static DataAreaStore Load(string dataArea)
+            {
+                var folder = Environment.GetEnvironmentVariable("PELRINIX_STANDIN_DATA");
+                var file = Path.Combine(string.IsNullOrEmpty(folder) ? Path.Combine(Path.GetDirectoryName(typeof(DataAreaStore).Assembly.Location), "DataAreas") : folder, dataArea + ".store");
+                var saved = File.Exists(file) ? File.ReadAllBytes(file) : null;
+                var store = saved != null ? (DataAreaStore)new BinaryFormatter().Deserialize(new MemoryStream(saved)) : new DataAreaStore();
+                store.m_File = file;
+                store.m_Saved = saved;
+                return store;
+            }
+
+            /// <summary>呼び出しが保存内容を変えたかもしれないため、呼び出しがロックを抜けた後、変わっていればファイルに保存します。</summary>
+            public void SaveAfterCall()
+            {
+                if (m_SavePending)
+                    return;
+                m_SavePending = true;
+                ThreadPool.QueueUserWorkItem(state =>
+                {
+                    lock (s_Sync)
+                    {
+                        m_SavePending = false;
+                        var stream = new MemoryStream();
+                        new BinaryFormatter().Serialize(stream, this);
+                        var bytes = stream.ToArray();
+                        if (m_Saved != null && bytes.SequenceEqual(m_Saved))
+                            return;
+                        Directory.CreateDirectory(Path.GetDirectoryName(m_File));
+                        File.WriteAllBytes(m_File, bytes);
+                        m_Saved = bytes;
+                    }
+                });
             }
         }
 
@@ -69,9 +117,10 @@ namespace TORMETO.Pelrinix.ClientProxy
             DataAreaStore store;
             if (!s_Areas.TryGetValue(name, out store))
             {
-                store = new DataAreaStore();
+                store = DataAreaStore.Load(name);
                 s_Areas[name] = store;
             }
+            store.SaveAfterCall();
             return store;
         }
 
