@@ -30,6 +30,16 @@ namespace TORMETO.IntegrationHost
             var appId = args[1];
             var name = string.Format("TORMETO.Integration_{0}_{1}", callerPid, appId);
 
+            // The factory is published before the host shows it is running, so that a caller that
+            // sees it running can always reach it (and shut it down).
+            var properties = new Hashtable { { "portName", name }, { "name", name } };
+            var serverProvider = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full };
+            var channel = new IpcChannel(properties, new BinaryClientFormatterSinkProvider(), serverProvider);
+            ChannelServices.RegisterChannel(channel, false);
+
+            var factory = new RemoteIntegrationFactory(appId, callerPid);
+            RemotingServices.Marshal(factory, "Factory");
+
             bool createdNew;
             using (var mutex = new Mutex(true, name, out createdNew))
             using (var presence = HostPresence.Acquire(name))
@@ -39,14 +49,6 @@ namespace TORMETO.IntegrationHost
                 {
                     return 1;
                 }
-
-                var properties = new Hashtable { { "portName", name }, { "name", name } };
-                var serverProvider = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full };
-                var channel = new IpcChannel(properties, new BinaryClientFormatterSinkProvider(), serverProvider);
-                ChannelServices.RegisterChannel(channel, false);
-
-                var factory = new RemoteIntegrationFactory(appId, callerPid);
-                RemotingServices.Marshal(factory, "Factory");
 
                 while (!factory.ShutDownRequested.WaitOne(500) && IsRunning(callerPid))
                 {
