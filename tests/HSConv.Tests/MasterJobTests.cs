@@ -59,33 +59,7 @@ namespace HSConv.Tests
         }
 
         [Fact]
-        public void ExportWritesSuppliersCustomersAndWarehousesIntoNumberedCsvFiles()
-        {
-            var w = new WorkDir("sample", "INSERT INTO ChgShiire VALUES('131','9131','');");
-            w.Put("SI20240501.CSV", Si("131", "仕入先B"));
-            w.Put("MM20240501.CSV", Mm("佐藤一郎"));
-            w.Put("TM20240501.CSV", Tm("支店"));
-            w.RunF10();
-            w.EditIni("MasterLinkage=NO", "MasterLinkage=YES");
-            w.EditIni("SI=0", "SI=1");
-            w.EditIni("MM=0", "MM=1");
-            w.EditIni("TM=0", "TM=1");
-
-            string[] r = w.RunF10();
-
-            string today = System.DateTime.Now.ToString("yyyyMMdd");
-            string[] Csv(string kind) { return File.ReadAllLines(Path.Combine(w.Down, kind + today + "001.CSV"), WorkDir.Sjis); }
-            Assert.Contains("仕入先マスタの抽出完了", r[0]);
-            Assert.Contains(Csv("SI"), l => l.StartsWith("\"00001\",\"9131\",\"ｼｲﾚ\",\"仕入先B\"") && l.Split(',').Length == 34);
-            Assert.Contains(Csv("MM"), l => l.Contains("\"7654321\"") && l.Contains("\"佐藤一郎\"") && l.Split(',').Length == 44);
-            Assert.Contains(Csv("TM"), l => l.StartsWith("\"00001\",\"3\",\"支店\"") && l.Split(',').Length == 9);
-            string ini = w.Ini();
-            Assert.Contains("SI_Renban=1", ini);
-            Assert.Matches("SI_GETDATE=" + System.DateTime.Now.ToString("yyyy-MM-dd"), ini);
-        }
-
-        [Fact]
-        public void MastersImportedByOneAutoModeProcessAreExportedByTheNext()
+        public void MastersImportedByOneAutoModeProcessAreExportedIntoNumberedCsvFilesByTheNext()
         {
             var w = new WorkDir("sample", "INSERT INTO ChgShiire VALUES('131','9131','');");
             w.Put("SI20240501.CSV", Si("131", "仕入先B"));
@@ -97,13 +71,17 @@ namespace HSConv.Tests
             w.EditIni("MM=0", "MM=1");
             w.EditIni("TM=0", "TM=1");
 
-            w.Run();
+            string r = w.Run();
 
             string today = System.DateTime.Now.ToString("yyyyMMdd");
-            string Csv(string kind) { return File.ReadAllText(Path.Combine(w.Down, kind + today + "001.CSV"), WorkDir.Sjis); }
-            Assert.Contains("\"仕入先B\"", Csv("SI"));
-            Assert.Contains("\"佐藤一郎\"", Csv("MM"));
-            Assert.Contains("\"支店\"", Csv("TM"));
+            string[] Csv(string kind) { return File.ReadAllLines(Path.Combine(w.Down, kind + today + "001.CSV"), WorkDir.Sjis); }
+            Assert.Contains("仕入先マスタの抽出完了", r);
+            Assert.Contains(Csv("SI"), l => l.StartsWith("\"00001\",\"9131\",\"ｼｲﾚ\",\"仕入先B\"") && l.Split(',').Length == 34);
+            Assert.Contains(Csv("MM"), l => l.Contains("\"7654321\"") && l.Contains("\"佐藤一郎\"") && l.Split(',').Length == 44);
+            Assert.Contains(Csv("TM"), l => l.StartsWith("\"00001\",\"3\",\"支店\"") && l.Split(',').Length == 9);
+            string ini = w.Ini();
+            Assert.Contains("SI_Renban=1", ini);
+            Assert.Matches("SI_GETDATE=" + System.DateTime.Now.ToString("yyyy-MM-dd"), ini);
         }
     }
 }
