@@ -33,7 +33,7 @@ namespace TORMETO.Pelrinix.Integration.Tests
         /// <summary>
         /// Logs on to data area P0001 of the stand-in installation (a new host, so an empty store).
         /// </summary>
-        private static void InDataArea(Action<IIntegratedApplication> test)
+        internal static void InDataArea(Action<IIntegratedApplication> test)
         {
             InDataArea((factory, app) => test(app));
         }
@@ -71,13 +71,13 @@ namespace TORMETO.Pelrinix.Integration.Tests
             return app;
         }
 
-        private static XElement Xml(IIntegratedResult result)
+        internal static XElement Xml(IIntegratedResult result)
         {
             Assert.True(IntegratedStatus.Success == result.Status, result.ErrorMessage);
             return XDocument.Parse(result.BusinessValue).Root;
         }
 
-        private static string[] Values(XElement root, string name)
+        internal static string[] Values(XElement root, string name)
         {
             return root.Descendants(name).Select(e => e.Value).ToArray();
         }

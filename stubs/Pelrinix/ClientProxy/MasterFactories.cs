@@ -9,8 +9,8 @@ namespace TORMETO.Pelrinix.ClientProxy
     public class CPC1300 : CPMasterProxy<BEMasterSms, BEMasterSmsCondition> { public CPC1300() : base("SyohinCode") { } }
     public static class CPC1300Factory { public static CPC1300 Create() { return new CPC1300(); } }
 
-    /// <summary>MasterYms のマスタ</summary>
-    public class CPC1500 : CPMasterProxy<BEMasterXYms, BEMasterXYmsCondition> { public CPC1500() : base("TorihikisakiCode") { } }
+    /// <summary>MasterYms のマスタ（MasterXms と同じ型のため、このプロキシの型で別に保存します）</summary>
+    public class CPC1500 : CPMasterProxy<BEMasterXYms, BEMasterXYmsCondition> { public CPC1500() : base("TorihikisakiCode") { Table = typeof(CPC1500); } }
     public static class CPC1500Factory { public static CPC1500 Create() { return new CPC1500(); } }
 
     /// <summary>MasterBumon のマスタ</summary>

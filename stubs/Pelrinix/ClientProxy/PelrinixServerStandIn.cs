@@ -33,7 +33,8 @@ namespace TORMETO.Pelrinix.ClientProxy
         private sealed class DataAreaStore
         {
             public readonly Dictionary<Type, List<object>> Entities = new Dictionary<Type, List<object>>();
-            public readonly Dictionary<Type, int> DenpyoNo = new Dictionary<Type, int>();
+            /// <summary>伝票の種類（伝票の型:伝区）ごとの最終伝票番号</summary>
+            public readonly Dictionary<string, int> DenpyoNo = new Dictionary<string, int>();
             public readonly List<BEExclusiveProcess> Processes = new List<BEExclusiveProcess>();
             /// <summary>消込済みの伝票明細（伝票の型:ヘッダID:明細の行番号）</summary>
             public readonly HashSet<string> Reconciled = new HashSet<string>();
@@ -131,11 +132,11 @@ namespace TORMETO.Pelrinix.ClientProxy
         /// <summary>
         /// 条件の「項目名」「項目名Operator」「項目名Collection」に合うエンティティを返します。
         /// </summary>
-        internal static BusinessEntityResult<List<PE>> Find<PE>(string callerId, object condition) where PE : class
+        internal static BusinessEntityResult<List<PE>> Find<PE>(string callerId, object condition, Type table = null) where PE : class
         {
             lock (s_Sync)
             {
-                var found = Area(callerId).Of(typeof(PE))
+                var found = Area(callerId).Of(table ?? typeof(PE))
                     .Where(stored => condition == null || Matches(stored, condition))
                     .Select(stored => (PE)Clone(stored))
                     .ToList();
@@ -301,7 +302,7 @@ namespace TORMETO.Pelrinix.ClientProxy
         /// <summary>
         /// エンティティを新規登録します。新しい Id・伝票番号・更新日時を振ります。
         /// </summary>
-        internal static BEIntegrationResultList<PE> Create<PE>(string callerId, List<PE> targets, string[] keys, bool whole, bool calcTotal, bool calcTax) where PE : class
+        internal static BEIntegrationResultList<PE> Create<PE>(string callerId, List<PE> targets, string[] keys, bool whole, bool calcTotal, bool calcTax, Type table = null) where PE : class
         {
             return Save(callerId, targets, keys, whole, (store, list, target) =>
             {
@@ -313,7 +314,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                 object denpyoNo;
                 var numberField = EntityFieldOf(entity, "DenpyoNo");
                 if (TryGet(entity, numberField, out denpyoNo) && (denpyoNo == null || Convert.ToString(denpyoNo).Trim('0', ' ') == string.Empty))
-                    SetAll(entity, numberField, NextDenpyoNo(store, typeof(PE), true));
+                    SetAll(entity, numberField, NextDenpyoNo(store, typeof(PE), Get(entity, "Denku") ?? Denku.Kake, true));
                 if (IsSlip(entity))
                 {
                     Stamp(entity);
@@ -324,13 +325,13 @@ namespace TORMETO.Pelrinix.ClientProxy
                 SetAll(entity, "Kosinbi", Now(DateTime.MinValue));
                 list.Add(entity);
                 return entity;
-            });
+            }, table);
         }
 
         /// <summary>
         /// エンティティを変更します。送られた更新日時が保存内容と違えば失敗です。
         /// </summary>
-        internal static BEIntegrationResultList<PE> Modify<PE>(string callerId, List<PE> targets, string[] keys, bool whole, bool calcTotal, bool calcTax) where PE : class
+        internal static BEIntegrationResultList<PE> Modify<PE>(string callerId, List<PE> targets, string[] keys, bool whole, bool calcTotal, bool calcTax, Type table = null) where PE : class
         {
             return Save(callerId, targets, keys, whole, (store, list, target) =>
             {
@@ -354,7 +355,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                 SetAll(entity, "Kosinbi", Now((DateTime)Get(stored0, "Kosinbi")));
                 list[index] = entity;
                 return entity;
-            });
+            }, table);
         }
 
         /// <summary>
@@ -385,12 +386,12 @@ namespace TORMETO.Pelrinix.ClientProxy
         /// 各対象を処理し、対象ごとの結果を返します。一括トランザクションでは一件でも失敗すれば何も保存しません。
         /// 処理関数は保存したエンティティか、失敗のメッセージを返します。
         /// </summary>
-        private static BEIntegrationResultList<PE> Save<PE>(string callerId, List<PE> targets, string[] keys, bool whole, Func<DataAreaStore, List<object>, object, object> apply) where PE : class
+        private static BEIntegrationResultList<PE> Save<PE>(string callerId, List<PE> targets, string[] keys, bool whole, Func<DataAreaStore, List<object>, object, object> apply, Type table) where PE : class
         {
             lock (s_Sync)
             {
                 var store = Area(callerId);
-                var list = store.Of(typeof(PE));
+                var list = store.Of(table ?? typeof(PE));
                 var backup = whole ? new List<object>(list) : null;
                 var nextId = store.NextId;
                 var result = new BEIntegrationResultList<PE>();
@@ -442,11 +443,11 @@ namespace TORMETO.Pelrinix.ClientProxy
         /// <summary>
         /// エンティティを削除します。
         /// </summary>
-        internal static BEResultListForIntegrationErasure Erase<PE>(string callerId, List<PE> targets, string[] keys, bool whole) where PE : class
+        internal static BEResultListForIntegrationErasure Erase<PE>(string callerId, List<PE> targets, string[] keys, bool whole, Type table = null) where PE : class
         {
             lock (s_Sync)
             {
-                var list = Area(callerId).Of(typeof(PE));
+                var list = Area(callerId).Of(table ?? typeof(PE));
                 var backup = new List<object>(list);
                 var result = new BEResultListForIntegrationErasure();
                 var items = new List<ErasureResult>();
@@ -548,11 +549,11 @@ namespace TORMETO.Pelrinix.ClientProxy
         /// 対象をロックします。ロックは TORMETO サーバーの排他レコードとして取るため、
         /// CPExclusiveRecord.BatchUnlock やログオフで解除されます。他のユーザーがロックしている対象があれば失敗です。
         /// </summary>
-        internal static BILockResult<PE> Lock<PE>(string callerId, List<PE> targets, string[] keys, bool existCheck) where PE : class
+        internal static BILockResult<PE> Lock<PE>(string callerId, List<PE> targets, string[] keys, bool existCheck, Type table = null) where PE : class
         {
             lock (s_Sync)
             {
-                var list = Area(callerId).Of(typeof(PE));
+                var list = Area(callerId).Of(table ?? typeof(PE));
                 var result = new BILockResult<PE>();
 
                 foreach (var target in targets)
@@ -606,22 +607,23 @@ namespace TORMETO.Pelrinix.ClientProxy
         #region 伝票番号・排他プロセス
 
         /// <summary>
-        /// 伝票の次の番号を返します。updateLast が true なら番号を使用済みにします。
+        /// 伝票の次の番号を伝区ごとに返します。updateLast が true なら番号を使用済みにします。
         /// </summary>
-        internal static BusinessIntResult GetDenpyoNo<PE>(string callerId, bool updateLast)
+        internal static BusinessIntResult GetDenpyoNo<PE>(string callerId, bool updateLast, Denku denku = Denku.Kake)
         {
             lock (s_Sync)
             {
-                return new BusinessIntResult { BusinessValue = NextDenpyoNo(Area(callerId), typeof(PE), updateLast) };
+                return new BusinessIntResult { BusinessValue = NextDenpyoNo(Area(callerId), typeof(PE), denku, updateLast) };
             }
         }
 
-        private static int NextDenpyoNo(DataAreaStore store, Type slipType, bool updateLast)
+        private static int NextDenpyoNo(DataAreaStore store, Type slipType, object denku, bool updateLast)
         {
             int last;
-            store.DenpyoNo.TryGetValue(slipType, out last);
+            var category = slipType.Name + ":" + denku;
+            store.DenpyoNo.TryGetValue(category, out last);
             if (updateLast)
-                store.DenpyoNo[slipType] = last + 1;
+                store.DenpyoNo[category] = last + 1;
             return last + 1;
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for the Pelrinix client proxy factories of the slips (TORMETO.Pelrinix.ClientProxy
 // CPH2100 ... CPSF100): each Create() returns a proxy that keeps the slips in the Pelrinix business
-// server stand-in, numbers them and totals them when asked. Look-ups that need the product's own
+// server stand-in, numbers them (per slip category) and totals them when asked. Look-ups that need the product's own
 // data answer Failure.
 using System.Collections.Generic;
 using TORMETO.BaseFramework;
@@ -36,7 +36,7 @@ namespace TORMETO.Pelrinix.ClientProxy
 
         public BusinessIntResult GetDenpyoNoIntegration(string callerId, Denku denku, IntDate denpyoHizuke, string tokuisakiCode, string bumonCode, bool updateLastDenpyoNo)
         {
-            return GetDenpyoNo(callerId, updateLastDenpyoNo);
+            return PelrinixServerStandIn.GetDenpyoNo<BEInputSYK>(callerId, updateLastDenpyoNo, denku);
         }
     }
     public static class CPH4100Factory { public static CPH4100 Create() { return new CPH4100(); } }
@@ -84,7 +84,7 @@ namespace TORMETO.Pelrinix.ClientProxy
 
         public BusinessIntResult GetDenpyoNoIntegration(string callerId, Denku denku, IntDate denpyoHizuke, string bumonCode, bool updateLastDenpyoNo)
         {
-            return GetDenpyoNo(callerId, updateLastDenpyoNo);
+            return PelrinixServerStandIn.GetDenpyoNo<BEInputNYK>(callerId, updateLastDenpyoNo, denku);
         }
     }
     public static class CPS4100Factory { public static CPS4100 Create() { return new CPS4100(); } }

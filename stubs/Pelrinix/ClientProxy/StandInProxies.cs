@@ -1,6 +1,7 @@
 // Stand-in for the Pelrinix client proxies (TORMETO.Pelrinix.ClientProxy): the shared shapes of the
 // master and slip proxies that the CP...Factory classes return. Every call goes to the Pelrinix
 // business server stand-in (PelrinixServerStandIn).
+using System;
 using System.Collections.Generic;
 using TORMETO.BaseFramework;
 using TORMETO.Pelrinix.BusinessEntity;
@@ -16,6 +17,9 @@ namespace TORMETO.Pelrinix.ClientProxy
     {
         private readonly string[] m_Keys;
 
+        /// <summary>保存先（既定はエンティティの型。同じ型を使う別のマスタはプロキシの型で分けます）</summary>
+        protected Type Table { get; set; }
+
         /// <param name="keys">エンティティを特定する項目名</param>
         protected CPMasterProxy(params string[] keys)
         {
@@ -24,42 +28,42 @@ namespace TORMETO.Pelrinix.ClientProxy
 
         public BusinessEntityResult<List<PE>> FindIntegration(string callerId, PCond condition)
         {
-            return PelrinixServerStandIn.Find<PE>(callerId, condition);
+            return PelrinixServerStandIn.Find<PE>(callerId, condition, Table);
         }
 
         public BEIntegrationResultList<PE> BatchCreateIntegration(string callerId, List<PE> targetList)
         {
-            return PelrinixServerStandIn.Create(callerId, targetList, m_Keys, false, false, false);
+            return PelrinixServerStandIn.Create(callerId, targetList, m_Keys, false, false, false, Table);
         }
 
         public BEIntegrationResultList<PE> BatchCreateIntegrationWholeTransaction(string callerId, List<PE> targetList)
         {
-            return PelrinixServerStandIn.Create(callerId, targetList, m_Keys, true, false, false);
+            return PelrinixServerStandIn.Create(callerId, targetList, m_Keys, true, false, false, Table);
         }
 
         public BEIntegrationResultList<PE> BatchModifyIntegration(string callerId, List<PE> targetList)
         {
-            return PelrinixServerStandIn.Modify(callerId, targetList, m_Keys, false, false, false);
+            return PelrinixServerStandIn.Modify(callerId, targetList, m_Keys, false, false, false, Table);
         }
 
         public BEIntegrationResultList<PE> BatchModifyIntegrationWholeTransaction(string callerId, List<PE> targetList)
         {
-            return PelrinixServerStandIn.Modify(callerId, targetList, m_Keys, true, false, false);
+            return PelrinixServerStandIn.Modify(callerId, targetList, m_Keys, true, false, false, Table);
         }
 
         public BEResultListForIntegrationErasure BatchEraseIntegration(string callerId, List<PE> targetList)
         {
-            return PelrinixServerStandIn.Erase(callerId, targetList, m_Keys, false);
+            return PelrinixServerStandIn.Erase(callerId, targetList, m_Keys, false, Table);
         }
 
         public BEResultListForIntegrationErasure BatchEraseIntegrationWholeTransaction(string callerId, List<PE> targetList)
         {
-            return PelrinixServerStandIn.Erase(callerId, targetList, m_Keys, true);
+            return PelrinixServerStandIn.Erase(callerId, targetList, m_Keys, true, Table);
         }
 
         public BILockResult<PE> BatchLockIntegration(string callerId, List<PE> targetList, bool existCheck)
         {
-            return PelrinixServerStandIn.Lock(callerId, targetList, m_Keys, existCheck);
+            return PelrinixServerStandIn.Lock(callerId, targetList, m_Keys, existCheck, Table);
         }
     }
 
