@@ -177,6 +177,16 @@ namespace TORMETO.Server
             return m_DataAreas.ToList();
         }
 
+        /// <summary>Users of the server (every user can open every data area), in the order of the settings file; null when not logged on.</summary>
+        public IList<string> FindUsers(string callerId)
+        {
+            if (FindSession(callerId) == null)
+            {
+                return null;
+            }
+            return m_Passwords.Keys.ToList();
+        }
+
         /// <summary>Selects a data area for the session and returns the caller id that names it.</summary>
         public ServerResult SelectDataArea(string callerId, string dataArea)
         {

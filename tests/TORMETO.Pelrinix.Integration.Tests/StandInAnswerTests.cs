@@ -22,6 +22,83 @@ namespace TORMETO.Pelrinix.Integration.Tests
         }
 
         [Fact]
+        public void LookupsAnswerWhatIsStoredOrWorkedOutFromIt()
+        {
+            InDataArea(app =>
+            {
+                Xml(app.Create("MasterTantosya", "<BEMasterTantosya><TantosyaCode>T01</TantosyaCode><TantosyaMei>山田</TantosyaMei></BEMasterTantosya>"));
+                Xml(app.Create("MasterTms", "<BEMasterTms><TokuisakiCode>C01</TokuisakiCode><TokuisakiMei1>得意先1</TokuisakiMei1><Syutantosya>T01</Syutantosya></BEMasterTms>"));
+                Xml(app.Create("InputSYK", Sale("20261201", 100)));
+                Xml(app.Create("InputSYK", Sale("20261210", 120)));
+
+                Assert.Empty(Xml(app.Find("MasterTokuisakiTanka")).Elements());
+
+                var partner = Xml(app.Find("InputInfoTms?Code=C&IsSyutantosya=1")).Elements().Single();
+                Assert.Equal("得意先1", partner.Element("TokuisakiMei1").Value);
+                Assert.Equal("山田", partner.Element("TantosyaMei").Value);
+
+                var last = Xml(app.Find("ZenkaiTanka?SystemKubun=0&TorihikisakiCode=C01&SyohinCode=G1")).Elements().Single();
+                Assert.Equal("20261210", last.Element("DenpyoHizuke").Value);
+                Assert.Equal(120m, (decimal)last.Element("Tanka"));
+            });
+        }
+
+        [Fact]
+        public void BasicInformationUsersAndBanksComeFromTheInstallation()
+        {
+            var shared = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "TORMETO", "Shared");
+            var dictionary = Path.Combine(shared, "PCAKYK.DAT");
+            var kept = File.Exists(dictionary) ? File.ReadAllBytes(dictionary) : null;
+            Directory.CreateDirectory(shared);
+            WriteBankDictionary(dictionary);
+            try
+            {
+                InDataArea(app =>
+                {
+                    var kihon = Xml(app.Find("KihonJoho"));
+                    Assert.Equal("サンプル株式会社", kihon.Element("CompanyName").Value);
+                    Assert.Equal("P0001", kihon.Element("RyoikiMei").Value);
+                    Assert.Equal(new[] { "hsuser" }, Values(Xml(app.Find("AreaUser")), "UserId"));
+
+                    var bank = Xml(app.Find("Bank?KinyuKikanCode=0005")).Elements().Single();
+                    Assert.Equal("0005", bank.Element("KinyuKikanCode").Value);
+                    Assert.Equal("三菱ＵＦＪ銀行", bank.Element("KinyuKikanMei").Value);
+                    var branch = Xml(app.Find("BankBranch")).Elements().Single();
+                    Assert.Equal(bank.Element("KinyuKikanId").Value, branch.Element("KinyuKikanId").Value);
+                    Assert.Equal("本店", branch.Element("ShitenMei").Value);
+                });
+            }
+            finally
+            {
+                if (kept == null)
+                    File.Delete(dictionary);
+                else
+                    File.WriteAllBytes(dictionary, kept);
+            }
+        }
+
+        /// <summary>PCAKYK.DAT with bank 0005 and its branch 001.</summary>
+        private static void WriteBankDictionary(string path)
+        {
+            var sjis = Encoding.GetEncoding(932);
+            byte[] bankName = sjis.GetBytes("三菱ＵＦＪ銀行"), bankKana = sjis.GetBytes("ﾐﾂﾋﾞｼ"), branchName = sjis.GetBytes("本店"), branchKana = sjis.GetBytes("ﾎﾝﾃﾝ");
+            const int header = 48, bankTable = header, branchTable = bankTable + 16, bankNames = branchTable + 12;
+            int branchNames = bankNames + bankName.Length + bankKana.Length;
+            using (var writer = new BinaryWriter(File.Create(path)))
+            {
+                writer.Write(Encoding.ASCII.GetBytes("KYKDATAY\0\0\0\0\0\0\0\0"));
+                writer.Write(0u); writer.Write((ushort)2); writer.Write((ushort)0);
+                writer.Write((uint)bankNames); writer.Write((uint)branchNames);
+                writer.Write((uint)bankTable); writer.Write((ushort)16); writer.Write((ushort)1);
+                writer.Write((uint)branchTable); writer.Write((ushort)12); writer.Write((ushort)1);
+                writer.Write((ushort)5); writer.Write((ushort)0); writer.Write((ushort)0);
+                writer.Write((byte)bankName.Length); writer.Write((byte)bankKana.Length); writer.Write(0u); writer.Write((uint)bankName.Length);
+                writer.Write((ushort)1); writer.Write((byte)branchName.Length); writer.Write((byte)branchKana.Length); writer.Write(0); writer.Write(branchName.Length);
+                writer.Write(bankName); writer.Write(bankKana); writer.Write(branchName); writer.Write(branchKana);
+            }
+        }
+
+        [Fact]
         public void DirectDeliveryDestinationsAreNotShippingDestinations()
         {
             InDataArea(app =>

@@ -1,8 +1,9 @@
-// Stand-in for the other Pelrinix client proxy factories (TORMETO.Pelrinix.ClientProxy): look-ups of
-// the product's own data (prices, banks, indexes, basic information), reports, deadlines and
-// history deletion, which the Pelrinix business server stand-in cannot work out from the entities it
-// keeps, so they answer Failure; the receivable and payable balance reports, two slip indexes, reconciliation and approval, which
-// it works out from the slips it keeps; and the exclusive-process and data-area proxies.
+// Stand-in for the other Pelrinix client proxy factories (TORMETO.Pelrinix.ClientProxy): look-ups
+// (price masters, partners, banks, indexes, basic information, users, input settings), which the
+// Pelrinix business server stand-in works out from what it keeps; reports, deadlines and history
+// deletion, which it cannot work out yet, so they answer Failure; the receivable and payable balance
+// reports, reconciliation and approval, which it works out from the slips it keeps; and the
+// exclusive-process and data-area proxies.
 using System.Collections.Generic;
 using TORMETO.BaseFramework;
 using TORMETO.Pelrinix.BusinessEntity;
@@ -10,13 +11,13 @@ using TORMETO.Pelrinix.BusinessEntity;
 namespace TORMETO.Pelrinix.ClientProxy
 {
     /// <summary>
-    /// 製品側のデータを検索するだけのプロキシ。スタンドインはそのデータを持たないため失敗を返します。
+    /// 検索だけのプロキシ。保存しているその型のエンティティを、マスタの検索と同じく条件で探します。
     /// </summary>
     public class CPLookupProxy<PE, PCond> where PE : class where PCond : class
     {
         public BusinessEntityResult<List<PE>> FindIntegration(string callerId, PCond condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<PE>>>(GetType().Name + ".FindIntegration");
+            return PelrinixServerStandIn.Find<PE>(callerId, condition);
         }
     }
 
@@ -92,7 +93,7 @@ namespace TORMETO.Pelrinix.ClientProxy
     {
         public BusinessEntityResult<List<BEAreaUser>> Find(string callerId, BEAreaUserCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEAreaUser>>>("CPAreaUser.Find");
+            return PelrinixServerStandIn.AreaUsers(callerId, condition);
         }
     }
     public static class CPAreaUserFactory { public static CPAreaUser Create() { return new CPAreaUser(); } }
@@ -101,7 +102,7 @@ namespace TORMETO.Pelrinix.ClientProxy
     {
         public BusinessEntityResult<BEKihonJoho> Get(string callerId)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<BEKihonJoho>>("CPC1100.Get");
+            return PelrinixServerStandIn.KihonJoho(callerId);
         }
     }
     public static class CPC1100Factory { public static CPC1100 Create() { return new CPC1100(); } }
@@ -110,12 +111,13 @@ namespace TORMETO.Pelrinix.ClientProxy
     {
         public BusinessEntityResult<List<BEInputLotInfo>> FindLotIntegration(string callerId, BEInputLotInfoCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEInputLotInfo>>>("CPInputCommonEx.FindLotIntegration");
+            return PelrinixServerStandIn.LotInfo(callerId, condition);
         }
 
+        /// <summary>入力プログラムの設定：保存している設定です。</summary>
         public BusinessEntityResult<List<BEAMC>> FindInputSettings(string callerId)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEAMC>>>("CPInputCommonEx.FindInputSettings");
+            return PelrinixServerStandIn.Find<BEAMC>(callerId, null);
         }
     }
     public static class CPInputCommonExFactory { public static CPInputCommonEx Create() { return new CPInputCommonEx(); } }
@@ -124,17 +126,18 @@ namespace TORMETO.Pelrinix.ClientProxy
     {
         public BusinessEntityResult<List<BEBank>> FindBank(string callerId, BEBankCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEBank>>>("CPS1A00.FindBank");
+            return PelrinixServerStandIn.FindBanks(condition);
         }
 
         public BusinessEntityResult<List<BEBankBranch>> FindBankBranch(string callerId, BEBankBranchCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEBankBranch>>>("CPS1A00.FindBankBranch");
+            return PelrinixServerStandIn.FindBankBranches(condition);
         }
 
+        /// <summary>会社の口座：保存している口座です。</summary>
         public BusinessEntityResult<List<BEBankAccount>> FindAccount(string callerId, BEBankAccountCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEBankAccount>>>("CPS1A00.FindAccount");
+            return PelrinixServerStandIn.Find<BEBankAccount>(callerId, condition);
         }
     }
     public static class CPS1A00Factory { public static CPS1A00 Create() { return new CPS1A00(); } }
@@ -143,7 +146,7 @@ namespace TORMETO.Pelrinix.ClientProxy
     {
         public BusinessEntityResult<List<BESakuinBiko>> FindBiko(string callerId, BESakuinCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BESakuinBiko>>>("CPSakuin.FindBiko");
+            return PelrinixServerStandIn.Biko(callerId, condition);
         }
 
         public BusinessEntityResult<List<BESakuinLms>> FindLmsIntegration(string callerId, BESakuinCondition condition)

@@ -40,6 +40,8 @@ namespace TORMETO.Pelrinix.ClientProxy
             public readonly HashSet<string> Reconciled = new HashSet<string>();
             public int NextId = 1;
             public int NextProcessId = 1;
+            /// <summary>会社基本情報（最初の取得でデータ領域の設定から作ります）</summary>
+            public BEKihonJoho KihonJoho;
 
             public List<object> Of(Type type)
             {

@@ -1,7 +1,8 @@
 // Stand-in for the Pelrinix client proxy factories of the slips (TORMETO.Pelrinix.ClientProxy
 // CPH2100 ... CPSF100): each Create() returns a proxy that keeps the slips in the Pelrinix business
-// server stand-in, numbers them (per slip category) and totals them when asked. Look-ups that need the product's own
-// data answer Failure.
+// server stand-in, numbers them (per slip category) and totals them when asked. The look-ups for slip
+// input (partner and goods information, last unit price) are worked out from the stored masters
+// and slips.
 using System.Collections.Generic;
 using TORMETO.BaseFramework;
 using TORMETO.Pelrinix.BusinessEntity;
@@ -21,17 +22,17 @@ namespace TORMETO.Pelrinix.ClientProxy
     {
         public BusinessEntityResult<List<BEInputSyohinInfo>> FindSyohinIntegration(string callerId, BEInputSyohinInfoCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEInputSyohinInfo>>>("CPH4100.FindSyohinIntegration");
+            return PelrinixServerStandIn.SyohinInfo(callerId, condition);
         }
 
         public BusinessEntityResult<List<BEInputTokuisakiInfo>> FindTokuisaki(string callerId, BEInputTokuisakiInfoCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEInputTokuisakiInfo>>>("CPH4100.FindTokuisaki");
+            return PelrinixServerStandIn.PartnerInfo<BEInputTokuisakiInfo>(callerId, typeof(BEMasterTms), condition.TokuisakiCodeOperator, condition.TokuisakiCode, condition.SyuTantosya, condition.SyuBumon);
         }
 
         public BusinessEntityResult<List<BESalesPriceRefResult>> FindZenkaiTanka(string callerId, string syohinCode, string torihikisakiCode, PkbnType taniKubun)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BESalesPriceRefResult>>>("CPH4100.FindZenkaiTanka");
+            return PelrinixServerStandIn.ZenkaiTanka<BEInputSYK>(callerId, syohinCode, torihikisakiCode);
         }
 
         public BusinessIntResult GetDenpyoNoIntegration(string callerId, Denku denku, IntDate denpyoHizuke, string tokuisakiCode, string bumonCode, bool updateLastDenpyoNo)
@@ -56,7 +57,7 @@ namespace TORMETO.Pelrinix.ClientProxy
     {
         public BusinessEntityResult<List<BEInputSyukasakiInfo>> FindSyukasaki(string callerId, BEInputSyukasakiInfoCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEInputSyukasakiInfo>>>("CPS2100.FindSyukasaki");
+            return PelrinixServerStandIn.PartnerInfo<BEInputSyukasakiInfo>(callerId, typeof(BEMasterXYms), condition.SyukasakiCodeOperator, condition.SyukasakiCode, condition.SyuTantosya, condition.SyuBumon);
         }
     }
     public static class CPS2100Factory { public static CPS2100 Create() { return new CPS2100(); } }
@@ -74,12 +75,12 @@ namespace TORMETO.Pelrinix.ClientProxy
     {
         public BusinessEntityResult<List<BEInputShiresakiInfo>> FindShiresaki(string callerId, BEInputShiresakiInfoCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BEInputShiresakiInfo>>>("CPS4100.FindShiresaki");
+            return PelrinixServerStandIn.PartnerInfo<BEInputShiresakiInfo>(callerId, typeof(BEMasterRms), condition.ShiresakiCodeOperator, condition.ShiresakiCode, condition.SyuTantosya, condition.SyuBumon);
         }
 
         public BusinessEntityResult<List<BESalesPriceRefResult>> FindZenkaiTanka(string callerId, string syohinCode, string torihikisakiCode, PkbnType taniKubun)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BESalesPriceRefResult>>>("CPS4100.FindZenkaiTanka");
+            return PelrinixServerStandIn.ZenkaiTanka<BEInputNYK>(callerId, syohinCode, torihikisakiCode);
         }
 
         public BusinessIntResult GetDenpyoNoIntegration(string callerId, Denku denku, IntDate denpyoHizuke, string bumonCode, bool updateLastDenpyoNo)
