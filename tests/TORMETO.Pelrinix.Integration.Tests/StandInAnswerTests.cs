@@ -11,7 +11,8 @@ using static TORMETO.Pelrinix.Integration.Tests.PelrinixIntegrationTests;
 namespace TORMETO.Pelrinix.Integration.Tests
 {
     /// <summary>
-    /// What 005 hands back from what the Pelrinix business server stand-in holds.
+    /// What 005 hands back for the look-ups, basic information, reports and closings that the
+    /// Pelrinix business server stand-in works out from what it holds.
     /// </summary>
     public class StandInAnswerTests
     {
@@ -96,6 +97,49 @@ namespace TORMETO.Pelrinix.Integration.Tests
                 writer.Write((ushort)1); writer.Write((byte)branchName.Length); writer.Write((byte)branchKana.Length); writer.Write(0); writer.Write(branchName.Length);
                 writer.Write(bankName); writer.Write(bankKana); writer.Write(branchName); writer.Write(branchKana);
             }
+        }
+
+        [Fact]
+        public void StockReportSumsPurchasesSalesAndTransfersPerWarehouseAndGoods()
+        {
+            InDataArea(app =>
+            {
+                Xml(app.Create("MasterSoko", "<BEMasterSoko><SokoCode>S1</SokoCode><SokoMei>本社倉庫</SokoMei></BEMasterSoko>"));
+                Xml(app.Create("InputNYK", "<BEInputNYK><InputNYKH><Shirebi>20261201</Shirebi><ShiresakiCode>R01</ShiresakiCode></InputNYKH><InputNYKDList>"
+                    + "<BEInputNYKD><SyohinCode>G1</SyohinCode><SokoCode>S1</SokoCode><Suryo>10</Suryo></BEInputNYKD></InputNYKDList></BEInputNYK>"));
+                Xml(app.Create("InputSYK", Sale("20261210", 120, "S1", 3)));
+                Xml(app.Create("InputFRI", "<BEInputFRI><InputFRIH><Furikaebi>20261215</Furikaebi><SyukaSokoCode>S1</SyukaSokoCode><NyukaSokoCode>S2</NyukaSokoCode></InputFRIH>"
+                    + "<InputFRIDList><BEInputFRID><SyohinCode>G1</SyohinCode><Suryo>2</Suryo></BEInputFRID></InputFRIDList></BEInputFRI>"));
+
+                // 分類：倉庫毎・商品別、期間は仕入の後から
+                var rows = Xml(app.CalculateOutput("ZaikoSyukeiHyo", "Calculate", "<BEZaikoSyukeiHyoCondition><Key2>1</Key2><NyusyukabiFrom>20261205</NyusyukabiFrom><NyusyukabiTo>20261231</NyusyukabiTo></BEZaikoSyukeiHyoCondition>")).Elements().ToList();
+                Assert.Equal(new[] { "S1", "S2" }, rows.Select(row => row.Element("Key1Code").Value));
+                Assert.Equal("本社倉庫", rows[0].Element("Key1Mei1").Value);
+                Assert.Equal(new[] { "G1", "G1" }, rows.Select(row => row.Element("Key2Code").Value));
+                Assert.Equal(new[] { 10m, 0m }, rows.Select(row => (decimal)row.Element("KurikoshiZaiko")));
+                Assert.Equal(new[] { 0m, 2m }, rows.Select(row => (decimal)row.Element("Nyukasu")));
+                Assert.Equal(new[] { 5m, 0m }, rows.Select(row => (decimal)row.Element("Syukasu")));
+                Assert.Equal(new[] { 5m, 2m }, rows.Select(row => (decimal)row.Element("Zaikosu")));
+
+                // 商品区分の分類は保存内容から集計できない
+                var refused = app.CalculateOutput("ZaikoSyukeiHyo", "Calculate", "<BEZaikoSyukeiHyoCondition><Key2>2</Key2></BEZaikoSyukeiHyoCondition>");
+                Assert.Equal(IntegratedStatus.Failure, refused.Status);
+                Assert.Contains("集計できません", refused.ErrorMessage);
+            });
+        }
+
+        [Fact]
+        public void ClosingIsRecordedAndItsHistoryDeletedOnce()
+        {
+            InDataArea(app =>
+            {
+                const string cancel = "<BESeikyuRirekiNoSakujoCondition><SeikyuShimebi>31</SeikyuShimebi><TokuisakiCode>C01</TokuisakiCode></BESeikyuRirekiNoSakujoCondition>";
+                Assert.Equal("", Xml(app.InvokeVerb("Deadline", "Seikyusyo", "<BESeikyusyoCondition><SeikyuShimebi>31</SeikyuShimebi><SeikyuKikanFrom>20261201</SeikyuKikanFrom>"
+                    + "<SeikyuKikanTo>20261231</SeikyuKikanTo><TokuisakiCode>C01</TokuisakiCode></BESeikyusyoCondition>")).Element("ErrorMessage").Value);
+
+                Assert.Equal("", Xml(app.InvokeVerb("Cancel", "SeikyuRirekiNoSakujo", cancel)).Element("ErrorMessage").Value);
+                Assert.Equal("削除する締切の履歴がありません。", Xml(app.InvokeVerb("Cancel", "SeikyuRirekiNoSakujo", cancel)).Element("ErrorMessage").Value);
+            });
         }
 
         [Fact]

@@ -1,9 +1,7 @@
 // Stand-in for the other Pelrinix client proxy factories (TORMETO.Pelrinix.ClientProxy): look-ups
-// (price masters, partners, banks, indexes, basic information, users, input settings), which the
-// Pelrinix business server stand-in works out from what it keeps; reports, deadlines and history
-// deletion, which it cannot work out yet, so they answer Failure; the receivable and payable balance
-// reports, reconciliation and approval, which it works out from the slips it keeps; and the
-// exclusive-process and data-area proxies.
+// (price masters, partners, banks, indexes, basic information, users, input settings), reports,
+// closings and history deletion, reconciliation and approval, which the Pelrinix business server
+// stand-in works out from what it keeps; and the exclusive-process and data-area proxies.
 using System.Collections.Generic;
 using TORMETO.BaseFramework;
 using TORMETO.Pelrinix.BusinessEntity;
@@ -18,17 +16,6 @@ namespace TORMETO.Pelrinix.ClientProxy
         public BusinessEntityResult<List<PE>> FindIntegration(string callerId, PCond condition)
         {
             return PelrinixServerStandIn.Find<PE>(callerId, condition);
-        }
-    }
-
-    /// <summary>
-    /// 帳票を集計するプロキシ。スタンドインは集計しないため失敗を返します。
-    /// </summary>
-    public class CPReportProxy<PE, PCond> where PE : class where PCond : class
-    {
-        public BusinessEntityResult<List<PE>> CalculateOutputIntegration(string callerId, PCond condition)
-        {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<PE>>>(GetType().Name + ".CalculateOutputIntegration");
         }
     }
 
@@ -151,7 +138,7 @@ namespace TORMETO.Pelrinix.ClientProxy
 
         public BusinessEntityResult<List<BESakuinLms>> FindLmsIntegration(string callerId, BESakuinCondition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessEntityResult<List<BESakuinLms>>>("CPSakuin.FindLmsIntegration");
+            return StandInReports.SakuinLot(callerId, condition);
         }
 
         public BusinessEntityResult<List<BESakuinTekiyomei>> FindTekiyomei(string callerId, BESakuinCondition condition)
@@ -166,7 +153,14 @@ namespace TORMETO.Pelrinix.ClientProxy
     }
     public static class CPSakuinFactory { public static CPSakuin Create() { return new CPSakuin(); } }
 
-    public class CPH5200 : CPReportProxy<BEH5200, BEH5200Condition> { }
+    /// <summary>請求一覧表。保存している売上伝票と入金伝票から集計します。</summary>
+    public class CPH5200
+    {
+        public BusinessEntityResult<List<BEH5200>> CalculateOutputIntegration(string callerId, BEH5200Condition condition)
+        {
+            return StandInReports.SeikyuIchiran(callerId, condition);
+        }
+    }
     public static class CPH5200Factory { public static CPH5200 Create() { return new CPH5200(); } }
 
     /// <summary>売掛残高表。保存している売上伝票と入金伝票から集計します。</summary>
@@ -179,10 +173,24 @@ namespace TORMETO.Pelrinix.ClientProxy
     }
     public static class CPH7400Factory { public static CPH7400 Create() { return new CPH7400(); } }
 
-    public class CPS5200 : CPReportProxy<BES5200, BES5200Condition> { }
+    /// <summary>精算一覧表。保存している仕入伝票と支払伝票から集計します。</summary>
+    public class CPS5200
+    {
+        public BusinessEntityResult<List<BES5200>> CalculateOutputIntegration(string callerId, BES5200Condition condition)
+        {
+            return StandInReports.SeisanIchiran(callerId, condition);
+        }
+    }
     public static class CPS5200Factory { public static CPS5200 Create() { return new CPS5200(); } }
 
-    public class CPS6700 : CPReportProxy<BES6700, BES6700Condition> { }
+    /// <summary>振込一覧表。保存している支払伝票の振込から集計します。</summary>
+    public class CPS6700
+    {
+        public BusinessEntityResult<List<BES6700>> CalculateOutputIntegration(string callerId, BES6700Condition condition)
+        {
+            return StandInReports.FurikomiIchiran(callerId, condition);
+        }
+    }
     public static class CPS6700Factory { public static CPS6700 Create() { return new CPS6700(); } }
 
     /// <summary>買掛残高表。保存している仕入伝票と支払伝票から集計します。</summary>
@@ -195,66 +203,92 @@ namespace TORMETO.Pelrinix.ClientProxy
     }
     public static class CPS7400Factory { public static CPS7400 Create() { return new CPS7400(); } }
 
-    public class CPSA100 : CPReportProxy<BESA100, BESA100Condition> { }
+    /// <summary>在庫数の照会。保存している伝票の数量から求めます。</summary>
+    public class CPSA100
+    {
+        public BusinessEntityResult<List<BESA100>> CalculateOutputIntegration(string callerId, BESA100Condition condition)
+        {
+            return StandInReports.ZaikosuNoSyokai(callerId, condition);
+        }
+    }
     public static class CPSA100Factory { public static CPSA100 Create() { return new CPSA100(); } }
 
-    public class CPSA200 : CPReportProxy<BESA200, BESA200Condition> { }
+    /// <summary>在庫集計表。保存している伝票の数量から集計します。</summary>
+    public class CPSA200
+    {
+        public BusinessEntityResult<List<BESA200>> CalculateOutputIntegration(string callerId, BESA200Condition condition)
+        {
+            return StandInReports.ZaikoSyukei(callerId, condition);
+        }
+    }
     public static class CPSA200Factory { public static CPSA200 Create() { return new CPSA200(); } }
 
-    public class CPSA400 : CPReportProxy<BESA400, BESA400Condition> { }
+    /// <summary>在庫一覧表。保存している伝票の数量から集計します。</summary>
+    public class CPSA400
+    {
+        public BusinessEntityResult<List<BESA400>> CalculateOutputIntegration(string callerId, BESA400Condition condition)
+        {
+            return StandInReports.ZaikoIchiran(callerId, condition);
+        }
+    }
     public static class CPSA400Factory { public static CPSA400 Create() { return new CPSA400(); } }
 
-    /// <summary>請求締め</summary>
+    /// <summary>請求締め：締切（請求期間・締日・得意先）を記録します。</summary>
     public class CPH5100
     {
         public BusinessResult BatchModifyDeadlineIntegration(string callerId, BEH5100Condition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessResult>("CPH5100.BatchModifyDeadlineIntegration");
+            return PelrinixServerStandIn.Close(callerId, PelrinixServerStandIn.ClosingKind.Seikyu, condition.SeikyuKikanFrom, condition.SeikyuKikanTo, condition.SeikyuShimebi, condition.TokuisakiCodeFrom);
         }
     }
     public static class CPH5100Factory { public static CPH5100 Create() { return new CPH5100(); } }
 
+    /// <summary>支払明細締め：締切（精算期間・締日・仕入先）を記録します。</summary>
     public class CPS5100
     {
         public BusinessResult BatchModifyDeadlineIntegration(string callerId, BES5100Condition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessResult>("CPS5100.BatchModifyDeadlineIntegration");
+            return PelrinixServerStandIn.Close(callerId, PelrinixServerStandIn.ClosingKind.Seisan, condition.SeisanKikanFrom, condition.SeisanKikanTo, condition.ShiharaiShimebi, condition.ShiresakiCodeFrom);
         }
     }
     public static class CPS5100Factory { public static CPS5100 Create() { return new CPS5100(); } }
 
+    /// <summary>在庫締め：締切日を記録します。</summary>
     public class CPSAA00
     {
         public BusinessResult BatchModifyDeadlineIntegration(string callerId, BESAA00Condition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessResult>("CPSAA00.BatchModifyDeadlineIntegration");
+            return PelrinixServerStandIn.Close(callerId, PelrinixServerStandIn.ClosingKind.Zaiko, IntDate.Empty, condition.ZaikoShimekiribi, 0, null);
         }
     }
     public static class CPSAA00Factory { public static CPSAA00 Create() { return new CPSAA00(); } }
 
+    /// <summary>在庫期間の集計：集計の終了日を記録します。</summary>
     public class CPSA000
     {
         public BusinessResult BatchModifyZaikoKikanIntegration(string callerId, BESA000Condition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessResult>("CPSA000.BatchModifyZaikoKikanIntegration");
+            return PelrinixServerStandIn.Close(callerId, PelrinixServerStandIn.ClosingKind.ZaikoKikan, IntDate.Empty, condition.CalcDateTo, 0, null);
         }
     }
     public static class CPSA000Factory { public static CPSA000 Create() { return new CPSA000(); } }
 
+    /// <summary>請求履歴の削除：その締日・得意先の請求締めの記録を削除します。</summary>
     public class CPH5600
     {
         public BusinessResult EraseIntegration(string callerId, BEH5600Condition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessResult>("CPH5600.EraseIntegration");
+            return PelrinixServerStandIn.EraseClosing(callerId, PelrinixServerStandIn.ClosingKind.Seikyu, condition.SeikyuShimebi, condition.TokuisakiCode);
         }
     }
     public static class CPH5600Factory { public static CPH5600 Create() { return new CPH5600(); } }
 
+    /// <summary>精算履歴の削除：その締日・支払先の支払明細締めの記録を削除します。</summary>
     public class CPS5600
     {
         public BusinessResult EraseIntegration(string callerId, BES5600Condition condition)
         {
-            return PelrinixServerStandIn.NotSupported<BusinessResult>("CPS5600.EraseIntegration");
+            return PelrinixServerStandIn.EraseClosing(callerId, PelrinixServerStandIn.ClosingKind.Seisan, condition.ShiharaiShimebi, condition.ShiharaisakiCode);
         }
     }
     public static class CPS5600Factory { public static CPS5600 Create() { return new CPS5600(); } }

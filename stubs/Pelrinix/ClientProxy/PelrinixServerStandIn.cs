@@ -4,8 +4,8 @@
 // them by the condition's fields and operators, creates them with a new Id, slip number and
 // Kosinbi, modifies them only when Kosinbi matches, erases them, locks them as exclusive records
 // of the TORMETO server stand-in (and modifies or erases nothing another user has locked), and
-// totals slips when asked. It does not run the product's business rules; what it cannot work out
-// from the stored entities answers Failure.
+// totals slips when asked. It does not run the product's business rules; look-ups, reports and
+// closings are worked out from what it keeps (StandInLookups.cs, StandInReports.cs, StandInActions.cs).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -42,6 +42,8 @@ namespace TORMETO.Pelrinix.ClientProxy
             public int NextProcessId = 1;
             /// <summary>会社基本情報（最初の取得でデータ領域の設定から作ります）</summary>
             public BEKihonJoho KihonJoho;
+            /// <summary>締切処理の記録</summary>
+            public readonly List<Closing> Closings = new List<Closing>();
 
             public List<object> Of(Type type)
             {
@@ -683,20 +685,6 @@ namespace TORMETO.Pelrinix.ClientProxy
                 innerStatus.SetValue(item, BusinessStatus.Failure, null);
             }
         }
-
-        #region 未対応
-
-        /// <summary>
-        /// 保存内容から結果を求められない処理の結果です。
-        /// </summary>
-        internal static T NotSupported<T>(string method) where T : BusinessResult, new()
-        {
-            var result = new T();
-            result.SetErrorInfo("PELRINIX_STANDIN", string.Format("'{0}' は Pelrinix 業務サーバーのスタンドインでは処理できません。", method));
-            return result;
-        }
-
-        #endregion
 
         #region 伝票の合計
 

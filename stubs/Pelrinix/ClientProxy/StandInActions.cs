@@ -2,7 +2,9 @@
 // TORMETO.Pelrinix.ClientProxy CPCK400 (slip approval), CPH6B00 and CPS6B00 (reconciliation of sales
 // and purchase slip lines) and CPSakuin.FindTekiyomei / FindTradingResultIntegration (the indexes
 // of descriptions used on slips and of goods traded with a partner): they work on the slips the
-// business server stand-in keeps.
+// business server stand-in keeps. The closings behind CPH5100, CPS5100, CPSAA00 and CPSA000 (billing,
+// payment statement, stock and stock period totals) are recorded in the store, and the history
+// deletions behind CPH5600 and CPS5600 remove such a record.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +17,59 @@ namespace TORMETO.Pelrinix.ClientProxy
     {
         internal const string AlreadyReconciledMessage = "既に消込済みの明細です。";
         internal const string NotReconciledMessage = "消込されていない明細です。";
+        internal const string NoClosingMessage = "削除する締切の履歴がありません。";
+
+        /// <summary>締切処理の種類</summary>
+        internal enum ClosingKind
+        {
+            /// <summary>請求締切</summary>
+            Seikyu,
+            /// <summary>支払明細締切（精算）</summary>
+            Seisan,
+            /// <summary>在庫締切</summary>
+            Zaiko,
+            /// <summary>在庫期間の集計</summary>
+            ZaikoKikan,
+        }
+
+        /// <summary>締切処理の記録（種類・期間または締切日・締日・取引先コード）</summary>
+        [Serializable]
+        private sealed class Closing
+        {
+            public ClosingKind Kind;
+            public int DateFrom, DateTo, Shimebi;
+            public string TorihikisakiCode;
+        }
+
+        /// <summary>
+        /// 締切処理を記録します。
+        /// </summary>
+        internal static BusinessResult Close(string callerId, ClosingKind kind, IntDate dateFrom, IntDate dateTo, int shimebi, string torihikisakiCode)
+        {
+            lock (s_Sync)
+            {
+                Area(callerId).Closings.Add(new Closing { Kind = kind, DateFrom = dateFrom, DateTo = dateTo, Shimebi = shimebi, TorihikisakiCode = torihikisakiCode ?? string.Empty });
+                return new BusinessResult();
+            }
+        }
+
+        /// <summary>
+        /// 締日と取引先コードが同じ締切処理の記録のうち、最後のものを削除します。記録がなければ失敗です。
+        /// </summary>
+        internal static BusinessResult EraseClosing(string callerId, ClosingKind kind, int shimebi, string torihikisakiCode)
+        {
+            lock (s_Sync)
+            {
+                var result = new BusinessResult();
+                var closings = Area(callerId).Closings;
+                var index = closings.FindLastIndex(closing => closing.Kind == kind && closing.Shimebi == shimebi && closing.TorihikisakiCode == (torihikisakiCode ?? string.Empty));
+                if (index < 0)
+                    result.SetErrorInfo("PELRINIX_STANDIN", NoClosingMessage);
+                else
+                    closings.RemoveAt(index);
+                return result;
+            }
+        }
 
         /// <summary>照会伝票の種類と、スタンドインが保存する伝票の型</summary>
         private static readonly Dictionary<BECK400Condition.InquiryDenpyoType, Type> s_ApprovalSlips = new Dictionary<BECK400Condition.InquiryDenpyoType, Type>
