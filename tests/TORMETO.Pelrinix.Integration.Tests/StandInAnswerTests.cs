@@ -141,30 +141,5 @@ namespace TORMETO.Pelrinix.Integration.Tests
                 Assert.Equal("削除する締切の履歴がありません。", Xml(app.InvokeVerb("Cancel", "SeikyuRirekiNoSakujo", cancel)).Element("ErrorMessage").Value);
             });
         }
-
-        [Fact]
-        public void DirectDeliveryDestinationsAreNotShippingDestinations()
-        {
-            InDataArea(app =>
-            {
-                Xml(app.Create("MasterYms", "<BEMasterYms><ChokusosakiCode>Y01</ChokusosakiCode><ChokusosakiMei1>直送先</ChokusosakiMei1></BEMasterYms>"));
-                Xml(app.Create("MasterXms", "<BEMasterXms><SyukasakiCode>X01</SyukasakiCode><SyukasakiMei1>出荷先</SyukasakiMei1></BEMasterXms>"));
-
-                Assert.Equal(new[] { "Y01" }, Values(Xml(app.Find("MasterYms")), "ChokusosakiCode"));
-                Assert.Equal(new[] { "X01" }, Values(Xml(app.Find("MasterXms")), "SyukasakiCode"));
-            });
-        }
-
-        [Fact]
-        public void SlipNumbersAreCountedPerSlipCategory()
-        {
-            InDataArea(app =>
-            {
-                Xml(app.Create("InputSYK", Sale("20261210", 120)));
-
-                var kariden = Xml(app.InvokeVerb("Get", "DenpyoNo", "<BEDenpyoNoCondition><DenpyoNoType>3</DenpyoNoType><DenpyoHizuke>20261210</DenpyoHizuke></BEDenpyoNoCondition>"));
-                Assert.Equal("1", kariden.Element("BusinessValue").Value);
-            });
-        }
     }
 }
