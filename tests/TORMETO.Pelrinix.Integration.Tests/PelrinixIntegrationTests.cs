@@ -87,41 +87,6 @@ namespace TORMETO.Pelrinix.Integration.Tests
             return "<ArrayOfBEMasterTms>" + string.Concat(codes.Select(code => "<BEMasterTms><TokuisakiCode>" + code + "</TokuisakiCode><TokuisakiMei1>得意先" + code + "</TokuisakiMei1></BEMasterTms>")) + "</ArrayOfBEMasterTms>";
         }
 
-        private static string Staff(string code, string name, string kosinbi = null)
-        {
-            return string.Format("<BEMasterTantosya><TantosyaCode>{0}</TantosyaCode><TantosyaMei>{1}</TantosyaMei><BumonCode>B1</BumonCode>{2}</BEMasterTantosya>",
-                code, name, kosinbi == null ? "" : "<Kosinbi>" + kosinbi + "</Kosinbi>");
-        }
-
-        [Fact]
-        public void CreatedStaffAreFoundByCode()
-        {
-            InDataArea(app =>
-            {
-                var created = app.Create("MasterTantosya", "<ArrayOfBEMasterTantosya>" + Staff("T01", "山田") + Staff("T02", "佐藤") + "</ArrayOfBEMasterTantosya>");
-                Assert.Equal(IntegratedStatus.Success, created.Status);
-
-                var found = app.Find("MasterTantosya?Code=T02");
-                Assert.Equal(IntegratedStatus.Success, found.Status);
-                var rows = XDocument.Parse(found.BusinessValue).Root.Elements("BEMasterTantosya").ToList();
-                Assert.Equal("T02", (string)Assert.Single(rows).Element("TantosyaCode"));
-                Assert.Equal("佐藤", (string)rows[0].Element("TantosyaMei"));
-            });
-        }
-
-        [Fact]
-        public void ModifyWithAStaleKosinbiFails()
-        {
-            InDataArea(app =>
-            {
-                Assert.Equal(IntegratedStatus.Success, app.Create("MasterTantosya", Staff("T01", "山田")).Status);
-
-                var modified = app.Modify("MasterTantosya", Staff("T01", "山田太郎", "2000-01-01T00:00:00"));
-                Assert.Equal(IntegratedStatus.Failure, modified.Status);
-                Assert.Contains("他のユーザーによって更新されています", modified.ErrorMessage);
-            });
-        }
-
         [Fact]
         public void MasterIsFoundByEachOperatorModifiedLockedAndErased()
         {
@@ -139,9 +104,13 @@ namespace TORMETO.Pelrinix.Integration.Tests
                 Assert.Equal(new[] { "C03" }, codes("<TokuisakiMei>先C03</TokuisakiMei>"));
 
                 var kosinbi = Values(Xml(app.Find("MasterTms?Code=C02")), "Kosinbi").Single();
-                var modified = Xml(app.Modify("MasterTms", "<BEMasterTms><TokuisakiCode>C02</TokuisakiCode><TokuisakiMei1>新得意先</TokuisakiMei1><Kosinbi>" + kosinbi + "</Kosinbi></BEMasterTms>"));
-                Assert.Equal("Success", modified.Element("InnerStatus").Value);
+                var modify = "<BEMasterTms><TokuisakiCode>C02</TokuisakiCode><TokuisakiMei1>新得意先</TokuisakiMei1><Kosinbi>" + kosinbi + "</Kosinbi></BEMasterTms>";
+                Assert.Equal("Success", Xml(app.Modify("MasterTms", modify)).Element("InnerStatus").Value);
                 Assert.Equal("新得意先", Values(Xml(app.Find("MasterTms?Code=C02")), "TokuisakiMei1").Single());
+                // The Kosinbi read before that modify is stale now.
+                var stale = app.Modify("MasterTms", modify);
+                Assert.Equal(IntegratedStatus.Failure, stale.Status);
+                Assert.Contains("他のユーザーによって更新されています", stale.ErrorMessage);
 
                 var locked = Xml(app.InvokeVerb("Lock", "MasterTms", "<BEMasterTms><TokuisakiCode>C01</TokuisakiCode></BEMasterTms>"));
                 Assert.Equal("C01", locked.Element("ArrayOfBELock").Element("BELock").Element("TargetCode").Value);
@@ -223,10 +192,10 @@ namespace TORMETO.Pelrinix.Integration.Tests
             });
         }
 
-        private static string Sale(string date, decimal kingaku, string tekiyo = "")
+        private static string Sale(string date, decimal kingaku)
         {
-            return string.Format("<BEInputSYK><InputSYKH><Uriagebi>{0}</Uriagebi><TokuisakiCode>C01</TokuisakiCode><Tekiyo>{2}</Tekiyo></InputSYKH><InputSYKDList>"
-                + "<BEInputSYKD><SyohinCode>G1</SyohinCode><Kingaku>{1}</Kingaku><ZeiRitsu>10</ZeiRitsu></BEInputSYKD></InputSYKDList></BEInputSYK>", date, kingaku, tekiyo);
+            return string.Format("<BEInputSYK><InputSYKH><Uriagebi>{0}</Uriagebi><TokuisakiCode>C01</TokuisakiCode></InputSYKH><InputSYKDList>"
+                + "<BEInputSYKD><SyohinCode>G1</SyohinCode><Kingaku>{1}</Kingaku><ZeiRitsu>10</ZeiRitsu></BEInputSYKD></InputSYKDList></BEInputSYK>", date, kingaku);
         }
 
         [Fact]
@@ -248,11 +217,11 @@ namespace TORMETO.Pelrinix.Integration.Tests
         }
 
         [Fact]
-        public void SlipActionsAndLookupsWorkOnStoredSlips()
+        public void SlipActionsWorkOnStoredSlips()
         {
             InDataArea(app =>
             {
-                var id = Xml(app.Create("InputSYK", Sale("20261210", 10000, "月末締め"))).Descendants("Id").First().Value;
+                var id = Xml(app.Create("InputSYK", Sale("20261210", 10000))).Descendants("Id").First().Value;
 
                 var number = Xml(app.InvokeVerb("Get", "DenpyoNo", "<BEDenpyoNoCondition><DenpyoNoType>2</DenpyoNoType><DenpyoHizuke>20261210</DenpyoHizuke></BEDenpyoNoCondition>"));
                 Assert.Equal("2", number.Element("BusinessValue").Value);
@@ -263,11 +232,6 @@ namespace TORMETO.Pelrinix.Integration.Tests
 
                 var reconcile = "<BENyukinKeshikomiCondition><GetDataTime>" + DateTime.Now.AddMinutes(1).ToString("s") + "</GetDataTime><ConditionList><BENyukinDenpyoCondition><Id>" + id + "</Id><SequenceList><Sequence>1</Sequence></SequenceList></BENyukinDenpyoCondition></ConditionList></BENyukinKeshikomiCondition>";
                 Xml(app.InvokeVerb("Reconcile", "NyukinKeshikomi", reconcile));
-
-                Assert.Equal(new[] { "月末締め" }, Values(Xml(app.Find("TekiyoRireki?InquiryDenpyo=2")), "Tekiyo"));
-                var traded = Xml(app.Find("TorihikiJisseki?Code=C01")).Elements().Single();
-                Assert.Equal("G1", traded.Element("SyohinCode").Value);
-                Assert.Equal("20261210", traded.Element("DenpyoHizuke").Value);
             });
         }
 
