@@ -37,16 +37,11 @@ namespace TORMETO.ApplicationIntegration.Tests
         [InlineData("SELECT Code FROM dbo.Syohin")]                    // スキーマ修飾
         [InlineData("DELETE Syohin WHERE Code = @Code")]               // DELETE に FROM がない
         [InlineData("SELECT Code")]                                    // FROM がない
+        [InlineData("SELECT GETDATE() FROM Shohin")]                   // 標準SQLにない関数
+        [InlineData("SELECT Code FROM Shohin OPTION (MAXDOP 1)")]      // DBMS固有の句
         public void ParserRejectsTheTemplate(string sqlTemplate)
         {
             Assert.Throws<SqlTemplateException>(() => Parse(sqlTemplate));
-        }
-
-        [Fact]
-        public void ParserRejectsFunctionsAndClausesOutsideStandardSql()
-        {
-            Assert.Throws<SqlTemplateException>(() => Parse("SELECT GETDATE() FROM Shohin"));
-            Assert.Throws<SqlTemplateException>(() => Parse("SELECT Code FROM Shohin OPTION (MAXDOP 1)"));
         }
     }
 }
