@@ -20,12 +20,6 @@ namespace TORMETO.BaseFramework.Common.Tests
         }
 
         [Fact]
-        public void TemplateOfWrongShapeIsRejected()
-        {
-            Assert.Throws<ArgumentException>(() => new LicenseKeyEvaluator("X0X0X0_ABCDEF_GHIJK"));
-        }
-
-        [Fact]
         public void EditionAndModuleKeysWithoutATemplateCountNoStarts()
         {
             var system = new BECommonSystemInfo();

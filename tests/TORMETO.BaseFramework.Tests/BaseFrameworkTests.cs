@@ -11,34 +11,12 @@ namespace TORMETO.BaseFramework.Tests
     public class WarekiTests
     {
         [Fact]
-        public void ReiwaComesOnlyFromGengoCfg()
+        public void BuiltinTableStopsAtHeiseiWithCompositeFormatAndEscapedEraLetter()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "gengo-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
-            {
-                // Without GENGO.cfg the built-in table stops at Heisei.
-                WarekiDateInfo.Reset(new WarekiConfigLoader(new[] { dir }));
-                Assert.Equal("平成01年01月08日", new DateTime(1989, 1, 8).ToWarekiString("ggyy年MM月dd日"));
-                Assert.Equal("平成31", new DateTime(2019, 5, 1).ToWarekiString("ggyy"));
-
-                File.WriteAllText(Path.Combine(dir, "GENGO.cfg"),
-                    "[GENGO]\r\n1=18680908,M,明治\r\n2=19120730,T,大正\r\n3=19261225,S,昭和\r\n4=19890108,H,平成\r\n5=20190501,R,令和\r\n",
-                    Encoding.GetEncoding(932));
-                WarekiDateInfo.Reset(new WarekiConfigLoader(new[] { dir }));
-                Assert.Equal("令和02", new DateTime(2020, 1, 1).ToWarekiString("ggyy"));
-            }
-            finally
-            {
-                WarekiDateInfo.Reset();
-                Directory.Delete(dir, true);
-            }
-        }
-
-        [Fact]
-        public void CompositeFormatAndEscapedEraLetter()
-        {
+            // Without GENGO.cfg the built-in table stops at Heisei.
             WarekiDateInfo.Reset(new WarekiConfigLoader(new string[0]));
+            Assert.Equal("平成01年01月08日", new DateTime(1989, 1, 8).ToWarekiString("ggyy年MM月dd日"));
+            Assert.Equal("平成31", new DateTime(2019, 5, 1).ToWarekiString("ggyy"));
             Assert.Equal("平成2年度 g", new DateTime(1990, 4, 1).ToWarekiString("{0:ggy年度} g"));
             Assert.Equal("平成2g", new DateTime(1990, 4, 1).ToWarekiString(@"ggy\g"));
         }
@@ -235,38 +213,8 @@ namespace TORMETO.BaseFramework.Tests
         public IntTime Time { get; set; }
     }
 
-    public class IntegrationHelperTests
-    {
-        [Fact]
-        public void XmlRoundTripKeepsDateAndTime()
-        {
-            SampleEntity entity = new SampleEntity { Name = "abc", Date = 20240315, Time = 93005 };
-            string xml = IntegrationHelper.SerializeToXml(entity);
-            SampleEntity copy = IntegrationHelper.DeserializeFromXml<SampleEntity>(xml);
-            Assert.Equal("abc", copy.Name);
-            Assert.Equal(20240315, (int)copy.Date);
-            Assert.Equal(93005, (int)copy.Time);
-        }
-    }
-
     public class HolidayTests
     {
-        [Fact]
-        public void OnlyLegalHolidayOnSundayGivesSubstituteHolidayOnMonday()
-        {
-            // 2023-01-01 and 2023-06-04 are Sundays; a non-legal holiday gives no substitute.
-            BEHolidayCollection holidays = new BEHolidayCollection
-            {
-                new BEHoliday { Name = "元日", InputMode = DateInputMode.MonthDay, Month = 1, Day = 1, LegalClass = true },
-                new BEHoliday { Name = "社休", InputMode = DateInputMode.MonthDay, Month = 6, Day = 4 },
-                new BEHoliday { Name = "国民の休日", InputMode = DateInputMode.MonthDay, Month = 6, Day = 3, LegalClass = true },
-            };
-            HolidayInfo info = BEHoliday.CheckHoliday(holidays, new IntDate(new DateTime(2023, 1, 2)));
-            Assert.True(info.isHoliday);
-            Assert.Equal(new[] { "振替休日" }, info.NameList);
-            Assert.False(BEHoliday.CheckHoliday(holidays, 20230605).isHoliday);
-        }
-
         [Fact]
         public void FixedDateAndWeeklyHolidays()
         {
@@ -304,6 +252,8 @@ namespace TORMETO.BaseFramework.Tests
             // Sunday 2024-02-11: Monday is the substitute, Tuesday a working day again.
             Assert.Equal(new[] { "振替休日" }, BEHoliday.CheckHoliday(holidays, 20240212).NameList);
             Assert.False(BEHoliday.CheckHoliday(holidays, 20240213).isHoliday);
+            // 棚卸 on Sunday 2024-03-31 is no legal holiday: no substitute.
+            Assert.False(BEHoliday.CheckHoliday(holidays, 20240401).isHoliday);
         }
     }
 

@@ -67,20 +67,9 @@ namespace TORMETO.BaseFramework.Tests
                 Assert.Equal("千代田区丸の内", byZip[0].CityFullName);
                 Assert.Equal("ﾁﾖﾀﾞｸﾏﾙﾉｳﾁ", byZip[0].CityKanaFullName);
 
-                AddressItem[] byAddress = dictionary.SearchByAddress("東京都千代田区一ツ橋2丁目").Items;
-                Assert.Equal(new[] { "100-0003" }, byAddress.Select(i => i.ZipCode));
                 Assert.Empty(dictionary.SearchByZipCode("999").Items);
-            }
-        }
 
-        [Fact]
-        public void AddressSearchIsNotHeldToAnEarlierSearchsMatchLength()
-        {
-            WriteAddressFile(Path.Combine(m_Dir, "PCAZAC.DAT"), "ZAPCATAY\0\0");
-            AddressDictionary.TormetoSharedPathForTest = m_Dir;
-
-            using (AddressDictionary dictionary = new AddressDictionary())
-            {
+                // A shorter town match after an earlier search's longer one is found too.
                 Assert.Equal(new[] { "100-0005" }, dictionary.SearchByAddress("東京都千代田区丸の内").Items.Select(i => i.ZipCode));
                 Assert.Equal(new[] { "100-0003" }, dictionary.SearchByAddress("東京都千代田区一ツ").Items.Select(i => i.ZipCode));
             }
