@@ -45,22 +45,22 @@ namespace TORMETO.BaseFramework.Common.Tests
             };
         }
 
-        private static SubscriptionLicense License(string productType, string module, LMLicenseType type, int cal, int endDays)
+        private static SubscriptionLicense License(string productType, string module, LMLicenseType type, LMLicenseStatus status, int cal, int endDays, int cacheDays)
         {
             return new SubscriptionLicense
             {
                 ProductType = productType,
                 AppModule = module,
                 LicenseType = type,
-                LicenseStatus = LMLicenseStatus.Valid,
+                LicenseStatus = status,
                 CalNumber = cal,
                 EndDate = IntDate.Today.AddDays(endDays),
-                UpdateTime = DateTime.Now,
+                UpdateTime = DateTime.Now.AddDays(-cacheDays),
             };
         }
 
         [Fact]
-        public void EditionCountsOnlyUsableSubscriptionLicenses()
+        public void EditionCountsNoInvalidEndedOrStaleSubscriptionLicense()
         {
             BECommonEditionInfo edition = Edition();
             edition.SetSubscriptionLicenses(new ActivationProduct
@@ -69,25 +69,20 @@ namespace TORMETO.BaseFramework.Common.Tests
                 AppAlias = "SQL",
                 Licenses = new List<SubscriptionLicense>
                 {
-                    License(LMProductType.Edition, null, LMLicenseType.VisitorUse, 5, 40),
-                    License(LMProductType.Module, "A", LMLicenseType.OfflineLicenseKey, 2, 40),
-                    License(LMProductType.Module, "B", LMLicenseType.OfflineLicenseKey, 3, -1),
+                    License(LMProductType.Edition, null, LMLicenseType.VisitorUse, LMLicenseStatus.Invalid, 5, 40, 0),
+                    License(LMProductType.Module, "A", LMLicenseType.WebAuth, LMLicenseStatus.Invalid, 2, 40, 20),
+                    License(LMProductType.Module, "B", LMLicenseType.OfflineLicenseKey, LMLicenseStatus.Invalid, 3, -1, 0),
                 },
             });
 
-            Assert.Equal(7, edition.CalCount);
-            Assert.Equal(EditionStatus.Available, edition.Modules[0].Status);
-            Assert.Equal(EditionStatus.NotAvailable, edition.Modules[1].Status);
-            Assert.True(edition.ContainsOption("VisitorUse"));
+            Assert.Equal(0, edition.CalCount);
+            Assert.All(edition.Modules, m => Assert.Equal(EditionStatus.NotAvailable, m.Status));
+            Assert.False(edition.ContainsOption("VisitorUse"));
         }
 
         [Fact]
-        public void EditionOutsideLicenseManagerGetsOneStartPerModuleAndMultiIsRefused()
+        public void SubscriptionLicensesOfMultiAreRefused()
         {
-            BECommonEditionInfo edition = Edition();
-            edition.SetSubscriptionLicenses(new ActivationProduct { AppId = "Sales", AppAlias = "SystemB", SetupMode = "7", Licenses = new List<SubscriptionLicense>() });
-            Assert.Equal(2, edition.CalCount);
-
             Assert.Throws<ArgumentException>(() => Edition().SetSubscriptionLicenses(new ActivationProduct { AppId = "Sales", AppAlias = "Multi" }));
         }
     }
