@@ -91,6 +91,7 @@ namespace TORMETO.Pelrinix.ClientProxy
             { SakuinDenpyoType.Uriage, typeof(BEInputHAC) },
             { SakuinDenpyoType.Nyukin, typeof(BEInputNYK) },
             { SakuinDenpyoType.Siwake, typeof(BEInputSKNBase) },
+            { SakuinDenpyoType.ZitugaKanri, typeof(BEInputKNS) },
         };
 
         /// <summary>
