@@ -228,7 +228,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                     .Where(slip => from == 0 || Compare(Get(slip, EntityFieldOf(slip, "DenpyoHizuke")), from) >= 0)
                     .OrderByDescending(slip => Convert.ToDecimal(Numeric(Get(slip, EntityFieldOf(slip, "DenpyoHizuke")) ?? 0)))
                     .ThenByDescending(slip => Convert.ToInt32(Get(slip, "Id")))
-                    .SelectMany(slip => ListOf(slip, "D").Cast<object>().Select(detail => Convert.ToString(Get(detail, "Biko"))))
+                    .SelectMany(slip => DetailsWith(slip, "Biko").Select(detail => Convert.ToString(Get(detail, "Biko"))))
                     .Where(biko => !string.IsNullOrEmpty(biko))
                     .Distinct()
                     .Select(biko => new BESakuinBiko { Biko = biko });
