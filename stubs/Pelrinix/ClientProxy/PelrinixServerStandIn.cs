@@ -346,7 +346,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                 var stored0 = list[index];
                 if (!Equals(Get(stored0, "Kosinbi"), Get(target, "Kosinbi")))
                     return UpdatedByOtherMessage;
-                var locked = LockedByOther(callerId, typeof(PE), stored0, keys);
+                var locked = LockedByOther(callerId, table ?? typeof(PE), stored0, keys);
                 if (locked != null)
                     return locked;
 
@@ -461,7 +461,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                     var index = list.FindIndex(stored => SameKey(stored, target, keys));
                     object id;
                     var item = new ErasureResult { Target = TryGet(index < 0 ? target : list[index], "Id", out id) && id != null ? Convert.ToInt32(id) : 0 };
-                    var message = index < 0 ? NotFoundMessage : LockedByOther(callerId, typeof(PE), list[index], keys);
+                    var message = index < 0 ? NotFoundMessage : LockedByOther(callerId, table ?? typeof(PE), list[index], keys);
                     if (message != null)
                     {
                         item.SetErrorInfo(ErrorCode(typeof(PE)), message);
@@ -572,7 +572,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                     object id;
                     var targetId = TryGet(stored ?? target, "Id", out id) && id != null ? Convert.ToInt32(id) : 0;
                     var code = KeyText(stored ?? target, keys);
-                    var locked = TORMETO.Server.TormetoServer.Current.LockRecord(callerId, typeof(PE).Name + ":" + code, targetId);
+                    var locked = TORMETO.Server.TormetoServer.Current.LockRecord(callerId, (table ?? typeof(PE)).Name + ":" + code, targetId);
                     if (locked.Status == BusinessStatus.Failure)
                     {
                         // 一括でロックできなければ、この呼び出しで取ったロックも解除します。
