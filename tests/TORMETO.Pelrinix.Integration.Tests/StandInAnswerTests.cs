@@ -134,7 +134,7 @@ namespace TORMETO.Pelrinix.Integration.Tests
             InDataArea(app =>
             {
                 const string cancel = "<BESeikyuRirekiNoSakujoCondition><SeikyuShimebi>31</SeikyuShimebi><TokuisakiCode>C01</TokuisakiCode></BESeikyuRirekiNoSakujoCondition>";
-                Assert.Equal("", Xml(app.InvokeVerb("Deadline", "Seikyusyo", "<BESeikyusyoCondition><SeikyuShimebi>31</SeikyuShimebi><SeikyuKikanFrom>20261201</SeikyuKikanFrom>"
+                Assert.Equal("", Xml(app.InvokeVerb("Deadline", "Seikyusyo", "<BESeikyusyoCondition><SeikyuKeitai>0</SeikyuKeitai><SeikyuShimebi>31</SeikyuShimebi><SeikyuKikanFrom>20261201</SeikyuKikanFrom>"
                     + "<SeikyuKikanTo>20261231</SeikyuKikanTo><TokuisakiCode>C01</TokuisakiCode></BESeikyusyoCondition>")).Element("ErrorMessage").Value);
 
                 Assert.Equal("", Xml(app.InvokeVerb("Cancel", "SeikyuRirekiNoSakujo", cancel)).Element("ErrorMessage").Value);

@@ -8,7 +8,8 @@ namespace TORMETO.Pelrinix.BusinessEntity
 {
     public enum SeikyuSeisanKeitaiType
     {
-        SeikyusakiTokuisaki,
+        // 0 is no form, so 005 refuses a 請求形態/精算形態 left unset.
+        SeikyusakiTokuisaki = 1,
         ShimeBi,
         Shiresaki,
         Tokuisaki,
