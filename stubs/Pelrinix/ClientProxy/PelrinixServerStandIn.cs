@@ -78,7 +78,8 @@ namespace TORMETO.Pelrinix.ClientProxy
                 if (m_SavePending)
                     return;
                 m_SavePending = true;
-                ThreadPool.QueueUserWorkItem(state =>
+                // フォアグラウンドのスレッドで保存します。ホストのプロセスは終わる前にこの保存を待ちます。
+                new Thread(() =>
                 {
                     lock (s_Sync)
                     {
@@ -92,7 +93,7 @@ namespace TORMETO.Pelrinix.ClientProxy
                         File.WriteAllBytes(m_File, bytes);
                         m_Saved = bytes;
                     }
-                });
+                }).Start();
             }
         }
 
