@@ -221,7 +221,7 @@ namespace TORMETO.Pelrinix.ClientProxy
             int from = dateFrom;
             int to = dateTo == IntDate.Empty ? int.MaxValue : (int)dateTo;
             Func<string, bool> inRanges = code => ranges.Where(range => range.Item1 == codeItem)
-                .All(range => (string.IsNullOrEmpty(range.Item2) || string.CompareOrdinal(code, range.Item2) >= 0) && (string.IsNullOrEmpty(range.Item3) || string.CompareOrdinal(code, range.Item3) <= 0));
+                .All(range => InRange(code, range.Item2, range.Item3));
 
             var tradeList = trades.ToList();
             var paymentList = payments.ToList();
@@ -344,8 +344,7 @@ namespace TORMETO.Pelrinix.ClientProxy
             var transfers = PelrinixServerStandIn.Find<BEInputSKNBase>(callerId, null).Target
                 .Select(slip => slip.InputSKN)
                 .Where(skn => skn.Furikomi != 0 && skn.Shiharaibi == condition.Furikomibi
-                    && (string.IsNullOrEmpty(condition.KaisyaKozaCodeFrom) || string.CompareOrdinal(skn.KozaCode, condition.KaisyaKozaCodeFrom) >= 0)
-                    && (string.IsNullOrEmpty(condition.KaisyaKozaCodeTo) || string.CompareOrdinal(skn.KozaCode, condition.KaisyaKozaCodeTo) <= 0));
+                    && InRange(skn.KozaCode, condition.KaisyaKozaCodeFrom, condition.KaisyaKozaCodeTo));
             var rows = transfers.GroupBy(skn => Tuple.Create(skn.KozaCode ?? string.Empty, skn.ShiharaisakiCode ?? string.Empty))
                 .OrderBy(g => g.Key.Item1, StringComparer.Ordinal).ThenBy(g => g.Key.Item2, StringComparer.Ordinal)
                 .Select(byPayee =>
@@ -454,11 +453,8 @@ namespace TORMETO.Pelrinix.ClientProxy
                 result.SetErrorInfo("PELRINIX_STANDIN", string.Format("分類・範囲の項目 '{0}' は Pelrinix 業務サーバーのスタンドインでは集計できません（商品コードと倉庫コードだけを扱います）。", unsupported[0]));
                 return null;
             }
-            Func<string, string, bool> inRanges = (syohin, soko) => ranges.Where(range => range.Item1 != KomokuID.None).All(range =>
-            {
-                var code = s_StockItems[range.Item1] ? syohin : soko;
-                return (string.IsNullOrEmpty(range.Item2) || string.CompareOrdinal(code, range.Item2) >= 0) && (string.IsNullOrEmpty(range.Item3) || string.CompareOrdinal(code, range.Item3) <= 0);
-            });
+            Func<string, string, bool> inRanges = (syohin, soko) => ranges.Where(range => range.Item1 != KomokuID.None)
+                .All(range => InRange(s_StockItems[range.Item1] ? syohin : soko, range.Item2, range.Item3));
             return Stocks(callerId, dateFrom, dateTo, keys.Any(key => s_StockItems.ContainsKey(key) && !s_StockItems[key]), false, inRanges);
         }
 
@@ -583,8 +579,7 @@ namespace TORMETO.Pelrinix.ClientProxy
             var stocks = Stocks(callerId, IntDate.Empty, IntDate.Empty, true, true, (syohin, soko) => syohin == condition.SyohinCode && soko == condition.SokoCode);
             var lots = PelrinixServerStandIn.Find<BEMasterLot>(callerId, null).Target
                 .Where(lot => lot.SyohinCode == condition.SyohinCode
-                    && (string.IsNullOrEmpty(condition.LotNoFrom) || string.CompareOrdinal(lot.LotNo, condition.LotNoFrom) >= 0)
-                    && (string.IsNullOrEmpty(condition.LotNoTo) || string.CompareOrdinal(lot.LotNo, condition.LotNoTo) <= 0))
+                    && InRange(lot.LotNo, condition.LotNoFrom, condition.LotNoTo))
                 .Select(lot => new { Lot = lot, Stock = stocks.FirstOrDefault(stock => stock.LotNo == lot.LotNo) ?? new Stock() })
                 .Where(row => condition.LotJyoken1 != OnOffType.On || row.Stock.Zaiko > 0)
                 .Where(row => condition.LotJyoken2 != OnOffType.On || row.Lot.YukoKigen == IntDate.Empty || row.Lot.YukoKigen >= condition.YukoKikanDate)
@@ -597,6 +592,12 @@ namespace TORMETO.Pelrinix.ClientProxy
                     SaisyuNyukabi = row.Stock.LastIn,
                 });
             return new BusinessEntityResult<List<BESakuinLms>> { Target = lots.ToList() };
+        }
+
+        /// <summary>コードが範囲（空の端は無制限）に入るかどうか</summary>
+        private static bool InRange(string code, string from, string to)
+        {
+            return (string.IsNullOrEmpty(from) || string.CompareOrdinal(code, from) >= 0) && (string.IsNullOrEmpty(to) || string.CompareOrdinal(code, to) <= 0);
         }
 
         /// <summary>取引先コード順、またはカナ索引順（同じなら取引先コード順）</summary>
