@@ -133,12 +133,15 @@ namespace TORMETO.Pelrinix.Integration.Tests
         {
             InDataArea(app =>
             {
-                const string cancel = "<BESeikyuRirekiNoSakujoCondition><SeikyuShimebi>31</SeikyuShimebi><TokuisakiCode>C01</TokuisakiCode></BESeikyuRirekiNoSakujoCondition>";
+                Func<string, string> cancel = code => Xml(app.InvokeVerb("Cancel", "SeikyuRirekiNoSakujo",
+                    "<BESeikyuRirekiNoSakujoCondition><SeikyuShimebi>31</SeikyuShimebi><TokuisakiCode>" + code + "</TokuisakiCode></BESeikyuRirekiNoSakujoCondition>")).Element("ErrorMessage").Value;
+                // 得意先の指定なし：すべての得意先を締める
                 Assert.Equal("", Xml(app.InvokeVerb("Deadline", "Seikyusyo", "<BESeikyusyoCondition><SeikyuKeitai>0</SeikyuKeitai><SeikyuShimebi>31</SeikyuShimebi><SeikyuKikanFrom>20261201</SeikyuKikanFrom>"
-                    + "<SeikyuKikanTo>20261231</SeikyuKikanTo><TokuisakiCode>C01</TokuisakiCode></BESeikyusyoCondition>")).Element("ErrorMessage").Value);
+                    + "<SeikyuKikanTo>20261231</SeikyuKikanTo></BESeikyusyoCondition>")).Element("ErrorMessage").Value);
 
-                Assert.Equal("", Xml(app.InvokeVerb("Cancel", "SeikyuRirekiNoSakujo", cancel)).Element("ErrorMessage").Value);
-                Assert.Equal("削除する締切の履歴がありません。", Xml(app.InvokeVerb("Cancel", "SeikyuRirekiNoSakujo", cancel)).Element("ErrorMessage").Value);
+                Assert.Equal("", cancel("C01"));
+                Assert.Equal("", cancel("C02"));
+                Assert.Equal("削除する締切の履歴がありません。", cancel("C01"));
             });
         }
     }

@@ -273,7 +273,7 @@ namespace TORMETO.Pelrinix.ClientProxy
     }
     public static class CPSA000Factory { public static CPSA000 Create() { return new CPSA000(); } }
 
-    /// <summary>請求履歴の削除：その締日・得意先の請求締めの記録を削除します。</summary>
+    /// <summary>請求履歴の削除：その締日でその得意先を締めた請求締めから、その得意先の履歴を削除します。</summary>
     public class CPH5600
     {
         public BusinessResult EraseIntegration(string callerId, BEH5600Condition condition)
@@ -283,7 +283,7 @@ namespace TORMETO.Pelrinix.ClientProxy
     }
     public static class CPH5600Factory { public static CPH5600 Create() { return new CPH5600(); } }
 
-    /// <summary>精算履歴の削除：その締日・支払先の支払明細締めの記録を削除します。</summary>
+    /// <summary>精算履歴の削除：その締日でその支払先を締めた支払明細締めから、その支払先の履歴を削除します。</summary>
     public class CPS5600
     {
         public BusinessResult EraseIntegration(string callerId, BES5600Condition condition)

@@ -4,7 +4,7 @@
 // of descriptions used on slips and of goods traded with a partner): they work on the slips the
 // business server stand-in keeps. The closings behind CPH5100, CPS5100, CPSAA00 and CPSA000 (billing,
 // payment statement, stock and stock period totals) are recorded in the store, and the history
-// deletions behind CPH5600 and CPS5600 remove such a record.
+// deletions behind CPH5600 and CPS5600 remove one partner's history from such a record.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,13 +32,14 @@ namespace TORMETO.Pelrinix.ClientProxy
             ZaikoKikan,
         }
 
-        /// <summary>締切処理の記録（種類・期間または締切日・締日・取引先コード）</summary>
+        /// <summary>締切処理の記録（種類・期間または締切日・締日・取引先コード（この取引先から後を締めた。空ならすべて）・履歴を削除した取引先）</summary>
         [Serializable]
         private sealed class Closing
         {
             public ClosingKind Kind;
             public int DateFrom, DateTo, Shimebi;
             public string TorihikisakiCode;
+            public List<string> ErasedCodes = new List<string>();
         }
 
         /// <summary>
@@ -54,7 +55,7 @@ namespace TORMETO.Pelrinix.ClientProxy
         }
 
         /// <summary>
-        /// 締日と取引先コードが同じ締切処理の記録のうち、最後のものを削除します。記録がなければ失敗です。
+        /// 締日が同じで、その取引先を締めた締切処理の記録のうち、その取引先の履歴が残る最後のものから、その取引先の履歴を削除します。記録がなければ失敗です。
         /// </summary>
         internal static BusinessResult EraseClosing(string callerId, ClosingKind kind, int shimebi, string torihikisakiCode)
         {
@@ -62,11 +63,12 @@ namespace TORMETO.Pelrinix.ClientProxy
             {
                 var result = new BusinessResult();
                 var closings = Area(callerId).Closings;
-                var index = closings.FindLastIndex(closing => closing.Kind == kind && closing.Shimebi == shimebi && closing.TorihikisakiCode == (torihikisakiCode ?? string.Empty));
-                if (index < 0)
+                var code = torihikisakiCode ?? string.Empty;
+                var closing = closings.LastOrDefault(c => c.Kind == kind && c.Shimebi == shimebi && StandInReports.InRange(code, c.TorihikisakiCode, null) && !c.ErasedCodes.Contains(code));
+                if (closing == null)
                     result.SetErrorInfo("PELRINIX_STANDIN", NoClosingMessage);
                 else
-                    closings.RemoveAt(index);
+                    closing.ErasedCodes.Add(code);
                 return result;
             }
         }

@@ -595,7 +595,7 @@ namespace TORMETO.Pelrinix.ClientProxy
         }
 
         /// <summary>コードが範囲（空の端は無制限）に入るかどうか</summary>
-        private static bool InRange(string code, string from, string to)
+        internal static bool InRange(string code, string from, string to)
         {
             return (string.IsNullOrEmpty(from) || string.CompareOrdinal(code, from) >= 0) && (string.IsNullOrEmpty(to) || string.CompareOrdinal(code, to) <= 0);
         }
