@@ -102,11 +102,11 @@ namespace TORMETO.Subscription
             }
 
 			// Only the first license decides the type shown. Later licenses affect only the "ほか"
-			// suffix, and only for ConnectCount.
+			// suffix, and only for WebAuth.
 			var license = licenses.First();
 			if (license.LicenseType == LMLicenseType.WebAuth)
             {
-				// A single ConnectCount license always counts as the same contract, so no "ほか"
+				// A single WebAuth license always counts as the same contract, so no "ほか"
 				// suffix is added.
 				var isSameContract = licenses.All(x => x.ContractTypeName == license.ContractTypeName);
 				if (isSameContract)
