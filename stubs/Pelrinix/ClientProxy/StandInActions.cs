@@ -39,7 +39,9 @@ namespace TORMETO.Pelrinix.ClientProxy
             public ClosingKind Kind;
             public int DateFrom, DateTo, Shimebi;
             public string TorihikisakiCode;
-            public List<string> ErasedCodes = new List<string>();
+            private List<string> m_ErasedCodes;
+            // 変更前に保存した記録は、この欄を持たずに読まれます。
+            public List<string> ErasedCodes { get { return m_ErasedCodes ?? (m_ErasedCodes = new List<string>()); } }
         }
 
         /// <summary>
