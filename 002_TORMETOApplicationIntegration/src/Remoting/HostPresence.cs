@@ -61,13 +61,18 @@ namespace TORMETO.ApplicationIntegration.Remoting
         /// <summary>他のプロセスがロックを保持しているかどうかを返します。</summary>
         internal static bool IsHeld(string name)
         {
-            var path = GetLockPath(name);
-            if (!File.Exists(path))
+            FileStream stream;
+            try
             {
+                stream = new FileStream(GetLockPath(name), FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite | FileShare.Delete);
+            }
+            catch (FileNotFoundException)
+            {
+                // ロックファイルがない (ホストが終了時に削除した直後を含む)
                 return false;
             }
 
-            using (var stream = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite | FileShare.Delete))
+            using (stream)
             {
                 try
                 {
