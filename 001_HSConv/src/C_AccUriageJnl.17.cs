@@ -69,8 +69,8 @@ namespace HSConv
         {
             if (strType == "0")
             {
-                // The coefficient goes through the same integer conversion as the other fields.
-                objDM.HbOdds.Uriden.Mei(meiNo).dCalcKeisu = Util.C_Util.ToIntDef(strValue, 0);
+                // The coefficient is converted as a real number so that its fractional part is kept.
+                objDM.HbOdds.Uriden.Mei(meiNo).dCalcKeisu = Util.C_Util.ToDoubleDef(strValue, 0);
             }
             else
             {
