@@ -107,7 +107,7 @@ namespace HSConv
         public String getNaiyouFromKoumokuNo()
         {
             // Returns an empty string when no condition is active. Otherwise the clause starts
-            // with " AND" or " OR", so it is appended to an existing WHERE.
+            // with " AND (", so it is appended to an existing WHERE.
             String rs = "";
             String strCol = "";
             String strText = "";
@@ -162,11 +162,11 @@ namespace HSConv
                     else
                     {
                         strKan = " AND ";
-                        // The opening parenthesis is added only when the first record is an active
-                        // AND condition. The closing one is appended at the end whenever the
-                        // clause is not empty.
-                        if (i == 0) strKan = strKan + "(";
                     }
+                    // The first active condition opens the group, which is joined to the WHERE with
+                    // AND whatever its relation. The closing parenthesis is appended at the end
+                    // whenever the clause is not empty.
+                    if (rs == "") strKan = " AND (";
 
                     switch (objRec[i].CondID)
                     {
@@ -228,7 +228,7 @@ namespace HSConv
 
             }
 
-            // Closes the group opened for the first AND condition.
+            // Closes the group opened for the first active condition.
             if (rs != "") rs = rs + ")";
             return rs;
 
@@ -387,12 +387,14 @@ namespace HSConv
 
             //AND/ORの解釈
 
-            blnFlg = blnResults[0];
+            // The fold starts from the first active condition; with none active, every node passes.
+            int intFirst = Array.FindIndex(objRec, r => r.CondID > 0);
+            blnFlg = intFirst < 0 || blnResults[intFirst];
 
             // Results are folded strictly left to right with no precedence, so A AND B OR C gives
             // (A AND B) OR C. Only relation IDs 1 and 2 take part, and any other value leaves the
             // running result untouched.
-            for (int i = 1; i < objRec.Length; i++)
+            for (int i = intFirst + 1; i < objRec.Length; i++)
             {
                 if (intKan[i] == 1)
                 {
