@@ -69,6 +69,7 @@ namespace HSConv
         public bool BCToHS(bool bJnl)
         {
             bool bErr = false;
+            bool bErrAll = false;
             this.objLog.Write(bJnl ? "◇◇明細 SYLALIX → 販売管理ソフトへの変換開始◇◇" : "◇◇マスタ SYLALIX → 販売管理ソフトへの変換開始◇◇", 0);
 
             // 設定から利用定義情報を読み込む
@@ -100,7 +101,9 @@ namespace HSConv
                     catch (Exception e)
                     {                      
                         this.objLog.Write(string.Format("エラーが発生しました。[{0}]", e.Message), 2);
+                        bErr = true;
                     }
+                    bErrAll |= bErr;
                     if (bJnl)
                     {
                         if (bErr == false)
@@ -132,9 +135,8 @@ namespace HSConv
             // other shops' folders are not swept.
             MoveEmptyFile(strDir);				
             this.objLog.Write(bJnl ? "◆◆明細 SYLALIX → 販売管理ソフトへの変換終了◆◆" : "◆◆マスタ SYLALIX → 販売管理ソフトへの変換終了◆◆", 0);
-            // Reflects only the last shop's ImportSelectFile result, because bErr is overwritten
-            // on every pass.
-            return (!bErr);
+            // Fails when any shop's ImportSelectFile failed.
+            return (!(bErr || bErrAll));
 
         }
         //ディレクトリ内にある対象のファイルを順番に取り込む
@@ -514,8 +516,8 @@ namespace HSConv
             }
             catch (Exception e)
             {
-                // errFlg is not set here, so the result reflects only what was decided before the
-                // exception.
+                // An exception marks the file as failed.
+                errFlg = true;
                 Console.WriteLine(e.Message);
                 string strMsg2 = "変換対象のファイル操作でエラーが発生しました ファイル:" + this.objDM.StrCurImpFileName;
                 this.objLog.Write(strMsg2, 2);
@@ -1602,10 +1604,11 @@ namespace HSConv
 
 
             // マスタ取込み
-            if ((string)this.objDM.HtMstDirection["SI"] == "1") bErr = this.objSuppriler.getMstSiire(objSS, cds);
-            if ((string)this.objDM.HtMstDirection["MM"] == "1") bErr = this.objCustomer.getMstTokui(objSS, cds);
-            if ((string)this.objDM.HtMstDirection["TM"] == "1") bErr = this.objShipTo.getMstNounyu(objSS, cds);
-            if ((string)this.objDM.HtMstDirection["GM"] == "1") bErr = this.objGoods.getMstShohin(objSS, cds);
+            // Each export returns true when it exported its rows, so any false one fails the whole run.
+            if ((string)this.objDM.HtMstDirection["SI"] == "1") bErr |= !this.objSuppriler.getMstSiire(objSS, cds);
+            if ((string)this.objDM.HtMstDirection["MM"] == "1") bErr |= !this.objCustomer.getMstTokui(objSS, cds);
+            if ((string)this.objDM.HtMstDirection["TM"] == "1") bErr |= !this.objShipTo.getMstNounyu(objSS, cds);
+            if ((string)this.objDM.HtMstDirection["GM"] == "1") bErr |= !this.objGoods.getMstShohin(objSS, cds);
 
             // データベースの切断
             objSS.Close();
