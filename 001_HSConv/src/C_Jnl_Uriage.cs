@@ -629,7 +629,7 @@ namespace HSConv
 							// Stores the composed key back into the field used for lookup, so the
 							// next import of the same slip finds and updates it instead of adding
 							// a duplicate.
-							objDM.HbOdds.Uriden.dDumKg = strConDenNo;break;
+							objDM.HbOdds.Uriden.dDumKg = Util.C_Util.ToDoubleDef(strConDenNo,0);break;
 						default:
 							break;
 					}
