@@ -241,6 +241,8 @@ namespace HSConv
 			        bTenpo = tenpo;
 			        bDate = date;
 			        bDenpyo = denpyo;
+                    // Like every new slip, the first record is filed in temp0 as kind 0.
+                    syohiKounyu = "0";
                 }
 
                 // A blank or non-numeric field 76 counts as 0, that is non-taxable.
@@ -838,11 +840,12 @@ namespace HSConv
                     //伝票単位の処理
                     string temp = "";
 
-                    // True when any share is non-zero. The discount lines are copies of the record
-                    // in hand with the code, name, amounts and tax kind replaced.
+                    // True when any share is non-zero. The discount lines are copies of the finished
+                    // slip's last record with the code, name, amounts and tax kind replaced.
                     if (!(retRet.Jogai == 0 && retRet.Syomo == 0) || retRet.Ippan != 0)
                     {
                         COUNT++;
+                        alField = new ArrayList(objCSV.CsvToStrings(CsvRecUri[n - 1]));
                         if (retRet.Jogai != 0)
                         {
                             recCnt++;
@@ -937,6 +940,7 @@ namespace HSConv
                         }
                         
                     }
+                    alField = new ArrayList(objCSV.CsvToStrings(csvData));
                     date = dDate;
                     denpyo = dDenpyo;
                     work = dWork;
@@ -1135,9 +1139,12 @@ namespace HSConv
                 sqlCountRead.Close();
                 // A slip with ticket lines is handled only by ticketDivision. That call must take
                 // the snapshot (mode 0) before it deletes and redistributes (mode 1). This path
-                // returns before the shares and the Tax, UchiTax and Mode arrays below are reset.
+                // clears the shares but returns before the Tax, UchiTax and Mode arrays below are reset.
                 if(Pcaticket == true)
                 {
+                    TormetoJogai = 0;
+                    TormetoSyomo = 0;
+                    TormetoIppan = 0;
                     //チケット処理
                     ticketDivision(objSQLite, 0, 0);
                     ticketDivision(objSQLite, 1, 0);
@@ -1542,7 +1549,7 @@ namespace HSConv
                 }
 
                 //同一商品コードごとに数量某レコードを作成
-                sql = "Select rowid As no, Count(*) As cnt, * From pcatmp Order By 明細no;";
+                sql = "Select rowid As no, Count(*) As cnt, * From pcatmp Group By 商品コード, 合計金額, 税種別, 処理種別２, 数量 Order By 明細no;";
                 SQLiteDataReader meiRead = null;
                 meiRead = objSQLite.getRecord(sql);
 
@@ -1583,8 +1590,8 @@ namespace HSConv
                                     while (meiCount.Read())
                                     {
                                         taeSub = Util.C_Util.ToIntDef(meiCount["合計金額"].ToString(), 0);
-                                        // Tries at most cnt + 1 times per group and stops as soon
-                                        // as the ticket amount is used up.
+                                        // Applies the ticket amount to each group once and stops as
+                                        // soon as the ticket amount is used up.
                                         for (int l = 0; l < Util.C_Util.ToIntDef(meiCount["cnt"].ToString(), 0) + 1; l++)
                                         {
                                             if (taeKin == 0)
@@ -1730,6 +1737,8 @@ namespace HSConv
                                                 sql += " From pcatmp Limit 1";
                                                 objSQLite.Exec(sql);
                                             }
+                                            // This group has been applied, so the next group is tried.
+                                            break;
                                         }
                                     }
                                 }
@@ -2113,7 +2122,7 @@ namespace HSConv
                             else
                             {
                                 // Every field is written wrapped in double quotes.
-                                csv += "\"" + dr[n].ToString() + "\"";
+                                csv += "\"" + dr[n].ToString().Replace("\"", "\"\"") + "\"";
                             }
                         }
                         Array.Resize(ref newCsvRec, newCsvRec.Length + 1);
