@@ -146,9 +146,8 @@ namespace HSConv
                         // untouched.
                         taxrate = line[(int)eBunrui.Bmn_TRate] as string;
                         taxflag = line[(int)eBunrui.Bmn_TFlag] as string;
-                        // A second row with the same department code makes Add throw. The catch
-                        // then aborts the whole import, before anything is written to SQLite.
-                        TaxData.Add(code, new UpdTblData(taxrate, taxflag));
+                        // A later row with the same department code replaces the earlier entry.
+                        TaxData[code] = new UpdTblData(taxrate, taxflag);
                     }
                     // A target number outside 1 to 5 updates nothing, and the row is counted as
                     // new.
