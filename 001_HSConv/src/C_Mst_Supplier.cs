@@ -285,9 +285,9 @@ namespace HSConv
             // check applies to.
             if (strChk != SupItem[(int)eSupplier.Sup_CCode])
             {
-                // The column count is checked only on the line at ImportLine, so a short row
-                // elsewhere passes this check.
-                if (line.Count < (int)eSupplier.Sup_Num && lno == objDM.ImportLine)
+                // The full column count is checked only on the line at ImportLine; other rows
+                // must at least hold every column read below.
+                if ((line.Count < (int)eSupplier.Sup_Num && lno == objDM.ImportLine) || line.Count <= (int)eSupplier.Sup_SDay2)
                 {
                     string msg = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count)
                     + " ファイル:" + objDM.StrCurImpFileName;
