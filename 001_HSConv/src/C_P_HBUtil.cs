@@ -407,8 +407,7 @@ namespace HSConv
                         {
                             // bChkSkip stays false for master imports. ChkSkipRecord, as shown,
                             // always returns false, so every line is checked. A null error record
-                            // for the shop would throw inside it and be caught below as a file
-                            // operation error.
+                            // for the shop means there is nothing to skip.
                             bChkSkip = ChkSkipRecord(objJErr.getInfoFromTenpo(objDM.StrCurTenpo), line);
                         }
                         if (!bChkSkip)
@@ -529,8 +528,9 @@ namespace HSConv
             }
             catch (Exception ex)
             {
-                // Any exception from reading or converting is logged but isErr remains false, so
-                // this file is reported as a success to the caller.
+                // Any exception from reading or converting is logged and the file is reported as
+                // a failure to the caller.
+                isErr = true;
                 Console.WriteLine(ex.Message);
                 string msg = "変換対象のファイル操作でエラーが発生しました ファイル:" + objDM.StrCurImpFileName;
                 objLog.Write(msg, 2);
@@ -1409,7 +1409,8 @@ namespace HSConv
             // 返り値
             // true:スキップ対象、false：取込対象
             bool bResult = false;
-            // objJ is used without a null check; a shop with no saved error makes this throw.
+            // A shop with no saved error has nothing to skip.
+            if (objJ == null) return bResult;
             if (objDM.StrCurImpFileName != objJ.Sd_file)
             {
                 // 異なるファイルのため、チェック対象外
