@@ -57,7 +57,7 @@ namespace HSConv
 
         /// <summary>
         /// Decides Create or Modify when the last record is reached. A header record resets it, and
-        /// a failed lookup forces it to false, so that case always goes down the Create path.
+        /// a failed lookup stops the batch with an error instead of sending the slip.
         /// </summary>
         private bool dataExist = true;
         
@@ -293,6 +293,11 @@ namespace HSConv
                         {
                             Console.WriteLine(ex.Message);
                             dataExist = false;
+                            string strMsg = "エラーが発生しました eMsg=" + ex.Message + " 日付:[" + date + "] 伝票No:[" + intNumber + "]";
+                            objLog.Write(strMsg, 2);
+                            objDM.EList.Add(strMsg);
+                            objDM.IntErrCount++;
+                            return false;
                         }
 
                         //---------------------------
@@ -545,8 +550,8 @@ namespace HSConv
             MSXML2.DOMDocument60 dom = new MSXML2.DOMDocument60();
             dom.loadXML(result.BusinessValue);
             MSXML2.IXMLDOMNodeList nodes = dom.selectNodes(@"ArrayOfBEInputFRI/BEInputFRI/InputFRIH");
-            // If the header lacks any of these nodes, the call throws, and the caller then treats
-            // the slip as new.
+            // If the header lacks any of these nodes, the call throws, and the caller then reports
+            // an error and stops.
             ID = nodes[0].selectSingleNode("Id").text;
             DenpyoNo = nodes[0].selectSingleNode("DenpyoNo").text;
             Furikaebi = nodes[0].selectSingleNode("Furikaebi").text;
