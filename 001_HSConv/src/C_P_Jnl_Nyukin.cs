@@ -184,6 +184,7 @@ namespace HSConv
                     {
                         Console.WriteLine(ex.Message);
                         dataExist = false;
+                        throw;
                     }
 
                     //ルート要素を作る
