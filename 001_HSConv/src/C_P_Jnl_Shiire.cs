@@ -268,10 +268,10 @@ namespace HSConv
                         catch (Exception ex)
                         {
                             Console.WriteLine(ex.Message);
-                            // If the lookup throws, the slip is treated as new and goes through
-                            // Create. The fields cleared above stay empty, so no Id or DenpyoNo is
-                            // sent.
+                            // If the lookup throws, the slip is not registered and the error is
+                            // passed to the outer handler, which logs it and stops the slip.
                             dataExist = false;
+                            throw;
                         }
 
                         root_HSJnl = doc_HSJnl.createElement("ArrayOfBEInputNYK");
@@ -545,7 +545,6 @@ namespace HSConv
                                 // Create is used when no slip with this Tekiyo exists, and Modify
                                 // otherwise. Both ask the package to recalculate totals and tax.
                                 obj = objDM.TormetoApp.Create(("InputNYK?CalcTotal=True&CalcTax=True"), XmlString);
-                                addCnt = addCnt + 1;
                             }
                             catch (Exception ex) {
                                 string strMessage = "エラーが発生しました eMsg=" + ex.Message + " 日付:[" + Date + "] 伝票No:[" + DenNo + "]";
@@ -570,11 +569,11 @@ namespace HSConv
                                 objDM.IntErrCount = objDM.IntErrCount + 1;
                                 return false;
                             }
+                            addCnt = addCnt + 1;
                         }
                         else {
                             try {
                                 obj = objDM.TormetoApp.Modify(("InputNYK?CalcTotal=True&CalcTax=True"), XmlString);
-                                updCnt = updCnt + 1;
                             }
                             catch (Exception ex) {
                                 string strMessage = "エラーが発生しました eMsg=" + ex.Message + " 日付:[" + Date + "] 伝票No:[" + DenNo + "]";
@@ -596,6 +595,7 @@ namespace HSConv
                                 objDM.IntErrCount = objDM.IntErrCount + 1;
                                 return false;
                             }
+                            updCnt = updCnt + 1;
                         }
                     }
                 }
