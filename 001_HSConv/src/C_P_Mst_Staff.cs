@@ -277,9 +277,9 @@ namespace HSConv
 
       // 担当者コード	
       wk = line[(int)eTanto.Tan_TCode].ToString();
-      // The staff code must be numeric and at most 5 characters. "12345" passes; "123456" and
+      // The staff code must be numeric and at most 4 characters. "1234" passes; "12345" and
       // "12a" stop the import.
-      if (wk.Length > 5 || !int.TryParse(wk, out i))
+      if (wk.Length > 4 || !int.TryParse(wk, out i))
       {
         string msg = string.Format("値が不正なため取込を中止します 行：{0} {1} 内容：{2}", lno, "エラー項目:" + TanItem[(int)eTanto.Tan_TCode], wk) + " ファイル:" + objDM.StrCurImpFileName;
         objLog.Write(msg, 2);
