@@ -416,9 +416,9 @@ namespace HSConv
       }
       else
       {
-        // The column count is only checked on the row whose number equals objDM.ImportLine; other
-        // short rows reach the index reads below unchecked.
-        if (line.Count < ((int)eSupplier.Sup_Num) && lno == objDM.ImportLine)
+        // The full column count is only checked on the row whose number equals objDM.ImportLine;
+        // other rows must at least hold every column read below.
+        if ((line.Count < ((int)eSupplier.Sup_Num) && lno == objDM.ImportLine) || line.Count <= ((int)eSupplier.Sup_SDay2))
         {
           string strLogMsg = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count) + " ファイル:" + objDM.StrCurImpFileName;
           objLog.Write(strLogMsg, 2);
