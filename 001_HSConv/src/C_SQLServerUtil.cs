@@ -50,9 +50,9 @@ namespace HSConv
       }
       else
       {
-        // Integrated Security=true makes SqlClient use Windows authentication, so the User ID and
-        // Password given here are not used to log in.
-        constr = "Server=" + Server + ";Database=" + Database + ";Integrated Security=true;User ID=" + User_Name + ";Password=" + Password;
+        // Integrated Security=false makes SqlClient use SQL Server authentication with the User ID and
+        // Password given here.
+        constr = "Server=" + Server + ";Database=" + Database + ";Integrated Security=false;User ID=" + User_Name + ";Password=" + Password;
         try
         {
           con = new SqlConnection(constr);
