@@ -61,9 +61,9 @@ namespace HSConv
             }
             catch (Exception exc)
             {
-                // Errors are written to the console and swallowed, so callers cannot tell whether
-                // the statement ran.
+                // Errors are written to the console and then passed on to the caller.
                 System.Console.WriteLine(exc.Message);
+                throw;
             }
         }
 
