@@ -1043,27 +1043,24 @@ namespace HSConv
                             for (int j = 0; j < shopCode.Length; j++)
                             {
                                 // Each shop receives the same record with only the shop code
-                                // changed. In TenpoVisor mode strCsvWork is replaced by the
-                                // converted 27-column array. On later passes of this loop the
-                                // eCustomer indices then read the already-converted layout.
-                                // CusReco follows the new length, so every pass after the first
-                                // writes 27 columns.
+                                // changed. In TenpoVisor mode the converted 27-column array is
+                                // written instead, and CusReco follows its length.
                                 strCsvWork[(int)eCustomer.Cus_SCode] = shopCode[j];
+                                string[] strOutWork = strCsvWork;
 
                                 if (objDM.IniTenpoVisorUse)
                                 {
-                                    // This assignment shrinks strCsvWork to 27 entries. Anything
-                                    // read afterwards with eCustomer indices above 26 would go
-                                    // past the end.
-                                    strCsvWork = makeTenpoVisorCSV(strCsvWork);
-                                    CusReco = strCsvWork.Length;
+                                    // The converted copy has 27 entries. strCsvWork keeps the
+                                    // full layout for the next shop.
+                                    strOutWork = makeTenpoVisorCSV(strCsvWork);
+                                    CusReco = strOutWork.Length;
                                 }
 
                                 //CSV作成
                                 string tmpStr = "";
                                 for (int b = 0; b < CusReco; b++)
                                 {
-                                    tmpStr = tmpStr + "\"" + strCsvWork[b] + "\"";
+                                    tmpStr = tmpStr + "\"" + strOutWork[b] + "\"";
                                     if (b != CusReco - 1)
                                     {
                                         //カンマをくっつけて
