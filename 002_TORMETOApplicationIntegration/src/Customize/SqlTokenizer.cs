@@ -59,10 +59,29 @@ namespace TORMETO.ApplicationIntegration.Customize
             return sb.ToString();
         }
 
+        private static int FindCommentPos(string line)
+        {
+            bool literalString = false;
+
+            for (int i = 0; i < line.Length; i++)
+            {
+                if (line[i] == '\'')
+                {
+                    literalString = !literalString;
+                }
+                else if (!literalString && line[i] == '-' && (i + 1) < line.Length && line[i + 1] == '-')
+                {
+                    return i;
+                }
+            }
+
+            return -1;
+        }
+
         private static string FormalizeLine(string line)
         {
             // コメント文除去
-            int commentPos = line.IndexOf("--");
+            int commentPos = FindCommentPos(line);
             // A line starting with "--" is dropped entirely. Otherwise only the text before "--"
             // is kept.
             if (0 == commentPos)
