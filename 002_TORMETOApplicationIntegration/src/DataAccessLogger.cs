@@ -85,15 +85,16 @@ namespace TORMETO.ApplicationIntegration
 			lock (s_SyncLock)
 			{
 				// Only the first non-empty path wins, and later level changes are ignored too.
-				// Passing a path with no directory part makes GetDirectoryName return an empty
-				// string, and CreateDirectory then throws.
+				// A path with no directory part is used as is, without creating a directory.
 				if (string.IsNullOrEmpty(s_OutputPath))
 				{
+					// 出力先ディレクトリがなければ作成する
+					string directory = Path.GetDirectoryName(path);
+					if (!string.IsNullOrEmpty(directory))
+						Directory.CreateDirectory(directory);
+
 					s_OutputPath = path;
 					s_LogLevel = level;
-
-					// 出力先ディレクトリがなければ作成する
-					Directory.CreateDirectory(Path.GetDirectoryName(s_OutputPath));
 				}
 			}
 		}
@@ -135,17 +136,19 @@ namespace TORMETO.ApplicationIntegration
 			string header = MakeLogHeader(result, exception);
 			if (!string.IsNullOrEmpty(header))
 			{
-				try
+				lock (s_SyncLock)
 				{
-					// The header and the detail are appended separately, so concurrent loggers may
-					// interleave lines between them.
-					File.AppendAllText(s_OutputPath, header);
-					using (StreamWriter writer = File.AppendText(s_OutputPath))
+					try
 					{
-						this.WriteLogDetail(writer, result);
+						// The header and the detail are appended separately under the shared lock.
+						File.AppendAllText(s_OutputPath, header);
+						using (StreamWriter writer = File.AppendText(s_OutputPath))
+						{
+							this.WriteLogDetail(writer, result);
+						}
 					}
+					catch (TormetoFileIOException) { }
 				}
-				catch (TormetoFileIOException) { }
 			}
 		}
 
