@@ -32,9 +32,9 @@ namespace TORMETO.ApplicationIntegration {
 
 			try
 			{
-				Assembly a = Assembly.Load(args.Name);
-				if (a != null)
-					return a;
+				foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+					if (a.FullName == args.Name)
+						return a;
 			}
 			catch
 			{ }
