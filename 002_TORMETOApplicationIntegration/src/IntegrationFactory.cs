@@ -94,8 +94,10 @@ namespace TORMETO.ApplicationIntegration {
 					}
 				}
 
-				if (isSeparated == false)
+				if (isSeparated == false) {
 					this.m_AppId = rawString;
+					this.m_TargetEdition = null;
+				}
 			}
 		}
 		/// <summary>
