@@ -73,7 +73,7 @@ namespace TORMETO.BaseFramework
             {
                 // Path relative to home; the +1 skips the separator. Example: home C:\A\Sales and
                 // file C:\A\Sales\Config\a.xml give Config\a.xml.
-                var fullName = file.FullName.Substring(home.FullName.Length + 1);
+                var fullName = file.FullName.Substring(home.FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar).Length + 1);
                 // Every file is stored with content type text/plain, whatever it contains.
                 var partUri = PackUriHelper.CreatePartUri(new Uri(fullName, UriKind.Relative));
                 var part = package.CreatePart(partUri, "text/plain");
