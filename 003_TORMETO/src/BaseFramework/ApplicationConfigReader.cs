@@ -132,7 +132,7 @@ namespace TORMETO.BaseFramework
 
 		protected bool TryGetUserSettingsConfigValueCore<T>(bool commonProfile, string section, string entry, Func<ProfileEntry, T> getValue, out T value)
 		{
-			string cacheKey = string.Format("{0}.{1}", section, entry);
+			string cacheKey = string.Format("{0}|{1}.{2}", this.m_TargetAppId, section, entry);
 			lock (s_UsersProfileCache)
 			{
 				object cached;
@@ -468,7 +468,7 @@ namespace TORMETO.BaseFramework
 				if (this.AppAliasOverride && TryGetUserSettingsConfigValueByOriginalAppAlias<object>(
 					"ServerAccess",
 					"DatabaseServerType",
-					(x => x.GetEnum(dbServerType)),
+					(x => x.GetEnum(typeof(DatabaseServerType))),
 					out result)
 					&& result != null)
 				{
