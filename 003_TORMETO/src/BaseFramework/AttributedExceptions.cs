@@ -258,6 +258,15 @@ namespace TORMETO.BaseFramework
 
         public TormetoBERangeException(string message, Exception exp, EventLogEntryType type) : base(message, exp, type) { }
 
+        protected TormetoBERangeException(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+            if (null != info)
+            {
+                this.m_MinValue = (Nullable<T>)info.GetValue("MinValue", typeof(Nullable<T>));
+                this.m_MaxValue = (Nullable<T>)info.GetValue("MaxValue", typeof(Nullable<T>));
+            }
+        }
+
         /// <summary>
         /// <para>範囲チェックの例外を生成する。個々のプロジェクトでは、この例外を使わずに、</para>
         /// <para>NumberValidatorクラスの各メソッドを使用すること。</para>
