@@ -173,12 +173,12 @@ namespace TORMETO.BaseFramework
                         if (thisDicEnum.Key.Equals(targetDicEnum.Key) == false)
                             return false;
                         //caution:各要素のValue側はnullを許容する
-                        //Valueがnullの場合は、その要素ペア(Key・Value)のKeyによる比較しか行われない
-                        if (thisDicEnum.Value != null &&
+                        //Valueがnullの場合は、相手側のValueもnullであるかを比較する
+                        if (thisDicEnum.Value == null ? targetDicEnum.Value != null :
                             EqualsByAttribute(thisDicEnum.Value, targetDicEnum.Value, equalAttr) == false)
                         {
-                            // A null value on this side skips the value check entirely, so a null
-                            // value here matches any value on the other side under the same key.
+                            // A null value on this side matches only a null value on the other
+                            // side under the same key.
                             return false;
                         }
                     }
@@ -207,11 +207,11 @@ namespace TORMETO.BaseFramework
                         if ((thisEnumlatingSucceed && targetEnumlatingSucceed) == false)
                             break;
                         //caution:要素はnullを許容する
-                        if (thisEnum.Current != null &&
+                        if (thisEnum.Current == null ? targetEnum.Current != null :
                             EqualsByAttribute(thisEnum.Current, targetEnum.Current, equalAttr) == false)
                         {
-                            // As with dictionary values, a null element here matches any element
-                            // at the same position on the other side.
+                            // As with dictionary values, a null element here matches only a null
+                            // element at the same position on the other side.
                             return false;
                         }
                     }
@@ -423,9 +423,9 @@ namespace TORMETO.BaseFramework
                         foreach (DictionaryEntry entry in (thisValue as IDictionary))
                         {
                             //任意系要素はobject型
-                            object cloned = CreateClonedObject(entry.Value, cloneAttr);
-                            // Keys are shared rather than cloned, and a null value makes
-                            // CreateClonedObject throw on GetType.
+                            object cloned = entry.Value == null ? null : CreateClonedObject(entry.Value, cloneAttr);
+                            // Keys are shared rather than cloned, and a null value is kept as
+                            // null.
                             newDicValue.Add(entry.Key, cloned);
                         }
                         thisFields[i].SetValue(targetObj, newDicValue);
@@ -554,7 +554,7 @@ namespace TORMETO.BaseFramework
         /// <returns>クローンオブジェクト</returns>
         private static object CreateClonedObject(object targeObj, CustomClonableEntityItemsAttribute cloneAttr)
         {
-            // targeObj must be non-null; callers filter nulls out, except for dictionary values.
+            // targeObj must be non-null; callers filter nulls out.
             Type targeType = targeObj.GetType();
             object clonedObj = null;
             // Value types are boxed copies already, so the same boxed reference is returned and
