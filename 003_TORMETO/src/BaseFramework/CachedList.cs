@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Reflection;
+using System.Runtime.Serialization;
 
 namespace TORMETO.BaseFramework
 {
@@ -39,10 +40,10 @@ namespace TORMETO.BaseFramework
         private List<T> m_InnerList;
 
         /// <summary>
-        /// Set to true by the first SyncCore and never reset. Until then every member uses the
-        /// inner list without locking; from then on each member takes SyncRoot.
+        /// Set to true by BeginSync or the first SyncCore and never reset. Until then every member
+        /// uses the inner list without locking; from then on each member takes SyncRoot.
         /// </summary>
-        private bool m_Synchronized;
+        private volatile bool m_Synchronized;
 
         private IComparer<T> m_ItemComparer;
 
@@ -50,6 +51,7 @@ namespace TORMETO.BaseFramework
         /// Chosen once in the constructor and used for the sort and binary search inside Merge.
         /// Merge depends on it to match fetched items to cached items by identifier.
         /// </summary>
+        [NonSerialized]
         private IComparer<T> m_DefaultItemComparer;
 
         /// <summary>
@@ -94,6 +96,12 @@ namespace TORMETO.BaseFramework
             // compares items.
             m_DefaultItemComparer = new DefaultItemComparer();
           
+        }
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            InitializeItemComparer();
         }
 
         /// <summary>
@@ -159,6 +167,8 @@ namespace TORMETO.BaseFramework
             // The delegate is kept in a field so that EndSync can call EndInvoke on the same
             // delegate instance that BeginInvoke ran on.
             m_SyncFunc = Sync;
+
+            m_Synchronized = true;
 
             // Delegate BeginInvoke runs Sync on a thread-pool thread. The Retrieve handlers are
             // therefore called off the caller's thread.
