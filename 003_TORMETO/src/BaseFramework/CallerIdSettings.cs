@@ -57,9 +57,9 @@ namespace TORMETO.BaseFramework
                     // a repeated key, the last occurrence wins.
                     if ((!String.IsNullOrEmpty(key)) && (!String.IsNullOrEmpty(value)))
                     {
-                        // Values are stored as parsed, without re-escaping. The indexer setter, by
-                        // contrast, stores semicolons doubled.
-                        settings.m_KeyValues[key] = value;
+                        // Semicolons are stored doubled, as the indexer setter stores them, so
+                        // the getter returns every value as it was parsed or set.
+                        settings.m_KeyValues[key] = value.Replace(@";", ";;");
                     }
                 }
             }
@@ -128,7 +128,8 @@ namespace TORMETO.BaseFramework
                 CallerIdSettings.ValidateKeyArgument(key);
 
                 // A missing key returns null rather than throwing.
-                return (String)m_KeyValues[key];
+                String storedValue = (String)m_KeyValues[key];
+                return (storedValue == null) ? null : storedValue.Replace(";;", ";");
             }
             set
             {
