@@ -709,7 +709,7 @@ namespace TORMETO.BaseFramework
             }
             if (sender is ISupportStatusMessage)
             {
-                return this.GetStatusMessage(sender as ISupportStatusMessage);
+                return ClientBase.GetStatusMessage(sender as ISupportStatusMessage);
             }
             // A control with neither a registered nor a standard message shows a single space.
             return " ";
