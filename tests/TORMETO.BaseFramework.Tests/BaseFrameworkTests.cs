@@ -105,9 +105,11 @@ namespace TORMETO.BaseFramework.Tests
         }
 
         [Fact]
-        public void SecondPositionalArgumentIsRefused()
+        public void RepeatedPositionalArgumentOrSwitchKeepsTheLast()
         {
-            Assert.Throws<ArgumentException>(() => CommandLineParser.Parse(new[] { "a", "b" }));
+            CommandLineParser parser = CommandLineParser.Parse(new[] { "a", "b", "/A:1", "-a:2" });
+            Assert.Equal("b", parser[""]);
+            Assert.Equal("2", parser["A"]);
         }
     }
 

@@ -51,11 +51,11 @@ namespace TORMETO.BaseFramework
 
             if (pair.Length == 2)
             {
-                this.m_Params.Add(pair[0].ToUpper(), pair[1].Trim(new char[] { '"' }));
+                this.m_Params[pair[0].ToUpper()] = pair[1].Trim(new char[] { '"' });
             }
             else
             {
-                this.m_Params.Add(pair[0].ToUpper(), (string)null);
+                this.m_Params[pair[0].ToUpper()] = (string)null;
             }
         }
 
