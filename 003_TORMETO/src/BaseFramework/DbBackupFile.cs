@@ -42,6 +42,7 @@ namespace TORMETO.BaseFramework
 
         private StreamReader m_Reader;
         private StreamWriter m_Writer;
+        private bool m_HasSchema;
 
         private bool m_Disposed;
 
@@ -190,6 +191,7 @@ namespace TORMETO.BaseFramework
                         // reader on the first data row.
                         Open(path);
                         ReadSchema();
+                        m_HasSchema = true;
                         break;
                 }
             });
@@ -426,6 +428,15 @@ namespace TORMETO.BaseFramework
                 // Without discarding, lines already buffered from the old position would still be
                 // returned.
                 m_Reader.DiscardBufferedData();
+                // A file opened with its schema resumes after the Data label, the first raw
+                // "[Data]" line, since data fields in that form are written escaped.
+                if (m_HasSchema)
+                {
+                    string line;
+                    while ((line = m_Reader.ReadLine()) != null && line != DbBackupFile.Section.Data)
+                    {
+                    }
+                }
             }
         }
 
