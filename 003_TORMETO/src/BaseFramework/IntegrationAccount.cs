@@ -124,14 +124,19 @@ namespace TORMETO.BaseFramework
 		{
 			// The clone takes its passwords from the secure strings, not from the Password and
 			// HashedPassword strings.
-			return new IntegrationAccount
+			var clone = new IntegrationAccount
 			{
 				IntegratedSecurity = IntegratedSecurity,
 				UserId = UserId,
 				ExtraCertified = ExtraCertified,
-				Password = FromSecureString(SecurePassword),
-				HashedPassword = FromSecureString(SecureHashedPassword),
+				Password = SecurePassword == null ? string.Empty : FromSecureString(SecurePassword),
+				HashedPassword = SecureHashedPassword == null ? string.Empty : FromSecureString(SecureHashedPassword),
 			};
+			if (SecurePassword != null)
+				clone.m_SecurePassword = SecurePassword.Copy();
+			if (SecureHashedPassword != null)
+				clone.m_SecureHashedPassword = SecureHashedPassword.Copy();
+			return clone;
 		}
 
 		#endregion
