@@ -339,6 +339,11 @@ namespace TORMETO.BaseFramework.PInvoke
                         throw new NetNativeException("ユーザーには、要求した情報へのアクセス権がありません。 ");
                     case NET_API_STATUS.ERROR_INVALID_LEVEL:
                         throw new NetNativeException("Level パラメータで指定した値が無効です。");
+                    case NET_API_STATUS.NERR_InvalidComputer:
+                    case NET_API_STATUS.ERROR_INVALID_NAME:
+                        throw new NetNativeException("指定されたコンピュータ名が無効です。");
+                    case NET_API_STATUS.ERROR_BAD_NETPATH:
+                        throw new NetNativeException("ネットワークパスが見つかりませんでした。");
                     // Every status not thrown above reaches this branch, so entriesRead entries
                     // are read from buf whenever the call sets them.
                     default:
@@ -391,7 +396,7 @@ namespace TORMETO.BaseFramework.PInvoke
                         if (hasUserName) return outv;
                         // ERROR_MORE_DATA means more entries remain after index, so the loop calls
                         // again. Any other status that falls through here, including an error code
-                        // other than the two thrown above, ends the loop with whatever has been
+                        // other than the ones thrown above, ends the loop with whatever has been
                         // collected so far.
                         if (status == NET_API_STATUS.ERROR_MORE_DATA) continue;
                         return outv;
