@@ -51,14 +51,15 @@ namespace TORMETO.BaseFramework.PInvoke
                 return false;
             }
             bool result = false;
-            // The result is true only when IsLocked was already set. A lock requested by this call
-            // leaves the result false even when it succeeds.
+            // The result is true when IsLocked was already set or when the lock requested by this
+            // call succeeds.
             if (!IsLocked)
             {
                 // 既に画面ロック中の場合は、再びワークステーションのロックを行わないようにします。
                 if (Win32Native.LockWorkStation())
                 {
                     IsLocked = true;
+                    result = true;
                 }
             }
             else
