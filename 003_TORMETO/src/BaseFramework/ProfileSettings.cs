@@ -381,8 +381,8 @@ namespace TORMETO.BaseFramework
         }
 
         /// <summary>
-        /// Only the disposing path saves and disposes the settings. The finally block releases the
-        /// mutex even if Save throws. If Save throws, m_Disposed stays false, so a later Dispose
+        /// Only the disposing path saves and disposes the settings and releases the mutex. The finally
+        /// block releases the mutex even if Save throws. If Save throws, m_Disposed stays false, so a later Dispose
         /// tries again.
         /// </summary>
         protected virtual void Dispose(bool disposing)
@@ -399,7 +399,10 @@ namespace TORMETO.BaseFramework
                 }
                 finally
                 {
-                    this.ReleaseFileOwnership();
+                    if (disposing)
+                    {
+                        this.ReleaseFileOwnership();
+                    }
                 }
             }
             this.m_Disposed = true;
