@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace TORMETO.BaseFramework
 {
@@ -76,6 +77,10 @@ namespace TORMETO.BaseFramework
             set
             {
                 m_Hashtable[key] = value;
+                if (m_Queue.Contains(key))
+                {
+                    m_Queue = new Queue<TKey>(m_Queue.Where(k => !EqualityComparer<TKey>.Default.Equals(k, key)));
+                }
                 m_Queue.Enqueue(key);
                 DequeueHashData();
             }
