@@ -62,10 +62,10 @@ namespace TORMETO.BaseFramework.Tests
         [Fact]
         public void TaxIsRoundedByRoundTypeAwayFromZeroAndNotCalcGivesNoTax()
         {
-            Assert.Equal(74m, TaxTool.Calculate(1000m, 0.08m, TaxCalcMode.Inside, TaxRoundType.RoundDown));
-            Assert.Equal(-75m, TaxTool.Calculate(-1000m, 0.08m, TaxCalcMode.Inside, TaxRoundType.RoundUp));
-            Assert.Equal(-1m, TaxTool.Calculate(-5m, 0.1m, TaxCalcMode.Outside, TaxRoundType.RoundOff));
-            Assert.Equal(0m, TaxTool.Calculate(1000m, 0.1m, TaxCalcMode.NotCalc, TaxRoundType.RoundUp));
+            Assert.Equal(74m, TaxTool.Calculate(1000m, 8m, TaxCalcMode.Inside, TaxRoundType.RoundDown));
+            Assert.Equal(-75m, TaxTool.Calculate(-1000m, 8m, TaxCalcMode.Inside, TaxRoundType.RoundUp));
+            Assert.Equal(-1m, TaxTool.Calculate(-5m, 10m, TaxCalcMode.Outside, TaxRoundType.RoundOff));
+            Assert.Equal(0m, TaxTool.Calculate(1000m, 10m, TaxCalcMode.NotCalc, TaxRoundType.RoundUp));
         }
     }
 

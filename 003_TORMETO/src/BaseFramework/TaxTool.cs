@@ -151,14 +151,14 @@ namespace TORMETO.BaseFramework
             switch (calcMode)
             {
                 case TaxCalcMode.Outside:
-                    // Tax is added on top of the price. The rate is used as a fraction here: 1000
-                    // at 0.1 gives 100.
-                    result = target * taxRate;
+                    // Tax is added on top of the price. The rate is given in percent here: 1000
+                    // at 10 gives 100.
+                    result = target * taxRate / 100;
                     break;
                 case TaxCalcMode.Inside:
-                    // Tax is extracted from a tax-inclusive amount: 1100 at 0.1 gives 1100 × 10 /
-                    // 110 = 100. The ×100 on both sides cancels out.
-                    result = target * (taxRate * 100) / ((taxRate + 1) * 100);
+                    // Tax is extracted from a tax-inclusive amount: 1100 at 10 gives 1100 × 10 /
+                    // 110 = 100. The rate is given in percent.
+                    result = target * taxRate / (taxRate + 100);
                     break;
                 case TaxCalcMode.NoneSpecified:
                     throw new ArgumentOutOfRangeException("calcMode", "TaxCalcMode.NoneSpecifiedは指定できません。");
