@@ -488,6 +488,12 @@ namespace TORMETO.BaseFramework.TextFileTools
                 minDate = (minDate / 100) * 100;
                 maxDate = (maxDate / 100) * 100;
             }
+            // 年を入力しない場合、年を無視して検証
+            if (!RequiredYear)
+            {
+                minDate = minDate % 10000;
+                maxDate = maxDate % 10000;
+            }
             // The YearMonth state parses 202403 into Date 20240300, which is why the bounds are on
             // the YYYYMMDD scale here too.
             if ((date.Date < minDate) || (maxDate < (date.Date)))
