@@ -360,7 +360,7 @@ namespace TORMETO.BaseFramework.TextFileTools
                 intTxt = numtext[0].TrimStart('-');
                 if (!string.IsNullOrEmpty(intTxt))
                 {
-                    long.TryParse(intTxt, out integer);
+                    if (!long.TryParse(intTxt, out integer)) integer = long.MaxValue;
                 }
             }
 
@@ -594,8 +594,8 @@ namespace TORMETO.BaseFramework.TextFileTools
                 long calcNum = num.IntegerValue;
                 if (calcNum == MinValue)
                 {
-                    //入力最小値が無効なら即座にエラー
-                    if (!MinIsValid) return false;
+                    //入力最小値が無効なら小数部がある場合のみ有効
+                    if (!MinIsValid) return (0 < num.DecimalValue);
                     return (0 <= num.DecimalValue);
                 }
                 else if (calcNum < MinValue)
