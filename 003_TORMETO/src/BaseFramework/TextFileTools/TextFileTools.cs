@@ -475,7 +475,7 @@ namespace TORMETO.BaseFramework.TextFileTools
 				m_Text = value.ToString();
 			} else {
 				//秒の明記抑止はIntTime標準機能を使わず区切り文字も固定。
-				m_Text = value.ToString("{0}:{1,2:D1}");
+				m_Text = value.ToString("{0}:{1:D2}");
 			}
 		}
 
