@@ -175,10 +175,9 @@ namespace TORMETO.BaseFramework
             // to Default, product reads default to Extended.
             var mode = updater ? WebProxyMode.Default : WebProxyMode.Extended;
 
-            // Sec is static and is filled only while it is empty. The first Load decides the
-            // section for the whole process, and later Load(updater) calls with the other flag
-            // still use it.
-            if (string.IsNullOrEmpty(Sec))
+            // Sec is static and is set on every Load from the updater flag, so Save uses the
+            // section of the most recent Load.
+            if (Sec != (updater ? Sec_Updater : Sec_Product))
             {
                 if (updater)
                 {
