@@ -28,6 +28,10 @@ namespace TORMETO.BaseFramework
             // AbsoluteUri is the normalized form, for example with the scheme and host in lower
             // case, so the file may not match the input text exactly.
             m_ServiceUrl = serviceUri.AbsoluteUri;
+            if (!m_ServiceUrl.EndsWith("/"))
+            {
+                m_ServiceUrl += "/";
+            }
         }
 
         /// <summary>
