@@ -462,7 +462,16 @@ internal sealed class Inflater
 
         internal void ReadBytes(byte[] buffer, int offset, int count)
         {
-            int read = stream.Read(buffer, offset, count);
+            int read = 0;
+            while (read < count)
+            {
+                int n = stream.Read(buffer, offset + read, count - read);
+                if (n <= 0)
+                {
+                    break;
+                }
+                read += n;
+            }
             Position += read << 3;
         }
     }
@@ -499,7 +508,7 @@ internal sealed class Inflater
 
             if (count >= Size)
             {
-                Array.Copy(source, offset, buffer, 0, Size);
+                Array.Copy(source, offset + count - Size, buffer, 0, Size);
                 position = 0;
                 return;
             }
