@@ -1474,7 +1474,7 @@ namespace TORMETO.AutoBackup
             /// <summary>
             /// [転送先の世代管理日数]
             /// </summary>
-            public const String TransferRotationDays = "TransferRotationFor";
+            public const String TransferRotationDays = "TransferRotationDays";
             /// <summary>
             /// [転送先の世代管理サイズ]
             /// </summary>
