@@ -37,7 +37,7 @@ namespace TORMETO.AutoBackup
                     {
                         // FileMode.Open needs the file to exist; a missing file raises an
                         // exception not caught in this method.
-                        using (FileStream stream = new FileStream(fileName, FileMode.Open))
+                        using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                         {
                             XmlSerializer x = new XmlSerializer(typeof(BEAutoBackupJobListTaskCondition));
                             // The "as" cast leaves condition null when the root element
