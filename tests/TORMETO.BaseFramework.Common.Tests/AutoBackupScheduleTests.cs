@@ -40,10 +40,10 @@ namespace TORMETO.BaseFramework.Common.Tests
             schedule.BackupDayOfWeek = DayOfWeekFlags.Monday | DayOfWeekFlags.Wednesday;
             schedule.EndDate = new DateTime(2024, 1, 10);
 
-            // 2024-01-01 is a Monday; the schedule ends on 01-10 before the time of day.
+            // 2024-01-01 is a Monday; the schedule's last day, Wednesday 01-10, still runs.
             var works = schedule.CreateWorks(new DateTime(2024, 1, 1), new DateTime(2024, 1, 31));
 
-            Assert.Equal(new[] { new DateTime(2024, 1, 1, 22, 30, 0), new DateTime(2024, 1, 3, 22, 30, 0), new DateTime(2024, 1, 8, 22, 30, 0) },
+            Assert.Equal(new[] { new DateTime(2024, 1, 1, 22, 30, 0), new DateTime(2024, 1, 3, 22, 30, 0), new DateTime(2024, 1, 8, 22, 30, 0), new DateTime(2024, 1, 10, 22, 30, 0) },
                 works.Select(w => w.ScheduleTime));
         }
     }

@@ -143,8 +143,8 @@ namespace TORMETO.AutoBackup
 			// DateTime.MinValue means the period has no end.
 			if (startDate < StartDate)
 				startDate = StartDate;
-			if (EndDate != DateTime.MinValue && EndDate < endDate)
-				endDate = EndDate;
+			if (EndDate != DateTime.MinValue && EndDate.Date.Add(new TimeSpan(23, 59, 59)) < endDate)
+				endDate = EndDate.Date.Add(new TimeSpan(23, 59, 59));
 			if (endDate < startDate)
 				return new List<BEAutoBackupWork>();
 
