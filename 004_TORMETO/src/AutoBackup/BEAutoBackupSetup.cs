@@ -137,6 +137,15 @@ namespace TORMETO.AutoBackup
             // == 各要素の妥当性のチェック ==
             try
             {
+                ValidateDatabase(Database, true, null);
+            }
+            catch (TormetoBEException ex)
+            {
+                sb.AppendLine(ex.Message);
+            }
+
+            try
+            {
                 // throwOnError is true so a failure arrives as TormetoBEException, whose message
                 // goes into the combined text. The tag is null because this check has no value to
                 // report back.
