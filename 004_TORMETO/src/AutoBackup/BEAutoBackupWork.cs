@@ -439,9 +439,11 @@ namespace TORMETO.AutoBackup
             work.TaskResult = null;
             // 再試行回数を進める
             work.RetryCount++;
+            // リトライ元を設定する
+            work.OriginalId = this.Id;
+            work.Original = this;
 
-            // OriginalId is copied from this item and not set to its Id, so for a first retry it
-            // still holds the source's own OriginalId.
+            // OriginalId and Original point to this item, the attempt being retried.
             return work;
         }
         #endregion
