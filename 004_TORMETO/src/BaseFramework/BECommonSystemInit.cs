@@ -129,8 +129,9 @@ namespace TORMETO.BaseFramework
 
             // 公開システム情報
             this.SystemInfo.PasswordMinimumLength = beSystemInfo.PasswordMinimumLength;
-            // AppCertify is not copied here, so ValidateAppCertify still compares against
-            // this.SystemInfo's own value.
+            // AppCertify is copied here, so ValidateAppCertify compares against
+            // the applied value.
+            this.SystemInfo.AppCertify = beSystemInfo.AppCertify;
             this.SystemInfo.PasswordAvailableDays = beSystemInfo.PasswordAvailableDays;
             this.SystemInfo.LockoutCount = beSystemInfo.LockoutCount;
             this.SystemInfo.PasswordComplexTypes = beSystemInfo.PasswordComplexTypes;
