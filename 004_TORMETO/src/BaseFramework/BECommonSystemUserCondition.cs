@@ -237,9 +237,9 @@ namespace TORMETO.BaseFramework
             {
                 if (appCertify.HasValue)
                 {
-                    // Unlike the ID checks, this passes the caller's throwOnError through, so with
-                    // false a failure may be reported by return value rather than by exception.
-                    BECommonSystemUser.ValidateAppCertifyType(appCertify.Value, throwOnError, tag);
+                    // Like the ID checks, this always throws on failure, and ValidateItemHelper
+                    // turns that into the return value when throwOnError is false.
+                    BECommonSystemUser.ValidateAppCertifyType(appCertify.Value, true, tag);
                 }
             });
         }
