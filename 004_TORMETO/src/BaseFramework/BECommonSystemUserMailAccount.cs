@@ -547,8 +547,8 @@ namespace TORMETO.BaseFramework
             return ValidateItemHelper(throwOnError,
                 () =>
                 {
-                    // The limit is the literal 20 here, not SmtpPasswordLength.
-                    EntityValidator.CheckLength(smtpPassword, 20, SmtpPasswordCaption, tag);
+                    // The limit is SmtpPasswordLength.
+                    EntityValidator.CheckLength(smtpPassword, SmtpPasswordLength, SmtpPasswordCaption, tag);
 
                     return;
                 });
