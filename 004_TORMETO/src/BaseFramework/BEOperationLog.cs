@@ -266,7 +266,10 @@ namespace TORMETO.BaseFramework
 			}
 			
 			// 操作概要
-			EntityValidator.IsSafeLength(this.Summary, 1, BEOperationLog.SummaryLength);
+			if (!EntityValidator.IsSafeLength(this.Summary, 1, BEOperationLog.SummaryLength))
+			{
+				sbErrorMessage.Append(String.Format("操作概要の書式が不正です。{0}", Environment.NewLine));
+			}
 			
 			// Details are checked in list order. The number in each message starts at 1, so the
 			// first detail is reported as 詳細(1).
