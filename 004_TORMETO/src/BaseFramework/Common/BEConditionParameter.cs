@@ -242,7 +242,7 @@ namespace TORMETO.BaseFramework.Common
         protected virtual void ValidateValue(T value)
         {
             // 値がnullでないかチェックします。
-            if (this.Value is Nullable && this.Value.Equals(null))
+            if (value == null)
             {
                 throw new TormetoBEException(this.Caption + " の値が指定されていません。");
             }
