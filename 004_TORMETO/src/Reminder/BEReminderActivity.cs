@@ -163,7 +163,7 @@ namespace TORMETO.Reminder
         /// <summary>
         /// 内容値
         /// </summary>
-        public string SingleLineText { get { return this.Text.Replace(Environment.NewLine, " "); } }
+        public string SingleLineText { get { return (this.Text ?? string.Empty).Replace(Environment.NewLine, " "); } }
 
         public string TimeText
         {
