@@ -439,9 +439,12 @@ namespace TORMETO.Reminder
 
             try
             {
-                // Id must be greater than 0 for the condition to pass, even when the search is by
-                // IdCollection or another field.
-                ValidateId(Id, true, Id);
+                // A single Id that has been given must be greater than 0; an Id left at 0 is not
+                // checked, so the search may use IdCollection or another field.
+                if (Id != 0)
+                {
+                    ValidateId(Id, true, Id);
+                }
             }
             catch (TormetoBEException ex)
             {
