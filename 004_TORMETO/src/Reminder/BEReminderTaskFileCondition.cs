@@ -228,9 +228,12 @@ namespace TORMETO.Reminder
 
             try
             {
-                // TaskId defaults to 0, so a condition that filters only by TaskIdCollection still
-                // fails this check.
-                ValidateTaskId(this.TaskId, true, this.TaskId);
+                // The single id is checked only when the condition filters by TaskId rather than
+                // by TaskIdCollection.
+                if (this.TaskIdOperator != WhereQueryOperator.CollectionEqual)
+                {
+                    ValidateTaskId(this.TaskId, true, this.TaskId);
+                }
             }
             catch (TormetoBEException e)
             {
