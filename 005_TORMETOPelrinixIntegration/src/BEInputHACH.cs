@@ -626,8 +626,8 @@ namespace TORMETO.Pelrinix.Integration
             // The constructor sets the starting state that the XML deserializer overwrites only
             // for elements that are present.
             this.Id = 0;
-            // The delivery and approval dates start as IntDate.Empty. HachubiIntDate is not set
-            // here, so it keeps its type's default.
+            // The order, delivery and approval dates start as IntDate.Empty.
+            this.HachubiIntDate = IntDate.Empty;
             this.NokiIntDate = IntDate.Empty;
             this.ChumonNo = 0;
             this.AitesakiId = 0;
