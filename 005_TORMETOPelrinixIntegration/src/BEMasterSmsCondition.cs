@@ -469,7 +469,9 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 // -1 serves as the "not valid" marker. Any input that is not a defined MasterType
-                // stays at -1 and is rejected.
+                // stays at -1 and is rejected, except that -1 on a field never set leaves it unset.
+                if (value == -1 && this.MasterKubunOperator == WhereQueryOperator.None)
+                    return;
                 var enumValue = (MasterType)(-1);
                 if (Enum.IsDefined(typeof(MasterType), (int)value))
                     enumValue = (MasterType)value;
@@ -863,12 +865,14 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 // The initial 3 marks the input as not valid. It is replaced only when the value
-                // is defined in FractionRoundType.
+                // is defined in FractionRoundType. Assigning 3 to a field never set leaves it unset.
+                if (value == 3 && this.SuryoHasuOperator == WhereQueryOperator.None)
+                    return;
                 var enumValue = (FractionRoundType)3;
                 if (Enum.IsDefined(typeof(FractionRoundType), (int)value))
                     enumValue = (FractionRoundType)value;
-                // Input equal to 3 is always rejected, whether or not FractionRoundType defines
-                // it. For example, assigning 3 throws, and so does assigning any undefined value.
+                // Otherwise input equal to 3 is rejected, whether or not FractionRoundType defines
+                // it. For example, assigning 3 to a field already set throws, and so does assigning any undefined value.
                 if (enumValue == (FractionRoundType)3)
                     throw new TormetoIntegratedException(string.Format("'{0}'は{1}として無効です。", value, "数量端数"));
 
