@@ -244,11 +244,10 @@ namespace HSConv
                         catch (Exception ex)
                         {
                             Console.WriteLine(ex.Message);
+                            // If the lookup throws, the slip is not registered and the error is
+                            // passed to the outer handler, which logs it and stops the slip.
                             dataExist = false;
-                            ID = "";
-                            DenpyoNo = "";
-                            Kosinbi = "";
-                            Syukabi = Y + M + D;
+                            throw;
                         }
 
                         //免税
