@@ -59,6 +59,19 @@ namespace HSConv.Tests
         }
 
         [Fact]
+        public void AStaffCodeOfFiveDigitsStopsTheFile()
+        {
+            var w = new WorkDir();
+            w.Put("SM20240501.CSV", WorkDir.Q("00001", "0001", "12345", "佐藤", "1"));
+
+            string[] r = w.RunF10("MasterTantosya?Code=12345");
+
+            Assert.Contains("値が不正なため取込を中止します 行：1 エラー項目:担当者コード 内容：12345", r[0]);
+            Assert.Equal("<ArrayOfBEMasterTantosya />", r[1]);
+            Assert.True(File.Exists(Path.Combine(w.Up, "SM20240501.CSV")));
+        }
+
+        [Fact]
         public void MastersImportedByOneAutoModeProcessAreExportedIntoNumberedCsvFilesByTheNext()
         {
             var w = new WorkDir("sample", "INSERT INTO ChgShiire VALUES('131','9131','');");
