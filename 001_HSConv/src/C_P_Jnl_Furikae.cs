@@ -461,7 +461,6 @@ namespace HSConv
                                 // CalcTotal and CalcTax ask the package to compute totals and tax.
                                 // The CSV amounts are not summed here.
                                 result = objDM.TormetoApp.Create("InputFRI?CalcTotal=True&CalcTax=True", strKanjoData);
-                                addCnt = addCnt + 1;
                             }
                             catch (System.Exception e)
                             {
@@ -473,6 +472,7 @@ namespace HSConv
                             }
                             if (result.Status == IntegratedStatus.Success)
                             {
+                                addCnt = addCnt + 1;
                             }
                             else
                             {
@@ -493,7 +493,6 @@ namespace HSConv
                             try
                             {
                                 result = objDM.TormetoApp.Modify("InputFRI?CalcTotal=True&CalcTax=True", strKanjoData);
-                                updCnt = updCnt + 1;
                             }
                             catch (System.Exception e)
                             {
@@ -506,6 +505,7 @@ namespace HSConv
 
                             if (result.Status == IntegratedStatus.Success)
                             {
+                                updCnt = updCnt + 1;
                             }
                             else
                             {

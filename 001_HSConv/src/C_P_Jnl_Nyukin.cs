@@ -334,7 +334,6 @@ namespace HSConv
                         {
                             // Each record is sent as its own slip, with no grouping of records.
                             result = objDM.TormetoApp.Create("InputNKN", strKanjoData);
-                            addCnt = addCnt + 1;
                         }
                         catch (System.Exception e)
                         {
@@ -346,6 +345,7 @@ namespace HSConv
                         }
                         if (result.Status == IntegratedStatus.Success)
                         {
+                            addCnt = addCnt + 1;
                         }
                         else
                         {
@@ -364,7 +364,6 @@ namespace HSConv
                         try
                         {
                             result = objDM.TormetoApp.Modify("InputNKN", strKanjoData);
-                            updCnt = updCnt + 1;
                         }
                         catch (System.Exception e)
                         {
@@ -376,6 +375,7 @@ namespace HSConv
                         }
                         if (result.Status == IntegratedStatus.Success)
                         {
+                            updCnt = updCnt + 1;
                         }
                         else
                         {
