@@ -439,10 +439,11 @@ namespace HSConv
             tmp = line[0].ToString();
             if (tmp != BmnItem[0])
             {
-                // The field count is checked only on the row numbered ImportLine. A header row
+                // The full field count is checked only on the row numbered ImportLine. A header row
                 // advances ImportLine, so the check falls on the first data row after it. Fewer
-                // than 14 fields aborts the import.
-                if (line.Count < (int)eBumon.Bmn_Num && lno == objDM.ImportLine)
+                // than 14 fields aborts the import. Other rows must at least reach the allocation
+                // key, which is always read.
+                if ((line.Count < (int)eBumon.Bmn_Num && lno == objDM.ImportLine) || line.Count <= (int)eBumon.Bmn_AsgKey)
                 {
                     string strLog = "項目数が不正なため取込を中止します 項目数:" + String.Format("{0}", line.Count) + " ファイル:" + objDM.StrCurImpFileName;
                     objLog.Write(strLog, stdLSLog.LOG_ERROR);

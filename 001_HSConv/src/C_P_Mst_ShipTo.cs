@@ -238,9 +238,10 @@ namespace HSConv
             tmpstr = line[0] as string;
             if (tmpstr != StoItem[0])
             {
-                // The column count is checked only when lno equals ImportLine. That value is the
-                // first data line, because each header row advances it. Sto_Num is 9.
-                if (line.Count < (int)eShipTo.Sto_Num && lno == objDM.ImportLine)
+                // The full column count is checked only when lno equals ImportLine. That value is
+                // the first data line, because each header row advances it. Sto_Num is 9. Other
+                // rows must at least hold every column read below.
+                if ((line.Count < (int)eShipTo.Sto_Num && lno == objDM.ImportLine) || line.Count <= (int)eShipTo.Sto_SName)
                 {
                     string errMSG = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count) + " ファイル:" + objDM.StrCurImpFileName;
                     objLog.Write(errMSG, LogMsgType.Error);

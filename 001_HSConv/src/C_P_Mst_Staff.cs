@@ -263,9 +263,9 @@ namespace HSConv
       // 項目数チェック
       if (line.Count < (int)eTanto.Tan_Num)
       {
-        // The column-count error is raised only when lno matches ImportLine. Any other short row
-        // falls through, and the next index then throws.
-        if (lno == objDM.ImportLine)
+        // The column-count error is raised when lno matches ImportLine, or when the row lacks a
+        // column read below.
+        if (lno == objDM.ImportLine || line.Count <= (int)eTanto.Tan_TName)
         {
           string msg = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count) + " ファイル:" + objDM.StrCurImpFileName;
           objLog.Write(msg, 2);

@@ -524,10 +524,10 @@ namespace HSConv
 
             if (tmpStr != CusItem[0])
             {
-                // A short row is only rejected when lno equals ImportLine. Rows where the two
-                // differ pass through and the code then indexes up to column 21.
-                if (line.Count < 44
-                    && lno == objDM.ImportLine)
+                // A row short of 44 columns is rejected when lno equals ImportLine. Other rows
+                // must at least hold column 21, the last one the code indexes.
+                if ((line.Count < 44
+                    && lno == objDM.ImportLine) || line.Count <= (int)eCustomer.Cus_MMail)
                 {
                     //引数不正エラー
                     string Msg = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count)
