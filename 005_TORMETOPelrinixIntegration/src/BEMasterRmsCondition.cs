@@ -785,7 +785,10 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 // Undefined numbers fall back to the sentinel, which is then rejected together
-                // with an explicit sentinel value, so one message covers both cases.
+                // with an explicit sentinel value, so one message covers both cases. The sentinel
+                // on a field never set leaves it unset.
+                if (value == (Int16)FractionRoundType.NoneSpecified && this.KingakuHasuOperator == 0)
+                    return;
                 FractionRoundType newtarget = FractionRoundType.NoneSpecified;
                 if (Enum.IsDefined(typeof(FractionRoundType), (Int32)value))
                 {
@@ -830,7 +833,10 @@ namespace TORMETO.Pelrinix.Integration
             }
             set
             {
-                // An undefined number and an explicit "none" end up in the same rejection below.
+                // An undefined number and an explicit "none" end up in the same rejection below,
+                // except that "none" on a field never set leaves it unset.
+                if (value == (Int16)TaxRoundType.NoneSpecified && this.SyohizeiHasuOperator == 0)
+                    return;
                 TaxRoundType newTarget = TaxRoundType.NoneSpecified;
                 if (Enum.IsDefined(typeof(TaxRoundType), (Int32)value))
                 {
@@ -912,7 +918,9 @@ namespace TORMETO.Pelrinix.Integration
             {
                 // Undefined numbers become NONE. Both NONE and OTHER are refused here even though
                 // OTHER is a defined value, so neither can be used as a search value through this
-                // property.
+                // property. NONE on a field never set leaves it unset.
+                if (value == (Int16)PaymentType.None && this.ShiharaiSyubetsu1Operator == 0)
+                    return;
                 PaymentType newtarget = PaymentType.None;
                 if (Enum.IsDefined(typeof(PaymentType), (Int32)value))
                 {

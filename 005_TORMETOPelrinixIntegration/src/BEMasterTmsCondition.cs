@@ -858,7 +858,9 @@ namespace TORMETO.Pelrinix.Integration
                 // An undefined number is first mapped to 変更しない, and 変更しない is then rejected. This
                 // means one check throws both for out-of-range values and for an explicit 変更しない.
                 // 変更しない stays possible only as the initial state, where KingakuHasuOperator is
-                // still NotSet.
+                // still NotSet, and assigning it to a field never set leaves the field unset.
+                if (value == (short)FractionRoundType.NoneSpecified && this.KingakuHasuOperator == WhereQueryOperator.None)
+                    return;
                 FractionRoundType v = FractionRoundType.NoneSpecified;
                 if (Enum.IsDefined(typeof(FractionRoundType), (int)value))
                     v = (FractionRoundType)value;
@@ -901,7 +903,10 @@ namespace TORMETO.Pelrinix.Integration
             set
             {
                 // Same rule as 金額端数: an undefined number and an explicit 変更しない both throw. The
-                // field starts as 変更しない with SyohizeiHasuOperator still NotSet.
+                // field starts as 変更しない with SyohizeiHasuOperator still NotSet, and assigning
+                // 変更しない to a field never set leaves it unset.
+                if (value == (short)TaxRoundType.NoneSpecified && this.SyohizeiHasuOperator == WhereQueryOperator.None)
+                    return;
                 TaxRoundType v = TaxRoundType.NoneSpecified;
                 if (Enum.IsDefined(typeof(TaxRoundType), (int)value))
                     v = (TaxRoundType)value;
