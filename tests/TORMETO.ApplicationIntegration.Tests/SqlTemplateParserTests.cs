@@ -29,6 +29,10 @@ namespace TORMETO.ApplicationIntegration.Tests
             Assert.Equal(SqlTemplateIoType.Write, update.IoType);
             Assert.Equal(new[] { "Tanka" }, update.ReadingTables);
             Assert.Equal(new[] { "Syohin" }, update.WritingTables);
+
+            // "--" inside a string literal starts no comment.
+            var literal = Parse("SELECT Code FROM Syohin WHERE Mei = '--' AND Code IN (SELECT Code FROM Tanka) -- 商品名");
+            Assert.Equal(new[] { "Syohin", "Tanka" }, literal.ReadingTables);
         }
 
         [Theory]
