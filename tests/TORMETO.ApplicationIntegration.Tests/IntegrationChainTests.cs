@@ -107,5 +107,24 @@ namespace TORMETO.ApplicationIntegration.Tests
                 Assert.Contains("API ライセンスキー", logOn.ErrorMessage);
             });
         }
+
+        [Fact]
+        public void AppIdWithoutEditionDropsTheEditionSetBefore()
+        {
+            var factory = new IntegrationFactory { AppId = "Pelrinix.API" };
+            factory.AppId = "Pelrinix";
+            try
+            {
+                var app = factory.CreateApplication();
+                app.UserId = "hsuser";
+                app.Password = "hspass";
+                Assert.Equal(IntegratedStatus.Success, app.LogOnSystem().Status);
+                app.Close();
+            }
+            finally
+            {
+                factory.ShutDownHost();
+            }
+        }
     }
 }
