@@ -83,6 +83,11 @@ namespace TORMETO.BaseFramework.Tests
                 Assert.True(file.ReadValues(values));
                 Assert.Equal(new object[] { "[Hash]", null, null }, values);
                 Assert.False(file.ReadValues(values));
+
+                // Read again from the first row, past the schema.
+                file.SeekToBegin();
+                Assert.True(file.ReadValues(values));
+                Assert.Equal(new object[] { "a\tb\\[c]", true, new DateTime(2024, 3, 15, 9, 30, 5) }, values);
             }
 
             File.WriteAllText(path, File.ReadAllText(path).Replace("Customer", "Supplier"), new System.Text.UTF8Encoding(true));
