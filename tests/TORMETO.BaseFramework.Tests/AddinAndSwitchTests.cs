@@ -52,6 +52,20 @@ namespace TORMETO.BaseFramework.Tests
         }
 
         [Fact]
+        public void AddinPackageHomePathMayEndWithSeparator()
+        {
+            string home = Path.Combine(m_Dir, "home");
+            Directory.CreateDirectory(Path.Combine(home, "Config"));
+            File.WriteAllText(Path.Combine(home, "Config", "a.xml"), "<a/>");
+
+            string package = Path.Combine(m_Dir, "Sales.zip");
+            new AddinZipPackage("Sales").Compress(home + Path.DirectorySeparatorChar, package);
+            new AddinZipPackage("Sales").Decompress(package, m_Dir);
+
+            Assert.Equal("<a/>", File.ReadAllText(Path.Combine(m_Dir, "Sales", "Config", "a.xml")));
+        }
+
+        [Fact]
         public void AddinPackageEntryOutsideTheHomeFolderIsRefused()
         {
             string package = Path.Combine(m_Dir, "evil.zip");
