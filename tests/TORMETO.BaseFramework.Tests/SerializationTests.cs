@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using Xunit;
 
@@ -92,6 +93,26 @@ namespace TORMETO.BaseFramework.Tests
 
             File.WriteAllText(path, File.ReadAllText(path).Replace("Customer", "Supplier"), new System.Text.UTF8Encoding(true));
             Assert.False(DbBackupFile.ValidateDataHash(path));
+        }
+
+        [Fact]
+        public void RangeExceptionKeepsItsBoundsThroughBinarySerialization()
+        {
+            TormetoBERangeException<int> copy = RoundTrip(new TormetoBERangeException<int>("数量", "範囲外です。", null, 1, null));
+            Assert.Equal(1, copy.MinValue);
+            Assert.Null(copy.MaxValue);
+            Assert.Equal("数量", copy.Target);
+        }
+
+        private static T RoundTrip<T>(T value)
+        {
+            using (MemoryStream stream = new MemoryStream())
+            {
+                BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Serialize(stream, value);
+                stream.Position = 0;
+                return (T)formatter.Deserialize(stream);
+            }
         }
     }
 }
