@@ -104,6 +104,20 @@ namespace TORMETO.BaseFramework.Tests
             Assert.Equal("数量", copy.Target);
         }
 
+        [Fact]
+        public void AccountCloneKeepsPasswordAfterCloneAndSerialization()
+        {
+            IntegrationAccount account = new IntegrationAccount { UserId = "user" };
+            foreach (char ch in "pw")
+            {
+                account.SecurePassword.AppendChar(ch);
+            }
+            account.SecurePassword.MakeReadOnly();
+
+            Assert.Equal("pw", ((IntegrationAccount)((IntegrationAccount)account.Clone()).Clone()).Password);
+            Assert.Equal("user", ((IntegrationAccount)RoundTrip(account).Clone()).UserId);
+        }
+
         private static T RoundTrip<T>(T value)
         {
             using (MemoryStream stream = new MemoryStream())
