@@ -113,6 +113,22 @@ namespace TORMETO.BaseFramework.Tests
         }
     }
 
+    public class CallerIdTests
+    {
+        [Fact]
+        public void ValuesWithSemicolonsReadBackAsSetAndAsParsed()
+        {
+            CallerIdSettings settings = new CallerIdSettings();
+            settings["A"] = "x;y";
+            settings["B"] = "p;;q";
+            Assert.Equal("x;y", settings["A"]);
+
+            CallerIdSettings parsed = CallerIdSettings.Parse(settings.ToString());
+            Assert.Equal("x;y", parsed["A"]);
+            Assert.Equal("p;;q", parsed["B"]);
+        }
+    }
+
     public class SettingsTests
     {
         [Fact]
