@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -229,6 +230,31 @@ namespace TORMETO.BaseFramework.Tests
         public IntDate Date { get; set; }
 
         public IntTime Time { get; set; }
+    }
+
+    [Serializable]
+    public class ItemsEntity : BusinessEntityBase
+    {
+        public string[] Items;
+
+        public Dictionary<string, string> Map = new Dictionary<string, string>();
+    }
+
+    public class EntityBaseTests
+    {
+        [Fact]
+        public void NullItemsCountInEqualsAndAreKeptByClone()
+        {
+            ItemsEntity withNull = new ItemsEntity { Items = new string[] { null } };
+            ItemsEntity withValue = new ItemsEntity { Items = new[] { "x" } };
+            Assert.False(withNull.Equals(withValue));
+            Assert.False(withValue.Equals(withNull));
+
+            withNull.Map.Add("k", null);
+            ItemsEntity copy = (ItemsEntity)withNull.Clone();
+            Assert.Null(copy.Map["k"]);
+            Assert.Equal(withNull, copy);
+        }
     }
 
     public class HolidayTests
