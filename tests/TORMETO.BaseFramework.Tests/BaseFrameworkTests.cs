@@ -187,6 +187,53 @@ namespace TORMETO.BaseFramework.Tests
         }
 
         [Fact]
+        public void UserSettingsAreReadPerAppIdAndServerTypeFallsBackToTheMainFile()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "appconfig-" + Guid.NewGuid().ToString("N"));
+            string appA = "Test" + Guid.NewGuid().ToString("N");
+            string appB = "Test" + Guid.NewGuid().ToString("N");
+            string current = Environment.CurrentDirectory;
+            try
+            {
+                // The user file of appA is also the original-alias file; it holds no server type.
+                WriteEntries(Path.Combine(dir, ApplicationConfigReader.FileName), "ProgramEnvironment", "AppId", appA, "AppAlias", "SQL", "AppAliasOverride", "True");
+                WriteEntries(Path.Combine(dir, ApplicationConfigReader.FileName), "ServerAccess", "DatabaseServerType", "SaaS");
+                WriteEntries(Path.Combine(Tool.GetCustomAppDataPath(appA, Environment.SpecialFolder.CommonApplicationData), "@SQL", ApplicationConfigReader.FileName), "ServerAccess", "DatabaseLogin", "loginA");
+                WriteEntries(Path.Combine(Tool.GetCustomAppDataPath(appB, Environment.SpecialFolder.CommonApplicationData), "@SQL", ApplicationConfigReader.FileName), "ServerAccess", "DatabaseLogin", "loginB");
+                Environment.CurrentDirectory = dir;
+                ApplicationConfigReader.ClearCache(false);
+
+                using (ApplicationConfigReader readerA = ApplicationConfigReader.FromServerWithUserSettings(appA, false))
+                using (ApplicationConfigReader readerB = ApplicationConfigReader.FromServerWithUserSettings(appB, false))
+                {
+                    Assert.Equal("loginA", readerA.DatabaseLogin);
+                    Assert.Equal("loginB", readerB.DatabaseLogin);
+                    Assert.Equal(DatabaseServerType.SaaS, readerA.DatabaseServerType);
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+                ApplicationConfigReader.ClearCache(false);
+                Directory.Delete(dir, true);
+                Tool.DeleteDirectory(Tool.GetCustomAppDataPath(appA, Environment.SpecialFolder.CommonApplicationData), true);
+                Tool.DeleteDirectory(Tool.GetCustomAppDataPath(appB, Environment.SpecialFolder.CommonApplicationData), true);
+            }
+        }
+
+        private static void WriteEntries(string path, string section, params string[] entriesAndValues)
+        {
+            using (ProfileSettings settings = new ProfileSettings(path))
+            {
+                for (int i = 0; i < entriesAndValues.Length; i += 2)
+                {
+                    settings.Sections[section].Entries[entriesAndValues[i]].SetString(entriesAndValues[i + 1]);
+                }
+                settings.Save();
+            }
+        }
+
+        [Fact]
         public void ApplicationConfigIsReadFromCurrentDirectoryAndPasswordDecoded()
         {
             string dir = Path.Combine(Path.GetTempPath(), "appconfig-" + Guid.NewGuid().ToString("N"));
