@@ -411,6 +411,36 @@ namespace TORMETO.BaseFramework.Tests
         }
 
         [Fact]
+        public void MonthDayAndValueOverExclusiveMinimumPassAndOverlongIntegerFails()
+        {
+            TextItemSchema monthDay = new TextItemSchema("締日", TextItemType.String);
+            monthDay.Validators.Add(new DateValidator(false, true, true));
+            TextItemSchema rate = new TextItemSchema("掛率", TextItemType.Money);
+            NumericValidator overTen = new NumericValidator();
+            overTen.SetMinValue(10, false);
+            overTen.SetMaxValue(100, true);
+            rate.Validators.Add(overTen);
+            TextItemSchema amount = new TextItemSchema("金額", TextItemType.Money);
+            NumericValidator upTo1000 = new NumericValidator();
+            upTo1000.SetMinValue(0, true);
+            upTo1000.SetMaxValue(1000, true);
+            amount.Validators.Add(upTo1000);
+
+            Assert.True(new TextItem(monthDay, "00000315").ValidateText());
+            Assert.True(new TextItem(rate, "10.5").ValidateText());
+            Assert.False(new TextItem(rate, "10").ValidateText());
+            Assert.False(new TextItem(amount, "9999999999999999999").ValidateText());
+        }
+
+        [Fact]
+        public void TimeWithoutSecondsIsWrittenWithTwoDigitMinutes()
+        {
+            TextItem time = new TextItem(new TextItemSchema("時刻", TextItemType.Time), null);
+            time.ConvertFromIntTime((IntTime)90500);
+            Assert.Equal("9:05", time.Text);
+        }
+
+        [Fact]
         public void WriterCombinesHeaderAndEscapedItemsInColumnOrder()
         {
             TextFileWriter writer = new TextFileWriter();
