@@ -41,9 +41,9 @@ namespace HSConv
         {
             if (strType == "0")
             {
-                // This field also goes through the whole-number path in mode "0", the same as the
-                // count fields.
-                this.objDM.HbOdds.Sho.dCalcKeisu = C_Util.ToIntDef(strValue, 0);
+                // In mode "0" the coefficient is converted as a real number so that its fractional
+                // part is kept.
+                this.objDM.HbOdds.Sho.dCalcKeisu = C_Util.ToDoubleDef(strValue, 0);
             }
             else
             {

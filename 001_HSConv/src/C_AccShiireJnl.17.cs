@@ -88,11 +88,11 @@ namespace HSConv
         /// <param name="meiNo">明細番号</param>
         private void pdCalcKeisu(string strValue, string strType, int meiNo)
         {
-            // The coefficient also goes through ToIntDef, so in numeric mode only whole-number
-            // text converts, and anything else falls back to 0.
+            // In numeric mode the coefficient is converted as a real number, so its fractional
+            // part is kept, and text that does not convert falls back to 0.
             if (strType == "0")
             {
-                objDM.HbOdds.Shiden.Mei(meiNo).dCalcKeisu = Util.C_Util.ToIntDef(strValue, 0);
+                objDM.HbOdds.Shiden.Mei(meiNo).dCalcKeisu = Util.C_Util.ToDoubleDef(strValue, 0);
             }
             else
             {
