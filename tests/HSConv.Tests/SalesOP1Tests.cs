@@ -60,6 +60,18 @@ namespace HSConv.Tests
         }
 
         [Fact]
+        public void ADepartmentListedForTwoStoresIsImportedWithTheLaterTaxData()
+        {
+            var w = new Op1Dir();
+            w.Put("BM20240501.CSV",
+                WorkDir.Q("00001", "0001", "12", "食品", "ｼｮｸﾋﾝ", "2024/05/01 10:00:00", "0", "", "0", "1", "1", "0", "8", "1"),
+                WorkDir.Q("00001", "0002", "12", "食品", "ｼｮｸﾋﾝ", "2024/05/01 10:00:00", "0", "", "0", "1", "1", "0", "10", "0"));
+
+            Assert.Contains("取込完了 新規：1件  更新：1件", w.Run());
+            Assert.Equal("10", w.Scalar("SELECT taxrate FROM ChgGenre WHERE hsdiv = 12"));
+        }
+
+        [Fact]
         public void SuppliersAreAddedThenUpdated()
         {
             var w = new Op1Dir();
