@@ -239,5 +239,23 @@ namespace HSConv.Tests
             uri.GetFirst();
             Assert.Equal("490000000001", (object)uri.Mei(1).strSho);
         }
+
+        [Fact]
+        public void ANumericQuantityCoefficientKeepsItsFraction()
+        {
+            var w = new Op1Dir();
+            // SD column 80 fills the detail's quantity calculation coefficient as a number.
+            w.Sql("INSERT INTO D_HS VALUES(6,'dCalcKeisu','0','1','1'); UPDATE D_BC SET assigned_nos = '6' WHERE uno = 81;");
+            AddMasters(w.Open());
+
+            w.Put("SD20240501.CSV", WorkDir.Sd(3, "13", 4, "0", 8, "1", 11, "7"),
+                WorkDir.Sd(3, "13", 4, "1", 8, "1", 24, "490000000001", 25, "りんご", 38, "100", 39, "2", 40, "200", 48, "60", 49, "0", 80, "1.5"));
+            Assert.Contains("売上伝票 取込 新規：1件  更新：0件", w.Run());
+
+            Uriden uri = w.Open().Uriden;
+            uri.SetJokenDumBuf("00012405010013", 1);
+            uri.GetFirst();
+            Assert.Equal(1.5, (object)uri.Mei(1).dCalcKeisu);
+        }
     }
 }
