@@ -87,10 +87,8 @@ namespace HSConv
         /// <returns>結果</returns>
         public bool BCToHS(bool bJnl)
         {
-            // Only the last shop's result survives in errflg. An earlier failing shop is
-            // overwritten by a later successful one, so the return value reflects the final shop
-            // only.
             bool errflg = false;
+            bool errflgAll = false;
 
             objLog.Write(bJnl ? "◇◇明細 SYLALIX → 販売管理ソフトへの変換開始◇◇" : "◇◇マスタ SYLALIX → 販売管理ソフトへの変換開始◇◇", 0);
 
@@ -118,10 +116,12 @@ namespace HSConv
                     }
                     catch (Exception ex)
                     {
-                        // An exception for one shop is logged and the loop moves on to the next
-                        // shop. errflg keeps its previous value in that case.
+                        // An exception for one shop is logged, the shop counts as failed and the
+                        // loop moves on to the next shop.
                         objLog.Write(string.Format("エラーが発生しました。[{0}]", ex.Message), 2);
+                        errflg = true;
                     }
+                    errflgAll |= errflg;
                     // The saved journal error position is cleared only after a journal run for
                     // that shop reports no error, so an interrupted file stays marked until a
                     // later run gets through it.
@@ -147,7 +147,8 @@ namespace HSConv
             MoveEmptyFile(strDir);
             objLog.Write(bJnl ? "◆◆明細 SYLALIX → 販売管理ソフトへの変換終了◆◆" : "◆◆マスタ SYLALIX → 販売管理ソフトへの変換終了◆◆", 0);
 
-            return !errflg;
+            // Fails when any shop's ImportSelectFile failed.
+            return !(errflg || errflgAll);
         }
 
         /// <summary>
@@ -588,11 +589,11 @@ namespace HSConv
             }
 
             // Only kinds whose direction is "1" (sales system to register) are exported. Each
-            // assignment overwrites isErr, so only the last executed export decides the result.
-            if ((string)objDM.HtMstDirection["SI"] == "1") isErr = objSuppriler.getMstSiire(tenpo);
-            if ((string)objDM.HtMstDirection["MM"] == "1") isErr = (objCustomer.getMstTokui(tenpo));
-            if ((string)objDM.HtMstDirection["TM"] == "1") isErr = (objShipTo.getMstNounyu(tenpo));
-            if ((string)objDM.HtMstDirection["GM"] == "1") isErr = (objGoods.getMstShohin(tenpo));
+            // export returns true when it exported its rows, so any false one fails the whole run.
+            if ((string)objDM.HtMstDirection["SI"] == "1") isErr |= !objSuppriler.getMstSiire(tenpo);
+            if ((string)objDM.HtMstDirection["MM"] == "1") isErr |= !(objCustomer.getMstTokui(tenpo));
+            if ((string)objDM.HtMstDirection["TM"] == "1") isErr |= !(objShipTo.getMstNounyu(tenpo));
+            if ((string)objDM.HtMstDirection["GM"] == "1") isErr |= !(objGoods.getMstShohin(tenpo));
 
             objLog.Write("◆◆マスタ 販売管理ソフト → SYLALIXへの変換終了◆◆", 0);
 
