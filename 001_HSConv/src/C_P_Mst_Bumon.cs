@@ -185,10 +185,9 @@ namespace HSConv
                     {
                         string sTaxRate = line[12] as string;
                         string sTaxFlag = line[13] as string;
-                        // The key is the raw code column, and Dictionary.Add throws on a repeated
-                        // key. A second row with the same department code therefore reaches the
-                        // outer catch and ends the whole import.
-                        arrUpdTbl.Add(sBumonCD, new UpdTblData(sTaxRate, sTaxFlag));
+                        // The key is the raw code column. A later row with the same department
+                        // code replaces the earlier entry.
+                        arrUpdTbl[sBumonCD] = new UpdTblData(sTaxRate, sTaxFlag);
                     }
 
                     BumonCode = "";
