@@ -40,7 +40,7 @@ namespace TORMETO.AutoBackup
                 {
                     try
                     {
-                        using (FileStream fs = new FileStream(fileName, FileMode.Open))
+                        using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                         {
                             XmlSerializer serializer = new XmlSerializer(typeof(BEAutoBackupTaskCondition));
                             condition = serializer.Deserialize(fs) as BEAutoBackupTaskCondition;
