@@ -360,7 +360,7 @@ namespace TORMETO.AutoBackup
 
         /// <summary>
         /// An empty or null password skips the length check entirely, so only a non-empty password
-        /// is limited by the literal 20 given to CheckLength, not by SmtpPasswordLength (128).
+        /// is limited by SmtpPasswordLength (128).
         /// </summary>
         public static bool ValidateSmtpPassword(string smtpPassword, bool throwOnError, object tag)
         {
@@ -370,7 +370,7 @@ namespace TORMETO.AutoBackup
                 {
                     if(!string.IsNullOrEmpty(smtpPassword))
 	                {
-                        EntityValidator.CheckLength(smtpPassword, 20, SmtpPasswordCaption, tag);
+                        EntityValidator.CheckLength(smtpPassword, SmtpPasswordLength, SmtpPasswordCaption, tag);
 	                }
                 });
 
