@@ -257,7 +257,7 @@ namespace TORMETO.BaseFramework
             {
                 if (appUserLevel.HasValue)
                 {
-                    BECommonAppSystemUser.ValidateAppUserLevel(appUserLevel.Value, throwOnError, tag);
+                    BECommonAppSystemUser.ValidateAppUserLevel(appUserLevel.Value, true, tag);
                 }
             });
         }
@@ -275,7 +275,7 @@ namespace TORMETO.BaseFramework
             {
                 if (accountUse.HasValue)
                 {
-                    BECommonAppSystemUser.ValidateAccountUse(accountUse.Value, throwOnError, tag);
+                    BECommonAppSystemUser.ValidateAccountUse(accountUse.Value, true, tag);
                 }
             });
         }
