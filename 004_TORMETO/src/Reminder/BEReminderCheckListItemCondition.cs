@@ -116,10 +116,13 @@ namespace TORMETO.Reminder
 
             try
             {
-                // This uses BEReminderTask's ID rule, not this class's ValidateTaskId. A condition
-                // built only from TaskIdCollection still has TaskId 0 and is checked against that
-                // value.
-                BEReminderTask.ValidateId(this.TaskId, true, this.TaskId);
+                // This uses BEReminderTask's ID rule, not this class's ValidateTaskId. The single
+                // id is checked only when the condition filters by TaskId rather than by
+                // TaskIdCollection.
+                if (this.TaskIdOperator != WhereQueryOperator.CollectionEqual)
+                {
+                    BEReminderTask.ValidateId(this.TaskId, true, this.TaskId);
+                }
             }
             catch (TormetoBEException ex)
             {

@@ -113,13 +113,14 @@ namespace TORMETO.Reminder
 			return ValidateItemHelper(throwOnError, () =>
 			{
 				// The single value is checked only for Equals and NotEquals; the list only for the
-				// NotEqualsAny and NotEqualsAll cases listed here.
+				// collection cases listed here.
 				switch (taskIdOperator)
 				{
 					case WhereQueryOperator.Equal:
 					case WhereQueryOperator.NotEqual:
 						BEReminderTask.ValidateId(taskId, true, tag);
 						break;
+					case WhereQueryOperator.CollectionEqual:
 					case WhereQueryOperator.CollectionNotEqual:
 						EntityValidator.CheckNull(taskIdCollection, TaskIdCollectionCaption, tag);
 						// The list must contain at least one ID, and every ID in it must pass the
@@ -129,8 +130,7 @@ namespace TORMETO.Reminder
 						break;
 					case WhereQueryOperator.None:
 						break;
-					// Any operator not listed, including EqualsAny set by TaskIdCollection, is
-					// rejected with an exception.
+					// Any operator not listed is rejected with an exception.
 					default:
 						throw new TormetoBEException(TaskIdOperatorCaption, "タスクID条件指定の値が誤っています。", tag);
 				}
