@@ -468,9 +468,12 @@ namespace TORMETO.Reminder
 			try
 			{
 				// Only TaskId is checked, and the check goes through BEReminderTask's rule rather
-				// than this class's own ValidateTaskId. A condition with the default TaskId of 0
-				// may therefore be reported invalid even when it is filtering on something else.
-				BEReminderTask.ValidateId(this.TaskId, true, this.TaskId);
+				// than this class's own ValidateTaskId. A TaskId left at 0 is not checked, so the
+				// condition may filter on something else.
+				if (this.TaskId != 0)
+				{
+					BEReminderTask.ValidateId(this.TaskId, true, this.TaskId);
+				}
 			}
 			catch (TormetoBEException ex)
 			{

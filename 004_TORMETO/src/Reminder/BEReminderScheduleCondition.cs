@@ -173,8 +173,12 @@ namespace TORMETO.Reminder
             try
             {
                 // This calls BEReminderTask's ID rule rather than this class's own ValidateId, so
-                // a change to that rule changes the result here.
-                BEReminderTask.ValidateId(this.Id, true, this.Id);
+                // a change to that rule changes the result here. An Id left at 0 is not checked, so
+                // the search may use IdCollection or another field.
+                if (this.Id != 0)
+                {
+                    BEReminderTask.ValidateId(this.Id, true, this.Id);
+                }
             }
             catch (TormetoBEException e)
             {

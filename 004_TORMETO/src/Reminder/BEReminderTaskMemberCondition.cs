@@ -177,10 +177,9 @@ namespace TORMETO.Reminder
 			StringBuilder errorMsg = new StringBuilder();
 			this.m_InvalidMessage = string.Empty;
 
-			// Validation uses the task entity's ID rule, not ValidateTaskId in this class, and
-			// runs even when TaskIdOperator is Invalid, so a filter with no task set has TaskId 0
-			// checked.
-			try { BEReminderTask.ValidateId(this.TaskId, true, this.TaskId); }
+			// Validation uses the task entity's ID rule, not ValidateTaskId in this class. A TaskId
+			// left at 0 is not checked, so the filter may use TaskIdCollection or another field.
+			try { if (this.TaskId != 0) BEReminderTask.ValidateId(this.TaskId, true, this.TaskId); }
 			catch (TormetoBEException ex) { errorMsg.AppendLine(ex.Message); }
 
 			if (errorMsg.Length > 0)
