@@ -34,13 +34,13 @@ namespace HSConv
                     MessageBox.Show("ログファイルの作成またはオープンに失敗しました", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     // The log is nulled so HSConvMain_FormClosed returns without writing to a file
                     // that failed to open.
-                    this.objLog = (C_LogOutPut)null;
+                    this.objLog = null;
                     this.Close();
                 }
                 else
                 {
                     System.Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-                    this.objLog.Write(string.Format("********* HSConv.exe 起動 {0}", (object)version), 0);
+                    this.objLog.Write(string.Format("********* HSConv.exe 起動 {0}", version), 0);
                     // EList is created only after the log opens and is cleared at the start of
                     // each F10 run.
                     this.objDM.EList = new List<string>();
@@ -137,12 +137,12 @@ namespace HSConv
                     // CngStatus has them disabled during work.
                     if (!this.F1.Visible || !this.F1.Enabled)
                         break;
-                    this.F1_Click(sender, (EventArgs)e);
+                    this.F1_Click(sender, e);
                     break;
                 case Keys.F10:
                     if (!this.F10.Visible || !this.F10.Enabled)
                         break;
-                    this.F10_Click(sender, (EventArgs)e);
+                    this.F10_Click(sender, e);
                     break;
             }
         }
@@ -305,114 +305,114 @@ namespace HSConv
             if(this.objDM.IniMasterDirection == 0)
             {
                 if (this.objDM.IniBM == "")
-                    this.objDM.HtMstDirection.Add((object)"BM", (object)"0");
+                    this.objDM.HtMstDirection.Add("BM", "0");
                 else if (this.objDM.IniBM == "0")
-                    this.objDM.HtMstDirection.Add((object)"BM", (object)"0");
+                    this.objDM.HtMstDirection.Add("BM", "0");
                 else if (this.objDM.IniBM == "1")
-                    this.objDM.HtMstDirection.Add((object)"BM", (object)"1");
+                    this.objDM.HtMstDirection.Add("BM", "1");
                 else if (this.objDM.IniBM == "2")
-                    this.objDM.HtMstDirection.Add((object)"BM", (object)"");
+                    this.objDM.HtMstDirection.Add("BM", "");
 
                 if (this.objDM.IniSI == "")
-                    this.objDM.HtMstDirection.Add((object)"SI", (object)"0");
+                    this.objDM.HtMstDirection.Add("SI", "0");
                 else if (this.objDM.IniSI == "0")
-                    this.objDM.HtMstDirection.Add((object)"SI", (object)"0");
+                    this.objDM.HtMstDirection.Add("SI", "0");
                 else if (this.objDM.IniSI == "1")
-                    this.objDM.HtMstDirection.Add((object)"SI", (object)"1");
+                    this.objDM.HtMstDirection.Add("SI", "1");
                 else if (this.objDM.IniSI == "2")
-                    this.objDM.HtMstDirection.Add((object)"SI", (object)"");
+                    this.objDM.HtMstDirection.Add("SI", "");
 
                 if (this.objDM.IniSM == "")
-                    this.objDM.HtMstDirection.Add((object)"SM", (object)"0");
+                    this.objDM.HtMstDirection.Add("SM", "0");
                 else if (this.objDM.IniSM == "0")
-                    this.objDM.HtMstDirection.Add((object)"SM", (object)"0");
+                    this.objDM.HtMstDirection.Add("SM", "0");
                 else if (this.objDM.IniSM == "1")
-                    this.objDM.HtMstDirection.Add((object)"SM", (object)"1");
+                    this.objDM.HtMstDirection.Add("SM", "1");
                 else if (this.objDM.IniSM == "2")
-                    this.objDM.HtMstDirection.Add((object)"SM", (object)"");
+                    this.objDM.HtMstDirection.Add("SM", "");
 
                 if (this.objDM.IniMM == "")
-                    this.objDM.HtMstDirection.Add((object)"MM", (object)"0");
+                    this.objDM.HtMstDirection.Add("MM", "0");
                 else if (this.objDM.IniMM == "0")
-                    this.objDM.HtMstDirection.Add((object)"MM", (object)"0");
+                    this.objDM.HtMstDirection.Add("MM", "0");
                 else if (this.objDM.IniMM == "1")
-                    this.objDM.HtMstDirection.Add((object)"MM", (object)"1");
+                    this.objDM.HtMstDirection.Add("MM", "1");
                 else if (this.objDM.IniMM == "2")
-                    this.objDM.HtMstDirection.Add((object)"MM", (object)"");
+                    this.objDM.HtMstDirection.Add("MM", "");
 
                 if (this.objDM.IniTM == "")
-                    this.objDM.HtMstDirection.Add((object)"TM", (object)"0");
+                    this.objDM.HtMstDirection.Add("TM", "0");
                 else if (this.objDM.IniTM == "0")
-                    this.objDM.HtMstDirection.Add((object)"TM", (object)"0");
+                    this.objDM.HtMstDirection.Add("TM", "0");
                 else if (this.objDM.IniTM == "1")
-                    this.objDM.HtMstDirection.Add((object)"TM", (object)"1");
+                    this.objDM.HtMstDirection.Add("TM", "1");
                 else if (this.objDM.IniTM == "2")
-                    this.objDM.HtMstDirection.Add((object)"TM", (object)"");
+                    this.objDM.HtMstDirection.Add("TM", "");
 
                 if (this.objDM.IniGM == "")
-                    this.objDM.HtMstDirection.Add((object)"GM", (object)"0");
+                    this.objDM.HtMstDirection.Add("GM", "0");
                 else if (this.objDM.IniGM == "0")
-                    this.objDM.HtMstDirection.Add((object)"GM", (object)"0");
+                    this.objDM.HtMstDirection.Add("GM", "0");
                 else if (this.objDM.IniGM == "1")
-                    this.objDM.HtMstDirection.Add((object)"GM", (object)"1");
+                    this.objDM.HtMstDirection.Add("GM", "1");
                 else if (this.objDM.IniGM == "2")
-                    this.objDM.HtMstDirection.Add((object)"GM", (object)"");
+                    this.objDM.HtMstDirection.Add("GM", "");
             }
             else if (this.objDM.IniMasterDirection == 1)
             {
                 if (this.objDM.IniBM == "")
-                    this.objDM.HtMstDirection.Add((object)"BM", (object)"1");
+                    this.objDM.HtMstDirection.Add("BM", "1");
                 else if (this.objDM.IniBM == "0")
-                    this.objDM.HtMstDirection.Add((object)"BM", (object)"0");
+                    this.objDM.HtMstDirection.Add("BM", "0");
                 else if (this.objDM.IniBM == "1")
-                    this.objDM.HtMstDirection.Add((object)"BM", (object)"1");
+                    this.objDM.HtMstDirection.Add("BM", "1");
                 else if (this.objDM.IniBM == "2")
-                    this.objDM.HtMstDirection.Add((object)"BM", (object)"");
+                    this.objDM.HtMstDirection.Add("BM", "");
 
                 if (this.objDM.IniSI == "")
-                    this.objDM.HtMstDirection.Add((object)"SI", (object)"1");
+                    this.objDM.HtMstDirection.Add("SI", "1");
                 else if (this.objDM.IniSI == "0")
-                    this.objDM.HtMstDirection.Add((object)"SI", (object)"0");
+                    this.objDM.HtMstDirection.Add("SI", "0");
                 else if (this.objDM.IniSI == "1")
-                    this.objDM.HtMstDirection.Add((object)"SI", (object)"1");
+                    this.objDM.HtMstDirection.Add("SI", "1");
                 else if (this.objDM.IniSI == "2")
-                    this.objDM.HtMstDirection.Add((object)"SI", (object)"");
+                    this.objDM.HtMstDirection.Add("SI", "");
 
                 if (this.objDM.IniSM == "")
-                    this.objDM.HtMstDirection.Add((object)"SM", (object)"1");
+                    this.objDM.HtMstDirection.Add("SM", "1");
                 else if (this.objDM.IniSM == "0")
-                    this.objDM.HtMstDirection.Add((object)"SM", (object)"0");
+                    this.objDM.HtMstDirection.Add("SM", "0");
                 else if (this.objDM.IniSM == "1")
-                    this.objDM.HtMstDirection.Add((object)"SM", (object)"1");
+                    this.objDM.HtMstDirection.Add("SM", "1");
                 else if (this.objDM.IniSM == "2")
-                    this.objDM.HtMstDirection.Add((object)"SM", (object)"");
+                    this.objDM.HtMstDirection.Add("SM", "");
 
                 if (this.objDM.IniMM == "")
-                    this.objDM.HtMstDirection.Add((object)"MM", (object)"1");
+                    this.objDM.HtMstDirection.Add("MM", "1");
                 else if (this.objDM.IniMM == "0")
-                    this.objDM.HtMstDirection.Add((object)"MM", (object)"0");
+                    this.objDM.HtMstDirection.Add("MM", "0");
                 else if (this.objDM.IniMM == "1")
-                    this.objDM.HtMstDirection.Add((object)"MM", (object)"1");
+                    this.objDM.HtMstDirection.Add("MM", "1");
                 else if (this.objDM.IniMM == "2")
-                    this.objDM.HtMstDirection.Add((object)"MM", (object)"");
+                    this.objDM.HtMstDirection.Add("MM", "");
 
                 if (this.objDM.IniTM == "")
-                    this.objDM.HtMstDirection.Add((object)"TM", (object)"1");
+                    this.objDM.HtMstDirection.Add("TM", "1");
                 else if (this.objDM.IniTM == "0")
-                    this.objDM.HtMstDirection.Add((object)"TM", (object)"0");
+                    this.objDM.HtMstDirection.Add("TM", "0");
                 else if (this.objDM.IniTM == "1")
-                    this.objDM.HtMstDirection.Add((object)"TM", (object)"1");
+                    this.objDM.HtMstDirection.Add("TM", "1");
                 else if (this.objDM.IniTM == "2")
-                    this.objDM.HtMstDirection.Add((object)"TM", (object)"");
+                    this.objDM.HtMstDirection.Add("TM", "");
 
                 if (this.objDM.IniGM == "")
-                    this.objDM.HtMstDirection.Add((object)"GM", (object)"1");
+                    this.objDM.HtMstDirection.Add("GM", "1");
                 else if (this.objDM.IniGM == "0")
-                    this.objDM.HtMstDirection.Add((object)"GM", (object)"0");
+                    this.objDM.HtMstDirection.Add("GM", "0");
                 else if (this.objDM.IniGM == "1")
-                    this.objDM.HtMstDirection.Add((object)"GM", (object)"1");
+                    this.objDM.HtMstDirection.Add("GM", "1");
                 else if (this.objDM.IniGM == "2")
-                    this.objDM.HtMstDirection.Add((object)"GM", (object)"");
+                    this.objDM.HtMstDirection.Add("GM", "");
             }
             this.objDM.IniDummyStaff = hsIni.getKeystrValue("SONOTA", "DUMMYSTAFF", "0");
             if (hsIni != null)
@@ -523,7 +523,7 @@ namespace HSConv
             // SQLiteDBName is indexed by UseSalesOP, which ReadIni has limited to 0 or 1.
             if (!cSqLiteUtil.ConnectSQLite(this.objDM.CDir + C_Const.SQLiteDBName[this.objDM.IniUsOP]))
             {
-                MessageBox.Show(string.Format("{0} がありません。HSSetで設定を行ってください。", (object)C_Const.SQLiteDBName[this.objDM.IniUsOP]), "エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(string.Format("{0} がありません。HSSetで設定を行ってください。", C_Const.SQLiteDBName[this.objDM.IniUsOP]), "エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Application.Exit();
             }
             else
@@ -531,7 +531,7 @@ namespace HSConv
                 SQLiteDataReader reader = cSqLiteUtil.getRecord("SELECT * FROM CngBmn ORDER BY bc_scode");
                 if (reader == null)
                 {
-                    MessageBox.Show(string.Format("{0}が読み込めませんでした。\r\nSQL:[{1}]", (object)"CngBmn", (object)"SELECT * FROM CngBmn ORDER BY bc_scode"), "エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(string.Format("{0}が読み込めませんでした。\r\nSQL:[{1}]", "CngBmn", "SELECT * FROM CngBmn ORDER BY bc_scode"), "エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     Application.Exit();
                 }
                 else
@@ -549,7 +549,7 @@ namespace HSConv
                     {
                         MessageBox.Show("店舗コードが未設定です。HSSetで店舗設定を行ってください。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         // objLog is nulled, so closing skips the final log line and LogFileClose.
-                        this.objLog = (C_LogOutPut)null;
+                        this.objLog = null;
                         this.Close();
                     }
                     else
@@ -621,7 +621,7 @@ namespace HSConv
                 }
                 catch
                 {
-                    MessageBox.Show((IWin32Window)this, "販管への接続に失敗しました");
+                    MessageBox.Show(this, "販管への接続に失敗しました");
                     return false;
                 }
             }
@@ -764,10 +764,10 @@ namespace HSConv
                 lines = File.ReadAllLines(path, localEncoding);
             // Lines are reversed so the newest entries appear at the top, under the end line added
             // next.
-            List<string> contents = ((IEnumerable<string>)lines).Reverse<string>().ToList<string>();
+            List<string> contents = lines.Reverse().ToList();
             string str = DateTime.Now.ToString("yyyy/MM/dd  HH:mm:ss");
             contents.Insert(0, str + " [INF] ********* HSConv.exe 終了");
-            File.WriteAllLines(path2, (IEnumerable<string>)contents, localEncoding);
+            File.WriteAllLines(path2, contents, localEncoding);
             // Quoted, so that the path reaches Notepad whole (Mono parses the argument string as a shell does).
             System.Diagnostics.Process.Start("Notepad", "\"" + path2 + "\"");
         }
@@ -778,7 +778,7 @@ namespace HSConv
             if (this.objDM.IniUsOP == 0)
                 this.TORMETODisConnect();
             else if (this.objDM.IniUsOP == 1)
-                this.objDM.HbOdds = (HBODDSLib.Application)null;
+                this.objDM.HbOdds = null;
         }
 
         private void getCsvRenban(C_INIFileClass hsIni)
