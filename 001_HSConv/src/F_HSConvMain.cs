@@ -28,8 +28,7 @@ namespace HSConv
                 // The LOG folder is created on every launch, and AutoResultDisp writes into it.
                 string s = this.objDM.CDir + "\\LOG";
                 Directory.CreateDirectory(s);
-                bool flag = this.objLog.LogFileOpen(s + "\\HSConv.log");
-                if (!flag)
+                if (!this.objLog.LogFileOpen(s + "\\HSConv.log"))
                 {
                     MessageBox.Show("ログファイルの作成またはオープンに失敗しました", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     // The log is nulled so HSConvMain_FormClosed returns without writing to a file
@@ -264,14 +263,10 @@ namespace HSConv
             this.objDM.IniBumonMst = hsIni.getKeyintValue("kihon", "BUMONMST", 1);
             // Each detail flag is true only when the value is exactly 1, which is also the
             // default.
-            int uriageMeisai = hsIni.getKeyintValue("kihon", "URIAGEMEISAI", 1);
-            this.objDM.IniURIAGEMEISAI = uriageMeisai == 1;
-            int siireMeisai = hsIni.getKeyintValue("kihon", "SIIREMEISAI", 1);
-            this.objDM.IniSIIREMEISAI = siireMeisai == 1;
-            int nyukinMeisai = hsIni.getKeyintValue("kihon", "NYUKINMEISAI", 1);
-            this.objDM.IniNYUKINMEISAI = nyukinMeisai == 1;
-            int furikaeMeisai = hsIni.getKeyintValue("kihon", "FURIKAEMEISAI", 1);
-            this.objDM.IniFURIKAEMEISAI = furikaeMeisai == 1;
+            this.objDM.IniURIAGEMEISAI = hsIni.getKeyintValue("kihon", "URIAGEMEISAI", 1) == 1;
+            this.objDM.IniSIIREMEISAI = hsIni.getKeyintValue("kihon", "SIIREMEISAI", 1) == 1;
+            this.objDM.IniNYUKINMEISAI = hsIni.getKeyintValue("kihon", "NYUKINMEISAI", 1) == 1;
+            this.objDM.IniFURIKAEMEISAI = hsIni.getKeyintValue("kihon", "FURIKAEMEISAI", 1) == 1;
             this.objDM.IniAppID = hsIni.getKeystrValue("TORMETO", "AppID", "");
             this.objDM.IniDataArea = hsIni.getKeystrValue("TORMETO", "DataArea", "");
             this.objDM.IniUser_Name = hsIni.getKeystrValue("TORMETO", "User_Name", "");
@@ -540,8 +535,7 @@ namespace HSConv
                     int shopNo = 0;
                     while (reader.Read())
                     {
-                        string str = reader["bc_scode"].ToString().Trim();
-                        this.objDM.AddShopCD(++shopNo, str);
+                        this.objDM.AddShopCD(++shopNo, reader["bc_scode"].ToString().Trim());
                     }
                     reader.Close();
                     cSqLiteUtil.CloseSQLite();
@@ -765,8 +759,7 @@ namespace HSConv
             // Lines are reversed so the newest entries appear at the top, under the end line added
             // next.
             List<string> contents = lines.Reverse().ToList();
-            string str = DateTime.Now.ToString("yyyy/MM/dd  HH:mm:ss");
-            contents.Insert(0, str + " [INF] ********* HSConv.exe 終了");
+            contents.Insert(0, DateTime.Now.ToString("yyyy/MM/dd  HH:mm:ss") + " [INF] ********* HSConv.exe 終了");
             File.WriteAllLines(path2, contents, localEncoding);
             // Quoted, so that the path reaches Notepad whole (Mono parses the argument string as a shell does).
             System.Diagnostics.Process.Start("Notepad", "\"" + path2 + "\"");
