@@ -62,7 +62,7 @@ namespace HSConv
             else
             {
                 this.CngStatus(C_Const.eStatus.Status_Notice);
-                bool flag = false;
+                bool failed = false;
                 this.objDM.EList.Clear();
                 this.objDM.IntErrCount = 0;
                 if (this.objDM.IniUsOP == 0)
@@ -70,39 +70,39 @@ namespace HSConv
                     // The execution time is recorded only for UseSalesOP 0.
                     this.objDM.DtExecDateTime = DateTime.Now;
                     C_P_HBUtil cPhbUtil = new C_P_HBUtil();
-                    // Each step overwrites flag, so the result dialog depends on the last step
+                    // Each step overwrites failed, so the result dialog depends on the last step
                     // that ran, plus anything collected in EList.
-                    flag = !cPhbUtil.BCToHS(false);
+                    failed = !cPhbUtil.BCToHS(false);
                     // When MakeBMGM is set after the first pass, that pass runs once more. The
                     // flag is then cleared so the next F10 does not repeat it.
                     if (this.objDM.MakeBMGM)
                     {
-                        flag = !cPhbUtil.BCToHS(false);
+                        failed = !cPhbUtil.BCToHS(false);
                         this.objDM.MakeBMGM = false;
                     }
                     if (this.objDM.IniMasterLinkage == 1)
-                        flag = !cPhbUtil.HSToBC();
+                        failed = !cPhbUtil.HSToBC();
                     // The final pass with true runs only if no step so far has counted an error.
                     if (this.objDM.IntErrCount == 0)
-                        flag = !cPhbUtil.BCToHS(true);
+                        failed = !cPhbUtil.BCToHS(true);
                 }
                 else if (this.objDM.IniUsOP == 1)
                 {
                     C_HBUtil cHbUtil = new C_HBUtil();
-                    flag = !cHbUtil.BCToHS(false);
+                    failed = !cHbUtil.BCToHS(false);
                     if (this.objDM.MakeBMGM)
                     {
-                        flag = !cHbUtil.BCToHS(false);
+                        failed = !cHbUtil.BCToHS(false);
                         this.objDM.MakeBMGM = false;
                     }
                     if (this.objDM.IniMasterLinkage == 1)
-                        flag = !cHbUtil.HSToBC();
+                        failed = !cHbUtil.HSToBC();
                     if (this.objDM.IntErrCount == 0)
-                        flag = !cHbUtil.BCToHS(true);
+                        failed = !cHbUtil.BCToHS(true);
                 }
                 // Results are shown only when the last step returned false or any message was
                 // collected.
-                if (flag || this.objDM.EList.Count != 0)
+                if (failed || this.objDM.EList.Count != 0)
                 {
                     // In auto mode the results go to a text file opened in Notepad instead of the
                     // modal message form.
@@ -746,23 +746,23 @@ namespace HSConv
             // Every running process named Notepad is ended before the new report is opened.
             foreach (System.Diagnostics.Process process in System.Diagnostics.Process.GetProcessesByName("Notepad"))
                 process.Kill();
-            string path = this.objDM.CDir + "\\LOG\\HSConv.log";
-            string path2 = this.objDM.CDir + "\\LOG\\HSConv_AUTOMODE.log";
+            string logPath = this.objDM.CDir + "\\LOG\\HSConv.log";
+            string reportPath = this.objDM.CDir + "\\LOG\\HSConv_AUTOMODE.log";
             // The report file is rebuilt from scratch on each auto run.
-            File.Delete(path2);
+            File.Delete(reportPath);
             // EList is used only when HSConv.log does not exist; otherwise the whole log is shown.
             string[] lines = this.objDM.EList.ToArray();
             // The log is read and written as Shift_JIS.
             Encoding localEncoding = Encoding.GetEncoding("shift_jis");
-            if (File.Exists(path))
-                lines = File.ReadAllLines(path, localEncoding);
+            if (File.Exists(logPath))
+                lines = File.ReadAllLines(logPath, localEncoding);
             // Lines are reversed so the newest entries appear at the top, under the end line added
             // next.
             List<string> contents = lines.Reverse().ToList();
             contents.Insert(0, DateTime.Now.ToString("yyyy/MM/dd  HH:mm:ss") + " [INF] ********* HSConv.exe 終了");
-            File.WriteAllLines(path2, contents, localEncoding);
+            File.WriteAllLines(reportPath, contents, localEncoding);
             // Quoted, so that the path reaches Notepad whole (Mono parses the argument string as a shell does).
-            System.Diagnostics.Process.Start("Notepad", "\"" + path2 + "\"");
+            System.Diagnostics.Process.Start("Notepad", "\"" + reportPath + "\"");
         }
 
         private void ExitHS()
