@@ -19,7 +19,7 @@ namespace HSConv
 
             // Only the exact string "0" selects the settings-file branch. Any other value,
             // including null or "1", is treated as header input and stored unchanged as text.
-            if (strType == ((string)"0"))
+            if (strType == "0")
             {
                 //設定ファイル側の場合
                 objDM.HbOdds.Sho.lShiCalcShoKeta5 = Util.C_Util.ToIntDef(strValue, 0);
@@ -39,7 +39,7 @@ namespace HSConv
         {
 
             // The comparison is ordinal and exact, so " 0" or "00" goes to the header branch.
-            if (strType == ((string)"0"))
+            if (strType == "0")
             {
                 //設定ファイル側の場合
                 objDM.HbOdds.Sho.lShiCalcShoKeta6 = Util.C_Util.ToIntDef(strValue, 0);
@@ -56,7 +56,7 @@ namespace HSConv
         private void plShiCalcShoKeta7(string strValue, string strType)
         {
 
-            if (strType == ((string)"0"))
+            if (strType == "0")
             {
                 //設定ファイル側の場合
                 objDM.HbOdds.Sho.lShiCalcShoKeta7 = Util.C_Util.ToIntDef(strValue, 0);
@@ -73,7 +73,7 @@ namespace HSConv
         private void plShiCalcShoKeta8(string strValue, string strType)
         {
 
-            if (strType == ((string)"0"))
+            if (strType == "0")
             {
                 //設定ファイル側の場合
                 objDM.HbOdds.Sho.lShiCalcShoKeta8 = Util.C_Util.ToIntDef(strValue, 0);
@@ -90,7 +90,7 @@ namespace HSConv
         private void plShiCalcShoKeta9(string strValue, string strType)
         {
 
-            if (strType == ((string)"0"))
+            if (strType == "0")
             {
                 //設定ファイル側の場合
                 objDM.HbOdds.Sho.lShiCalcShoKeta9 = Util.C_Util.ToIntDef(strValue, 0);
@@ -107,7 +107,7 @@ namespace HSConv
         private void plShiCalcShoKeta10(string strValue, string strType)
         {
 
-            if (strType == ((string)"0"))
+            if (strType == "0")
             {
                 //設定ファイル側の場合
                 objDM.HbOdds.Sho.lShiCalcShoKeta10 = Util.C_Util.ToIntDef(strValue, 0);
@@ -124,7 +124,7 @@ namespace HSConv
         private void plShiCalcShoKeta11(string strValue, string strType)
         {
 
-            if (strType == ((string)"0"))
+            if (strType == "0")
             {
                 //設定ファイル側の場合
                 objDM.HbOdds.Sho.lShiCalcShoKeta11 = Util.C_Util.ToIntDef(strValue, 0);
@@ -141,7 +141,7 @@ namespace HSConv
         private void plShiCalcShoKeta12(string strValue, string strType)
         {
 
-            if (strType == ((string)"0"))
+            if (strType == "0")
             {
                 //設定ファイル側の場合
                 objDM.HbOdds.Sho.lShiCalcShoKeta12 = Util.C_Util.ToIntDef(strValue, 0);
@@ -159,7 +159,7 @@ namespace HSConv
         private void plUseTankKikan(string strValue, string strType)
         {
 
-            if (strType == ((string)"0"))
+            if (strType == "0")
             {
                 //設定ファイル側の場合
                 objDM.HbOdds.Sho.lUseTankKikan = Util.C_Util.ToIntDef(strValue, 0);
@@ -176,7 +176,7 @@ namespace HSConv
         private void plUseTankRireki(string strValue, string strType)
         {
 
-            if (strType == ((string)"0"))
+            if (strType == "0")
             {
                 //設定ファイル側の場合
                 objDM.HbOdds.Sho.lUseTankRireki = Util.C_Util.ToIntDef(strValue, 0);
@@ -193,7 +193,7 @@ namespace HSConv
         private void plUseTankJisseki(string strValue, string strType)
         {
 
-            if (strType == ((string)"0"))
+            if (strType == "0")
             {
                 //設定ファイル側の場合
                 objDM.HbOdds.Sho.lUseTankJisseki = Util.C_Util.ToIntDef(strValue, 0);

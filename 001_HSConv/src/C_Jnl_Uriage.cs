@@ -156,7 +156,7 @@ namespace HSConv
 					objhs= objDBCHS.getInfoFromProp("strSho");
 					if(objhs != null)
 					{
-						strSyouhinCode = csv_Array[(int)objhs.Bcno] as string;
+						strSyouhinCode = csv_Array[objhs.Bcno] as string;
 					}
 				}
 				else

@@ -705,10 +705,10 @@ namespace HSConv
                             strOutData[(int)eSyohinKubun.店舗コード] = shopCode[j];
 
                             msg = "";
-                            for (int x = 0; x < (int)iOutColCount; x++)
+                            for (int x = 0; x < iOutColCount; x++)
                             {
                                 msg += "\"" + strOutData[x] + "\"";
-                                if (x != (int)iOutColCount - 1)
+                                if (x != iOutColCount - 1)
                                 {
                                     msg += ",";
                                 }
