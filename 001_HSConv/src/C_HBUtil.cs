@@ -70,7 +70,7 @@ namespace HSConv
         {
             bool bErr = false;
             bool bErrAll = false;
-            this.objLog.Write(bJnl ? "◇◇明細 SYLALIX → 販売管理ソフトへの変換開始◇◇" : "◇◇マスタ SYLALIX → 販売管理ソフトへの変換開始◇◇", 0);
+            this.objLog.Write(bJnl ? "◇◇明細 SYLALIX → 販売管理ソフトへの変換開始◇◇" : "◇◇マスタ SYLALIX → 販売管理ソフトへの変換開始◇◇", stdLSLog.LOG_INFO);
 
             // 設定から利用定義情報を読み込む
             // BC→HS変換時の利用テーブルをロードする
@@ -100,7 +100,7 @@ namespace HSConv
                     }
                     catch (Exception e)
                     {                      
-                        this.objLog.Write(string.Format("エラーが発生しました。[{0}]", e.Message), 2);
+                        this.objLog.Write(string.Format("エラーが発生しました。[{0}]", e.Message), stdLSLog.LOG_ERROR);
                         bErr = true;
                     }
                     bErrAll |= bErr;
@@ -134,7 +134,7 @@ namespace HSConv
             // Runs once, on strDir as the loop left it, which is the last shop's Up folder. The
             // other shops' folders are not swept.
             MoveEmptyFile(strDir);				
-            this.objLog.Write(bJnl ? "◆◆明細 SYLALIX → 販売管理ソフトへの変換終了◆◆" : "◆◆マスタ SYLALIX → 販売管理ソフトへの変換終了◆◆", 0);
+            this.objLog.Write(bJnl ? "◆◆明細 SYLALIX → 販売管理ソフトへの変換終了◆◆" : "◆◆マスタ SYLALIX → 販売管理ソフトへの変換終了◆◆", stdLSLog.LOG_INFO);
             // Fails when any shop's ImportSelectFile failed.
             return (!(bErr || bErrAll));
 
@@ -212,7 +212,7 @@ namespace HSConv
 
                 if (files == null)
                 {
-                    this.objLog.Write(string.Format("変換対象のファイルが見つかりませんでした フォルダ:{0}", dir), 0);
+                    this.objLog.Write(string.Format("変換対象のファイルが見つかりませんでした フォルダ:{0}", dir), stdLSLog.LOG_INFO);
                     return true;
                 }
 
@@ -275,7 +275,7 @@ namespace HSConv
                                 }
                                 File.Copy(dir + fname, dir + @"Bk\" + fname);
                                 File.Delete(dir + fname);
-                                objLog.Write("より新しいファイルが存在するため削除します" + filename, 0);
+                                objLog.Write("より新しいファイルが存在するため削除します" + filename, stdLSLog.LOG_INFO);
                             }
                             this.addArray(ref strFileList, lastFileName);
                         }
@@ -291,7 +291,7 @@ namespace HSConv
                 }
                 if (strFileList.Count != 0)
                 {
-                    this.objLog.Write(string.Format("変換対象のファイルが{0}件見つかりました フォルダ:{1}", strFileList.Count, dir), 0);
+                    this.objLog.Write(string.Format("変換対象のファイルが{0}件見つかりました フォルダ:{1}", strFileList.Count, dir), stdLSLog.LOG_INFO);
                     if (!this.objDM.IniTenpoVisorUse)
                         this.objDM.EList.Add("店舗:" + this.objDM.StrCurTenpo);
 
@@ -330,7 +330,7 @@ namespace HSConv
                 }
                 else
                 {
-                    this.objLog.Write(string.Format("変換対象のファイルが見つかりませんでした フォルダ:{0}", dir), 0);
+                    this.objLog.Write(string.Format("変換対象のファイルが見つかりませんでした フォルダ:{0}", dir), stdLSLog.LOG_INFO);
                     return true;
                 }
 
@@ -433,7 +433,7 @@ namespace HSConv
                     {
                         // Logs the lines read minus objDM.ImportLine as ParamCheck left it.
                         // Example: 120 lines with ImportLine 2 logs 118.
-                        this.objLog.Write(readFile + " 取り込み件数 : " + (totalLine - this.objDM.ImportLine) + "件", 0);
+                        this.objLog.Write(readFile + " 取り込み件数 : " + (totalLine - this.objDM.ImportLine) + "件", stdLSLog.LOG_INFO);
                         //HSに出力	
                         if (objBC.BCtoHS(BCmst, data) == true && objDM.IntErrCount == 0)
                         {
@@ -455,7 +455,7 @@ namespace HSConv
                             {
                                 string strMsg = "バックアップディレクトリへのファイル保存に失敗しました [" + readFile + "]";
                                 this.objDM.EList.Add(strMsg);
-                                this.objLog.Write(strMsg + " " + e.Message, 2);
+                                this.objLog.Write(strMsg + " " + e.Message, stdLSLog.LOG_ERROR);
                             }
 
                             // ファイル処理：読み込んだファイルは削除
@@ -481,7 +481,7 @@ namespace HSConv
                                     else
                                     {
                                         this.objDM.EList.Add("削除に失敗しました ファイル:" + this.objDM.StrCurImpFileName);
-                                        this.objLog.Write(string.Format("取込後のファイル削除に失敗しました ファイル:{0}", readFile), 2);
+                                        this.objLog.Write(string.Format("取込後のファイル削除に失敗しました ファイル:{0}", readFile), stdLSLog.LOG_ERROR);
                                         break;
                                     }
                                 }
@@ -491,7 +491,7 @@ namespace HSConv
                         {
                             errFlg = true;
                             string strMsg2 = "エラーが発生したため取込を中止しました ファイル:" + this.objDM.StrCurImpFileName;
-                            this.objLog.Write(strMsg2, 0);
+                            this.objLog.Write(strMsg2, stdLSLog.LOG_INFO);
                             this.objDM.EList.Add(strMsg2);		   
                             return (!errFlg);
                         }
@@ -500,7 +500,7 @@ namespace HSConv
                     {
                         errFlg = true;
                         string strMsg2 = "エラーが発生したため取込を中止しました ファイル:" + this.objDM.StrCurImpFileName;
-                        this.objLog.Write(strMsg2, 2);
+                        this.objLog.Write(strMsg2, stdLSLog.LOG_ERROR);
                         this.objDM.EList.Add(strMsg2);
 
                         return (!errFlg);
@@ -520,7 +520,7 @@ namespace HSConv
                 errFlg = true;
                 Console.WriteLine(e.Message);
                 string strMsg2 = "変換対象のファイル操作でエラーが発生しました ファイル:" + this.objDM.StrCurImpFileName;
-                this.objLog.Write(strMsg2, 2);
+                this.objLog.Write(strMsg2, stdLSLog.LOG_ERROR);
                 this.objDM.EList.Add(strMsg2);
             }
 
@@ -1247,7 +1247,7 @@ namespace HSConv
 
             if (this.objDM.StrCurImpFileName == objJ.Sd_file && bErrorRetryFile == false)
             {
-                this.objLog.Write(string.Format("取込中断ファイルから再取込を行います。ファイル:{0} ", this.objDM.StrCurImpFileName), 0);
+                this.objLog.Write(string.Format("取込中断ファイルから再取込を行います。ファイル:{0} ", this.objDM.StrCurImpFileName), stdLSLog.LOG_INFO);
                 bErrorRetryFile = true;
             }
 
@@ -1528,7 +1528,7 @@ namespace HSConv
                     }
                     File.Copy(strDir + fileName1, strDir + @"Bk\" + fileName1);
                     File.Delete(strDir + fileName1);
-                    this.objLog.Write(string.Format("0KBのファイルをBKに移動しました ファイル:{0}", fileName1), 0);
+                    this.objLog.Write(string.Format("0KBのファイルをBKに移動しました ファイル:{0}", fileName1), stdLSLog.LOG_INFO);
                 }
             }
         }
@@ -1544,7 +1544,7 @@ namespace HSConv
             // Exports the masters set to direction "1" for every shop code through SQL Server. The
             // mapping tables are loaded first.
             bool bErr = false;
-            this.objLog.Write("◇◇マスタ 販売管理ソフト → SYLALIXへの変換開始◇◇", 0);
+            this.objLog.Write("◇◇マスタ 販売管理ソフト → SYLALIXへの変換開始◇◇", stdLSLog.LOG_INFO);
             string strCD;
             // Starts with one slot. When there are no shop codes, it stays as a single null entry.
             string[] cds = new string[1];
@@ -1570,7 +1570,7 @@ namespace HSConv
                     {
                         cnt += 1;
                         strCD = this.objDM.getShopCD(i);
-                        this.objLog.Write("出力対象店舗コード:" + strCD, 0);
+                        this.objLog.Write("出力対象店舗コード:" + strCD, stdLSLog.LOG_INFO);
                         Array.Resize<string>(ref cds, cnt);
                         cds[cnt - 1] = strCD;
                     }
@@ -1597,7 +1597,7 @@ namespace HSConv
             {
                 string strMsg;
                 strMsg = "SQLServerへの接続で失敗しました。HSSetで設定を行ってください。";
-                this.objLog.Write(strMsg, 2);
+                this.objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                 this.objDM.EList.Add(strMsg);
                 return false;
             }
@@ -1614,7 +1614,7 @@ namespace HSConv
             objSS.Close();
             objSS = null;
 
-            this.objLog.Write("◆◆マスタ 販売管理ソフト → SYLALIXへの変換終了◆◆", 0);
+            this.objLog.Write("◆◆マスタ 販売管理ソフト → SYLALIXへの変換終了◆◆", stdLSLog.LOG_INFO);
 
             return (!bErr);
 

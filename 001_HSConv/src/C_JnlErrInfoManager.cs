@@ -96,7 +96,7 @@ namespace HSConv
             //エラージャーナル情報セット
             strMsg = string.Format("エラーのため取込処理を中断します。ファイル:{0} ", objDM.StrCurImpFileName);
             objDM.EList.Add(strMsg);
-            objLog.Write(strMsg, 2);
+            objLog.Write(strMsg, stdLSLog.LOG_ERROR);
             C_INIFileClass clsINIFile = new C_INIFileClass(objDM.CDir + "\\HS.INI");
             // SDErrInfoLoad reads this key back on the next run.
             clsINIFile.setKeyValue(objDM.StrCurTenpo, "SDFileName", objDM.StrCurImpFileName);

@@ -98,7 +98,7 @@ namespace HSConv
             {
                 int fInCountNyu = 0, fUpCountNyu = 0;       //一ファイルの登録・更新件数格納変数                             
 
-                objLog.Write("入金伝票取込み処理　開始", 0);
+                objLog.Write("入金伝票取込み処理　開始", stdLSLog.LOG_INFO);
                 System.Windows.Forms.Application.DoEvents();
 
                 //入金伝票処理
@@ -115,8 +115,8 @@ namespace HSConv
                     return false;
                 }
                 objLog.Write("入金伝票 取込 " + "新規：" + fInCountNyu.ToString() + "件  更新："
-                                 + fUpCountNyu.ToString() + "件", 0);
-                objLog.Write("入金伝票取込み処理　終了", 0);
+                                 + fUpCountNyu.ToString() + "件", stdLSLog.LOG_INFO);
+                objLog.Write("入金伝票取込み処理　終了", stdLSLog.LOG_INFO);
 
                 // 総件数インクリメント
                 fInCount += fInCountNyu; fUpCount += fUpCountNyu;
@@ -129,7 +129,7 @@ namespace HSConv
             {
                 int fInCountFri = 0, fUpCountFri = 0;       //一ファイルの登録・更新件数格納変数                                 
 
-                objLog.Write("振替伝票取込み処理　開始", 0);
+                objLog.Write("振替伝票取込み処理　開始", stdLSLog.LOG_INFO);
 
                 for (int i = 0; i < CsvRecFur.Length; i++)
                 {
@@ -192,8 +192,8 @@ namespace HSConv
                 }
 
                 objLog.Write("振替伝票 取込 " + "新規：" + fInCountFri.ToString() + "件  更新："
-                                 + fUpCountFri.ToString() + "件", 0);
-                objLog.Write("振替伝票取込み処理　終了", 0);
+                                 + fUpCountFri.ToString() + "件", stdLSLog.LOG_INFO);
+                objLog.Write("振替伝票取込み処理　終了", stdLSLog.LOG_INFO);
 
                 // 総件数インクリメント
                 fInCount += fInCountFri; fUpCount += fUpCountFri;
@@ -210,7 +210,7 @@ namespace HSConv
             {
                 int fInCountUri = 0, fUpCountUri = 0;       //一ファイルの登録・更新件数格納変数
 
-                objLog.Write("売上伝票取込み処理　開始", 0);
+                objLog.Write("売上伝票取込み処理　開始", stdLSLog.LOG_INFO);
 
                 // When the tax-free slip split is on, the helper rewrites and reorders CsvRecUri
                 // in place before grouping. The calls must run in this order: the work table is
@@ -289,8 +289,8 @@ namespace HSConv
                 }
 
                 objLog.Write("売上伝票 取込 " + "新規：" + fInCountUri.ToString() + "件  更新："
-                                 + fUpCountUri.ToString() + "件", 0);
-                objLog.Write("売上伝票取込み処理　終了", 0);
+                                 + fUpCountUri.ToString() + "件", stdLSLog.LOG_INFO);
+                objLog.Write("売上伝票取込み処理　終了", stdLSLog.LOG_INFO);
 
                 fInCount += fInCountUri; fUpCount += fUpCountUri;
             }
@@ -306,7 +306,7 @@ namespace HSConv
             {
                 int fInCountSii = 0, fUpCountSii = 0;       //一ファイルの登録・更新件数格納変数
 
-                objLog.Write("仕入伝票取込み処理　開始", 0);
+                objLog.Write("仕入伝票取込み処理　開始", stdLSLog.LOG_INFO);
 
                 for (int i = 0; i < CsvRecSii.Length; i++)
                 {
@@ -362,8 +362,8 @@ namespace HSConv
                 }
 
                 objLog.Write("仕入伝票 取込 " + "新規：" + fInCountSii.ToString() + "件  更新："
-                                 + fUpCountSii.ToString() + "件", 0);
-                objLog.Write("仕入伝票取込み処理　終了", 0);
+                                 + fUpCountSii.ToString() + "件", stdLSLog.LOG_INFO);
+                objLog.Write("仕入伝票取込み処理　終了", stdLSLog.LOG_INFO);
 
                 fInCount += fInCountSii; fUpCount += fUpCountSii;
             }
@@ -378,7 +378,7 @@ namespace HSConv
             result = "取込完了 新規：" + fInCount.ToString()
                           + "件  更新：" + fUpCount.ToString() + "件";
 
-            objLog.Write(result, 0);    //完了の文字列を出力
+            objLog.Write(result, stdLSLog.LOG_INFO);    //完了の文字列を出力
             objDM.EList.Add(result);    //全体で処理した新規・更新の件数を配列に格納
 
             return true;
@@ -473,7 +473,7 @@ namespace HSConv
                 {
                     //テキストエラー出力欄にメッセージを返す
                     string message = "項目数が不正なため取込を中止します 項目数:" + line.Count;
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
                     return false;
                 }
@@ -536,7 +536,7 @@ namespace HSConv
                     // A short first data line returns false without raising it.
                     objDM.IntErrCount++;
                     string message = "必須項目の列「" + chkTgCols + "」が存在しないため取込を中止します";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -722,7 +722,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[2] }" + 
                                 $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -735,7 +735,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[3] }" +
                                 $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -748,7 +748,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                  $"エラー項目:{ C_Const.DtlItem[4] }" +
                                  $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -772,7 +772,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                  $"エラー項目:{ C_Const.DtlItem[8] }" +
                                  $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -824,7 +824,7 @@ namespace HSConv
                     catch
                     {
                         string message = "担当者マスタに登録されていません 行:" + lno + " 担当者コード:[" + unchecked((chkItem)) + "]";
-                        objLog.Write(message, 2);
+                        objLog.Write(message, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(message);
                         return false;
                     }
@@ -841,7 +841,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[2] }" +
                                 $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -869,7 +869,7 @@ namespace HSConv
                         string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[24] }" +
                                 $" 内容：{chkItem}";
-                        objLog.Write(message, 2);
+                        objLog.Write(message, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(message);
 
                         return false;
@@ -960,7 +960,7 @@ namespace HSConv
                             catch
                             {
                                 string message = "商品マスタに登録されていません 行:" + lno + " 商品コード:[" + unchecked((chkItem)) + "]";
-                                objLog.Write(message, 2);
+                                objLog.Write(message, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(message);
 
                                 return false;
@@ -988,7 +988,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                             $"エラー項目:{ C_Const.DtlItem[38] }" +
                             $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -1000,7 +1000,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                             $"エラー項目:{ C_Const.DtlItem[39] }" +
                             $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -1012,7 +1012,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                             $"エラー項目:{ C_Const.DtlItem[40] }" +
                             $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -1024,7 +1024,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                             $"エラー項目:{ C_Const.DtlItem[48] }" +
                             $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -1039,7 +1039,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                             $"エラー項目:{ C_Const.DtlItem[49] }" +
                             $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -1077,7 +1077,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[2] }" +
                                 $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -1090,7 +1090,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[3] }" +
                                 $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -1103,7 +1103,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[4] }" +
                                 $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -1137,7 +1137,7 @@ namespace HSConv
                 catch
                 {
                     string message = "担当者マスタに登録されていません 行:" + lno + " 担当者コード:[" + unchecked((chkItem)) + "]";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
                     return false;
                 }
@@ -1168,7 +1168,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[40] }" +
                                 $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -1203,7 +1203,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[2] }" +
                                 $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -1216,7 +1216,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[3] }" +
                                 $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -1229,7 +1229,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[4] }" +
                                 $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -1248,7 +1248,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[8] }" +
                                 $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -1291,7 +1291,7 @@ namespace HSConv
                     catch
                     {
                         string message = "担当者マスタに登録されていません 行:" + lno + " 担当者コード:[" + unchecked((chkItem)) + "]";
-                        objLog.Write(message, 2);
+                        objLog.Write(message, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(message);
                         return false;
                     }
@@ -1323,7 +1323,7 @@ namespace HSConv
                 catch
                 {
                     string message = "仕入先マスタに登録されていません 行:" + lno + " 顧客コード(仕入先コード):[" + unchecked((chkItem)) + "]";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
                     return false;
                 }
@@ -1347,7 +1347,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                             $"エラー項目:{ C_Const.DtlItem[2] }" +
                             $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -1399,7 +1399,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                             $"エラー項目:{ C_Const.DtlItem[38] }" +
                             $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -1411,7 +1411,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                             $"エラー項目:{ C_Const.DtlItem[39] }" +
                             $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -1423,7 +1423,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                             $"エラー項目:{ C_Const.DtlItem[40] }" +
                             $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -1435,7 +1435,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                             $"エラー項目:{ C_Const.DtlItem[48] }" +
                             $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -1447,7 +1447,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                             $"エラー項目:{ C_Const.DtlItem[49] }" +
                             $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -1482,7 +1482,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[2] }" +
                                 $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -1495,7 +1495,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[3] }" +
                                 $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -1508,7 +1508,7 @@ namespace HSConv
                 string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                 $"エラー項目:{ C_Const.DtlItem[4] }" +
                                 $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -1524,7 +1524,7 @@ namespace HSConv
                 string message = $"{denpyoKind } 値が不正なため取込を中止します 行：{lno} " +
                                  $"エラー項目:{C_Const.DtlItem[8] }" +
                                  $" 内容：{chkItem}";
-                objLog.Write(message, 2);
+                objLog.Write(message, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(message);
 
                 return false;
@@ -1567,7 +1567,7 @@ namespace HSConv
                     catch
                     {
                         string message = "担当者マスタに登録されていません 行:" + lno + " 担当者コード:[" + unchecked((chkItem)) + "]";
-                        objLog.Write(message, 2);
+                        objLog.Write(message, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(message);
                         return false;
                     }
@@ -1586,7 +1586,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                      $"エラー項目:{ C_Const.DtlItem[1] }" +
                                      $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -1600,7 +1600,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                     $"エラー項目:{ C_Const.DtlItem[68] }" +
                                     $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;
@@ -1619,7 +1619,7 @@ namespace HSConv
                     catch
                     {
                         string message = "倉庫マスタに登録されていません 行:" + lno + " 入庫倉庫コード:[" + unchecked((chkItem)) + "]";
-                        objLog.Write(message, 2);
+                        objLog.Write(message, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(message);
                         return false;
                     }
@@ -1675,7 +1675,7 @@ namespace HSConv
                     string message = $"{denpyoKind} 値が不正なため取込を中止します 行：{lno} " +
                                     $"エラー項目:{ C_Const.DtlItem[39] }" +
                                     $" 内容：{chkItem}";
-                    objLog.Write(message, 2);
+                    objLog.Write(message, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(message);
 
                     return false;

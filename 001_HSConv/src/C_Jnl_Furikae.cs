@@ -128,7 +128,7 @@ namespace HSConv
                     + Util.C_Util.ToIntDef(alData[3].ToString(), 0) + "]";
 
                 //ログ出力
-                objLog.Write(strErrLog, 1);
+                objLog.Write(strErrLog, stdLSLog.LOG_WARN);
 
                 //倉庫間移動伝票を閉じる
                 objDM.HbOdds.Souden.ClearBuffer();
@@ -186,7 +186,7 @@ namespace HSConv
                                             + strDataDenpyoNo + "]";
 
                         // ログ出力
-                        objLog.Write(strErrLog1, 2);
+                        objLog.Write(strErrLog1, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(strErrLog1);
                         objDM.IntErrCount = objDM.IntErrCount + 1;
                         return (false);
@@ -313,7 +313,7 @@ namespace HSConv
                                                     + "] BCDenNo:[" + objDM.IniBCDenNo + "]";
 
                                 // ログ出力
-                                objLog.Write(strErrLog1, 2);
+                                objLog.Write(strErrLog1, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(strErrLog1);
                                 objDM.IntErrCount = objDM.IntErrCount + 1;
                                 return (false);
@@ -359,7 +359,7 @@ namespace HSConv
                                                 + strDataDenpyoNo + "]";
 
                             // ログ出力
-                            objLog.Write(strErrLog1, 2);
+                            objLog.Write(strErrLog1, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strErrLog1);
                             objDM.IntErrCount = objDM.IntErrCount + 1;
                             return (false);
@@ -443,7 +443,7 @@ namespace HSConv
                             {
                                 String strErrLog1 = " 在庫管理[0:しない]の商品は倉庫間移動伝票への登録を行いません。"
                                             + "日付:[" + strDenpyoDate + "] 伝票No:[" + iDenpyoNo + "] 明細No:[" + iMeisaiNo + "] 商品コード:[" + strShohinCode + "]";
-                                objLog.Write(strErrLog1, 1);
+                                objLog.Write(strErrLog1, stdLSLog.LOG_WARN);
 
                                 strErrLog1 = " 在庫管理[0:しない]の商品は倉庫間移動伝票への登録を行いません。" + "\r\n" + "   "
                                             + "日付:[" + strDenpyoDate + "] 伝票No:[" + iDenpyoNo + "] 明細No:[" + iMeisaiNo + "] 商品コード:[" + strShohinCode + "]";
@@ -534,7 +534,7 @@ namespace HSConv
                             + Util.C_Util.ToIntDef(alData[3].ToString(), 0) + "]";
 
                         //ログ出力
-                        objLog.Write(strErrLog2, 1);
+                        objLog.Write(strErrLog2, stdLSLog.LOG_WARN);
 
                         //売上伝票を閉じる
                         objDM.HbOdds.Uriden.ClearBuffer();
@@ -573,7 +573,7 @@ namespace HSConv
                                         + iDenpyoNo + "]";
 
                     // ログ出力
-                    objLog.Write(strErrLog, 2);
+                    objLog.Write(strErrLog, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(strErrLog);
                     objDM.IntErrCount = objDM.IntErrCount + 1;
 

@@ -116,7 +116,7 @@ namespace HSConv
                     if (strBmncd == "")
                     {
                         string strMSG = "変換先の部門コードが存在しません" + " 店舗コード:[" + iTenNo + "] 日付:[" + dDate + "] 伝票No:[" + strDenNo + "]";
-                        objLog.Write(strMSG, 2);
+                        objLog.Write(strMSG, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(strMSG);
                         objDM.IntErrCount++;
                         // A store with no department mapping stops the whole import; slips already
@@ -195,7 +195,7 @@ namespace HSConv
                         if (strDenKey != cyDate.Trim())
                         {
                             string strMSG = "データ種別に対応する設定が不正です。 日付:[" + dDate + "] 伝票No:[" + lNo + "] BCDenNo:[" + objDM.IniBCDenNo + "]";
-                            objLog.Write(strMSG, 2);
+                            objLog.Write(strMSG, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMSG);
                             objDM.IntErrCount++;
                             return false;
@@ -236,7 +236,7 @@ namespace HSConv
                             if (strSplitCode == "")
                             {
                                 String strMSG = String.Format("得意先コードの変換ができませんでした。CODE：{0} ", cTokCd) + " 日付:[" + dDate + "] 伝票No:[" + strDenNo + "]";
-                                objLog.Write(strMSG, 2);
+                                objLog.Write(strMSG, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(strMSG);
                                 objDM.IntErrCount++;
                                 return false;
@@ -258,7 +258,7 @@ namespace HSConv
                         catch
                         {
                             String strMSG = "得意先マスタに登録されていません" + " 日付:[" + dDate + "] 伝票No:[" + strDenNo + "] 得意先コード:[" + cTokCd + "]";
-                            objLog.Write(strMSG, 2);
+                            objLog.Write(strMSG, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMSG);
                             objDM.IntErrCount++;
                             return false;
@@ -397,7 +397,7 @@ namespace HSConv
                 catch (Exception e)
                 {
                     String strMSG = "エラーが発生しました eMsg=" + e.Message + " 日付:[" + dDate + "] 伝票No:[" + lNo + "]";
-                    objLog.Write(strMSG, 2);
+                    objLog.Write(strMSG, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(strMSG);
                     objDM.IntErrCount++;
                     return false;

@@ -79,7 +79,7 @@ namespace HSConv
 
         string sLogMsg = "明細レコードが存在しません。" 
                          + "日付:[" + StringList[2] + "] 伝票No:[" + Util.C_Util.ToIntDef(StringList[3].ToString(), 0) + "]";
-        objLog.Write(sLogMsg, 1);
+        objLog.Write(sLogMsg, stdLSLog.LOG_WARN);
         objDM.HbOdds.Shiden.ClearBuffer();
         return true;
       }
@@ -239,7 +239,7 @@ namespace HSConv
               {
                 string sLogMsg = "データ種別に対応する設定が不正です。"
                               + " 日付:[" + strIn + "] 伝票No:[" + iDenNo + "] BCDenNo:[" + objDM.IniBCDenNo + "]";
-                objLog.Write(sLogMsg, 2);
+                objLog.Write(sLogMsg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(sLogMsg);
                 objDM.IntErrCount += 1;
                 return false;
@@ -293,7 +293,7 @@ namespace HSConv
             {
               string sLogMsg = "変換先の部門コードが存在しません" 
                                + " 店舗コード:[" + strTenpo + "] 日付:[" + strIn + "] 伝票No:[" + strDenNo + "]";
-              objLog.Write(sLogMsg, 2);
+              objLog.Write(sLogMsg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(sLogMsg);
               objDM.IntErrCount += 1;
               return false;
@@ -333,7 +333,7 @@ namespace HSConv
             {
               string sLogMsg = "変換先の倉庫コードが存在しません" 
                               + " 店舗コード:[" + strTenpo + "] 日付:[" + strIn + "] 伝票No:[" + strDenNo + "]";
-              objLog.Write(sLogMsg, 2);
+              objLog.Write(sLogMsg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(sLogMsg);
               objDM.IntErrCount += 1;
               return false;
@@ -417,7 +417,7 @@ namespace HSConv
             {
               string sLogMsg = "変換先の倉庫コードが存在しません" 
                               +" 店舗コード:[" + strTenpo + "] 日付:[" + strIn + "] 伝票No:[" + strDenNo + "]";
-              objLog.Write(sLogMsg, 2);
+              objLog.Write(sLogMsg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(sLogMsg);
               objDM.IntErrCount += 1;
               return false;
@@ -527,7 +527,7 @@ namespace HSConv
           string sLogMsg = "エラーが発生しました" 
                           + " eMsg=" + ex.Message
                           + " 日付:[" + strIn + "] 伝票No:[" + iDenNo + "]";
-          objLog.Write(sLogMsg, 2);
+          objLog.Write(sLogMsg, stdLSLog.LOG_ERROR);
           objDM.EList.Add(sLogMsg);
           objDM.IntErrCount += 1;
           return false;

@@ -106,7 +106,7 @@ namespace HSConv
 				csv_Array = new ArrayList(objCSV.CsvToStrings(strCSV));
 
                 strMsg = "明細レコードが存在しません。日付:[" + csv_Array[2] + "] 伝票No:[" + Util.C_Util.ToIntDef(csv_Array[3].ToString(), 0) + "]";
-				objLog.Write(strMsg, 1);
+				objLog.Write(strMsg, stdLSLog.LOG_WARN);
 				
 				objDM.HbOdds.Uriden.ClearBuffer();
 				
@@ -307,7 +307,7 @@ namespace HSConv
 						if(strSyouhin != strSyouhin2.Trim())
 						{
 							strMsg = "データ種別に対応する設定が不正です。 日付:[" + strIkkatudenpyou + "] 伝票No:[" + intSeqNo  + "] BCDenNo:[" + objDM.IniBCDenNo + "]";
-							objLog.Write(strMsg, 2);
+							objLog.Write(strMsg, stdLSLog.LOG_ERROR);
 							objDM.EList.Add(strMsg);
 							objDM.IntErrCount++;
 							return false;
@@ -500,7 +500,7 @@ namespace HSConv
 						if(strTokuiShoCode == "")
 						{
 							strMsg = "変換先の顧客コードが存在しません 店舗コード:[" + strCode + "] 日付:[" + strIkkatudenpyou + "] 伝票No:[" + strDenNo + "]";
-							objLog.Write(strMsg, 2);
+							objLog.Write(strMsg, stdLSLog.LOG_ERROR);
 							objDM.EList.Add(strMsg);
 							objDM.IntErrCount++;
 							return false;
@@ -515,7 +515,7 @@ namespace HSConv
 							if(strHsTokCode == "")
 							{
 								strMsg = string.Format("得意先コードの変換ができませんでした。CODE：{0} ",strTokuiShoCode) + " 日付:[" + strIkkatudenpyou + "] 伝票No:[" + strDenNo + "]";
-								objLog.Write(strMsg, 2);
+								objLog.Write(strMsg, stdLSLog.LOG_ERROR);
 								objDM.EList.Add(strMsg);
 								objDM.IntErrCount++;
 								return false;
@@ -538,7 +538,7 @@ namespace HSConv
 						}
 						catch{
 							strMsg = "得意先マスタに登録されていません 日付:[" + strIkkatudenpyou + "] 伝票No:[" + strDenNo + "] 得意先コード:[" + strTokuiShoCode + "]";
-							objLog.Write(strMsg, 2);
+							objLog.Write(strMsg, stdLSLog.LOG_ERROR);
 							objDM.EList.Add(strMsg);
 							objDM.IntErrCount++;
 							return false;
@@ -570,7 +570,7 @@ namespace HSConv
 					if(strtmpsyu == "")
 					{
 							strMsg = "変換先の部門コードが存在しません 店舗コード:[" + strCode + "] 日付:[" + strIkkatudenpyou + "] 伝票No:[" + strDenNo + "]";
-							objLog.Write(strMsg, 2);
+							objLog.Write(strMsg, stdLSLog.LOG_ERROR);
 							objDM.EList.Add(strMsg);
 							objDM.IntErrCount++;
 							return false;
@@ -606,7 +606,7 @@ namespace HSConv
 					if(strSoukouCode == "")
 					{
 							strMsg = "変換先の倉庫コードが存在しません 店舗コード:[" + strCode + "] 日付:[" + strIkkatudenpyou + "] 伝票No:[" + strDenNo + "]";
-							objLog.Write(strMsg, 2);
+							objLog.Write(strMsg, stdLSLog.LOG_ERROR);
 							objDM.EList.Add(strMsg);
 							objDM.IntErrCount++;
 							return false;
@@ -858,7 +858,7 @@ namespace HSConv
 					if (strMeiSoukoCode == "")
 					{
 						strMsg = "変換先の倉庫コードが存在しません 店舗コード:[" + strCode + "] 日付:[" + strIkkatudenpyou + "] 伝票No:[" + strDenNo + "]";
-						objLog.Write(strMsg, 2);
+						objLog.Write(strMsg, stdLSLog.LOG_ERROR);
 						objDM.EList.Add(strMsg);
 						objDM.IntErrCount++;
 						return false;
@@ -1033,7 +1033,7 @@ namespace HSConv
 					csv_Array = new ArrayList(objCSV.CsvToStrings(strCSV));
 
 					strMsg = "明細レコードが存在しません。日付:[" + csv_Array[2] + "] 伝票No:[" + Util.C_Util.ToIntDef(csv_Array[3].ToString(), 0) + "]";
-					objLog.Write(strMsg, 1);
+					objLog.Write(strMsg, stdLSLog.LOG_WARN);
 					
 					objDM.HbOdds.Uriden.ClearBuffer();
 				
@@ -1064,7 +1064,7 @@ namespace HSConv
 				catch(Exception eMsg)
 				{
 					strMsg = "エラーが発生しました eMsg=" + eMsg.Message + " 日付:[" + strIkkatudenpyou + "] 伝票No:[" + intSeqNo + "]";
-					objLog.Write(strMsg, 2);
+					objLog.Write(strMsg, stdLSLog.LOG_ERROR);
 					objDM.EList.Add(strMsg);
 					objDM.IntErrCount++;
 					return false;

@@ -522,7 +522,7 @@ namespace HSConv
             string taxKubun = "";
             int taxCalc = 0;
 
-            objLog.Write("SDファイル取込処理 開始", 0);
+            objLog.Write("SDファイル取込処理 開始", stdLSLog.LOG_INFO);
 
             string sql = "";
             C_SQLiteUtil objSQLite = new C_SQLiteUtil();
@@ -770,7 +770,7 @@ namespace HSConv
                 objSQLite = null;
             }
 
-            objLog.Write("SDファイル取込処理 完了", 0);
+            objLog.Write("SDファイル取込処理 完了", stdLSLog.LOG_INFO);
         }
 
         /// <summary>
@@ -1439,11 +1439,11 @@ namespace HSConv
                     }
 
                     if (TormetoJogai != 0)
-                        objLog.Write("日付=" + SDate + " 伝票no=" + DenNo.ToString() + " 課税分値引額：" + TormetoJogai.ToString(), 0);
+                        objLog.Write("日付=" + SDate + " 伝票no=" + DenNo.ToString() + " 課税分値引額：" + TormetoJogai.ToString(), stdLSLog.LOG_INFO);
                     if (TormetoSyomo != 0)
-                        objLog.Write("日付=" + SDate + " 伝票no=" + DenNo.ToString() + " 消耗品分値引額：" + TormetoSyomo.ToString(), 0);
+                        objLog.Write("日付=" + SDate + " 伝票no=" + DenNo.ToString() + " 消耗品分値引額：" + TormetoSyomo.ToString(), stdLSLog.LOG_INFO);
                     if (TormetoIppan != 0)
-                        objLog.Write("日付=" + SDate + " 伝票no=" + DenNo.ToString() + " 一般品分値引額：" + TormetoIppan.ToString(), 0);
+                        objLog.Write("日付=" + SDate + " 伝票no=" + DenNo.ToString() + " 一般品分値引額：" + TormetoIppan.ToString(), stdLSLog.LOG_INFO);
                 }
             }
             finally

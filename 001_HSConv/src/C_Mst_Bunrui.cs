@@ -188,7 +188,7 @@ namespace HSConv
                     // header row, or every row in transfer-only mode) are not counted in this row
                     // number.
                     Msg = (i + 1) + "件目でエラーが発生しました eMsg=" + ex.Message + " ファイル:" + objDM.StrCurImpFileName;
-                    objLog.Write(Msg, 2);
+                    objLog.Write(Msg, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(Msg);
                     objDM.IntErrCount++;
                     return false;
@@ -244,7 +244,7 @@ namespace HSConv
                 cu.CloseSQLite();
             }
             Msg = string.Format("取込完了 新規：{0}件  更新：{1}件", succNCount, succYCount);
-            objLog.Write(Msg, 0);
+            objLog.Write(Msg, stdLSLog.LOG_INFO);
             objDM.EList.Add(Msg);
             return true;
         }
@@ -495,7 +495,7 @@ namespace HSConv
                     {
                         string Msg = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count) + 
                                     " ファイル:" + objDM.StrCurImpFileName;
-                        objLog.Write(Msg, 2);
+                        objLog.Write(Msg, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(Msg);
                         objDM.IntErrCount++;
                         return false;
@@ -516,7 +516,7 @@ namespace HSConv
                 string Msg = string.Format("値が不正なため取込を中止します 行：{0} {1} 内容：{2}", lno, "エラー項目:" + BmnItem[2],
                                             check) + 
                                             " ファイル:" + objDM.StrCurImpFileName;
-                objLog.Write(Msg, 2);
+                objLog.Write(Msg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(Msg);
                 objDM.IntErrCount++;
                 return false;
@@ -591,7 +591,7 @@ namespace HSConv
             {
                 Msg += "へ取込を行います";
             }
-            objLog.Write(Msg, 0);
+            objLog.Write(Msg, stdLSLog.LOG_INFO);
             objDM.EList.Add(Msg);
         }
         /// <summary>
@@ -658,7 +658,7 @@ namespace HSConv
                     rs.Close();
                 }
                 Msg = "エラーが発生しました eMsg=" + ex.Message;
-                objLog.Write(Msg, 2);
+                objLog.Write(Msg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(Msg);
                 return false;
             }
@@ -668,7 +668,7 @@ namespace HSConv
             {
                 Msg = string.Format("{0}の抽出処理開始 ", msgTitle);
                 objDM.EList.Add(Msg);
-                objLog.Write(Msg, 0);
+                objLog.Write(Msg, stdLSLog.LOG_INFO);
 
                 Array.Resize(ref filePath, shopCode.Length);
                 Array.Resize(ref wf, shopCode.Length);
@@ -728,7 +728,7 @@ namespace HSConv
                         Msg = string.Format("部門変換マスタに登録してください。{0}{1}",
                                             "分類コード[" + rs["CODE"].ToString().Trim(),
                                             "] 分類名[" + data[(int)eBunrui.Bmn_BmnNM] + "]");
-                        objLog.Write(Msg, 1);
+                        objLog.Write(Msg, stdLSLog.LOG_WARN);
                         objDM.EList.Add(Msg);
                         MasterError = true;
                         continue;
@@ -753,7 +753,7 @@ namespace HSConv
                     if (!Util.C_Util.CheckSuji(data[(int)eBunrui.Bmn_BmnCD], "4"))
                     {
                         Msg = string.Format(msgTitle + "値が不正です。{0} [{1}]", "CODE(部門コード)", data[(int)eBunrui.Bmn_BmnCD]);
-                        objLog.Write(Msg, 2);
+                        objLog.Write(Msg, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(Msg);
                         check++;
                     }
@@ -762,7 +762,7 @@ namespace HSConv
                     {
                         Msg = string.Format(msgTitle + "値が不正です。{0} [{1}]", "NAME(部門名)", data[(int)eBunrui.Bmn_BmnNM]) +
                             " CODE [" + data[(int)eBunrui.Bmn_BmnCD] + "]";
-                        objLog.Write(Msg, 2);
+                        objLog.Write(Msg, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(Msg);
                         check++;
                     }
@@ -819,7 +819,7 @@ namespace HSConv
             }
             Msg = string.Format("{0}の抽出完了:{1}件", msgTitle, update_count);
             objDM.EList.Add(Msg);
-            objLog.Write(Msg, 0);
+            objLog.Write(Msg, stdLSLog.LOG_INFO);
             // The fetch date is saved only after a fully successful export. The next run then
             // reads only records changed after this point.
             if (update_count > 0 && MasterError == false)

@@ -292,7 +292,7 @@ namespace HSConv
                     StrMsg = (NCount + 1) + "件目でエラーが発生しました eMsg=" + ex.Message
                     + " 顧客コード:" + Code
                     + " ファイル:" + objDM.StrCurImpFileName;
-                    objLog.Write(StrMsg, 2);
+                    objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(StrMsg);
                     objDM.IntErrCount++;
                     return false;
@@ -303,7 +303,7 @@ namespace HSConv
 
             //完了メッセージ
             StrMsg = string.Format("取込完了 新規：{0}件  更新：{1}件", InCount, UpCount);
-            objLog.Write(StrMsg, 0);
+            objLog.Write(StrMsg, stdLSLog.LOG_INFO);
             objDM.EList.Add(StrMsg);
 
             return true;
@@ -363,7 +363,7 @@ namespace HSConv
                     dr.Close();
                 }
                 StrMsg = string.Format("エラーが発生しました。[{0}]", " eMsg=" + ex.Message);
-                objLog.Write(StrMsg, 2);
+                objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(StrMsg);
                 return false;
             }
@@ -373,7 +373,7 @@ namespace HSConv
                 //開始メッセージ
                 StrMsg = string.Format("{0}の抽出処理開始 ", "得意先マスタ");
                 objDM.EList.Add(StrMsg);
-                objLog.Write(StrMsg, 0);
+                objLog.Write(StrMsg, stdLSLog.LOG_INFO);
 
                 //店舗分フィル
                 Array.Resize(ref strSaveFile, shopCode.Length);
@@ -449,7 +449,7 @@ namespace HSConv
                         if (c == "")
                         {
                             string Msg = string.Format("得意先コードの変換ができませんでした。CODE：{0} ", strCsvWork[(int)eCustomer.Cus_CusCode]);
-                            objLog.Write(Msg, 2);
+                            objLog.Write(Msg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(Msg);
                             blnErr = true;
                         }
@@ -464,7 +464,7 @@ namespace HSConv
                         if (!C_Util.CheckSuji(strCsvWork[(int)eCustomer.Cus_CusCode], "10"))
                         {
                             StrMsg = string.Format("得意先マスタ 値が不正です。{0} [{1}]", "CODE(得意先コード)", strCsvWork[(int)eCustomer.Cus_CusCode]);
-                            objLog.Write(StrMsg, 2);
+                            objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(StrMsg);
                             blnErr = true;
                         }
@@ -488,7 +488,7 @@ namespace HSConv
                         {
                             StrMsg = string.Format("得意先マスタ 値が不正です。{0} [{1}]", "TEL(電話番号)", strCsvWork[(int)eCustomer.Cus_Tel])
                                         + " 得意先コード [" + strCsvWork[(int)eCustomer.Cus_CusCode] + "]";
-                            objLog.Write(StrMsg, 2);
+                            objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(StrMsg);
                             blnErr = true;
                         }
@@ -501,7 +501,7 @@ namespace HSConv
                         {
                             StrMsg = string.Format("得意先マスタ 値が不正です。{0} [{1}]", "FAX(FAX番号)", strCsvWork[(int)eCustomer.Cus_Tel2])
                                         + " 得意先コード [" + strCsvWork[(int)eCustomer.Cus_CusCode] + "]";
-                            objLog.Write(StrMsg, 2);
+                            objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(StrMsg);
                             blnErr = true;
                         }
@@ -519,7 +519,7 @@ namespace HSConv
                         {
                             StrMsg = string.Format("得意先マスタ 値が不正です。{0} [{1}]", "ZIP(郵便番号)", strCsvWork[(int)eCustomer.Cus_ZCode])
                                         + " 得意先コード [" + strCsvWork[(int)eCustomer.Cus_CusCode] + "]";
-                            objLog.Write(StrMsg, 2);
+                            objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(StrMsg);
                             blnErr = true;
                         }
@@ -590,7 +590,7 @@ namespace HSConv
             //完了メッセージ
             StrMsg = string.Format("{0}の抽出完了:{1}件", "得意先マスタ", NCount);
             objDM.EList.Add(StrMsg);
-            objLog.Write(StrMsg, 0);
+            objLog.Write(StrMsg, stdLSLog.LOG_INFO);
 
             //INI更新
             if (NCount > 0 && !abortopFlg)

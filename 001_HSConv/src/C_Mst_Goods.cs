@@ -128,7 +128,7 @@ namespace HSConv
                 {
                     msg = (lngRow + 1) + "件目でエラーが発生しました" + " eMsg=" + ex.Message
                           + " 商品コード:" + code + " ファイル:" + objDM.StrCurImpFileName;
-                    objLog.Write(msg, 2);
+                    objLog.Write(msg, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(msg);
                     objDM.IntErrCount++;
                     return false;
@@ -137,7 +137,7 @@ namespace HSConv
             }
 
             msg = string.Format("取込完了 新規：{0}件  更新：{1}件", insertCnt, updateCnt);
-            objLog.Write(msg, 0);
+            objLog.Write(msg, stdLSLog.LOG_INFO);
             objDM.EList.Add(msg);
 
             return true;
@@ -167,7 +167,7 @@ namespace HSConv
             if (codeCol < 0)
             {
                 msg = "商品コードの割当がないため取込を中止します (G_BCtoHS)" + " ファイル:" + objDM.StrCurImpFileName;
-                objLog.Write(msg, 2);
+                objLog.Write(msg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(msg);
                 objDM.IntErrCount++;
                 return false;
@@ -177,7 +177,7 @@ namespace HSConv
             if (line.Count < objBCtoHS.getCount() && lno == objDM.ImportLine)
             {
                 msg = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count) + " ファイル:" + objDM.StrCurImpFileName;
-                objLog.Write(msg, 2);
+                objLog.Write(msg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(msg);
                 objDM.IntErrCount++;
                 return false;
@@ -190,7 +190,7 @@ namespace HSConv
                 msg = string.Format("値が不正なため取込を中止します 行：{0} {1} 内容：{2}", lno,
                              "エラー項目:" + objBCtoHS.getInfo(codeCol).name, strChk)
                              + " ファイル:" + objDM.StrCurImpFileName;
-                objLog.Write(msg, 2);
+                objLog.Write(msg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(msg);
                 objDM.IntErrCount++;
                 return false;
@@ -272,7 +272,7 @@ namespace HSConv
             objDM.MakeBMGM = true;
 
             string msg = string.Format("部門商品マスタを作成しました {0}件 ファイル:{1}", cnt, Path.GetFileName(fName));
-            objLog.Write(msg, 0);
+            objLog.Write(msg, stdLSLog.LOG_INFO);
         }
         #endregion
 
@@ -303,7 +303,7 @@ namespace HSConv
             if (codeCol < 0)
             {
                 strMsg = "商品コードの割当がないため商品マスタを出力できません (G_BCtoHS)";
-                objLog.Write(strMsg, 2);
+                objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(strMsg);
                 return false;
             }
@@ -342,7 +342,7 @@ namespace HSConv
                     dr.Close();
                 }
                 strMsg = "エラーが発生しました eMsg=" + er.Message;
-                objLog.Write(strMsg, 2);
+                objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(strMsg);
                 return false;
             }
@@ -351,7 +351,7 @@ namespace HSConv
             {
                 strMsg = string.Format("{0}の抽出処理開始 ", "商品マスタ");
                 objDM.EList.Add(strMsg);
-                objLog.Write(strMsg, 0);
+                objLog.Write(strMsg, stdLSLog.LOG_INFO);
 
                 Array.Resize(ref wFile, shopCode.Length);
                 Array.Resize(ref sw, shopCode.Length);
@@ -418,7 +418,7 @@ namespace HSConv
                     if (rec[codeCol] == "" || 13 < rec[codeCol].Length)
                     {
                         string tmpMsg = string.Format("商品マスタ 値が不正です。{0} [{1}]", "CODE(商品コード)", rec[codeCol]);
-                        objLog.Write(tmpMsg, 2);
+                        objLog.Write(tmpMsg, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(tmpMsg);
                         chkSu++;
                     }
@@ -428,7 +428,7 @@ namespace HSConv
                         {
                             string tmpMsg = string.Format("商品マスタ 値が不正です。{0} [{1}]", "NM1(商品名)", rec[nameCol])
                                           + " CODE [" + rec[codeCol] + "]";
-                            objLog.Write(tmpMsg, 2);
+                            objLog.Write(tmpMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(tmpMsg);
                             chkSu++;
                         }
@@ -482,7 +482,7 @@ namespace HSConv
 
             strMsg = string.Format("{0}の抽出完了:{1}件", "商品マスタ", cnt);
             objDM.EList.Add(strMsg);
-            objLog.Write(strMsg, 0);
+            objLog.Write(strMsg, stdLSLog.LOG_INFO);
 
             if (cnt > 0 && csvErrFlg == false)
             {

@@ -120,7 +120,7 @@ namespace HSConv
                 catch (System.Exception ex)
                 {
                     msg = cnt + 1 + "件目でエラーが発生しました eMsg=" + ex.Message + " ファイル:" + objDM.StrCurImpFileName;
-                    objLog.Write(msg, 2);
+                    objLog.Write(msg, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(msg);
                     objDM.IntErrCount += 1;
                     return false;
@@ -129,7 +129,7 @@ namespace HSConv
             }
 
             msg = string.Format("取込完了 新規：{0}件  更新：{1}件", insertCnt, updateCnt);
-            objLog.Write(msg, 0);
+            objLog.Write(msg, stdLSLog.LOG_INFO);
             objDM.EList.Add(msg);
 
             return true;

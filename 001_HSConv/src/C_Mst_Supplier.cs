@@ -242,7 +242,7 @@ namespace HSConv
                     string msg = (lngRow + 1) + "件目でエラーが発生しました" + " eMsg=" + ex.Message
                                    + " ファイル:" + objDM.StrCurImpFileName;
 
-                    objLog.Write(msg, 2);
+                    objLog.Write(msg, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(msg);
                     objDM.IntErrCount++;
                     return false;
@@ -254,7 +254,7 @@ namespace HSConv
             }
 
             string strMsg = string.Format("取込完了 新規：{0}件  更新：{1}件", insertCnt, updateCnt);
-            objLog.Write(strMsg, 0);
+            objLog.Write(strMsg, stdLSLog.LOG_INFO);
             objDM.EList.Add(strMsg);
 
             return true;
@@ -291,7 +291,7 @@ namespace HSConv
                 {
                     string msg = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count)
                     + " ファイル:" + objDM.StrCurImpFileName;
-                    objLog.Write(msg, 2);
+                    objLog.Write(msg, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(msg);
                     objDM.IntErrCount++;
                     return false;
@@ -313,7 +313,7 @@ namespace HSConv
                 string strMsg = string.Format("値が不正なため取込を中止します 行：{0} {1} 内容：{2}", lno,
                              "エラー項目:" + SupItem[(int)eSupplier.Sup_SCode], strChk)
                              + " ファイル:" + objDM.StrCurImpFileName;
-                objLog.Write(strMsg, 2);
+                objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(strMsg);
                 objDM.IntErrCount++;
                 return false;
@@ -344,7 +344,7 @@ namespace HSConv
                           + " CODE:" + line[(int)eSupplier.Sup_CCode]
                           + " ファイル:" + objDM.StrCurImpFileName;
 
-                objLog.Write(strMsg, 2);
+                objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(strMsg);
                 objDM.IntErrCount++;
                 return false;
@@ -489,7 +489,7 @@ namespace HSConv
                 }
 
                 strMsg = "エラーが発生しました eMsg=" + er.Message;
-                objLog.Write(strMsg, 2);
+                objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(strMsg);
 
                 return false;
@@ -500,7 +500,7 @@ namespace HSConv
             {
                 strMsg = string.Format("{0}の抽出処理開始 ", "仕入先マスタ");
                 objDM.EList.Add(strMsg);
-                objLog.Write(strMsg, 0);
+                objLog.Write(strMsg, stdLSLog.LOG_INFO);
 
 
                 Array.Resize(ref wFile, shopCode.Length);
@@ -617,7 +617,7 @@ namespace HSConv
                     {
                         string tmpMsg = "変換先の仕入先コードが存在しません。CODE:[" + shiireCode + "]";
 
-                        objLog.Write(tmpMsg, 2);
+                        objLog.Write(tmpMsg, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(tmpMsg);
                         chkSu++;
                     }
@@ -627,7 +627,7 @@ namespace HSConv
                         if (!Util.C_Util.CheckSuji(rec[1], "15"))
                         {
                             string tmpMsg = string.Format("仕入先マスタ 値が不正です。{0} [{1}]", "CODE(仕入先コード)", rec[1]);
-                            objLog.Write(tmpMsg, 2);
+                            objLog.Write(tmpMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(tmpMsg);
                             chkSu++;
                         }
@@ -645,7 +645,7 @@ namespace HSConv
                     {
                         string tmpMsg = string.Format("仕入先マスタ 値が不正です。{0} [{1}]", "NM1(仕入先名称１)", rec[3])
                                       + " CODE [" + rec[1] + "]";
-                        objLog.Write(tmpMsg, 2);
+                        objLog.Write(tmpMsg, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(tmpMsg);
                         chkSu++;
                     }
@@ -672,7 +672,7 @@ namespace HSConv
                         {
                             string tmpMsg = string.Format("仕入先マスタ 値が不正です。{0} [{1}]", "ZIP(郵便番号)", rec[5])
                                           + " CODE [" + rec[1] + "]";
-                            objLog.Write(tmpMsg, 2);
+                            objLog.Write(tmpMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(tmpMsg);
                             chkSu++;
                         }
@@ -699,7 +699,7 @@ namespace HSConv
                         {
                             string tmpMsg = string.Format("仕入先マスタ 値が不正です。{0} [{1}]", "TEL(電話番号)", rec[8])
                                           + " CODE [" + rec[1] + "]";
-                            objLog.Write(tmpMsg, 2);
+                            objLog.Write(tmpMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(tmpMsg);
                             chkSu++;
                         }
@@ -714,7 +714,7 @@ namespace HSConv
                         {
                             string tmpMsg = string.Format("仕入先マスタ 値が不正です。{0} [{1}]", "FAX(電話番号)", rec[9])
                                           + " CODE [" + rec[1] + "]";
-                            objLog.Write(tmpMsg, 2);
+                            objLog.Write(tmpMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(tmpMsg);
                             chkSu++;
                         }
@@ -736,7 +736,7 @@ namespace HSConv
                     {
                         string tmpMsg = string.Format("仕入先マスタ 値が不正です。{0} [{1}]", "SHIME(支払日)", rec[20])
                                       + " CODE [" + rec[1] + "]";
-                        objLog.Write(tmpMsg, 2);
+                        objLog.Write(tmpMsg, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(tmpMsg);
                         chkSu++;
                     }
@@ -788,7 +788,7 @@ namespace HSConv
             strMsg = string.Format("{0}の抽出完了:{1}件", "仕入先マスタ", cnt);
 
             objDM.EList.Add(strMsg);
-            objLog.Write(strMsg, 0);
+            objLog.Write(strMsg, stdLSLog.LOG_INFO);
 
             // The export time is saved only after a fully successful run with at least one record.
             // The next run reads only rows whose DATETIME2 is at or after this time.

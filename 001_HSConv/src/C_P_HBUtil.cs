@@ -90,7 +90,7 @@ namespace HSConv
             bool errflg = false;
             bool errflgAll = false;
 
-            objLog.Write(bJnl ? "◇◇明細 SYLALIX → 販売管理ソフトへの変換開始◇◇" : "◇◇マスタ SYLALIX → 販売管理ソフトへの変換開始◇◇", 0);
+            objLog.Write(bJnl ? "◇◇明細 SYLALIX → 販売管理ソフトへの変換開始◇◇" : "◇◇マスタ SYLALIX → 販売管理ソフトへの変換開始◇◇", stdLSLog.LOG_INFO);
 
             //Classの初期化処理
             //各変換テーブル情報・エラー情報の読み込み
@@ -118,7 +118,7 @@ namespace HSConv
                     {
                         // An exception for one shop is logged, the shop counts as failed and the
                         // loop moves on to the next shop.
-                        objLog.Write(string.Format("エラーが発生しました。[{0}]", ex.Message), 2);
+                        objLog.Write(string.Format("エラーが発生しました。[{0}]", ex.Message), stdLSLog.LOG_ERROR);
                         errflg = true;
                     }
                     errflgAll |= errflg;
@@ -145,7 +145,7 @@ namespace HSConv
             // Only the folder of the last shop processed is swept for empty and GC/CG files.
             // Folders of earlier shops are not swept.
             MoveEmptyFile(strDir);
-            objLog.Write(bJnl ? "◆◆明細 SYLALIX → 販売管理ソフトへの変換終了◆◆" : "◆◆マスタ SYLALIX → 販売管理ソフトへの変換終了◆◆", 0);
+            objLog.Write(bJnl ? "◆◆明細 SYLALIX → 販売管理ソフトへの変換終了◆◆" : "◆◆マスタ SYLALIX → 販売管理ソフトへの変換終了◆◆", stdLSLog.LOG_INFO);
 
             // Fails when any shop's ImportSelectFile failed.
             return !(errflg || errflgAll);
@@ -217,7 +217,7 @@ namespace HSConv
 
                 if (ProList == null)
                 {
-                    objLog.Write(string.Format("変換対象のファイルが見つかりませんでした フォルダ:{0}", dir), 0);
+                    objLog.Write(string.Format("変換対象のファイルが見つかりませんでした フォルダ:{0}", dir), stdLSLog.LOG_INFO);
                     return true;
                 }
                 tmp = "";
@@ -271,7 +271,7 @@ namespace HSConv
                                 if (File.Exists(dir + "Bk\\" + tmp)) File.Delete(dir + "Bk\\" + tmp);
                                 File.Copy(dir + tmp, dir + "Bk\\" + tmp);
                                 File.Delete(dir + tmp);
-                                objLog.Write("より新しいファイルが存在するため削除します" + tmp, 0);
+                                objLog.Write("より新しいファイルが存在するため削除します" + tmp, stdLSLog.LOG_INFO);
                             }
                             addArray(ref aryProFileName, HikakuFileName); //処理ファイル配列に入れる。
                         }
@@ -290,7 +290,7 @@ namespace HSConv
 
                 if (aryProFileName.Count != 0)
                 {
-                    objLog.Write(string.Format("変換対象のファイルが{0}件見つかりました フォルダ:{1}", aryProFileName.Count, dir), 0);
+                    objLog.Write(string.Format("変換対象のファイルが{0}件見つかりました フォルダ:{1}", aryProFileName.Count, dir), stdLSLog.LOG_INFO);
                     // In per-shop mode the shop code is written to the error list before its file
                     // names, so the displayed list groups files by shop.
                     if (!objDM.IniTenpoVisorUse) objDM.EList.Add("店舗:" + objDM.StrCurTenpo);
@@ -334,7 +334,7 @@ namespace HSConv
                 }
                 else
                 {
-                    objLog.Write(string.Format("変換対象のファイルが見つかりませんでした フォルダ:{0}", dir), 0);
+                    objLog.Write(string.Format("変換対象のファイルが見つかりませんでした フォルダ:{0}", dir), stdLSLog.LOG_INFO);
                     return true;
                 }
             }
@@ -443,7 +443,7 @@ namespace HSConv
                         // The imported count is the total line count minus ImportLine. The
                         // converters are expected to add skipped lines to ImportLine. Example: 120
                         // lines with 20 excluded gives a logged count of 100.
-                        objLog.Write(tmp + " 取り込み件数 : " + (allCnt - objDM.ImportLine) + "件", 0);
+                        objLog.Write(tmp + " 取り込み件数 : " + (allCnt - objDM.ImportLine) + "件", stdLSLog.LOG_INFO);
                         // The file is treated as done only when conversion succeeds and no error
                         // was counted. Only then are the goods master rebuilt, a backup written
                         // and the source deleted.
@@ -466,7 +466,7 @@ namespace HSConv
                             {
                                 string str = String.Format("バックアップディレクトリへのファイル保存に失敗しました [{0}]", tmp);
                                 objDM.EList.Add(str);
-                                objLog.Write(str + " " + ex.Message, 2);
+                                objLog.Write(str + " " + ex.Message, stdLSLog.LOG_ERROR);
                             }
 
                             //ファイル削除
@@ -492,7 +492,7 @@ namespace HSConv
                                     else
                                     {
                                         objDM.EList.Add("削除に失敗しました ファイル:" + objDM.StrCurImpFileName);
-                                        objLog.Write(string.Format("取込後のファイル削除に失敗しました ファイル:{0}", tmp), 2);
+                                        objLog.Write(string.Format("取込後のファイル削除に失敗しました ファイル:{0}", tmp), stdLSLog.LOG_ERROR);
                                         break;
                                     }
                                 }
@@ -502,7 +502,7 @@ namespace HSConv
                         {
                             isErr = true;
                             string msg = "エラーが発生したため取込を中止しました ファイル:" + objDM.StrCurImpFileName;
-                            objLog.Write(msg, 0);
+                            objLog.Write(msg, stdLSLog.LOG_INFO);
                             objDM.EList.Add(msg);
                             return !isErr;
                         }
@@ -511,7 +511,7 @@ namespace HSConv
                     {
                         isErr = true;
                         string msg = "エラーが発生したため取込を中止しました ファイル:" + objDM.StrCurImpFileName;
-                        objLog.Write(msg, 2);
+                        objLog.Write(msg, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(msg);
                         // Validation failure leaves the source file in the Up folder, untouched
                         // and without a backup.
@@ -534,7 +534,7 @@ namespace HSConv
                 isErr = true;
                 Console.WriteLine(ex.Message);
                 string msg = "変換対象のファイル操作でエラーが発生しました ファイル:" + objDM.StrCurImpFileName;
-                objLog.Write(msg, 2);
+                objLog.Write(msg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(msg);
             }
             return !isErr;
@@ -548,7 +548,7 @@ namespace HSConv
         public bool HSToBC()
         {
             bool isErr = false;
-            objLog.Write("◇◇マスタ 販売管理ソフト → SYLALIXへの変換開始◇◇", 0);
+            objLog.Write("◇◇マスタ 販売管理ソフト → SYLALIXへの変換開始◇◇", stdLSLog.LOG_INFO);
             string s;
             // Shop codes are collected into an array that grows by one per shop. With the
             // TenpoVisor option, a single code "0000" is used.
@@ -573,7 +573,7 @@ namespace HSConv
                     {
                         tt += 1;
                         s = objDM.getShopCD(i);
-                        objLog.Write("出力対象店舗コード" + ":" + s, 0);
+                        objLog.Write("出力対象店舗コード" + ":" + s, stdLSLog.LOG_INFO);
                         Array.Resize(ref tenpo, tt);     //変換対象店舗を配列に格納
                         tenpo[tt - 1] = s;
                     }
@@ -595,7 +595,7 @@ namespace HSConv
             if ((string)objDM.HtMstDirection["TM"] == "1") isErr |= !(objShipTo.getMstNounyu(tenpo));
             if ((string)objDM.HtMstDirection["GM"] == "1") isErr |= !(objGoods.getMstShohin(tenpo));
 
-            objLog.Write("◆◆マスタ 販売管理ソフト → SYLALIXへの変換終了◆◆", 0);
+            objLog.Write("◆◆マスタ 販売管理ソフト → SYLALIXへの変換終了◆◆", stdLSLog.LOG_INFO);
 
             return !isErr;
         }
@@ -1426,7 +1426,7 @@ namespace HSConv
                 // skipping.
                 if (bErrorRetryFile == false)
                 {
-                    objLog.Write(string.Format("取込中断ファイルから再取込を行います。ファイル:{0} ", objDM.StrCurImpFileName), 0);
+                    objLog.Write(string.Format("取込中断ファイルから再取込を行います。ファイル:{0} ", objDM.StrCurImpFileName), stdLSLog.LOG_INFO);
                     bErrorRetryFile = true;
                 }
 
@@ -1928,7 +1928,7 @@ namespace HSConv
                     if (File.Exists(strDir + "Bk\\" + file)) File.Delete(strDir + "Bk\\" + file);
                     File.Copy(strDir + file, strDir + "Bk\\" + file);
                     File.Delete(strDir + file);
-                    objLog.Write(string.Format("0KBのファイルをBKに移動しました ファイル:{0}", file), 0);
+                    objLog.Write(string.Format("0KBのファイルをBKに移動しました ファイル:{0}", file), stdLSLog.LOG_INFO);
                 }
             }
         }

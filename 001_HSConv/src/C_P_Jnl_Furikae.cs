@@ -104,7 +104,7 @@ namespace HSConv
                 strCsvRecoredRows = CsvRecoreds[0];
                 alCsvsHeader = new ArrayList(objCSV.CsvToStrings(strCsvRecoredRows));
                 string strMsg = "明細レコードが存在しません。日付:[" + alCsvsHeader[2].ToString() + "] 伝票No:[" + alCsvsHeader[3].ToString().ToIntDef(0) + "]";
-                objLog.Write(strMsg, 1);
+                objLog.Write(strMsg, stdLSLog.LOG_WARN);
                 return true;
             }
             
@@ -160,7 +160,7 @@ namespace HSConv
                     if (strRow5 == "")
                     {
                         string strMsg = "変換先の倉庫コードが存在しません 店舗コード:[" + motocode + "] 日付:[" + date + "] 伝票No:[" + number + "]";
-                        objLog.Write(strMsg, 2);
+                        objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(strMsg);
                         objDM.IntErrCount++;
                         return false;
@@ -294,7 +294,7 @@ namespace HSConv
                             Console.WriteLine(ex.Message);
                             dataExist = false;
                             string strMsg = "エラーが発生しました eMsg=" + ex.Message + " 日付:[" + date + "] 伝票No:[" + intNumber + "]";
-                            objLog.Write(strMsg, 2);
+                            objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMsg);
                             objDM.IntErrCount++;
                             return false;
@@ -317,7 +317,7 @@ namespace HSConv
                         if (intRowNumberTMP == "")
                         {
                             string strMsg = "変換先の部門コードが存在しません 店舗コード:[" + motocode + "] 日付:[" + date + "] 伝票No:[" + number + "]";
-                            objLog.Write(strMsg, 2);
+                            objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMsg);
                             objDM.IntErrCount++;
                             return false;
@@ -442,7 +442,7 @@ namespace HSConv
                         strCsvRecoredRows = CsvRecoreds[0];
                         alCsvsHeader = new ArrayList(objCSV.CsvToStrings(strCsvRecoredRows));
                         string strMsg = "明細レコードが存在しません。日付:[" + alCsvsHeader[2].ToString() + "] 伝票No:[" + alCsvsHeader[3].ToString().ToIntDef(0) + "]";
-                        objLog.Write(strMsg, 1);
+                        objLog.Write(strMsg, stdLSLog.LOG_WARN);
                         return true;
                     }
                     // The slip is sent only after the last record, as one header with all its
@@ -465,7 +465,7 @@ namespace HSConv
                             catch (System.Exception e)
                             {
                                 string strMsg = "エラーが発生しました eMsg=" + e.Message + " 日付:[" + date + "] 伝票No:[" + intNumber + "]";
-                                objLog.Write(strMsg, 2);
+                                objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(strMsg);
                                 objDM.IntErrCount++;
                                 return false; ;
@@ -482,7 +482,7 @@ namespace HSConv
                                 dom.loadXML(result.BusinessValue);
                                 nodes = dom.selectNodes(@"ArrayOfBEPelrinixIntegrationResultOfBEInputFRI/BEPelrinixIntegrationResultOfBEInputFRI");
                                 string strMsg = "エラーが発生しました eMsg=" + nodes[0].selectSingleNode("ErrorMessage").text + " 日付:[" + date + "] 伝票No:[" + intNumber + "]";
-                                objLog.Write(strMsg, 2);
+                                objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(strMsg);
                                 objDM.IntErrCount++;
                                 return false;
@@ -497,7 +497,7 @@ namespace HSConv
                             catch (System.Exception e)
                             {
                                 string strMsg = "エラーが発生しました eMsg=" + e.Message + " 日付:[" + date + "] 伝票No:[" + intNumber + "]";
-                                objLog.Write(strMsg, 2);
+                                objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(strMsg);
                                 objDM.IntErrCount++;
                                 return false; ;
@@ -513,7 +513,7 @@ namespace HSConv
                                 dom.loadXML(result.BusinessValue);
                                 nodes = dom.selectNodes(@"ArrayOfBEPelrinixIntegrationResultOfBEInputFRI/BEPelrinixIntegrationResultOfBEInputFRI");
                                 string strMsg = "エラーが発生しました eMsg=" + nodes[0].selectSingleNode("ErrorMessage").text + " 日付:[" + date + "] 伝票No:[" + intNumber + "]";
-                                objLog.Write(strMsg, 2);
+                                objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(strMsg);
                                 objDM.IntErrCount++;
                                 return false;
@@ -525,7 +525,7 @@ namespace HSConv
                 catch (System.Exception e)
                 {
                     string strMsg = "エラーが発生しました eMsg=" + e.Message + " 日付:[" + date + "] 伝票No:[" + intNumber + "]";
-                    objLog.Write(strMsg, 2);
+                    objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(strMsg);
                     objDM.IntErrCount++;
                     return false;

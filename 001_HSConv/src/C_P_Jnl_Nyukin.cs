@@ -137,7 +137,7 @@ namespace HSConv
                     if (TmpBmnPos == "")
                     {
                         string strMsg = "変換先の部門コードが存在しません 店舗コード:[" + motocode + "] 日付:[" + date + "] 伝票No:[" + oldnumber + "]";
-                        objLog.Write(strMsg, 2);
+                        objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                         objDM.EList.Add(strMsg);
                         objDM.IntErrCount++;
                         return false;
@@ -229,7 +229,7 @@ namespace HSConv
                             if (savedTok == "")
                             {
                                 string strMsg = string.Format("得意先コードの変換ができませんでした。CODE：{0} ", tokui) + " 日付:[" + date + "] 伝票No:[" + oldnumber + "]";
-                                objLog.Write(strMsg, 2);
+                                objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(strMsg);
                                 objDM.IntErrCount++;
                                 return false;
@@ -338,7 +338,7 @@ namespace HSConv
                         catch (System.Exception e)
                         {
                             string strMsg = "エラーが発生しました eMsg=" + e.Message + " 日付:[" + date + "] 伝票No:[" + intNumber + "]";
-                            objLog.Write(strMsg, 2);
+                            objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMsg);
                             objDM.IntErrCount++;
                             return false; ;
@@ -353,7 +353,7 @@ namespace HSConv
                             dom.loadXML(result.BusinessValue);
                             nodes = dom.selectNodes(@"ArrayOfBEPelrinixIntegrationResultOfBEInputNKN/BEPelrinixIntegrationResultOfBEInputNKN");
                             string strMsg = "エラーが発生しました eMsg=" + nodes[0].selectSingleNode("ErrorMessage").text + " 日付:[" + date + "] 伝票No:[" + intNumber + "]";
-                            objLog.Write(strMsg, 2);
+                            objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMsg);
                             objDM.IntErrCount++;
                             return false;
@@ -368,7 +368,7 @@ namespace HSConv
                         catch (System.Exception e)
                         {
                             string strMsg = "エラーが発生しました eMsg=" + e.Message + " 日付:[" + date + "] 伝票No:[" + intNumber + "]";
-                            objLog.Write(strMsg, 2);
+                            objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMsg);
                             objDM.IntErrCount++;
                             return false; ;
@@ -383,7 +383,7 @@ namespace HSConv
                             dom.loadXML(result.BusinessValue);
                             nodes = dom.selectNodes(@"ArrayOfBEPelrinixIntegrationResultOfBEInputNKN/BEPelrinixIntegrationResultOfBEInputNKN");
                             string strMsg = "エラーが発生しました eMsg=" + nodes[0].selectSingleNode("ErrorMessage").text + " 日付:[" + date + "] 伝票No:[" + intNumber + "]";
-                            objLog.Write(strMsg, 2);
+                            objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMsg);
                             objDM.IntErrCount++;
                             return false;
@@ -393,7 +393,7 @@ namespace HSConv
                 catch (System.Exception e)
                 {
                     string strMsg = "エラーが発生しました eMsg=" + e.Message + " 日付:[" + date + "] 伝票No:[" + intNumber + "]";
-                    objLog.Write(strMsg, 2);
+                    objLog.Write(strMsg, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(strMsg);
                     objDM.IntErrCount++;
                     return false;

@@ -101,7 +101,7 @@ namespace HSConv
                 CsvRecord_String = CsvRecoreds[0];
                 CsvRecored = new ArrayList(objCSV.CsvToStrings(CsvRecord_String));
                 string strMessage = "明細レコードが存在しません。日付:[" + CsvRecored[2] + "] 伝票No:[" + Util.C_Util.ToIntDef(CsvRecored[3].ToString(), 0) + "]";
-                objLog.Write(strMessage, 1);
+                objLog.Write(strMessage, stdLSLog.LOG_WARN);
                 objDM.HbOdds.Shiden.ClearBuffer();
                 return true;
             }
@@ -360,7 +360,7 @@ namespace HSConv
                         if (Value == "")
                         {
                             string strMessage = "変換先の部門コードが存在しません 店舗コード:[" + TenpoCode + "]";
-                            objLog.Write(strMessage, 2);
+                            objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMessage);
                             //エラー処理
                             objDM.IntErrCount = objDM.IntErrCount + 1;
@@ -458,7 +458,7 @@ namespace HSConv
                         if (Value == "")
                         {
                             string strMessage = "変換先の倉庫コードが存在しません 店舗コード:[" + TenpoCode + "] 日付:[" + Date + "] 伝票No:[" + strDenNo + "]";
-                            objLog.Write(strMessage, 2);
+                            objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMessage);
                             //エラー処理
                             objDM.IntErrCount = objDM.IntErrCount + 1;
@@ -548,7 +548,7 @@ namespace HSConv
                             }
                             catch (Exception ex) {
                                 string strMessage = "エラーが発生しました eMsg=" + ex.Message + " 日付:[" + Date + "] 伝票No:[" + DenNo + "]";
-                                objLog.Write(strMessage, 2);
+                                objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(strMessage);
                                 //エラー処理
                                 objDM.IntErrCount = objDM.IntErrCount + 1;
@@ -563,7 +563,7 @@ namespace HSConv
                                 doc_HSJnl.loadXML(obj.BusinessValue);
                                 List = doc_HSJnl.selectNodes("ArrayOfBEPelrinixIntegrationResultOfBEInputNYK/BEPelrinixIntegrationResultOfBEInputNYK");
                                 string strMessage = "エラーが発生しました eMsg=" + List[0].selectSingleNode("ErrorMessage").text + " 日付:[" + Date + "] 伝票No:[" + DenNo + "]";
-                                objLog.Write(strMessage, 2);
+                                objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(strMessage);
                                 //エラー処理
                                 objDM.IntErrCount = objDM.IntErrCount + 1;
@@ -577,7 +577,7 @@ namespace HSConv
                             }
                             catch (Exception ex) {
                                 string strMessage = "エラーが発生しました eMsg=" + ex.Message + " 日付:[" + Date + "] 伝票No:[" + DenNo + "]";
-                                objLog.Write(strMessage, 2);
+                                objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(strMessage);
                                 //エラー処理
                                 objDM.IntErrCount = objDM.IntErrCount + 1;
@@ -589,7 +589,7 @@ namespace HSConv
                                 doc_HSJnl.loadXML(obj.BusinessValue);
                                 List = doc_HSJnl.selectNodes("ArrayOfBEPelrinixIntegrationResultOfBEInputNYK/BEPelrinixIntegrationResultOfBEInputNYK");
                                 string strMessage = "エラーが発生しました eMsg=" + List[0].selectSingleNode("ErrorMessage").text + " 日付:[" + Date + "] 伝票No:[" + DenNo + "]";
-                                objLog.Write(strMessage, 2);
+                                objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(strMessage);
                                 //エラー処理
                                 objDM.IntErrCount = objDM.IntErrCount + 1;
@@ -601,7 +601,7 @@ namespace HSConv
                 }
                 catch (Exception ex) {
                     string strMessage = "エラーが発生しました eMsg=" + ex.Message + " 日付:[" + Date + "] 伝票No:[" + DenNo + "]";
-                    objLog.Write(strMessage, 2);
+                    objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(strMessage);
                     //エラー処理
                     objDM.IntErrCount = objDM.IntErrCount + 1;

@@ -110,7 +110,7 @@ namespace HSConv
                 CsvRecord_String = CsvRecoreds[0];
                 CsvRecored = new ArrayList(objCSV.CsvToStrings(CsvRecord_String));
                 string strMessage = "明細レコードが存在しません。日付:[" + CsvRecored[2] + "] 伝票No:[" + Util.C_Util.ToIntDef(CsvRecored[3].ToString(), 0) + "]";
-                objLog.Write(strMessage, 1);
+                objLog.Write(strMessage, stdLSLog.LOG_WARN);
                 return true;
             }
 
@@ -274,7 +274,7 @@ namespace HSConv
                             if (strTokuiCode == "")
                             {
                                 string strMessage = "変換先の顧客コードが存在しません 店舗コード:[" + TenpoCode + "] 日付:[" + Date + "] 伝票No:[" + strDenNo + "]";
-                                objLog.Write(strMessage, 2);
+                                objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(strMessage);
                                 //エラー処理
                                 objDM.IntErrCount = objDM.IntErrCount + 1;
@@ -291,7 +291,7 @@ namespace HSConv
                                 if (strHsTokCode == "")
                                 {
                                     string strMessage = string.Format("得意先コードの変換ができませんでした。CODE：{0} ", strTokuiCode) + " 日付:[" + Date + "] 伝票No:[" + strDenNo + "]";
-                                    objLog.Write(strMessage, 2);
+                                    objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                                     objDM.EList.Add(strMessage);
                                     //エラー処理
                                     objDM.IntErrCount = objDM.IntErrCount + 1;
@@ -305,7 +305,7 @@ namespace HSConv
                         if (!TokuiExistCheck(strTokuiCode))
                         {
                             string strMessage = "得意先マスタに登録されていません 日付:[" + Date + "] 伝票No:[" + strDenNo + "] 得意先コード:[" + strTokuiCode + "]";
-                            objLog.Write(strMessage, 2);
+                            objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMessage);
                             //エラー処理
                             objDM.IntErrCount = objDM.IntErrCount + 1;
@@ -317,7 +317,7 @@ namespace HSConv
                         if (Value == "")
                         {
                             string strMessage = "変換先の部門コードが存在しません 店舗コード:[" + TenpoCode + "] 日付:[" + Date + "] 伝票No:[" + strDenNo + "]";
-                            objLog.Write(strMessage, 2);
+                            objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMessage);
                             //エラー処理
                             objDM.IntErrCount = objDM.IntErrCount + 1;
@@ -526,7 +526,7 @@ namespace HSConv
                             if (Value == "")
                             {
                                 string strMessage = "変換先の倉庫コードが存在しません 店舗コード:[" + TenpoCode + "] 日付:[" + Date + "] 伝票No:[" + strDenNo + "]";
-                                objLog.Write(strMessage, 2);
+                                objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(strMessage);
                                 //エラー処理
                                 objDM.IntErrCount = objDM.IntErrCount + 1;
@@ -696,7 +696,7 @@ namespace HSConv
                         {
                             CsvRecored = new ArrayList(objCSV.CsvToStrings(CsvRecoreds[0]));
                             string strMessage = "明細レコードが存在しません。日付:[" + CsvRecored[2] + "] 伝票No:[" + Util.C_Util.ToIntDef(CsvRecored[3].ToString(), 0) + "]";
-                            objLog.Write(strMessage, 1);
+                            objLog.Write(strMessage, stdLSLog.LOG_WARN);
                             return true;
                         }
 
@@ -722,7 +722,7 @@ namespace HSConv
                         catch (Exception ex)
                         {
                             string strMessage = "エラーが発生しました eMsg=" + ex.Message + " 日付:[" + Date + "] 伝票No:[" + DenNo + "]";
-                            objLog.Write(strMessage, 2);
+                            objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMessage);
                             //エラー処理
                             objDM.IntErrCount = objDM.IntErrCount + 1;
@@ -737,7 +737,7 @@ namespace HSConv
                             doc_Result.loadXML(obj.BusinessValue);
                             List = doc_Result.selectNodes("ArrayOfBEPelrinixIntegrationResultOfBEInputURI/BEPelrinixIntegrationResultOfBEInputURI");
                             string strMessage = "エラーが発生しました eMsg=" + List[0].selectSingleNode("ErrorMessage").text + " 日付:[" + Date + "] 伝票No:[" + DenNo + "]";
-                            objLog.Write(strMessage, 2);
+                            objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(strMessage);
                             //エラー処理
                             objDM.IntErrCount = objDM.IntErrCount + 1;
@@ -757,7 +757,7 @@ namespace HSConv
                 catch (Exception ex)
                 {
                     string strMessage = "エラーが発生しました eMsg=" + ex.Message + " 日付:[" + Date + "] 伝票No:[" + DenNo + "]";
-                    objLog.Write(strMessage, 2);
+                    objLog.Write(strMessage, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(strMessage);
                     //エラー処理
                     objDM.IntErrCount = objDM.IntErrCount + 1;

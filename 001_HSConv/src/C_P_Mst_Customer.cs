@@ -420,7 +420,7 @@ namespace HSConv
                             StrMsg = (NCount + 1) + "件目でエラーが発生しました eMsg=" + ex.Message
                                 + " 顧客コード:" + Code
                                 + " ファイル:" + objDM.StrCurImpFileName;
-                            objLog.Write(StrMsg, 2);
+                            objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(StrMsg);
                             objDM.IntErrCount++;
                             return false;
@@ -441,7 +441,7 @@ namespace HSConv
                             StrMsg = (NCount + 1) + "件目でエラーが発生しました eMsg=" + selNodes[0].selectSingleNode("ErrorMessage").text
                                     + " 顧客コード:" + Code
                                     + " ファイル:" + objDM.StrCurImpFileName;
-                            objLog.Write(StrMsg, 2);
+                            objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(StrMsg);
                             objDM.IntErrCount++;
                             return false;
@@ -459,7 +459,7 @@ namespace HSConv
                             StrMsg = (NCount + 1) + "件目でエラーが発生しました eMsg=" + ex.Message
                                 + " 顧客コード:" + Code
                                 + " ファイル:" + objDM.StrCurImpFileName;
-                            objLog.Write(StrMsg, 2);
+                            objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(StrMsg);
                             objDM.IntErrCount++;
                             return false;
@@ -477,7 +477,7 @@ namespace HSConv
                             StrMsg = (NCount + 1) + "件目でエラーが発生しました eMsg=" + selNodes[0].selectSingleNode("ErrorMessage").text
                                     + " 顧客コード:" + Code
                                     + " ファイル:" + objDM.StrCurImpFileName;
-                            objLog.Write(StrMsg, 2);
+                            objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(StrMsg);
                             objDM.IntErrCount++;
                             return false;
@@ -491,7 +491,7 @@ namespace HSConv
                     StrMsg = (NCount + 1) + "件目でエラーが発生しました eMsg=" + ex.Message
                     + " 顧客コード:" + Code
                     + " ファイル:" + objDM.StrCurImpFileName;
-                    objLog.Write(StrMsg, 2);
+                    objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(StrMsg);
                     objDM.IntErrCount++;
                     return false;
@@ -504,7 +504,7 @@ namespace HSConv
 
             //完了メッセージ
             StrMsg = string.Format("取込完了 新規：{0}件  更新：{1}件", InCount, UpCount);
-            objLog.Write(StrMsg, 0);
+            objLog.Write(StrMsg, stdLSLog.LOG_INFO);
             objDM.EList.Add(StrMsg);
 
             return true;
@@ -532,7 +532,7 @@ namespace HSConv
                     //引数不正エラー
                     string Msg = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count)
                         + " ファイル:" + objDM.StrCurImpFileName;
-                    objLog.Write(Msg, 2);
+                    objLog.Write(Msg, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(Msg);
                     return false;
                 }
@@ -573,7 +573,7 @@ namespace HSConv
                     //コード変換できない時setupinfoが入っていないのでエラー終了
                     string Msg = string.Format("得意先コードの変換ができませんでした。CODE：{0} ", line[(int)eCustomer.Cus_CusCode])
                                     + " ファイル:" + objDM.StrCurImpFileName;
-                    objLog.Write(Msg, 2);
+                    objLog.Write(Msg, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(Msg);
                     return false;
                 }
@@ -590,7 +590,7 @@ namespace HSConv
                     //エラー
                     string Msg = string.Format("値が不正なため取込を中止します 行：{0} {1} 内容：{2}", lno, "エラー項目:" + CusItem[(int)eCustomer.Cus_CusCode], tmpStr)
                                     + " ファイル:" + objDM.StrCurImpFileName;
-                    objLog.Write(Msg, 2);
+                    objLog.Write(Msg, stdLSLog.LOG_ERROR);
                     objDM.EList.Add(Msg);
                     return false;
                 }
@@ -750,7 +750,7 @@ namespace HSConv
             catch (Exception ex)
             {
                 StrMsg = string.Format("エラーが発生しました。[{0}]", " eMsg=" + ex.Message);
-                objLog.Write(StrMsg, 2);
+                objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                 objDM.EList.Add(StrMsg);
                 return false;
             }
@@ -767,7 +767,7 @@ namespace HSConv
                     //開始メッセージ
                     StrMsg = string.Format("{0}の抽出処理開始 ", "得意先マスタ");
                     objDM.EList.Add(StrMsg);
-                    objLog.Write(StrMsg, 0);
+                    objLog.Write(StrMsg, stdLSLog.LOG_INFO);
 
                     //店舗分フィル
                     Array.Resize(ref strSaveFile, shopCode.Length);
@@ -892,7 +892,7 @@ namespace HSConv
                             if (c == "")
                             {
                                 string Msg = string.Format("得意先コードの変換ができませんでした。CODE：{0} ", strCsvWork[(int)eCustomer.Cus_CusCode]);
-                                objLog.Write(Msg, 2);
+                                objLog.Write(Msg, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(Msg);
                                 blnErr = true;
                                 intErr = intErr + 1;
@@ -908,7 +908,7 @@ namespace HSConv
                             if (!Util.C_Util.CheckSuji(strCsvWork[(int)eCustomer.Cus_CusCode], "10"))
                             {
                                 StrMsg = string.Format("得意先マスタ 値が不正です。{0} [{1}]", "得意先コード", strCsvWork[(int)eCustomer.Cus_CusCode]);
-                                objLog.Write(StrMsg, 2);
+                                objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(StrMsg);
                                 blnErr = true;
                                 intErr = intErr + 1;
@@ -925,7 +925,7 @@ namespace HSConv
                         {
                             StrMsg = string.Format("得意先マスタ 値が不正です。{0} [{1}]", "TokuisakiMei1(得意先名1)", strCsvWork[(int)eCustomer.Cus_Name])
                                         + " 得意先コード [" + strCsvWork[(int)eCustomer.Cus_CusCode] + "]";
-                            objLog.Write(StrMsg, 2);
+                            objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                             objDM.EList.Add(StrMsg);
                             blnErr = true;
                             intErr = intErr + 1;
@@ -950,7 +950,7 @@ namespace HSConv
                             {
                                 StrMsg = string.Format("得意先マスタ 値が不正です。{0} [{1}]", "AitesakiTelNo(相手先TEL)", strCsvWork[(int)eCustomer.Cus_Tel])
                                             + " 得意先コード [" + strCsvWork[(int)eCustomer.Cus_CusCode] + "]";
-                                objLog.Write(StrMsg, 2);
+                                objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(StrMsg);
                                 blnErr = true;
                                 intErr = intErr + 1;
@@ -966,7 +966,7 @@ namespace HSConv
                             {
                                 StrMsg = string.Format("得意先マスタ 値が不正です。{0} [{1}]", "AitesakiFaxNo(相手先FAX)", strCsvWork[(int)eCustomer.Cus_Tel2])
                                             + " 得意先コード [" + strCsvWork[(int)eCustomer.Cus_CusCode] + "]";
-                                objLog.Write(StrMsg, 2);
+                                objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(StrMsg);
                                 blnErr = true;
                                 intErr = intErr + 1;
@@ -986,7 +986,7 @@ namespace HSConv
                             {
                                 StrMsg = string.Format("得意先マスタ 値が不正です。{0} [{1}]", "YubinBango(郵便番号)", strCsvWork[(int)eCustomer.Cus_ZCode])
                                             + " 得意先コード [" + strCsvWork[(int)eCustomer.Cus_CusCode] + "]";
-                                objLog.Write(StrMsg, 2);
+                                objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(StrMsg);
                                 blnErr = true;
                                 intErr = intErr + 1;
@@ -1002,7 +1002,7 @@ namespace HSConv
                             {
                                 StrMsg = string.Format("得意先マスタ 値が不正です。{0} [{1}]", "TokuisakiKubun1(得意先区分1)", strCsvWork[(int)eCustomer.Cus_Area])
                                             + " 得意先コード [" + strCsvWork[(int)eCustomer.Cus_CusCode] + "]";
-                                objLog.Write(StrMsg, 2);
+                                objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(StrMsg);
                                 blnErr = true;
                                 intErr = intErr + 1;
@@ -1017,7 +1017,7 @@ namespace HSConv
                             {
                                 StrMsg = string.Format("得意先マスタ 値が不正です。{0} [{1}]", "TokuisakiKubun3(得意先区分3)", strCsvWork[(int)eCustomer.Cus_CRank])
                                             + " 得意先コード [" + strCsvWork[(int)eCustomer.Cus_CusCode] + "]";
-                                objLog.Write(StrMsg, 2);
+                                objLog.Write(StrMsg, stdLSLog.LOG_ERROR);
                                 objDM.EList.Add(StrMsg);
                                 blnErr = true;
                                 intErr = intErr + 1;
@@ -1106,7 +1106,7 @@ namespace HSConv
             //完了メッセージ
             StrMsg = string.Format("{0}の抽出完了:{1}件", "得意先マスタ", NCount);
             objDM.EList.Add(StrMsg);
-            objLog.Write(StrMsg, 0);
+            objLog.Write(StrMsg, stdLSLog.LOG_INFO);
 
             //調整とINI更新
             if (NCount > 0)

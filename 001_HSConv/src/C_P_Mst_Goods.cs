@@ -155,7 +155,7 @@ namespace HSConv
           catch (Exception ex)
           {
             string strLogMsg = (cntall + 1) + "件目でエラーが発生しました eMsg=" + ex.Message + " ファイル:" + objDM.StrCurImpFileName;
-            objLog.Write(strLogMsg, 2);
+            objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
             objDM.EList.Add(strLogMsg);
             objDM.IntErrCount++;
             return false;
@@ -166,7 +166,7 @@ namespace HSConv
             doc.loadXML(results.BusinessValue);
             cellist = doc.selectNodes(@"ArrayOfBEPelrinixIntegrationResultOfBEMasterSms/BEPelrinixIntegrationResultOfBEMasterSms");
             string strLogMsg = (cntall + 1) + "件目でエラーが発生しました eMsg=" + cellist[0].selectSingleNode("ErrorMessage").text + " ファイル:" + objDM.StrCurImpFileName;
-            objLog.Write(strLogMsg, 2);
+            objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
             objDM.EList.Add(strLogMsg);
             objDM.IntErrCount++;
             return false;
@@ -176,7 +176,7 @@ namespace HSConv
         catch (Exception ex)
         {
           string strLogMsg = (cntall + 1) + "件目でエラーが発生しました eMsg=" + ex.Message + " ファイル:" + objDM.StrCurImpFileName;
-          objLog.Write(strLogMsg, 2);
+          objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
           objDM.EList.Add(strLogMsg);
           objDM.IntErrCount++;
           return false;
@@ -184,7 +184,7 @@ namespace HSConv
         cntall++;    // カウントアップ
       }
       string msg = string.Format("取込完了 新規：{0}件  更新：{1}件", cntadd, cntupdate);
-      objLog.Write(msg, 0);
+      objLog.Write(msg, stdLSLog.LOG_INFO);
       objDM.EList.Add(msg);
       return true;
     }
@@ -208,7 +208,7 @@ namespace HSConv
       if (col < 0)
       {
         string strLogMsg = "商品コードの取込設定がないため取込を中止します ファイル:" + objDM.StrCurImpFileName;
-        objLog.Write(strLogMsg, 2);
+        objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
         objDM.EList.Add(strLogMsg);
         objDM.IntErrCount++;
         return false;
@@ -218,7 +218,7 @@ namespace HSConv
       if (val == "" || val.Length > 20)
       {
         string strLogMsg = string.Format("値が不正なため取込を中止します 行：{0} {1} 内容：{2}", lno, "エラー項目:" + objBCtoHS.getInfo(col).name, val) + " ファイル:" + objDM.StrCurImpFileName;
-        objLog.Write(strLogMsg, 2);
+        objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
         objDM.EList.Add(strLogMsg);
         objDM.IntErrCount++;
         return false;
@@ -264,7 +264,7 @@ namespace HSConv
       if (objBCtoHS.getItemCol("SyohinCode") < 0)
       {
         string strLogMsg = "商品コードの取込設定がないため部門商品マスタを作成できません";
-        objLog.Write(strLogMsg, 2);
+        objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
         objDM.EList.Add(strLogMsg);
         return;
       }
@@ -302,7 +302,7 @@ namespace HSConv
         }
       }
       objDM.MakeBMGM = true;
-      objLog.Write("部門商品マスタを作成しました ファイル:" + Path.GetFileName(fname), 0);
+      objLog.Write("部門商品マスタを作成しました ファイル:" + Path.GetFileName(fname), stdLSLog.LOG_INFO);
     }
 
     /// <summary>
@@ -331,7 +331,7 @@ namespace HSConv
       if (objBCtoHS.getItemCol("SyohinCode") < 0)
       {
         strLogMsg = "商品コードの出力設定がないため商品マスタを出力できません";
-        objLog.Write(strLogMsg, 2);
+        objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
         objDM.EList.Add(strLogMsg);
         return false;
       }
@@ -352,7 +352,7 @@ namespace HSConv
       catch (Exception ex)
       {
         string strLog = "エラーが発生しました eMsg=" + ex.Message;
-        objLog.Write(strLog, 2);
+        objLog.Write(strLog, stdLSLog.LOG_ERROR);
         objDM.EList.Add(strLog);
         return false;
       }
@@ -360,7 +360,7 @@ namespace HSConv
       {
         strLogMsg = string.Format("{0}の抽出処理開始 ", "商品マスタ");
         objDM.EList.Add(strLogMsg);
-        objLog.Write(strLogMsg, 0);
+        objLog.Write(strLogMsg, stdLSLog.LOG_INFO);
 
         doc.loadXML(findRes.BusinessValue);
         cellist = doc.selectNodes(@"ArrayOfBEMasterSms/BEMasterSms");
@@ -429,7 +429,7 @@ namespace HSConv
           if (code == "" || code.Length > 20)
           {
             strLogMsg = string.Format("商品マスタ 値が不正です。{0} [{1}]", "SyohinCode(商品コード)", code);
-            objLog.Write(strLogMsg, 2);
+            objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
             objDM.EList.Add(strLogMsg);
             bErr = true;
             continue;
@@ -458,7 +458,7 @@ namespace HSConv
       }
       strLogMsg = string.Format("{0}の抽出完了:{1}件", "商品マスタ", i);
       objDM.EList.Add(strLogMsg);
-      objLog.Write(strLogMsg, 0);
+      objLog.Write(strLogMsg, stdLSLog.LOG_INFO);
       if (i > 0 && !bErr)
       {
         C_INIFileClass ini = new C_INIFileClass(objDM.CDir + "\\HS.INI");

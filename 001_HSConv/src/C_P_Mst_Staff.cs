@@ -159,7 +159,7 @@ namespace HSConv
               // row number. Any failure stops the whole file, and the rows already sent stay
               // written.
               msg = cnt + 1 + "件目でエラーが発生しました eMsg=" + ex.Message + " ファイル:" + objDM.StrCurImpFileName;
-              objLog.Write(msg, 2);
+              objLog.Write(msg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(msg);
               objDM.IntErrCount += 1;
               return false;
@@ -176,7 +176,7 @@ namespace HSConv
               // catch reports the row instead.
               TormetoReponces = objXmlDoc.selectNodes("ArrayOfBEPelrinixIntegrationResultOfBEMasterTantosya/BEPelrinixIntegrationResultOfBEMasterTantosya");
               msg = cnt + 1 + "件目でエラーが発生しました eMsg=" + TormetoReponces[0].selectSingleNode("ErrorMessage").text + " ファイル:" + objDM.StrCurImpFileName;
-              objLog.Write(msg, 2);
+              objLog.Write(msg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(msg);
               objDM.IntErrCount += 1;
               return false;
@@ -193,7 +193,7 @@ namespace HSConv
             catch (Exception ex)
             {
               msg = cnt + 1 + "件目でエラーが発生しました eMsg=" + ex.Message + " ファイル:" + objDM.StrCurImpFileName;
-              objLog.Write(msg, 2);
+              objLog.Write(msg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(msg);
               objDM.IntErrCount += 1;
               return false;
@@ -207,7 +207,7 @@ namespace HSConv
               objXmlDoc.loadXML(objIntResult.BusinessValue);
               TormetoReponces = objXmlDoc.selectNodes("ArrayOfBEPelrinixIntegrationResultOfBEMasterTantosya/BEPelrinixIntegrationResultOfBEMasterTantosya");
               msg = cnt + 1 + "件目でエラーが発生しました eMsg=" + TormetoReponces[0].selectSingleNode("ErrorMessage").text + " ファイル:" + objDM.StrCurImpFileName;
-              objLog.Write(msg, 2);
+              objLog.Write(msg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(msg);
               objDM.IntErrCount += 1;
               return false;
@@ -217,7 +217,7 @@ namespace HSConv
         catch (Exception ex)
         {
           msg = cnt + 1 + "件目でエラーが発生しました eMsg=" + ex.Message + " ファイル:" + objDM.StrCurImpFileName;
-          objLog.Write(msg, 2);
+          objLog.Write(msg, stdLSLog.LOG_ERROR);
           objDM.EList.Add(msg);
           objDM.IntErrCount += 1;
           return false;
@@ -226,7 +226,7 @@ namespace HSConv
       }
 
       msg = string.Format("取込完了 新規：{0}件  更新：{1}件", AddCnt, UpdCnt);
-      objLog.Write(msg, 0);
+      objLog.Write(msg, stdLSLog.LOG_INFO);
       objDM.EList.Add(msg);
 
       return true;
@@ -268,7 +268,7 @@ namespace HSConv
         if (lno == objDM.ImportLine || line.Count <= (int)eTanto.Tan_TName)
         {
           string msg = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count) + " ファイル:" + objDM.StrCurImpFileName;
-          objLog.Write(msg, 2);
+          objLog.Write(msg, stdLSLog.LOG_ERROR);
           objDM.EList.Add(msg);
           objDM.IntErrCount += 1;
           return false;
@@ -282,7 +282,7 @@ namespace HSConv
       if (wk.Length > 4 || !int.TryParse(wk, out i))
       {
         string msg = string.Format("値が不正なため取込を中止します 行：{0} {1} 内容：{2}", lno, "エラー項目:" + TanItem[(int)eTanto.Tan_TCode], wk) + " ファイル:" + objDM.StrCurImpFileName;
-        objLog.Write(msg, 2);
+        objLog.Write(msg, stdLSLog.LOG_ERROR);
         objDM.EList.Add(msg);
         objDM.IntErrCount += 1;
         return false;
@@ -339,7 +339,7 @@ namespace HSConv
       catch (Exception ex)
       {
         msg = "エラーが発生しました eMsg=" + ex.Message;
-        objLog.Write(msg, 2);
+        objLog.Write(msg, stdLSLog.LOG_ERROR);
         objDM.EList.Add(msg);
         return false;
       }
@@ -413,7 +413,7 @@ namespace HSConv
             {
               msg = string.Format("{0}の抽出処理開始 ", "担当者マスタ");
               objDM.EList.Add(msg);
-              objLog.Write(msg, 0);
+              objLog.Write(msg, stdLSLog.LOG_INFO);
             }
             str[(int)eTanto.Tan_CCode] = objDM.IniCompany;
             str[(int)eTanto.Tan_TCode] = TormetoReponces[i].selectSingleNode("TantosyaCode").text;
@@ -425,14 +425,14 @@ namespace HSConv
             if (!Util.C_Util.CheckSuji(str[(int)eTanto.Tan_TCode], "4"))
             {
               str_msg = string.Format("担当者マスタ 値が不正です。{0} [{1}]", "TantosyaCode(担当者コード)", str[(int)eTanto.Tan_TCode]);
-              objLog.Write(str_msg, 2);
+              objLog.Write(str_msg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(str_msg);
               ecnt += 1;
             }
             if (str[(int)eTanto.Tan_TName] == "")
             {
               str_msg = string.Format("担当者マスタ 値が不正です。{0} [{1}]", "TantosyaMei(担当者名称)", str[(int)eTanto.Tan_TName]) + " 担当者コード [" + str[(int)eTanto.Tan_TCode] + "]";
-              objLog.Write(str_msg, 2);
+              objLog.Write(str_msg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(str_msg);
               ecnt += 1;
             }
@@ -505,7 +505,7 @@ namespace HSConv
 
       msg = string.Format("{0}の抽出完了:{1}件", "担当者マスタ", hscnt);
       objDM.EList.Add(msg);
-      objLog.Write(msg, 0);
+      objLog.Write(msg, stdLSLog.LOG_INFO);
 
       // SM_GETDATE is advanced only after a fully clean run, so failed records are picked up again
       // next time. The current time is used, not the newest Kosinbi. SM_Renban comes from the last

@@ -313,7 +313,7 @@ namespace HSConv
               string strLogMsg;
               // cntall + 1 is the 1-based data-row number, e.g. the third data row reports 3.
               strLogMsg = (cntall + 1) + "件目でエラーが発生しました eMsg=" + ex.Message + " ファイル:" + objDM.StrCurImpFileName;
-              objLog.Write(strLogMsg, 2);
+              objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(strLogMsg);
               objDM.IntErrCount++;
               return false;
@@ -330,7 +330,7 @@ namespace HSConv
               cellist = doc.selectNodes(@"ArrayOfBEPelrinixIntegrationResultOfBEMasterRms/BEPelrinixIntegrationResultOfBEMasterRms");
               string strLogMsg;
               strLogMsg = (cntall + 1) + "件目でエラーが発生しました eMsg=" + cellist[0].selectSingleNode("ErrorMessage").text + " ファイル:" + objDM.StrCurImpFileName;
-              objLog.Write(strLogMsg, 2);
+              objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(strLogMsg);
               objDM.IntErrCount++;
 
@@ -349,7 +349,7 @@ namespace HSConv
             {
               string strLogMsg;
               strLogMsg = (cntall + 1) + "件目でエラーが発生しました eMsg=" + ex.Message + " ファイル:" + objDM.StrCurImpFileName;
-              objLog.Write(strLogMsg, 2);
+              objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(strLogMsg);
               objDM.IntErrCount++;
               return false;
@@ -364,7 +364,7 @@ namespace HSConv
               cellist = doc.selectNodes(@"ArrayOfBEPelrinixIntegrationResultOfBEMasterRms/BEPelrinixIntegrationResultOfBEMasterRms");
               string strLogMsg;
               strLogMsg = (cntall + 1) + "件目でエラーが発生しました eMsg=" + cellist[0].selectSingleNode("ErrorMessage").text + " ファイル:" + objDM.StrCurImpFileName;
-              objLog.Write(strLogMsg, 2);
+              objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(strLogMsg);
               objDM.IntErrCount++;
 
@@ -376,7 +376,7 @@ namespace HSConv
         {
           string strLogMsg;
           strLogMsg = (cntall + 1) + "件目でエラーが発生しました eMsg=" + ex.Message + " ファイル:" + objDM.StrCurImpFileName;
-          objLog.Write(strLogMsg, 2);
+          objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
           objDM.EList.Add(strLogMsg);
           objDM.IntErrCount++;
 
@@ -387,7 +387,7 @@ namespace HSConv
       cntall++;    // カウントアップ
       }
       string msg = string.Format("取込完了 新規：{0}件  更新：{1}件", cntadd, cntupdate);
-      objLog.Write(msg, 0);
+      objLog.Write(msg, stdLSLog.LOG_INFO);
       objDM.EList.Add(msg);
       return true;
     }
@@ -421,7 +421,7 @@ namespace HSConv
         if ((line.Count < ((int)eSupplier.Sup_Num) && lno == objDM.ImportLine) || line.Count <= ((int)eSupplier.Sup_SDay2))
         {
           string strLogMsg = string.Format("項目数が不正なため取込を中止します 項目数:{0}", line.Count) + " ファイル:" + objDM.StrCurImpFileName;
-          objLog.Write(strLogMsg, 2);
+          objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
           objDM.EList.Add(strLogMsg);
           objDM.IntErrCount++;
           return false;
@@ -437,7 +437,7 @@ namespace HSConv
       if (val == "0" || blen > 10 || ival == -1)
       {
         string strLogMsg = string.Format("値が不正なため取込を中止します 行：{0} {1} 内容：{2}", lno, "エラー項目:" + SupItem[((int)eSupplier.Sup_SCode)], val) + " ファイル:" + objDM.StrCurImpFileName;
-        objLog.Write(strLogMsg, 2);
+        objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
         objDM.EList.Add(strLogMsg);
         objDM.IntErrCount++;
         return false;
@@ -462,7 +462,7 @@ namespace HSConv
       if (val == "")
       {
         string strLogMsg = string.Format("値が不正なため取込を中止します 行：{0} {1} 内容：{2}", lno, "エラー項目:" + SupItem[((int)eSupplier.Sup_SName1)], "値が空です") + " CODE:" + line[((int)eSupplier.Sup_CCode)] + " ファイル:" + objDM.StrCurImpFileName;
-        objLog.Write(strLogMsg, 2);
+        objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
         objDM.EList.Add(strLogMsg);
         objDM.IntErrCount++;
         return false;
@@ -628,7 +628,7 @@ namespace HSConv
       catch (Exception ex)
       {
         string strLog = "エラーが発生しました eMsg=" + ex.Message;
-        objLog.Write(strLog, 2);
+        objLog.Write(strLog, stdLSLog.LOG_ERROR);
         objDM.EList.Add(strLog);
         return false;
       }
@@ -638,7 +638,7 @@ namespace HSConv
       {
         strLogMsg = string.Format("{0}の抽出処理開始 ", "仕入先マスタ");
         objDM.EList.Add(strLogMsg);
-        objLog.Write(strLogMsg, 0);
+        objLog.Write(strLogMsg, stdLSLog.LOG_INFO);
 
         Array.Resize(ref fName, shopCode.Length);
         Array.Resize(ref sw, shopCode.Length);
@@ -756,7 +756,7 @@ namespace HSConv
           if (hscode == "")
           {
             strLogMsg = "変換先の仕入先コードが存在しません。仕入先コード:[" + code + "]";
-            objLog.Write(strLogMsg, 2);
+            objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
             objDM.EList.Add(strLogMsg);
             error_cnt++;
           }
@@ -766,7 +766,7 @@ namespace HSConv
             if (chk == false)
             {
               strLogMsg = string.Format("仕入先マスタ 値が不正です。{0} [{1}]", "仕入先コード", arrCols[1]);
-              objLog.Write(strLogMsg, 2);
+              objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(strLogMsg);
               error_cnt++;
             }
@@ -780,7 +780,7 @@ namespace HSConv
           if (arrCols[3] == "")
           {
             strLogMsg = string.Format("仕入先マスタ 値が不正です。{0} [{1}]", "ShiresakiMei1(仕入先名1)", arrCols[3]) + " 仕入先コード [" + arrCols[1] + "]";
-            objLog.Write(strLogMsg, 2);
+            objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
             objDM.EList.Add(strLogMsg);
             error_cnt++;
           }
@@ -805,7 +805,7 @@ namespace HSConv
             if (chk == false)
             {
               strLogMsg = string.Format("仕入先マスタ 値が不正です。{0} [{1}]", "YubinBango(郵便番号)", arrCols[5]) + " 仕入先コード [" + arrCols[1] + "]";
-              objLog.Write(strLogMsg, 2);
+              objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(strLogMsg);
               error_cnt++;
             }
@@ -832,7 +832,7 @@ namespace HSConv
             if (chk == false)
             {
               strLogMsg = string.Format("仕入先マスタ 値が不正です。{0} [{1}]", "AitesakiTelNo(相手先TEL)", arrCols[8]) + " 仕入先コード [" + arrCols[1] + "]";
-              objLog.Write(strLogMsg, 2);
+              objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(strLogMsg);
               error_cnt++;
             }
@@ -847,7 +847,7 @@ namespace HSConv
             if (chk == false)
             {
               strLogMsg = string.Format("仕入先マスタ 値が不正です。{0} [{1}]", "AitesakiFaxNo(相手先FAX)", arrCols[9]) + " 仕入先コード [" + arrCols[1] + "]";
-              objLog.Write(strLogMsg, 2);
+              objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
               objDM.EList.Add(strLogMsg);
               error_cnt++;
             }
@@ -866,7 +866,7 @@ namespace HSConv
           if (C_Util.ToIntDef(arrCols[20], 0) < 0 || C_Util.ToIntDef(arrCols[20], 0) > 99)
           {
             strLogMsg = string.Format("仕入先マスタ 値が不正です。{0} [{1}]", "ShiharaiShimebi(支払締日)", arrCols[20]) + " 仕入先コード [" + arrCols[1] + "]";
-            objLog.Write(strLogMsg, 2);
+            objLog.Write(strLogMsg, stdLSLog.LOG_ERROR);
             objDM.EList.Add(strLogMsg);
             error_cnt++;
           }
@@ -915,7 +915,7 @@ namespace HSConv
       }
       strLogMsg = string.Format("{0}の抽出完了:{1}件", "仕入先マスタ", i);
       objDM.EList.Add(strLogMsg);
-      objLog.Write(strLogMsg, 0);
+      objLog.Write(strLogMsg, stdLSLog.LOG_INFO);
       // The last-export time and sequence are saved only after a clean export of at least one
       // record, so a failed run repeats the same time range next time.
       if (i > 0 && !bErr)

@@ -39,7 +39,7 @@ namespace HSConv
                 else
                 {
                     System.Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-                    this.objLog.Write(string.Format("********* HSConv.exe 起動 {0}", version), 0);
+                    this.objLog.Write(string.Format("********* HSConv.exe 起動 {0}", version), stdLSLog.LOG_INFO);
                     // EList is created only after the log opens and is cleared at the start of
                     // each F10 run.
                     this.objDM.EList = new List<string>();
@@ -680,7 +680,7 @@ namespace HSConv
             // objLog is null when the log failed to open or no shop codes were found.
             if (this.objLog == null)
                 return;
-            this.objLog.Write("********* HSConv.exe 終了", 0);
+            this.objLog.Write("********* HSConv.exe 終了", stdLSLog.LOG_INFO);
             this.objLog.LogFileClose();
         }
 

@@ -154,9 +154,9 @@ namespace HSConv
                                 System.Reflection.Assembly myAssembly = Assembly.GetExecutingAssembly();
                                 System.Version version = myAssembly.GetName().Version;
 
-                                Log.Write(String.Format("********* HSConv.exe 起動 {0}", version), 0);
-                                Log.Write("ファイル出力中のため連携できません。しばらくたってから起動してください", 2);
-                                Log.Write("********* HSConv.exe 終了", 0);
+                                Log.Write(String.Format("********* HSConv.exe 起動 {0}", version), stdLSLog.LOG_INFO);
+                                Log.Write("ファイル出力中のため連携できません。しばらくたってから起動してください", stdLSLog.LOG_ERROR);
+                                Log.Write("********* HSConv.exe 終了", stdLSLog.LOG_INFO);
                                 Log.LogFileClose();
                             }
                             else
