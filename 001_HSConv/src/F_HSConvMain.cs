@@ -424,11 +424,11 @@ namespace HSConv
                 // The file value is remapped, not stored as is: 0 stays 0, 1 becomes 2, and any
                 // other value becomes 1.
                 if (this.objDM.IniTAXFRACTION == 0)
-                    this.objDM.IniTAXFRACTION = 0;
+                    this.objDM.IniTAXFRACTION = (int)E_TaxFraction.tfRoundOff;
                 else if (this.objDM.IniTAXFRACTION == 1)
-                    this.objDM.IniTAXFRACTION = 2;
+                    this.objDM.IniTAXFRACTION = (int)E_TaxFraction.tfRoundUp;
                 else
-                    this.objDM.IniTAXFRACTION = 1;
+                    this.objDM.IniTAXFRACTION = (int)E_TaxFraction.tfRounding;
                 this.objDM.IniTAXRATE = bcposIni.getKeyintValue("kihon", "TAXRATE", 8);
                 this.objDM.IniHSSmstTAXFRACTION = bcposIni.getKeyintValue("kihon", "HSSmstTAXFRACTION", 0);
                 // Any value other than 0 or 1 becomes 1.
