@@ -614,7 +614,6 @@ namespace HSConv
 
             string lOut;
             bool bRtn = false;
-            int errCnt = 0;
             bool MasterError = false;
             string[] filePath = new string[1];
             string filename = "";

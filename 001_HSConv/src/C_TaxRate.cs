@@ -73,8 +73,6 @@ namespace HSConv
                 tax = objDM.IniTAXRATE;
 
             // 課税額計算
-            Decimal calAmt = (Decimal)KingakuZeinuki;
-            Decimal calZei = (Decimal)objDM.IniTAXRATE;
             // The rate used here is the tax argument, or the configured rate when it is zero.
             Decimal calTaxAmt = (Decimal)KingakuZeinuki * tax;
             calTaxAmt /= 100;
@@ -145,9 +143,6 @@ namespace HSConv
             if (strTaxRate == "") strTaxRate = GetZeiritsu(strDt, BmnCd);
 
             string loc_rtn = "1";
-
-            DateTime dtTmp;
-            DateTime.TryParse(strDt, out dtTmp);
 
             // Compared with the date-only rate, without the department lookup, so a department
             // rate that differs gives "3".

@@ -149,7 +149,7 @@ namespace HSConv
                                 // CreateDirectory does nothing if LOG already exists, so this is
                                 // safe to repeat on every automatic start.
                                 Directory.CreateDirectory(LogPath);
-                                bool ret = Log.LogFileOpen(LogPath + "\\HSConv.log");
+                                Log.LogFileOpen(LogPath + "\\HSConv.log");
 
                                 System.Reflection.Assembly myAssembly = Assembly.GetExecutingAssembly();
                                 System.Version version = myAssembly.GetName().Version;
