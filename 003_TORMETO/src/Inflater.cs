@@ -188,7 +188,7 @@ internal sealed class Inflater
             else if (blockType == FixedBlock)
             {
                 storedRemaining = 0;
-                trees = ja.akd;
+                trees = HuffmanTables.FixedTrees;
                 blockFinished = false;
             }
             else if (blockType == DynamicBlock)
@@ -197,7 +197,7 @@ internal sealed class Inflater
                 HuffmanCode[] distanceCodes;
                 ReadDynamicTrees(reader, out literalCodes, out distanceCodes);
                 storedRemaining = 0;
-                trees = ja.akn(literalCodes, distanceCodes);
+                trees = HuffmanTables.BuildTrees(literalCodes, distanceCodes);
                 blockFinished = false;
             }
 
@@ -315,7 +315,7 @@ internal sealed class Inflater
         {
             int baseLength;
             int extraBits;
-            ja.akq(symbol, out baseLength, out extraBits);
+            HuffmanTables.GetLengthBase(symbol, out baseLength, out extraBits);
             if (extraBits > 0)
             {
                 return baseLength + reader.ReadBits(extraBits);
@@ -326,8 +326,8 @@ internal sealed class Inflater
         private static int ReadDistance(BitReader reader, HuffmanNode tree)
         {
             int symbol = DecodeSymbol(reader, tree);
-            int baseDistance = ja.akh[symbol];
-            int extraBits = ja.aki[symbol];
+            int baseDistance = HuffmanTables.DistanceBase[symbol];
+            int extraBits = HuffmanTables.DistanceExtraBits[symbol];
             if (extraBits <= 0)
             {
                 return baseDistance;
@@ -340,7 +340,7 @@ internal sealed class Inflater
             int literalCount = reader.ReadBits(5) + 257;
             int distanceCount = reader.ReadBits(5) + 1;
             int codeLengthCount = reader.ReadBits(4) + 4;
-            int[] order = ja.ake;
+            int[] order = HuffmanTables.CodeLengthOrder;
             int[] codeLengthLengths = new int[19];
 
             for (int i = 0; i < codeLengthCount; i++)
@@ -348,7 +348,7 @@ internal sealed class Inflater
                 codeLengthLengths[order[i]] = reader.ReadBits(3);
             }
 
-            HuffmanNode codeLengthTree = ja.ako(ja.akl(codeLengthLengths));
+            HuffmanNode codeLengthTree = HuffmanTables.BuildTree(HuffmanTables.CodesFromLengths(codeLengthLengths));
             int[] lengths = ReadCodeLengths(reader, codeLengthTree, literalCount + distanceCount);
 
             literalCodes = new HuffmanCode[literalCount];
@@ -356,14 +356,14 @@ internal sealed class Inflater
             {
                 literalCodes[i].Length = lengths[i];
             }
-            ja.akm(literalCodes);
+            HuffmanTables.AssignCodes(literalCodes);
 
             distanceCodes = new HuffmanCode[distanceCount];
             for (int i = 0; i < distanceCount; i++)
             {
                 distanceCodes[i].Length = lengths[i + literalCount];
             }
-            ja.akm(distanceCodes);
+            HuffmanTables.AssignCodes(distanceCodes);
         }
 
         private static int[] ReadCodeLengths(BitReader reader, HuffmanNode tree, int count)
