@@ -13,11 +13,11 @@ namespace HSConv.Tests
     {
         static readonly string[] BmHeader = { "会社コード", "店舗コード", "部門コード", "部門名", "部門名カナ", "切出日時", "免税区分", "部門割当キー", "基本税種別", "ポイント付加", "R印刷", "原価率", "税率", "軽減税率対象" };
 
-        static string Bm(string name) { return WorkDir.Q("00001", "0001", "14", name, "ﾆﾁﾖｳ", "2024/05/01 10:00:00", "0", "", "0", "1", "1", "0", "10", "0"); }
-        static string Si(string code, string name) { return WorkDir.Q("00001", code, "ｼｲﾚ", name, "", "100-0001", "東京都千代田区1-1", "", "03-1234-5678", "", "", "", "", "担当", "様", "1", "", "0", "", "0", "25", "0", "0", "0", "0", "1", "0", "1", "1", "", "0", "0", "", "2024/05/01 10:00:00"); }
-        static string Sm(string name) { return WorkDir.Q("00001", "0001", "8", name, "1"); }
-        static string Mm(string name) { return WorkDir.Q("00001", "0001", "7654321", "ｻﾄｳ", "03-1111-2222", "", name, "東京都港区1-2-3", "1000001", "1980/01/01", "2024/01/01", "", "1", "1", "0", "1", "0", "", "", "0", "b@example.jp", "", "0", "", "0", "", "0", "0", "0", "", "0", "", "", "", "", "", "", "", "", "", "", "0", "2024/05/01 10:00:00", "2024/05/01 10:00:00"); }
-        static string Tm(string name) { return WorkDir.Q("00001", "0003", name, name, "東京都", "03-0000-0000", "", "1000001", "2024/05/01 10:00:00"); }
+        static string Bm(string name) { return WorkDir.CsvLine("00001", "0001", "14", name, "ﾆﾁﾖｳ", "2024/05/01 10:00:00", "0", "", "0", "1", "1", "0", "10", "0"); }
+        static string Si(string code, string name) { return WorkDir.CsvLine("00001", code, "ｼｲﾚ", name, "", "100-0001", "東京都千代田区1-1", "", "03-1234-5678", "", "", "", "", "担当", "様", "1", "", "0", "", "0", "25", "0", "0", "0", "0", "1", "0", "1", "1", "", "0", "0", "", "2024/05/01 10:00:00"); }
+        static string Sm(string name) { return WorkDir.CsvLine("00001", "0001", "8", name, "1"); }
+        static string Mm(string name) { return WorkDir.CsvLine("00001", "0001", "7654321", "ｻﾄｳ", "03-1111-2222", "", name, "東京都港区1-2-3", "1000001", "1980/01/01", "2024/01/01", "", "1", "1", "0", "1", "0", "", "", "0", "b@example.jp", "", "0", "", "0", "", "0", "0", "0", "", "0", "", "", "", "", "", "", "", "", "", "", "0", "2024/05/01 10:00:00", "2024/05/01 10:00:00"); }
+        static string Tm(string name) { return WorkDir.CsvLine("00001", "0003", name, name, "東京都", "03-0000-0000", "", "1000001", "2024/05/01 10:00:00"); }
 
         static readonly string[] Uris = { "MasterSyohinKubun?KubunId=21&Code=14", "MasterRms?Code=131", "MasterTantosya?Code=8", "MasterTms?Code=7654321", "MasterSoko?Code=3", "MasterRms?Code=132" };
 
@@ -30,7 +30,7 @@ namespace HSConv.Tests
         public void MastersAreCreatedThenModifiedByARerunAndMovedToBk()
         {
             var w = new WorkDir();
-            w.Put("BM20240501.CSV", WorkDir.Q(BmHeader), Bm("日用品"));
+            w.Put("BM20240501.CSV", WorkDir.CsvLine(BmHeader), Bm("日用品"));
             // Only the newest supplier file is imported; the older one goes to Bk as it is.
             w.Put("SI20240430.CSV", Si("132", "旧仕入先"));
             w.Put("SI20240501.CSV", Si("131", "仕入先B"));
@@ -62,7 +62,7 @@ namespace HSConv.Tests
         public void AStaffCodeOfFiveDigitsStopsTheFile()
         {
             var w = new WorkDir();
-            w.Put("SM20240501.CSV", WorkDir.Q("00001", "0001", "12345", "佐藤", "1"));
+            w.Put("SM20240501.CSV", WorkDir.CsvLine("00001", "0001", "12345", "佐藤", "1"));
 
             string[] r = w.RunF10("MasterTantosya?Code=12345");
 

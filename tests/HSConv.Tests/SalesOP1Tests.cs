@@ -51,8 +51,8 @@ namespace HSConv.Tests
         {
             var w = new Op1Dir();
             ImportTwice(w, "BM",
-                WorkDir.Q("00001", "0001", "12", "食品", "ｼｮｸﾋﾝ", "2024/05/01 10:00:00", "0", "", "0", "1", "1", "0", "8", "1"),
-                WorkDir.Q("00001", "0001", "12", "生鮮食品", "ｾｲｾﾝ", "2024/05/02 10:00:00", "0", "", "0", "1", "1", "0", "8", "1"));
+                WorkDir.CsvLine("00001", "0001", "12", "食品", "ｼｮｸﾋﾝ", "2024/05/01 10:00:00", "0", "", "0", "1", "1", "0", "8", "1"),
+                WorkDir.CsvLine("00001", "0001", "12", "生鮮食品", "ｾｲｾﾝ", "2024/05/02 10:00:00", "0", "", "0", "1", "1", "0", "8", "1"));
 
             Shob1 bun = w.Open().Shob1;
             bun.GetByCode(12);
@@ -64,8 +64,8 @@ namespace HSConv.Tests
         {
             var w = new Op1Dir();
             w.Put("BM20240501.CSV",
-                WorkDir.Q("00001", "0001", "12", "食品", "ｼｮｸﾋﾝ", "2024/05/01 10:00:00", "0", "", "0", "1", "1", "0", "8", "1"),
-                WorkDir.Q("00001", "0002", "12", "食品", "ｼｮｸﾋﾝ", "2024/05/01 10:00:00", "0", "", "0", "1", "1", "0", "10", "0"));
+                WorkDir.CsvLine("00001", "0001", "12", "食品", "ｼｮｸﾋﾝ", "2024/05/01 10:00:00", "0", "", "0", "1", "1", "0", "8", "1"),
+                WorkDir.CsvLine("00001", "0002", "12", "食品", "ｼｮｸﾋﾝ", "2024/05/01 10:00:00", "0", "", "0", "1", "1", "0", "10", "0"));
 
             Assert.Contains("取込完了 新規：1件  更新：1件", w.Run());
             Assert.Equal("10", w.Scalar("SELECT taxrate FROM ChgGenre WHERE hsdiv = 12"));
@@ -76,9 +76,9 @@ namespace HSConv.Tests
         {
             var w = new Op1Dir();
             string[] line = { "00001", "123", "ｼｲﾚ", "仕入先A", "", "100-0001", "東京都千代田区1-1", "", "03-1234-5678", "", "", "", "", "担当", "", "1", "", "0", "", "0", "25", "0", "0", "0", "0", "1", "0", "1", "1", "", "0", "0", "", "2024/05/01 10:00:00" };
-            string first = WorkDir.Q(line);
+            string first = WorkDir.CsvLine(line);
             line[3] = "仕入先B";
-            ImportTwice(w, "SI", first, WorkDir.Q(line));
+            ImportTwice(w, "SI", first, WorkDir.CsvLine(line));
 
             Shi shi = w.Open().Shi;
             shi.GetByCode("123");
@@ -91,7 +91,7 @@ namespace HSConv.Tests
         public void StaffAreAddedThenUpdatedByTheirNumericCode()
         {
             var w = new Op1Dir();
-            ImportTwice(w, "SM", WorkDir.Q("00001", "0001", "7", "山田", "1"), WorkDir.Q("00001", "0001", "0007", "山田花子", "1"));
+            ImportTwice(w, "SM", WorkDir.CsvLine("00001", "0001", "7", "山田", "1"), WorkDir.CsvLine("00001", "0001", "0007", "山田花子", "1"));
 
             Tan tan = w.Open().Tan;
             tan.GetByCode(7);
@@ -105,9 +105,9 @@ namespace HSConv.Tests
             string[] line = Enumerable.Repeat("", 44).ToArray();
             line[0] = "00001"; line[1] = "0001"; line[2] = "1234567"; line[3] = "ﾔﾏ ﾀﾞ"; line[4] = "03-1111-2222";
             line[6] = "山田太郎"; line[7] = "東京都港区1-2-3"; line[8] = "100-0001"; line[13] = "1"; line[15] = "1";
-            string first = WorkDir.Q(line);
+            string first = WorkDir.CsvLine(line);
             line[6] = "山田次郎";
-            ImportTwice(w, "MM", first, WorkDir.Q(line));
+            ImportTwice(w, "MM", first, WorkDir.CsvLine(line));
 
             Tok tok = w.Open().Tok;
             tok.GetByCode("1234567");
@@ -124,8 +124,8 @@ namespace HSConv.Tests
         {
             var w = new Op1Dir();
             ImportTwice(w, "TM",
-                WorkDir.Q("00001", "0001", "本店", "本店", "東京都", "03-0000-0000", "", "1000001", "2024/05/01 10:00:00"),
-                WorkDir.Q("00001", "0001", "本店営業部", "本店", "東京都", "03-0000-0000", "", "1000001", "2024/05/02 10:00:00"));
+                WorkDir.CsvLine("00001", "0001", "本店", "本店", "東京都", "03-0000-0000", "", "1000001", "2024/05/01 10:00:00"),
+                WorkDir.CsvLine("00001", "0001", "本店営業部", "本店", "東京都", "03-0000-0000", "", "1000001", "2024/05/02 10:00:00"));
 
             Sou sou = w.Open().Sou;
             sou.GetByCode(1);
@@ -136,10 +136,10 @@ namespace HSConv.Tests
         public void GoodsAreAddedByTheGoodsMappingThenUpdated()
         {
             var w = new Op1Dir();
-            string head = WorkDir.Q("会社コード", "店舗コード", "商品コード", "商品名", "商品名カナ", "部門コード", "売価", "原価", "在庫管理");
-            w.Put("GM20240501.CSV", head, WorkDir.Q("00001", "0001", "490000000001", "りんご", "ﾘﾝｺﾞ", "12", "100", "60", "1"));
+            string head = WorkDir.CsvLine("会社コード", "店舗コード", "商品コード", "商品名", "商品名カナ", "部門コード", "売価", "原価", "在庫管理");
+            w.Put("GM20240501.CSV", head, WorkDir.CsvLine("00001", "0001", "490000000001", "りんご", "ﾘﾝｺﾞ", "12", "100", "60", "1"));
             Assert.Contains("取込完了 新規：1件  更新：0件", w.Run());
-            w.Put("GM20240502.CSV", head, WorkDir.Q("00001", "0001", "490000000001", "りんご", "ﾘﾝｺﾞ", "12", "120", "60", "1"));
+            w.Put("GM20240502.CSV", head, WorkDir.CsvLine("00001", "0001", "490000000001", "りんご", "ﾘﾝｺﾞ", "12", "120", "60", "1"));
             Assert.Contains("取込完了 新規：0件  更新：1件", w.Run());
 
             Sho sho = w.Open().Sho;
@@ -154,7 +154,7 @@ namespace HSConv.Tests
         {
             var w = new Op1Dir();
             w.EditIni("[KIHON]", "[KIHON]\r\nBumonUriMst=YES");
-            w.Put("BM20240501.CSV", WorkDir.Q("00001", "0001", "13", "雑貨", "ｻﾞｯｶ", "2024/05/01 10:00:00", "0", "490000000099", "0", "1", "1", "0", "10", "0"));
+            w.Put("BM20240501.CSV", WorkDir.CsvLine("00001", "0001", "13", "雑貨", "ｻﾞｯｶ", "2024/05/01 10:00:00", "0", "490000000099", "0", "1", "1", "0", "10", "0"));
 
             string log = w.Run();
 
@@ -170,7 +170,7 @@ namespace HSConv.Tests
         public void AStaffCodeThatIsNotANumberStopsTheImport()
         {
             var w = new Op1Dir();
-            w.Put("SM20240501.CSV", WorkDir.Q("00001", "0001", "12a", "山田", "1"));
+            w.Put("SM20240501.CSV", WorkDir.CsvLine("00001", "0001", "12a", "山田", "1"));
 
             Assert.Contains("値が不正なため取込を中止します 行：1 エラー項目:担当者コード 内容：12a", w.Run());
             Assert.True(File.Exists(Path.Combine(w.Up, "SM20240501.CSV")));

@@ -35,7 +35,7 @@ namespace HSConv.Tests
             head[38] = head[39];
             head[39] = price;
             w.Put("SD20240501.CSV",
-                WorkDir.Q(head),
+                WorkDir.CsvLine(head),
                 Receipt("13"),
                 WorkDir.Sd(3, "15", 4, "0", 8, "22", 11, "7", 68, "2"),
                 WorkDir.Sd(3, "15", 4, "1", 8, "22", 25, "品", 27, "4900000000001", 30, "A", 38, "1", 39, "100", 40, "100"),

@@ -93,7 +93,7 @@ namespace HSConv.Tests
             File.WriteAllLines(Path.Combine(Up, name), lines, Sjis);
         }
 
-        public static string Q(params string[] values)
+        public static string CsvLine(params string[] values)
         {
             return string.Join(",", values.Select(v => "\"" + v + "\""));
         }
@@ -105,7 +105,7 @@ namespace HSConv.Tests
             r[0] = "00001"; r[1] = "0001"; r[2] = "2024/05/01";
             for (int i = 0; i < columnValues.Length; i += 2)
                 r[(int)columnValues[i]] = (string)columnValues[i + 1];
-            return Q(r);
+            return CsvLine(r);
         }
 
         /// <summary>
