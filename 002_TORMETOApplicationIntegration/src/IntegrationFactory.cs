@@ -853,11 +853,11 @@ namespace TORMETO.ApplicationIntegration {
 		/// <param name="disposing"><see cref="Dispose()"/> によって呼ばれた時は <see langword="true"/>、ファイナライザから呼ばれた時は <see langword="false"/>。</param>
 		private void Dispose(bool disposing) {
 			// The finalizer path touches nothing, since the broker proxy may already be finalized.
-			// Dispose shuts down only while IntegratedProcessId is still 0.
+			// Dispose shuts down only a host that this instance started and has not shut down.
 			if (!m_Disposed) {
 				if (disposing) {
 					// アプリケーションの連携が終了していない場合はホストを終了する。
-					if (this.IntegratedProcessId == 0) {
+					if (this.m_HostRunning) {
 						ShutDownHost(true);
 					}
 				}

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 
 using TORMETO.ApplicationIntegration;
@@ -124,6 +125,34 @@ namespace TORMETO.ApplicationIntegration.Tests
             finally
             {
                 factory.ShutDownHost();
+            }
+        }
+
+        [Fact]
+        public void DisposeShutsDownTheHostItStartedOnly()
+        {
+            var started = new IntegrationFactory { AppId = "Pelrinix" };
+            var attached = new IntegrationFactory { AppId = "Pelrinix" };
+            try
+            {
+                started.CreateApplication().Close();
+                attached.CreateApplication().Close();
+
+                // The second factory found the host running and only attached to it.
+                attached.Dispose();
+                Assert.True(started.IsHostRunning());
+
+                started.Dispose();
+                var stopwatch = Stopwatch.StartNew();
+                while (started.IsHostRunning() && stopwatch.Elapsed < TimeSpan.FromSeconds(10))
+                {
+                    Thread.Sleep(10);
+                }
+                Assert.False(started.IsHostRunning());
+            }
+            finally
+            {
+                started.ShutDownHost();
             }
         }
     }
