@@ -145,9 +145,6 @@ namespace TORMETO.ApplicationIntegration
 		/// </returns>
 		public bool CalculateFixedSize()
 		{
-			// Strings get 0 here: their size comes from the template, so a call resets a string
-			// parameter's Size to 0.
-			this.Size = 0;
 			switch (this.DbType)
 			{
 				case CustomDbType.Int32:
@@ -164,8 +161,12 @@ namespace TORMETO.ApplicationIntegration
 				case CustomDbType.DateTime:
 					this.Size = 8;
 					break;
+				case CustomDbType.String:
+				case CustomDbType.StringFixedLength:
+					// Strings keep the size that the template gave them.
+					break;
 				default:
-					// nop
+					this.Size = 0;
 					break;
 			}
 

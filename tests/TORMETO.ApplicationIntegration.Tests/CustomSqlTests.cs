@@ -64,6 +64,21 @@ namespace TORMETO.ApplicationIntegration.Tests
         }
 
         [Fact]
+        public void SizeCalculationKeepsTheStringSizeOfTheTemplate()
+        {
+            InDataArea(app =>
+            {
+                var select = app.CreateIsolatedCommand("-- @Code String(10)\nSELECT Code, Kingaku FROM Meisai WHERE Code = @Code");
+                var code = (CustomParameter)select.Parameters[0];
+
+                Assert.True(code.CalculateFixedSize());
+                Assert.Equal(10, code.Size);
+                code.Value = "C01";
+                Assert.Equal("C01", code.Value);
+            });
+        }
+
+        [Fact]
         public void TransactionalSessionRollsBack()
         {
             InDataArea(app =>
