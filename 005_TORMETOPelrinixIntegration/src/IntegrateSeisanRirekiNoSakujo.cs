@@ -79,9 +79,9 @@ namespace TORMETO.Pelrinix.Integration
                     // The serialized result is returned for every status, so the caller receives
                     // failure details as well.
                     integratedResult.BusinessValue = IntegrationHelper.SerializeToXml(result);
-                    // The result's fields are copied into the integrated result only on success.
-                    // Otherwise only BusinessValue carries the outcome.
-                    if (result.Status == BusinessStatus.Success)
+                    // A failed erase also gives the integrated result its failure status and
+                    // messages, after BusinessValue is set.
+                    if (result.Status == BusinessStatus.Failure)
                     {
                         integratedResult.FromBusinessResult(result);
                     }

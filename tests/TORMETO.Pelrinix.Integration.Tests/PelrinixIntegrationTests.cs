@@ -236,6 +236,17 @@ namespace TORMETO.Pelrinix.Integration.Tests
         }
 
         [Fact]
+        public void SettlementHistoryDeletionWithNoClosingFails()
+        {
+            InDataArea(app =>
+            {
+                var none = app.InvokeVerb("Cancel", "SeisanRirekiNoSakujo", "<BESeisanRirekiNoSakujoCondition><ShiharaiShimebi>31</ShiharaiShimebi><ShiharaisakiCode>R01</ShiharaisakiCode></BESeisanRirekiNoSakujoCondition>");
+                Assert.Equal(IntegratedStatus.Failure, none.Status);
+                Assert.Equal("削除する締切の履歴がありません。", none.ErrorMessage);
+            });
+        }
+
+        [Fact]
         public void UnknownEntityFails()
         {
             InDataArea(app =>
