@@ -80,9 +80,9 @@ namespace TORMETO.Pelrinix.Integration
                     // The serialized business result is returned whatever its status, so the
                     // caller can see failure details.
                     integratedResult.BusinessValue = IntegrationHelper.SerializeToXml(result);
-                    // Only a successful result is copied into the integrated result's own fields.
-                    // On failure, only BusinessValue is set.
-                    if (result.Status == BusinessStatus.Success)
+                    // A failed erase also gives the integrated result its failure status and
+                    // messages, after BusinessValue is set.
+                    if (result.Status == BusinessStatus.Failure)
                     {
                         integratedResult.FromBusinessResult(result);
                     }

@@ -133,15 +133,17 @@ namespace TORMETO.Pelrinix.Integration.Tests
         {
             InDataArea(app =>
             {
-                Func<string, string> cancel = code => Xml(app.InvokeVerb("Cancel", "SeikyuRirekiNoSakujo",
-                    "<BESeikyuRirekiNoSakujoCondition><SeikyuShimebi>31</SeikyuShimebi><TokuisakiCode>" + code + "</TokuisakiCode></BESeikyuRirekiNoSakujoCondition>")).Element("ErrorMessage").Value;
+                Func<string, IIntegratedResult> cancel = code => app.InvokeVerb("Cancel", "SeikyuRirekiNoSakujo",
+                    "<BESeikyuRirekiNoSakujoCondition><SeikyuShimebi>31</SeikyuShimebi><TokuisakiCode>" + code + "</TokuisakiCode></BESeikyuRirekiNoSakujoCondition>");
                 // 得意先の指定なし：すべての得意先を締める
                 Assert.Equal("", Xml(app.InvokeVerb("Deadline", "Seikyusyo", "<BESeikyusyoCondition><SeikyuKeitai>0</SeikyuKeitai><SeikyuShimebi>31</SeikyuShimebi><SeikyuKikanFrom>20261201</SeikyuKikanFrom>"
                     + "<SeikyuKikanTo>20261231</SeikyuKikanTo></BESeikyusyoCondition>")).Element("ErrorMessage").Value);
 
-                Assert.Equal("", cancel("C01"));
-                Assert.Equal("", cancel("C02"));
-                Assert.Equal("削除する締切の履歴がありません。", cancel("C01"));
+                Assert.Equal("", Xml(cancel("C01")).Element("ErrorMessage").Value);
+                Assert.Equal("", Xml(cancel("C02")).Element("ErrorMessage").Value);
+                var none = cancel("C01");
+                Assert.Equal(IntegratedStatus.Failure, none.Status);
+                Assert.Equal("削除する締切の履歴がありません。", none.ErrorMessage);
             });
         }
     }
