@@ -83,9 +83,9 @@ namespace TORMETO.Pelrinix.Integration
                 // The business result is serialized into the response whatever its status, so the
                 // caller still gets the detail when the job did not finish normally.
                 integRet.BusinessValue = IntegrationHelper.SerializeToXml(result);
-                // Only a Normal status is copied into the integrated result; any other status
-                // leaves the result's own status fields as newly constructed.
-                if (result.Status == BusinessStatus.Success)
+                // A failed cut-off also gives the integrated result its failure status and
+                // messages, after BusinessValue is set.
+                if (result.Status == BusinessStatus.Failure)
                 {
                     integRet.FromBusinessResult(result);
                 }
