@@ -77,9 +77,9 @@ namespace TORMETO.Pelrinix.Integration
                     // The serialized result is returned for every status, so the caller sees
                     // failure details.
                     integratedResult.BusinessValue = IntegrationHelper.SerializeToXml(result);
-                    // The integrated result's fields are filled only when the business call
-                    // succeeded.
-                    if (result.Status == BusinessStatus.Success)
+                    // A failed closing also gives the integrated result its failure status and
+                    // messages, after BusinessValue is set.
+                    if (result.Status == BusinessStatus.Failure)
                     {
                         integratedResult.FromBusinessResult(result);
                     }
