@@ -77,8 +77,9 @@ namespace TORMETO.Pelrinix.Integration
                     // The serialized result is returned whatever its status, so failure details
                     // reach the caller.
                     integratedResult.BusinessValue = IntegrationHelper.SerializeToXml(result);
-                    // Only a successful result is copied into the integrated result's fields.
-                    if (result.Status == BusinessStatus.Success)
+                    // A failed totalling also gives the integrated result its failure status and
+                    // messages, after BusinessValue is set.
+                    if (result.Status == BusinessStatus.Failure)
                     {
                         integratedResult.FromBusinessResult(result);
                     }
