@@ -252,8 +252,8 @@ namespace TORMETO.Pelrinix.Integration
         protected override PelrinixCondition CopyToPelrinixCondition(PelrinixCondition be, APCondition ap)
         {
             PelrinixCondition ret = base.CopyToPelrinixCondition(be, ap);
-            // Under the 配列 operator the project code fields are not copied, so whatever the base
-            // copy left in ProCode stays in effect.
+            // The project code fields are copied only when the condition resolved an operator;
+            // otherwise whatever the base copy left in ProCode stays in effect.
             if (ap.ProCodeCondition.Operator != WhereQueryOperator.None)
             {
                 ret.ProCode = ap.ProCodeCondition.Single;
@@ -267,8 +267,8 @@ namespace TORMETO.Pelrinix.Integration
                 ret.ProMei = ap.ProMei;
                 ret.ProMeiOperator = ap.ProMeiOperator;
             }
-            // Under the 配列 operator the usage category (ShiyoKubun) and its operator are skipped,
-            // as with the project code.
+            // The usage category (ShiyoKubun) and its operator are copied only when an operator is
+            // set, as with the project code.
             if (ap.ShiyoKubunOperator != WhereQueryOperator.None)
             {
                 ret.ShiyoKubun = ap.ShiyoKubunEnum;
