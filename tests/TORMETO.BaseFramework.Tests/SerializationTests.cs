@@ -96,6 +96,32 @@ namespace TORMETO.BaseFramework.Tests
         }
 
         [Fact]
+        public void BackupSettingsValidatesAnEncryptedDataFileAfterLoad()
+        {
+            string path = Path.Combine(m_Dir, "Customer.tsv");
+            using (DbBackupFile file = new DbBackupFile(path, DbBackupFileMode.Create, "Customer"))
+            {
+                file.Columns.Add(new DbTableColumn { Name = "Code", DataType = DbType.String, Length = 10, Collation = "" });
+                file.FlushSchema();
+                file.WriteValues(new object[] { "A01" });
+            }
+            DbBackupFile.AppendDataHash(path);
+            string password = StringTool.ConvertToSHA512Hash("pw");
+            Tool.EncryptFile(path, Path.Combine(m_Dir, "Customer.dat"), password.StringToByteArray());
+
+            BackupSettings settings = new BackupSettings();
+            settings.SetValue("rootpath", m_Dir);
+            settings.SetValue("password", password);
+            settings.AddDataFile("Customer", "Customer.dat", "");
+            settings.Save(Path.Combine(m_Dir, BackupSettings.ConfigFile));
+
+            BackupSettings loaded = new BackupSettings();
+            loaded.Load(Path.Combine(m_Dir, BackupSettings.ConfigFile));
+            Assert.Equal(password, loaded.GetValue("password"));
+            Assert.True(loaded.ValidateDataFile("Customer"));
+        }
+
+        [Fact]
         public void RangeExceptionKeepsItsBoundsThroughBinarySerialization()
         {
             TormetoBERangeException<int> copy = RoundTrip(new TormetoBERangeException<int>("数量", "範囲外です。", null, 1, null));

@@ -351,11 +351,8 @@ namespace TORMETO.BaseFramework
 			BackupDataTarget backupDataTarget = (BackupDataTarget)Enum.Parse(typeof(BackupDataTarget), dataTarget);
 
 			string filePath = Path.Combine(m_RootPath, fileNameWithHash.FileName);
-			// The password is TripleDES-decoded here before use, and an empty value is passed
-			// through so the file is treated as unencrypted. Note that Load has already decoded
-			// the password once when reading the Environment section.
-			if (!string.IsNullOrEmpty(password))
-				password = Tool.DecodeByTripleDES(password);
+			// Load has already decoded the password when reading the Environment section, so it is
+			// used as it is; an empty value means the file is unencrypted.
 			return ValidateDataFile(filePath, password, fileNameWithHash.Hash, backupDataTarget);
 		}
 
