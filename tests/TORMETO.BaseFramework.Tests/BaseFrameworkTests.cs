@@ -290,6 +290,16 @@ namespace TORMETO.BaseFramework.Tests
     public class EntityBaseTests
     {
         [Fact]
+        public void EqualEntitiesHashAlike()
+        {
+            SampleEntity first = new SampleEntity { Name = "abc", Date = 20240315 };
+            SampleEntity second = new SampleEntity { Name = "abc", Date = 20240315 };
+            Assert.Equal(first, second);
+            Assert.Equal(first.GetHashCode(), second.GetHashCode());
+            Assert.Single(new HashSet<SampleEntity> { first, second });
+        }
+
+        [Fact]
         public void NullItemsCountInEqualsAndAreKeptByClone()
         {
             ItemsEntity withNull = new ItemsEntity { Items = new string[] { null } };

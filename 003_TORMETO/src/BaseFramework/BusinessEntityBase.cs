@@ -43,10 +43,9 @@ namespace TORMETO.BaseFramework
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // The hash is reference identity, so two instances that Equals reports as equal can
-            // still return different hash codes, and in hashed collections they behave as distinct
-            // keys.
-            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
+            // Equals needs the exact runtime type to match, so the type's hash keeps equal
+            // instances on equal hash codes, and it does not change when a field changes.
+            return this.GetType().GetHashCode();
         }
 
         /// <summary>
