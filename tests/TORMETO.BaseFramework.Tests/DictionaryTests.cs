@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
+using System.Web;
 using TORMETO.BaseFramework.DictionaryTools;
 using Xunit;
 
@@ -106,6 +108,66 @@ namespace TORMETO.BaseFramework.Tests
                 Assert.Equal(new[] { "0005" }, dictionary.SearchBankByText("ﾐﾂ", BankSearchTextMode.Kana).Items.Select(b => b.Code));
                 Assert.Equal(new[] { "本店" }, dictionary.SearchBranchByText("0005", "本", BankSearchTextMode.Kanji).Items.Select(b => b.Name));
             }
+        }
+
+        [Fact]
+        public void CompanyNameSearchSendsTheNameAsOneQueryValue()
+        {
+            RecordingRequestCreator creator = new RecordingRequestCreator();
+            WebRequest.RegisterPrefix("https://api.houjin-bangou.nta.go.jp/", creator);
+            using (ProfileSettings settings = new ProfileSettings(Path.Combine(m_Dir, ApplicationConfigReader.FileName)))
+            {
+                settings.Sections["ProgramEnvironment"].Entries["AppId"].SetString("Sales");
+                settings.Save();
+            }
+            string current = Environment.CurrentDirectory;
+            try
+            {
+                Environment.CurrentDirectory = m_Dir;
+                ApplicationConfigReader.ClearCache(false);
+                HoujinBangouTool.SearchByName(new NameToHoujinCondition { Name = "株式会社A&B=C+D#1", Mode = SearchMode.PartialMatch, DivideNumber = 1 });
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+                ApplicationConfigReader.ClearCache(false);
+            }
+
+            var query = HttpUtility.ParseQueryString(creator.RequestUri.Query);
+            Assert.Equal("株式会社A&B=C+D#1", query["name"]);
+            Assert.Equal("2", query["mode"]);
+            Assert.Equal("1", query["divide"]);
+        }
+
+        /// <summary>Answers a request to the corporate number service with an empty result, and keeps its address.</summary>
+        private class RecordingRequestCreator : IWebRequestCreate
+        {
+            public Uri RequestUri;
+
+            public WebRequest Create(Uri uri)
+            {
+                RequestUri = uri;
+                return new EmptyResultRequest(uri);
+            }
+        }
+
+        private class EmptyResultRequest : WebRequest
+        {
+            private readonly Uri m_Uri;
+
+            public EmptyResultRequest(Uri uri)
+            {
+                m_Uri = uri;
+            }
+
+            public override Uri RequestUri => m_Uri;
+
+            public override WebResponse GetResponse() => new EmptyResultResponse();
+        }
+
+        private class EmptyResultResponse : WebResponse
+        {
+            public override Stream GetResponseStream() => new MemoryStream(Encoding.UTF8.GetBytes("<corporations><count>0</count></corporations>"));
         }
 
         private static byte[] Build(Action<BinaryWriter> write)

@@ -447,11 +447,8 @@ namespace TORMETO.BaseFramework.DictionaryTools
             ServicePointManagerHelper.InitializeSecurityProtocol();
 
             var resultString = string.Empty;
-            // The whole URI is URL-decoded first, so the escapes written by the query collection
-            // (including "+" for spaces) become plain characters again before WebClient parses the
-            // address.
             using (var wc = new System.Net.WebClient())
-            using (var stream = wc.OpenRead(HttpUtility.UrlDecode(uri.ToString())))
+            using (var stream = wc.OpenRead(uri))
             using (var sr = new StreamReader(stream, Encoding.UTF8))
             {
                 // The body is always read as UTF-8, whatever the response headers say.
@@ -536,9 +533,10 @@ namespace TORMETO.BaseFramework.DictionaryTools
             public Uri Create()
             {
                 // UriBuilderにNameValueCollectionが入らないので、UriBuilderに渡す段階で文字列に変換する
+                // Each value is escaped as UTF-8, so "&", "=", "#" and "+" in a name stay part of it.
                 var uriBulder = new UriBuilder(BaseUrl + m_MethodName)
                 {
-                    Query = m_Collection.ToString()
+                    Query = string.Join("&", Array.ConvertAll(m_Collection.AllKeys, key => key + "=" + Uri.EscapeDataString(m_Collection[key] ?? string.Empty)))
                 };
 
                 return uriBulder.Uri;
