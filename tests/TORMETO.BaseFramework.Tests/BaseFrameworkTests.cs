@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -355,6 +356,19 @@ namespace TORMETO.BaseFramework.Tests
             Assert.False(BEHoliday.CheckHoliday(holidays, 20240213).isHoliday);
             // 棚卸 on Sunday 2024-03-31 is no legal holiday: no substitute.
             Assert.False(BEHoliday.CheckHoliday(holidays, 20240401).isHoliday);
+        }
+
+        [Fact]
+        public void ConfiguredHolidayColourIsShown()
+        {
+            BEHolidayCollection holidays = new BEHolidayCollection
+            {
+                new BEHoliday { Name = "建国記念の日", InputMode = DateInputMode.MonthDay, Month = 2, Day = 11, LegalClass = true, ForeColor = Color.Red },
+                new BEHoliday { Name = "土曜日", InputMode = DateInputMode.Week, DayOfWeek = DayOfWeek.Saturday },
+            };
+            Assert.Equal(Color.Red, BEHoliday.CheckHoliday(holidays, 20250211).ForeColor);
+            // A holiday without a colour keeps the default text colour.
+            Assert.Equal(SystemColors.WindowText, BEHoliday.CheckHoliday(holidays, 20240601).ForeColor);
         }
     }
 

@@ -394,10 +394,10 @@ namespace TORMETO.BaseFramework
                         if (holiday.Month == date.Month && holiday.Day == date.Day)
                         {
                             info.HolidayCollection.Add(holiday);
-                            // The colour is copied only when the entry's colour has the name "0".
-                            // Otherwise the result keeps the default window text colour, or the
+                            // The colour is copied unless the entry's colour is empty (name "0").
+                            // Then the result keeps the default window text colour, or the
                             // colour of an earlier match.
-                            if (holiday.ForeColor.Name == "0")
+                            if (holiday.ForeColor.Name != "0")
                             {
                                 info.ForeColor = holiday.ForeColor;
                             }
@@ -417,7 +417,7 @@ namespace TORMETO.BaseFramework
                         if (day.Year == date.Year && day.Month == date.Month && day.Day == date.Day)
                         {
                             info.HolidayCollection.Add(holiday);
-                            if (holiday.ForeColor.Name == "0")
+                            if (holiday.ForeColor.Name != "0")
                             {
                                 info.ForeColor = holiday.ForeColor;
                             }
@@ -435,7 +435,7 @@ namespace TORMETO.BaseFramework
                         if (holiday.DayOfWeek == date.DayOfWeek)
                         {
                             info.HolidayCollection.Add(holiday);
-                            if (holiday.ForeColor.Name == "0")
+                            if (holiday.ForeColor.Name != "0")
                             {
                                 info.ForeColor = holiday.ForeColor;
                             }
@@ -453,7 +453,7 @@ namespace TORMETO.BaseFramework
                         if (holiday.Year == date.Year && holiday.Month == date.Month && holiday.Day == date.Day)
                         {
                             info.HolidayCollection.Add(holiday);
-                            if (holiday.ForeColor.Name == "0")
+                            if (holiday.ForeColor.Name != "0")
                             {
                                 info.ForeColor = holiday.ForeColor;
                             }
