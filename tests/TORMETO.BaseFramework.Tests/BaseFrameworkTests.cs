@@ -367,6 +367,8 @@ namespace TORMETO.BaseFramework.Tests
                 new BEHoliday { Name = "土曜日", InputMode = DateInputMode.Week, DayOfWeek = DayOfWeek.Saturday },
             };
             Assert.Equal(Color.Red, BEHoliday.CheckHoliday(holidays, 20250211).ForeColor);
+            // Monday 2024-02-12, the substitute for Sunday 2024-02-11, shows that holiday's colour.
+            Assert.Equal(Color.Red, BEHoliday.CheckHoliday(holidays, 20240212).ForeColor);
             // A holiday without a colour keeps the default text colour.
             Assert.Equal(SystemColors.WindowText, BEHoliday.CheckHoliday(holidays, 20240601).ForeColor);
         }

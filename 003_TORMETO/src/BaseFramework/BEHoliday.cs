@@ -475,9 +475,8 @@ namespace TORMETO.BaseFramework
                 if (substituteHoliday != null)
                 {
                     info.HolidayCollection.Add(substituteHoliday);
-                    // Here the result's current colour is tested, not the substitute's, unlike in
-                    // the loop above.
-                    if (info.ForeColor.Name == "0")
+                    // As in the loop above, the holiday's colour is copied unless it is empty.
+                    if (substituteHoliday.ForeColor.Name != "0")
                     {
                         info.ForeColor = substituteHoliday.ForeColor;
                     }
