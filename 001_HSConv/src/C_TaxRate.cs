@@ -90,9 +90,9 @@ namespace HSConv
             }
             else
             {
-                // Any fraction setting other than round-off or round-up falls through to
-                // Math.Round, which on decimal rounds halves to even. Example: 12.5 becomes 12.
-                SotoZeiKingaku = (long)Math.Round(calTaxAmt);
+                // Any fraction setting other than round-off or round-up rounds half away from
+                // zero (四捨五入). Example: 12.5 becomes 13.
+                SotoZeiKingaku = (long)Math.Round(calTaxAmt, MidpointRounding.AwayFromZero);
             }
 
             KomiKingaku = (long)(KingakuZeinuki + SotoZeiKingaku);
