@@ -41,7 +41,7 @@ namespace HSConv
 
             if (objDM.IniTAXFRACTION == (int)E_TaxFraction.tfRounding)
             {
-                UchiZeiKingaku = (long)Math.Round(calZeiTmp);
+                UchiZeiKingaku = (long)Math.Round(calZeiTmp, MidpointRounding.AwayFromZero);
             }
             else if (objDM.IniTAXFRACTION == (int)E_TaxFraction.tfRoundUp)
             {
