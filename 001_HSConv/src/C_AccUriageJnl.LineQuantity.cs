@@ -53,8 +53,9 @@ namespace HSConv
         {
             if (strType == "0")
             {
-                // Same rule as dCalc0: a quantity that fails to parse becomes 0.
-                objDM.HbOdds.Uriden.Mei(meiNo).dSuu = Util.C_Util.ToIntDef(strValue, 0);
+                // The quantity is converted as a real number, so its fractional part is kept; a
+                // quantity that fails to parse becomes 0.
+                objDM.HbOdds.Uriden.Mei(meiNo).dSuu = Util.C_Util.ToDoubleDef(strValue, 0);
             }
             else
             {

@@ -257,5 +257,24 @@ namespace HSConv.Tests
             uri.GetFirst();
             Assert.Equal(1.5, (object)uri.Mei(1).dCalcKeisu);
         }
+
+        [Theory]
+        [InlineData(1, "売上伝票")]
+        public void ANumericQuantityKeepsItsFraction(int kind, string name)
+        {
+            var w = new Op1Dir();
+            AddMasters(w.Open());
+
+            // SD column 39 fills the detail's quantity as a number (D_HS dSuu, type 0).
+            w.Put("SD20240501.CSV", WorkDir.Sd(3, "13", 4, "0", 8, kind.ToString(), 11, "7", 12, kind == 2 ? "123" : ""),
+                WorkDir.Sd(3, "13", 4, "1", 8, kind.ToString(), 24, "490000000001", 25, "りんご", 38, "100", 39, "1.5", 40, "150", 48, "60", 49, "0", 118, "10"));
+            Assert.Contains(name + " 取込 新規：1件  更新：0件", w.Run());
+
+            var app = w.Open();
+            HbSlip slip = kind == 2 ? (HbSlip)app.Shiden : app.Uriden;
+            slip.SetJokenDumBuf("00012405010013", 1);
+            slip.GetFirst();
+            Assert.Equal(1.5, (object)slip.Mei(1).dSuu);
+        }
     }
 }
