@@ -76,8 +76,9 @@ namespace HSConv
         {
             if (strType == "0")
             {
-                // A quantity that cannot be read as an integer is stored as 0.
-                objDM.HbOdds.Shiden.Mei(meiNo).dSuu = Util.C_Util.ToIntDef(strValue, 0);
+                // The quantity is read as a real number, so its fractional part is kept; one that
+                // cannot be read is stored as 0.
+                objDM.HbOdds.Shiden.Mei(meiNo).dSuu = Util.C_Util.ToDoubleDef(strValue, 0);
             }
             else
             {

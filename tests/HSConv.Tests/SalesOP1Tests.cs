@@ -260,6 +260,7 @@ namespace HSConv.Tests
 
         [Theory]
         [InlineData(1, "売上伝票")]
+        [InlineData(2, "仕入伝票")]
         public void ANumericQuantityKeepsItsFraction(int kind, string name)
         {
             var w = new Op1Dir();
