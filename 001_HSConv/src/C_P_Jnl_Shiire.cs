@@ -366,6 +366,14 @@ namespace HSConv
                             objDM.IntErrCount = objDM.IntErrCount + 1;
                             return false;
                         }
+                        // The department belongs to the slip header, so it is written there once,
+                        // with the first detail line.
+                        if (i == 1)
+                        {
+                            temp_node = doc_HSJnl.createElement("BumonCode");
+                            temp_node.text = Value;
+                            moto_node.appendChild(temp_node);
+                        }
 
                         // CSV tax type 0 gives taxable/tax-excluded and 1 gives
                         // taxable/tax-included. Any other value gives tax-exempt (0), and then no

@@ -84,6 +84,19 @@ namespace HSConv.Tests
         }
 
         [Fact]
+        public void APurchaseSlipGetsTheDepartmentOfItsStore()
+        {
+            var w = new WorkDir("sample", "UPDATE CngBmn SET hs_bcode = '5';");
+            w.Put("SD20240501.CSV",
+                WorkDir.Sd(3, "16", 4, "0", 8, "2", 11, "7", 12, "123"),
+                WorkDir.Sd(3, "16", 4, "1", 8, "2", 24, "490000000002", 38, "50", 39, "1", 40, "50", 48, "50", 49, "0"));
+
+            string[] r = w.RunF10("InputNYK");
+
+            Assert.Equal("5", (string)Slip(r[1], "Tekiyo", "00012405010016").Element("InputNYKH").Element("BumonCode"));
+        }
+
+        [Fact]
         public void ASlipIsLookedUpByTheLast16CharactersOfItsKey()
         {
             var w = new WorkDir();
