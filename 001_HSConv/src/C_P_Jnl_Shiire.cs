@@ -94,15 +94,19 @@ namespace HSConv
             string XmlString = "";
 
             dataExist = true;
-            // A single record means a header with no detail lines. It is only logged, the buffer
-            // is cleared, and true is returned so the batch goes on.
+            // A single record means a header with no detail lines. It is only logged, the
+            // library's buffer is cleared when there is one (UseSalesOP=1 only), and true is
+            // returned so the batch goes on.
             if (CsvRecoreds.Length == 1)
             {
                 CsvRecord_String = CsvRecoreds[0];
                 CsvRecored = new ArrayList(objCSV.CsvToStrings(CsvRecord_String));
                 string strMessage = "明細レコードが存在しません。日付:[" + CsvRecored[2] + "] 伝票No:[" + Util.C_Util.ToIntDef(CsvRecored[3].ToString(), 0) + "]";
                 objLog.Write(strMessage, stdLSLog.LOG_WARN);
-                objDM.HbOdds.Shiden.ClearBuffer();
+                if (objDM.HbOdds != null)
+                {
+                    objDM.HbOdds.Shiden.ClearBuffer();
+                }
                 return true;
             }
 

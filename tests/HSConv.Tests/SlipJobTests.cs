@@ -97,6 +97,18 @@ namespace HSConv.Tests
         }
 
         [Fact]
+        public void APurchaseSlipWithoutDetailLinesIsSkipped()
+        {
+            var w = new WorkDir();
+            w.Put("SD20240501.CSV", WorkDir.Sd(3, "17", 4, "0", 8, "2", 11, "7", 12, "123"));
+
+            string[] r = w.RunF10();
+
+            Assert.DoesNotContain("エラーが発生しました", r[0]);
+            Assert.True(File.Exists(Path.Combine(w.Up, "Bk", "SD20240501.CSV")));
+        }
+
+        [Fact]
         public void ASlipIsLookedUpByTheLast16CharactersOfItsKey()
         {
             var w = new WorkDir();
