@@ -262,8 +262,9 @@ namespace HSConv
                     strCol = objRec[i].KoumoColName;
                     strText = objRec[i].CondText;
                     // The column name is used as an XPath relative to the node. MSXML returns null
-                    // when nothing matches, so reading text then throws.
-                    strTextNode = node.selectSingleNode(strCol).text;
+                    // when nothing matches, and a record without the element counts as empty text.
+                    MSXML2.IXMLDOMNode colNode = node.selectSingleNode(strCol);
+                    strTextNode = colNode == null ? "" : colNode.text;
                     intKan[i] = objRec[i].CondID2;
 
                     blnResults[i] = true;

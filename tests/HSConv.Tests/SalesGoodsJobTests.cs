@@ -114,5 +114,21 @@ namespace HSConv.Tests
             Assert.Equal("\"会社コード\",\"商品コード\",\"商品名\",\"売価\"", csv[0]);
             Assert.Contains("\"00001\",\"4900000000028\",\"麦茶\",\"300\"", csv);
         }
+
+        [Fact]
+        public void AnExportConditionOnAnElementTheGoodsLackTakesItAsEmpty()
+        {
+            // Only goods whose JanCode does not contain 999 go out; the goods records hold no JanCode.
+            var w = NewWorkDir(GoodsLayout + "INSERT INTO GetGmst1 VALUES(1,'JAN','JanCode',2,'999',0,'');", "0");
+            w.Put("GM20240501.CSV", "\"00001\",\"4900000000042\",\"紅茶\",\"200\"");
+            w.RunF10();
+            w.EditIni("GM=0", "GM=1");
+            w.EditIni("MasterLinkage=NO", "MasterLinkage=YES");
+
+            string[] r = w.RunF10();
+
+            Assert.Contains("商品マスタの抽出完了", r[0]);
+            Assert.Contains("\"00001\",\"4900000000042\",\"紅茶\",\"200\"", File.ReadAllLines(Path.Combine(w.Down, "GM" + DateTime.Now.ToString("yyyyMMdd") + "001.CSV"), WorkDir.Sjis));
+        }
     }
 }
