@@ -346,7 +346,8 @@ namespace HSConv
         {
             // Checks every line of one file, hands the whole file to the converter, then backs the
             // file up and deletes it. idx is the file name head used to pick the converter.
-            // Returns false on a rejected line or a failed conversion.
+            // Returns false on a rejected line, a failed conversion or a file that cannot be
+            // deleted after import.
             string readFile = Path.GetFileName(filePath);
             bool errFlg = false;
             bool tryFlg = true;
@@ -464,7 +465,7 @@ namespace HSConv
                             retryCnt = 0;
                             // Makes up to four delete attempts back to back with no wait. If all
                             // of them fail, the file stays in the folder and the next scan finds
-                            // it again, while this call still returns success.
+                            // it again, so the file counts as failed.
                             while (tryFlg)
                             {
                                 try
@@ -482,6 +483,7 @@ namespace HSConv
                                     {
                                         this.objDM.EList.Add("削除に失敗しました ファイル:" + this.objDM.StrCurImpFileName);
                                         this.objLog.Write(string.Format("取込後のファイル削除に失敗しました ファイル:{0}", readFile), stdLSLog.LOG_ERROR);
+                                        errFlg = true;
                                         break;
                                     }
                                 }

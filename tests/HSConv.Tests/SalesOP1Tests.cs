@@ -277,5 +277,31 @@ namespace HSConv.Tests
             slip.GetFirst();
             Assert.Equal(1.5, (object)slip.Mei(1).dSuu);
         }
+
+        [Fact]
+        public void AnImportedFileThatCannotBeDeletedCountsAsFailed()
+        {
+            var w = new Op1Dir();
+            AddMasters(w.Open());
+            // A bad tax type stops the file first and marks it as the shop's interrupted file.
+            w.Put("SD20240501.CSV", Slip(1)[0], WorkDir.Sd(3, "13", 4, "1", 8, "1", 24, "490000000001", 38, "100", 39, "2", 40, "200", 48, "60", 49, "9"));
+            w.Run();
+            Assert.Contains("SDFileName=SD20240501.CSV", w.Ini());
+            w.Put("SD20240501.CSV", Slip(1));
+            w.Undeletable("SD20240501.CSV", true);
+            string log;
+            try
+            {
+                log = w.Run();
+            }
+            finally
+            {
+                w.Undeletable("SD20240501.CSV", false);
+            }
+
+            Assert.Contains("取込後のファイル削除に失敗しました ファイル:SD20240501.CSV", log);
+            // The file stays in Up, so the shop's journal import is not taken as done.
+            Assert.Contains("SDFileName=SD20240501.CSV", w.Ini());
+        }
     }
 }

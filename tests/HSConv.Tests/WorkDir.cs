@@ -93,6 +93,16 @@ namespace HSConv.Tests
             File.WriteAllLines(Path.Combine(Up, name), lines, Sjis);
         }
 
+        /// <summary>Makes a file of Up one that cannot be deleted, even by root (chattr +i), or deletable again.</summary>
+        public void Undeletable(string name, bool on)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("chattr", (on ? "+i \"" : "-i \"") + Path.Combine(Up, name) + "\"") { UseShellExecute = false }))
+            {
+                p.WaitForExit();
+                Assert.Equal(0, p.ExitCode);
+            }
+        }
+
         public static string CsvLine(params string[] values)
         {
             return string.Join(",", values.Select(v => "\"" + v + "\""));
