@@ -475,7 +475,7 @@ namespace HSConv
 
                             // The delete is tried up to four times with no wait between attempts.
                             // On the last failure the file is left in place, so the next run sees
-                            // it again.
+                            // it again, and the file counts as failed.
                             do
                             {
                                 try
@@ -493,6 +493,7 @@ namespace HSConv
                                     {
                                         objDM.EList.Add("削除に失敗しました ファイル:" + objDM.StrCurImpFileName);
                                         objLog.Write(string.Format("取込後のファイル削除に失敗しました ファイル:{0}", tmp), stdLSLog.LOG_ERROR);
+                                        isErr = true;
                                         break;
                                     }
                                 }

@@ -109,6 +109,30 @@ namespace HSConv.Tests
         }
 
         [Fact]
+        public void AnImportedFileThatCannotBeDeletedCountsAsFailed()
+        {
+            var w = new WorkDir();
+            string head = WorkDir.Sd(3, "43", 4, "0", 8, "2", 11, "7", 12, "123");
+            w.Put("SD20240501.CSV", head, WorkDir.Sd(3, "43", 4, "1", 8, "2", 24, "490000000002", 38, "50", 39, "1", 40, "50", 48, "50", 49, "9"));
+            w.RunF10();
+            w.Put("SD20240501.CSV", head, WorkDir.Sd(3, "43", 4, "1", 8, "2", 24, "490000000002", 38, "50", 39, "1", 40, "50", 48, "50", 49, "0"));
+            w.Undeletable("SD20240501.CSV", true);
+            string[] r;
+            try
+            {
+                r = w.RunF10();
+            }
+            finally
+            {
+                w.Undeletable("SD20240501.CSV", false);
+            }
+
+            Assert.Contains("削除に失敗しました ファイル:SD20240501.CSV", r[0]);
+            // The file stays in Up, so the shop's journal import is not taken as done.
+            Assert.Contains("SDFileName=SD20240501.CSV", w.Ini());
+        }
+
+        [Fact]
         public void ASlipIsLookedUpByTheLast16CharactersOfItsKey()
         {
             var w = new WorkDir();
